@@ -1,0 +1,14 @@
+namespace Common.Logic
+{
+    /// <summary>
+    /// Recommend is 0, so a default value selects it.
+    /// </summary>
+    public enum ShopItemTypeID
+    {
+        ShopItemTypeID_Recommend = 0,
+        ShopItemTypeID_Juse = 1,
+        ShopItemTypeID_Table = 2,
+        ShopItemTypeID_Background = 3,
+        ShopItemTypeID_Commodity = 4,
+    }
+}

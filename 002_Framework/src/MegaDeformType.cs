@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Stored by position, so new members go at the end.
+/// </summary>
+public enum MegaDeformType
+{
+	Old,
+	RayCast,
+	NearPoint,
+}

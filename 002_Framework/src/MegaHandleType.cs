@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Stored by position, so new members go at the end.
+/// </summary>
+public enum MegaHandleType
+{
+	Position,
+	Free,
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Stored by position, so new members go at the end.
+/// </summary>
+public enum MeshShapeType
+{
+	Fill,
+	Tube,
+	Box,
+	Ribbon,
+}
