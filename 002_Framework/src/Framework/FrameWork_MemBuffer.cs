@@ -191,7 +191,7 @@ namespace Framework
 		public void Add(byte bValue)
 		{
 			int n32Size = sizeof(byte);
-			byte[] arrbToStream = BitConverter.GetBytes(bValue);
+			byte[] arrbToStream = BitConverter.GetBytes((short)bValue);
 
 			AddData(arrbToStream, n32Size);
 		}

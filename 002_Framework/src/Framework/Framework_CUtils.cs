@@ -373,6 +373,54 @@ namespace Framework
             return temp;
         }
 
+        /// <summary>
+        /// Generic forms of the overloads above, for hot-fix calls such as ReadPlayerPrefs&lt;bool&gt;(key)
+        /// and SavePlayerPrefs(key, defaultvalue: true); other number types go through the double
+        /// overload, as they would without these.
+        /// </summary>
+        public static T ReadPlayerPrefs<T>(string szKey, T defaultvalue = default(T))
+        {
+            object oValue = defaultvalue;
+            if (typeof(T) == typeof(bool))
+            {
+                oValue = ReadPlayerPrefs(szKey, (bool)oValue);
+            }
+            else if (typeof(T) == typeof(int))
+            {
+                oValue = ReadPlayerPrefs(szKey, (int)oValue);
+            }
+            else if (typeof(T) == typeof(string))
+            {
+                oValue = ReadPlayerPrefs(szKey, (string)oValue);
+            }
+            else
+            {
+                oValue = Convert.ChangeType(ReadPlayerPrefs(szKey, Convert.ToDouble(oValue)), typeof(T));
+            }
+            return (T)oValue;
+        }
+
+        public static void SavePlayerPrefs<T>(string szKey, T defaultvalue)
+        {
+            object oValue = defaultvalue;
+            if (typeof(T) == typeof(bool))
+            {
+                SavePlayerPrefs(szKey, (bool)oValue);
+            }
+            else if (typeof(T) == typeof(int))
+            {
+                SavePlayerPrefs(szKey, (int)oValue);
+            }
+            else if (typeof(T) == typeof(string))
+            {
+                SavePlayerPrefs(szKey, (string)oValue);
+            }
+            else
+            {
+                SavePlayerPrefs(szKey, Convert.ToDouble(oValue));
+            }
+        }
+
         // 保存模式名
         public static void SaveBJLCurrentModeName(string key, string name)
         {

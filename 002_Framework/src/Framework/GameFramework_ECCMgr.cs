@@ -483,9 +483,9 @@ namespace Framework
         public static void WeiXin_Share(EShareType          eShareType, 
                                         string              pszTitle,
                                         string              pszContent, 
-                                        string              pszThumbImagePath, 
-                                        string              pszURL, 
-                                        EShareTarget        eShareTarget)
+                                        string              pszThumbImagePath = null, 
+                                        string              pszURL = null, 
+                                        EShareTarget        eShareTarget = EShareTarget.Session)
         {
             Debug.Log("GameFramework_ECCMgr.WeiXin_Share() step1");
 

@@ -205,7 +205,7 @@ namespace Framework
         /// <returns></returns>
         public static OBVOLIXDoTweenAgent_Tweener DoLocalMove(Transform pcTrans, Vector3 sTarPos, float fDuration, float fDelayTime, EDoTweenAgentEase eEase)
         {
-            var pc = pcTrans.DOLocalMove(sTarPos, fDuration).SetDelay(fDelayTime).SetEase(eEase);
+            var pc = pcTrans.DOLocalMove(sTarPos, fDuration).SetDelay(fDelayTime).SetEase((Ease)eEase);
             if (pc == null)
             {
                 return null;
@@ -227,7 +227,7 @@ namespace Framework
         /// <returns></returns>
         public static OBVOLIXDoTweenAgent_Tweener DoLocalMove(Transform pcTrans, Vector3 sTarPos, float fDuration, float fDelayTime, EDoTweenAgentEase eEase, OBVOLIXDoTweenAgentTweenCallback pcOnCompleteCallBacker)
         {
-            var pc = pcTrans.DOLocalMove(sTarPos, fDuration).SetDelay(fDelayTime).SetEase(eEase);
+            var pc = pcTrans.DOLocalMove(sTarPos, fDuration).SetDelay(fDelayTime).SetEase((Ease)eEase);
             if (pc == null)
             {
                 return null;
@@ -501,7 +501,7 @@ namespace Framework
         /// <returns></returns>
         public static OBVOLIXDoTweenAgent_Tweener DOLocalMoveX(Transform pcTrans, float fDist, float fDuration, EDoTweenAgentEase eEase)
         {
-            var pc = pcTrans.DOLocalMoveX(fDist, fDuration).SetEase(eEase);
+            var pc = pcTrans.DOLocalMoveX(fDist, fDuration).SetEase((Ease)eEase);
             if (pc == null)
             {
                 return null;
@@ -521,7 +521,7 @@ namespace Framework
         /// <returns></returns>
         public static OBVOLIXDoTweenAgent_Tweener DOLocalMoveX(Transform pcTrans, float fDist, float fDuration, EDoTweenAgentEase eEase, TweenCallback pcOnCompleteCallBacker)
         {
-            var pc = pcTrans.DOLocalMoveX(fDist, fDuration).SetEase(eEase).OnComplete(pcOnCompleteCallBacker);
+            var pc = pcTrans.DOLocalMoveX(fDist, fDuration).SetEase((Ease)eEase).OnComplete(pcOnCompleteCallBacker);
             if (pc == null)
             {
                 return null;
@@ -612,7 +612,7 @@ namespace Framework
         /// <returns></returns>
         public static OBVOLIXDoTweenAgent_Tweener DOScale(Transform pcTrans, float fScale, float fDuration, EDoTweenAgentEase eEase, TweenCallback pcOnCompleteCallBacker)
         {
-            var pc = pcTrans.DOScale(fScale, fDuration).SetEase(eEase).OnComplete(pcOnCompleteCallBacker);
+            var pc = pcTrans.DOScale(fScale, fDuration).SetEase((Ease)eEase).OnComplete(pcOnCompleteCallBacker);
             if (pc == null)
             {
                 return null;
@@ -676,7 +676,7 @@ namespace Framework
             // Total play time is about fDuration times the loop count. For example, 0.5 s with 4
             // loops runs 2 s. A loop count of -1 makes DOTween loop forever, so the caller must
             // kill that tween.
-            var pc = pcTrans.DOScale(sScale, fDuration).SetEase(eEaseType).SetLoops(n32LoopTimes, eLoopType);
+            var pc = pcTrans.DOScale(sScale, fDuration).SetEase((Ease)eEaseType).SetLoops(n32LoopTimes, (LoopType)eLoopType);
             if (pc == null)
             {
                 return null;
@@ -842,7 +842,7 @@ namespace Framework
         {
             // With eLoopType set to yoyo, each odd loop fades back to the starting alpha. With
             // restart, the alpha jumps back to its start each loop.
-            var pc = pcImage.DOFade(fEndAlpha, fDuration).SetLoops(n32LoopTimes, eLoopType);
+            var pc = pcImage.DOFade(fEndAlpha, fDuration).SetLoops(n32LoopTimes, (LoopType)eLoopType);
             if (pc == null)
             {
                 return null;
@@ -858,7 +858,7 @@ namespace Framework
         /// </summary>
         public static OBVOLIXDoTweenAgent_Tweener DOFade(CanvasGroup pcCanvas, float fStart, float fDuration, int n32LoopTimes = 0, EDoTweenAgentLoopType eLoopType = EDoTweenAgentLoopType.eDoTweenAgentLoopType_Restart)
         {
-            var pc = pcCanvas.DOFade(fStart, fDuration).SetLoops(n32LoopTimes, eLoopType);
+            var pc = pcCanvas.DOFade(fStart, fDuration).SetLoops(n32LoopTimes, (LoopType)eLoopType);
             if (pc == null)
             {
                 return null;
@@ -947,7 +947,7 @@ namespace Framework
         public static OBVOLIXDoTweenAgent_Tweener DORotate(Transform pcTr, Vector3 endValue, float duration, EDoTweenAgentEase eEase)
         {
             // No rotate mode is passed, so DOTween's default mode applies to this overload.
-            var pc = pcTr.DORotate(endValue, duration).SetEase(eEase);
+            var pc = pcTr.DORotate(endValue, duration).SetEase((Ease)eEase);
             if (pc == null)
             {
                 return null;
@@ -970,7 +970,7 @@ namespace Framework
         {
             // Both agent enums are cast to DOTween's types by number, so their values must match
             // DOTween's RotateMode and Ease.
-            var pc = tr.DORotate(endValue, duration, (RotateMode)mode).SetEase(ease);
+            var pc = tr.DORotate(endValue, duration, (RotateMode)mode).SetEase((Ease)ease);
             if (pc == null)
             {
                 return null;
@@ -1120,7 +1120,7 @@ namespace Framework
         {
             // This overload has no delay. Its parameter order (ease, then callback) differs from
             // the longer overload that takes a delay first.
-            var pc = tr.DOLocalMove(endValue, duration).SetEase(ease).OnComplete(complete);
+            var pc = tr.DOLocalMove(endValue, duration).SetEase((Ease)ease).OnComplete(complete);
             if (pc == null)
             {
                 return null;
@@ -1144,7 +1144,7 @@ namespace Framework
         {
             // No rotate mode is passed, so DOTween's default applies. Loop counts behave as in the
             // looping DOScale overload, where -1 means forever.
-            var pc = tr.DOLocalRotate(endValue, duration).SetEase(ease).SetLoops(loops, loopType);
+            var pc = tr.DOLocalRotate(endValue, duration).SetEase((Ease)ease).SetLoops(loops, (LoopType)loopType);
             if (pc == null)
             {
                 return null;
@@ -1165,7 +1165,7 @@ namespace Framework
         /// <returns></returns>
         public static OBVOLIXDoTweenAgent_Tweener DOFillAmount(Image image, float endValue, float duration, EDoTweenAgentEase ease, TweenCallback complete)
         {
-            var pc = image.DOFillAmount(endValue, duration).SetEase(ease).OnComplete(complete);
+            var pc = image.DOFillAmount(endValue, duration).SetEase((Ease)ease).OnComplete(complete);
             if (pc == null)
             {
                 return null;
@@ -1190,7 +1190,7 @@ namespace Framework
         {
             // The mode, ease and loop type are all cast by number from the agent's enums. Each one
             // must mirror DOTween's enum order.
-            var pc = tr.DOLocalRotate(endValue, duration, (RotateMode)mode).SetEase(ease).SetLoops(loops, loopType);
+            var pc = tr.DOLocalRotate(endValue, duration, (RotateMode)mode).SetEase((Ease)ease).SetLoops(loops, (LoopType)loopType);
             if (pc == null)
             {
                 return null;

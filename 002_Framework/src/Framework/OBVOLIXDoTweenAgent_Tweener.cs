@@ -71,7 +71,7 @@ namespace Framework
         /// </summary>
         public OBVOLIXDoTweenAgent_Tweener SetEase(EDoTweenAgentEase ease)
             {
-            m_pcTweener.SetEase(ease);
+            m_pcTweener.SetEase((Ease)ease);
 
             return this;
             }
@@ -90,7 +90,7 @@ namespace Framework
         /// </summary>
         public OBVOLIXDoTweenAgent_Tweener SetLoops(int nLoop, EDoTweenAgentLoopType nLoopType)
             {
-            m_pcTweener.SetLoops(nLoop, nLoopType);
+            m_pcTweener.SetLoops(nLoop, (LoopType)nLoopType);
 
             return this;
             }

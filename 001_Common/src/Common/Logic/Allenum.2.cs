@@ -13,6 +13,13 @@ namespace Common.Logic
         eUserState_Loading = 5,         // 游戏加载中
         eUserState_Competiting = 6,     // 游戏对战中
         eUserState_CompetitionReview = 7,//比赛中观看回放
+
+        // Thresholds the callers compare against (same values as the states above).
+        eUserState_Login_GetInfo = eUserState_Logining,         // 已登陆, 取玩家信息
+        eUserState_WaitingToStartGame = eUserState_Matching,    // 此值及以下属于大厅
+        eUserState_Offline = eUserState_Matching,               // 此值以上为游戏中 (EGameUserState_Offline)
+        eUserState_WaitingForInvite = eUserState_Loading,       // 此值及以上进入游戏模块
+        eUserState_TotalMJSending = eUserState_Competiting,
     }
 
     /// <summary>
@@ -28,6 +35,7 @@ namespace Common.Logic
        eWelfareType_WatchADIson = 5,
        eWelfareType_Wheel = 6,
        eWelfareType_Sign=7,
+       eWelfareType_more = 8,
     }
 
     /// <summary>
@@ -43,6 +51,7 @@ namespace Common.Logic
         eWheelOfFortuneAwardType_MonthCard,//月卡
         eWheelOfFortuneAwardType_WeekCard,//周卡
         eWheelOfFortuneAwardType_RoomCard,//黄金周卡
+        eTypesOfPrizese_None = eWheelOfFortuneAwardType_None,
     }
 
     public enum EWelfareCardType
@@ -80,6 +89,11 @@ namespace Common.Logic
         eRoomKindID_Friend = 0,
         eRoomKindID_Gold   = 1,
         eRoomKindID_Club   = 2,
+        eRoomKindID_Normal = eRoomKindID_Gold,
+        eRoomKindID_Bean = eRoomKindID_Gold,
+        eRoomKindID_Private = eRoomKindID_Friend,
+        eRoomKindID_FriendRoom = eRoomKindID_Friend,
+        eRoomKindID_SmallRoom = 3,
     }
 
     /// <summary>
@@ -193,7 +207,9 @@ namespace Common.Logic
         eShopPanelType_Dia = 1,
         eShopPanelType_YuMi=2,
         eShopPanelType_Coupon = 3,
-        
+        EShopPanelType_Coin = eShopPanelType_Gold,
+        EShopPanelType_Dia = eShopPanelType_Dia,
+        EShopPanelType_YuMi = eShopPanelType_YuMi,
     }
 
 

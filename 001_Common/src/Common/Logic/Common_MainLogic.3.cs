@@ -459,335 +459,335 @@ namespace Common.Logic
             Common_TipsMgr.Instance.CloseStaticTips();
             switch (n32ProtocalID)
             {
-                case GamePlaza2GameSvrProtocalDefine.eGCMsgToGCFromCS_NotifyAskFail:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskRet:
                     this.OnMsg_NotifyAskFail(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eGCMsgToGCFromCS_NotifyCSUserInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyCSUserInfo:
                     this.OnMsg_NotifyCSUserInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGamePlazaBaseInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGamePlazaInfo:
                     this.OnMsg_NotifyGamePlazaBaseInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskCreateRoomRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskCreateRoomRet:
                     this.OnMsg_AskCreateRoomRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyWaitQuickBegin:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyWaitQuickBegin:
                     this.OnMsg_NotifyWaitQuickBegin(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskRankingRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskRankingRet:
                     this.OnMsg_AskRankingRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskUserInfoRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskUserInfoRet:
                     this.OnMsg_AskUserInfoRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskSignRecordRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskSignRecordRet:
                     this.OnMsg_AskSignRecordRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskSignRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskSignRet:
                     this.OnMsg_AskSignRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskWheelOfFortuneInfoRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskWheelOfFortuneInfoRet:
                     this.OnMsg_AskWheelOfFortuneInfoRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskRollWheelOfFortuneRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskRollWheelOfFortuneRet:
                     this.OnMsg_AskRollWheelOfFortuneRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskTreasureInfoRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskTreasureInfoRet:
                     this.OnMsg_AskTreasureInfoRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGoldChange:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGoldChange:
                     this.OnMsg_NotifyGoldChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyDiamondChange:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyDiamondChange:
                     this.OnMsg_NotifyDiamondChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskMonthCardInfoRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskMonthCardInfoRet:
                     this.OnMsg_AskMonthCardInfoRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyActivityShareInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyActivityShareInfo:
                     this.OnMsg_NotifyActivityShareInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameRoundRecord:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameRoundRecord:
                     this.OnMsg_NotifyGameRoundRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyMailList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyMailList:
                     this.OnMsg_NotifyMailList(pcMsg);
                     break;
                 //CS -> 大厅的消息
-                case  GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskCheckEnterGameHallRet:
+                case  (int)EMsgToGCFromCS.eMsgToGCFromCS_AskCheckEnterGameHallRet:
                     this.OnMsg_AskCheckEnterGameHallRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyQuickBeginWaitResult:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyQuickBeginWaitResult:
                     this.OnMsg_NotifyQuickBeginWaitResult(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyCurGameHallID:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyCurGameHallID:
                     this.OnMsg_NotifyCurGameHallID(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyCurGameRoomID:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyCurGameRoomID:
                     this.OnMsg_NotifyCurGameRoomID(pcMsg); 
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGoldRoomKindList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGoldRoomKindList:
                     this.OnMsg_NotifyGoldRoomKindList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyBackToGamePlazaBeacuseOfGSFail:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyBackToGamePlazaBeacuseOfGSFail:
                     this.OnMsg_NotifyBackToGamePlazaBeacuseOfGSFail(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyRankingList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyRankingList:
                     this.OnMsg_NotifyRankingList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserTasklist:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserTasklist:
                     this.OnMsg_NotifyGameUserTasklist(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserTaskData:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserTaskData:
                     this.OnMsg_NotifyGameUserTaskData(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyBroadcastInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyBroadcastInfo:
                     this.OnMsg_NotifyBroadcastInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameKindBaseInfo:
+                case (int)EMsgToGCFromCS.eMsgToGcFromCS_NotifyGameKindBaseInfo:
                     this.OnMsg_NotifyGameKindBaseInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserBaseBattleRecord:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserBaseBattleRecord:
                     this.OnMsg_NotifyGameUserBaseBattleRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_AskOrderRetInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_AskOrderRet:
                     this.OnMsg_AskOrderRetInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyFriendInfoRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyFriendInfoRet:
                     this.OnMsg__NotifyFriendInfoRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyFriendsRecord:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyFriendsGameRecord:
                     this.OnMsg_eMsgToGCFromCS_NotifyFriendsRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserAlmsBaseInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserAlmsBaseInfo:
                     this.OnMsg_eMsgToGCFromCS_NotifyGameUserAlmsBaseInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserAlms:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserAlms:
                     this.OnMsg_eMsgToGCFromCS_NotifyGameUserAlms(pcMsg);
                     break;
 
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGlobalRankList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGolbalRankList:
                     this.OnMsg__NotifyGolbalRankList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyActiveFriendsList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyActiveFriendsList:
                     this.OnMsg_NotifyActiveFriendsList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_InviteForFriendsRoom:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_InviteForFriendsRoom:
                     this.OnMsg_InviteForFriendsRoom(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyReviewInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyReviewInfo:
                     this.OnMsg_NotifyReviewInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyConnectClose:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyConnectClose:
                     this.OnMsg_NotifyConnectClose(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyChangeGameUserInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyChangeGameUserInfo:
                     this.OnMsg_NotifyChangeGameUserInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyBankRecord:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyBankRecord:
                     this.OnMsg_NotifyBankRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyFriendList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserFriendListRet:
                     this.OnMsg_NotifyFriendList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyResearchGameUserRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_ResearchGameUserRet:
                     this.OnMsg_NotifyResearchGameUserRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyApplyFriendList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyApplyFriendList:
                     this.OnMsg_NotifyApplyFriendList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyFriendApplicationRecord:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyFriendApplicationRecord:
                     this.OnMsg_NotifyFriendApplicationRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserBankOperatingRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserBankOperatingRet:
                     this.OnMsg_NotifyGameUserBankOperatingRet(pcMsg);
                     break;
 
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGoldGameRoomTemplateList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGoldGameRoomTemplateList:
                     this.OnMsg_NotifyGoldGameRoomTemplateList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameRoomNumByTemplateID:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameRoomNumByTemplateID:
                     this.OnMsg_NotifyGameRoomNumByTemplateID(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifySetBankPwdRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifySetBankPwdRet:
                     this.OnMsg_NotifySetBankPwdRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyBindingAgentGameUserRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyBindingAgentGameUserRet:
                     this.OnMsg_NotifyBindingAgentGameUserRet(pcMsg);
                     break;
 
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserRedPacketRecord:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserRedPacketRecord:
                     this.OnMsg_NotifyGameUserRedPacketRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyChangeGameUserPwdRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyChangeGameUserPwdRet:
                     this.OnMsg_NotifyChangeGameUserPwdRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyEveryDayRedPacketInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyEveryDayRedPacketInfo:
                     this.OnMsg_NotifyEveryDayRedPacketInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyAwardEveryDayRedPacketRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyAwardEveryDayRedPacketRet:
                     this.OnMsg_NotifyAwardEveryDayRedPacketRet(pcMsg);
                     break;
 
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserWellPanelInfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserWellPanelInfo:
                     this.OnMsg_NotifyGameUserWellPanelInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserAwardWellPanelPriceRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserAwardWellPanelPriceRet:
                     this.OnMsg_NotifyGameUserAwardWellPanelPriceRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifySendVerificationCode:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifySendVerificationCode:
                     this.OnMsg_NotifySendVerificationCode(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyShopItemList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyShopItemList:
                     this.OnMsg_NotifyShopItemList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyRoomCardChange:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyRoomCardChange:
                     this.OnMsg_NotifyRoomCardChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGCRegister:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGCRegister:
                     this.OnMsg_NotifyGCRegister(pcMsg);
                     break;
 
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyFriendApplicationNum:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyFriendApplicationNum:
                     this.OnMsg_NotifyFriendApplicationNum(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyPingRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyPingRet:
                     this.OnMsg_NotifyPingRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserSendRedPacketRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserSendRedPacketRet:
                     this.OnMsg_NotifyGameUserSendRedPacketRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyShowGeneralizePanelRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyShowGeneralizePanelRet:
                     this.OnMsg_NotifyShowGeneralizePanelRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyCheckGameUserExist:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyCheckGameUserExist:
                     this.OnMsg_NotifyCheckGameUserExist(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGCChangeHeadIconNoRet:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGCChangeHeadIconNoRet:
                     this.OnMsg_NotifyGCChangeHeadIconNoRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyQRCode:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyQRCode:
                     this.OnMsg_NotifyQRCode(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyVIPRechargeWeiXinID:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyVIPRechargeWeiXinID:
                     this.OnMsg_NotifyVIPRechargeWeiXinID(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_GameUserNotifyGameRoomList:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyGameUserGameRoomList:
                     this.OnMsg_NotifyGameUserGameRoomList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyWeixinPrepayinfo:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyWeiXinPrepayInfo:
                     this.OnMsg_NotifyWeiXinPrepayInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyPurchaseSuccess:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyPurchaseSuccess:
                     this.OnMsg_NotifyPurchaseSuccess(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyCurGameRoomTemeplateID:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyCurGameRoomTemeplateID:
                     this.OnMsg_NotifyCurGameRoomTemeplateID(pcMsg);
                     break;
 
 
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserClubList:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGC_NotifyGameUserClubList:
                     this.OnMsg_NotifyGameUserClubList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyMyClubApplicationRecord:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyMyClubApplicationRecord:
                     this.OnMsg_NotifyMyClubApplicationRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubRecord:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyClubRecord:
                     this.OnMsg_NotifyClubRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubWarSituationOnThatDay:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyClubWarSituationOnThatDay:
                     this.OnMsg_NotifyClubWarSituationOnThatDay(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubThisFloorConsumeRoomCard:
+                case (int)EMsgToGCFromCS.eMsgToCSFromCS_NotifyClubThisFloorConsumeRoomCard:
                     this.OnMsg_NotifyClubThisFloorConsumeRoomCard(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubEachBattleSituation:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyClubEachBattleSituation:
                     this.OnMsg_NotifyClubEachBattleSituation(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubRankingList:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyClubRankingList:
                     this.OnMsg_NotifyClubRankingList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyViewClubMembers:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyClubMemberInfo:
                     this.OnMsg_NotifyViewClubMembers(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyApprovalMembersRecord:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyApprovalMemberRecord:
                     this.OnMsg_NotifyApprovalMembersRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyMembersLoginStatus:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyMembersLoginStatus:
                     this.OnMsg_NotifyMembersLoginStatus(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyCurrentFloorGameRoomRuleTemplate:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyCurrentFloorGameRoomRuleTemplate:
                     this.OnMsg_NotifyCurrentFloorGameRoomRuleTemplate(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubGameRoomCardChange:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyClubGameRoomCardChange:
                     this.OnMsg_NotifyClubGameRoomCardChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubInfo:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyClubInfo:
                     this.OnMsg_NotifyClubInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubFloorInfo:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyClubFloorInfo:
                     this.OnMsg_NotifyClubFloorInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubMmeberPositionChange:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyClubMmeberPositionChange:
                     this.OnMsg_NotifyClubMmeberPositionChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserEnterClubTable:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyGameUserEnterClubTable:
                     this.OnMsg_NotifyGameUserEnterClubTable(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyGameUserLeaveClubTable:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyGameUserLeaveClubTable:
                     this.OnMsg_NotifyGameUserLeaveClubTable(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubTalbeGameRule:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyClubTalbeGameRule:
                     this.OnMsg_NotifyClubTalbeGameRule(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyEnterGameRoomRet:
+                case (int)EMsgToGCFromCS.eMsgToGcFromfCS_NotifyEnterGameRoomRet:
                     this.OnMsg_NotifyEnterGameRoomRet(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyClubRoomCardChangeRecord:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGS_NotifyClubRoomCardChangeRecord:
                     this.OnMsg_NotifyClubRoomCardChangeRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyClubRoomStateChange:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotfyClubRoomStateChange:
                     this.OnMsg_NotfyClubRoomStateChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyDissolutionClubSituation:
+                case (int)EMsgToGCFromCS.eMsgToCSFromGC_NotfyDissolutionClubSituation:
                     this.OnMsg_NotfyDissolutionClubSituation(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyClubGameBattleRecord:     //发牌的数据记录
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotfyClubGameBattleRecord:     //发牌的数据记录
                     this.OnMsg_NotfyClubGameBattleRecord(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyClubGameBattleRoundList:  //返回俱乐部一局的圈数详情
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotfyClubGameBattleRoundList:  //返回俱乐部一局的圈数详情
                     this.OnMsg_NotfyClubGameBattleRoundList(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyClubOpenFloor:     //通知楼层开启  
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotfyClubOpenFloor:     //通知楼层开启  
                     this.OnMsg_NotfyClubOpenFloor(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyKnapsackInfo:  //通知背包道具
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotfyKnapsackInfo:  //通知背包道具
                     this.OnMsg_NotfyKnapsackInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotfyCollectionInfo:  //通知收藏道具
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotfyCollectionInfo:  //通知收藏道具
                     this.OnMsg_NotfyCollectionInfo(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyCouponChange:  //通知优惠券
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyCouponChange:  //通知优惠券
                     this.OnMsg_NotifyCouponChange(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_MailNtf: //邮件列表
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_MailNtf: //邮件列表
                     this.OnMsg_MailNtf(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_MailOpAck: //邮件操作返回
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_MailOpAck: //邮件操作返回
                     this.OnMsg_MailOpAck(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyMagicExpression:  //同桌魔法表情
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyMagicExpression:  //同桌魔法表情
                     this.OnMsg_NotifyMagicExpression(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyUseItem:     //使用背包物品
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyUseItem:     //使用背包物品
                     this.OnMsg_NotifyUseItem(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_NotifyPayment:      //接受充值  
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_NotifyPayment:      //接受充值  
                     this.OnMsg_NotifyPayment(pcMsg);
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_GameUserNotifyFriendGameID:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_GameUserNotifyFriendGameID:
                     break;
-                case GamePlaza2GameSvrProtocalDefine.eMsgToGCFromCS_GameUserNotifyGiveGameCurrencyResult:
+                case (int)EMsgToGCFromCS.eMsgToGCFromCS_GameUserNotifyGiveGameCurrencyResult:
                     break;
                 default:
                     {

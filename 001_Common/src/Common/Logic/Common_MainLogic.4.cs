@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Text;
 using UnityEngine;
+using GamePlaza.Logic;
 
 //* 主逻辑
 namespace Common.Logic
@@ -32,7 +33,7 @@ namespace Common.Logic
             uint un32ClubID = pcMsg.GetUInt32();
             uint un32FloorID = pcMsg.GetUInt32();
 
-            CGameEvent.Broadcast<uint, uint>((int)Common_UIEvent.NotfyClubOpenFloor, un32ClubID, un32FloorID);
+            CGameEvent.Broadcast<uint, uint>((int)EGamePlazaEvent.eGamePlazaEvent_NotfyClubOpenFloor, un32ClubID, un32FloorID);
         }
 
         void OnMsg_NotfyClubGameBattleRoundList(CMsg pcMsg)
@@ -60,7 +61,7 @@ namespace Common.Logic
                 }
                 gameRecordList.Add(gameRecordInfo);
             }
-            CGameEvent.Broadcast<List<ClubGameBattleRoundInfo>>((int)Common_UIEvent.NotfyClubGameBattleRoundList, gameRecordList);
+            CGameEvent.Broadcast<List<ClubGameBattleRoundInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotfyClubGameBattleRoundList, gameRecordList);
         }
 
         void OnMsg_NotfyClubGameBattleRecord(CMsg pcMsg)
@@ -94,7 +95,7 @@ namespace Common.Logic
 
                 gameRecordList.Add(gameRecordInfo);
             }
-            CGameEvent.Broadcast<List<ClubPlaybackInfo>>((int)Common_UIEvent.NotfyClubGameBattleRecord, gameRecordList);
+            CGameEvent.Broadcast<List<ClubPlaybackInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotfyClubGameBattleRecord, gameRecordList);
         }
 
         void OnMsg_NotfyDissolutionClubSituation(CMsg pcMsg)
@@ -102,7 +103,7 @@ namespace Common.Logic
             uint ClubTableNumber = pcMsg.GetUInt32();
             uint GameUserID = pcMsg.GetUInt32();
             bool Success = pcMsg.GetBoolean();
-            CGameEvent.Broadcast<uint, uint, bool>((int)Common_UIEvent.NotfyDissolutionClubSituation, ClubTableNumber, GameUserID, Success);
+            CGameEvent.Broadcast<uint, uint, bool>((int)EGamePlazaEvent.eGamePlazaEvent_NotfyDissolutionClubSituation, ClubTableNumber, GameUserID, Success);
         }
 
         void OnMsg_NotfyClubRoomStateChange(CMsg pcMsg)
@@ -110,7 +111,7 @@ namespace Common.Logic
             uint un32TableNo = pcMsg.GetUInt32();
             uint ulclubid = pcMsg.GetUInt32();
             bool bIfPlaying = pcMsg.GetBoolean();
-            CGameEvent.Broadcast<uint, uint, bool>((int)Common_UIEvent.NotfyClubRoomStateChange, un32TableNo, ulclubid, bIfPlaying);
+            CGameEvent.Broadcast<uint, uint, bool>((int)EGamePlazaEvent.eGamePlazaEvent_NotfyClubRoomStateChange, un32TableNo, ulclubid, bIfPlaying);
         }
 
         void OnMsg_NotifyClubRoomCardChangeRecord(CMsg pcMsg)
@@ -166,7 +167,7 @@ namespace Common.Logic
 
                 }
             }
-            CGameEvent.Broadcast<int, int, List<ClubRoomCardChangeRecord>>((int)Common_UIEvent.NotifyClubRoomCardChangeRecord, n32ClubID, n32CurrentFoolr, pcClubRoomCardChangeRecordList);
+            CGameEvent.Broadcast<int, int, List<ClubRoomCardChangeRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubRoomCardChangeRecord, n32ClubID, n32CurrentFoolr, pcClubRoomCardChangeRecordList);
         }
 
         void OnMsg_NotifyEnterGameRoomRet(CMsg pcMsg)
@@ -192,7 +193,7 @@ namespace Common.Logic
             if (SelfUser != null)
             {
                 SetSelfUserState(EUserState.eUserState_GamePlaza);
-                CGameEvent.Broadcast((int)Common_UIEvent.EnterGameRoom);
+                CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_EnterGameSuccess);
             }
         }
 
@@ -305,7 +306,7 @@ namespace Common.Logic
             }
             // The UI receives the table number, the database room IDs of all entries, and the
             // parsed rules for TotalMJ entries only.
-            CGameEvent.Broadcast<uint, List<uint>, List<CGameKindRule>>((int)Common_UIEvent.NotifyClubTalbeGameRule, un32TableNo, databaseGameRoomIDList, cGameKindRuleList);
+            CGameEvent.Broadcast<uint, List<uint>, List<CGameKindRule>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubTalbeGameRule, un32TableNo, databaseGameRoomIDList, cGameKindRuleList);
         }
 
         void OnMsg_NotifyGameUserLeaveClubTable(CMsg pcMsg)
@@ -314,7 +315,7 @@ namespace Common.Logic
             uint un32GameSeatID = pcMsg.GetUInt32();
             uint ulclubid = pcMsg.GetUInt32();
             uint un32FloorID = pcMsg.GetUInt32();
-            CGameEvent.Broadcast<uint, uint, uint, uint>((int)Common_UIEvent.NotifyGameUserLeaveClubTable, un32TableNo, un32GameSeatID, ulclubid, un32FloorID);
+            CGameEvent.Broadcast<uint, uint, uint, uint>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserLeaveClubTable, un32TableNo, un32GameSeatID, ulclubid, un32FloorID);
         }
 
         /// <summary>
@@ -334,14 +335,14 @@ namespace Common.Logic
             // info message.
             cGameSeatInfo.m_bSex = pcMsg.GetByte();
             cGameSeatInfo.un32GameUserID = pcMsg.GetUInt32();
-            CGameEvent.Broadcast<uint, uint, GameSeatInfo>((int)Common_UIEvent.NotifyGameUserEnterClubTable, un32TableNo, ulclubid, cGameSeatInfo);
+            CGameEvent.Broadcast<uint, uint, GameSeatInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserEnterClubTabl, un32TableNo, ulclubid, cGameSeatInfo);
         }
 
         void OnMsg_NotifyClubMmeberPositionChange(CMsg pcMsg)
         {
             uint un32ClubID = pcMsg.GetUInt32();
             EClubMemberPosition eClubMemberPosition = (EClubMemberPosition)pcMsg.GetInt32();
-            CGameEvent.Broadcast<uint, EClubMemberPosition>((int)Common_UIEvent.NotifyClubMmeberPositionChange, un32ClubID, eClubMemberPosition);
+            CGameEvent.Broadcast<uint, EClubMemberPosition>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubMmeberPositionChange, un32ClubID, eClubMemberPosition);
         }
 
         /// <summary>
@@ -423,7 +424,7 @@ namespace Common.Logic
                 OnUIAsk_AskGetCurrentFloorGameRoomRuleTemplate((int)ClubFloorInfo.un32FloorID);
             }
 
-            CGameEvent.Broadcast<ClubFloorInfo>((int)Common_UIEvent.NotifyClubFloorInfo, ClubFloorInfo);
+            CGameEvent.Broadcast<ClubFloorInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubFloorInfo, ClubFloorInfo);
         }
 
         /// <summary>
@@ -488,7 +489,7 @@ namespace Common.Logic
             SelfUser.n32ClubPwd = pcClub.ClubInfo.ClubPwd;
             SelfUser.ClubName = pcClub.ClubInfo.ClubName;
             CGameEventData<Common_Club> pcCGameEventData = new CGameEventData<Common_Club>(pcClub);
-            Common_GameEvent.BroadCast(Common_UIEvent.NotifyClubInfo, pcCGameEventData);
+            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, pcCGameEventData);
         }
 
         /// <summary>
@@ -500,7 +501,7 @@ namespace Common.Logic
             uint ClubID = pcMsg.GetUInt32();
             int CurrentFoolr = pcMsg.GetInt32();
             int n32GameRoomCard = pcMsg.GetInt32();
-            CGameEvent.Broadcast<uint, int, int>((int)Common_UIEvent.NotifyClubGameRoomCardChange, ClubID, CurrentFoolr, n32GameRoomCard);
+            CGameEvent.Broadcast<uint, int, int>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubGameRoomCardChange, ClubID, CurrentFoolr, n32GameRoomCard);
         }
 
         void OnMsg_NotifyCurrentFloorGameRoomRuleTemplate(CMsg pcMsg)
@@ -613,7 +614,7 @@ namespace Common.Logic
                     SelfUser.GamePlazaClubInfo.GameRoomRuleTemplateList.Add(cGameKindRuleList[index]);
                 }
             }
-            CGameEvent.Broadcast<int, int, List<CGameKindRule>>((int)Common_UIEvent.NotifyCurrentFloorGameRoomRuleTemplate, un32ClubID, FoolrInt, cGameKindRuleList);
+            CGameEvent.Broadcast<int, int, List<CGameKindRule>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCurrentFloorGameRoomRuleTemplate, un32ClubID, FoolrInt, cGameKindRuleList);
         }
 
         /// <summary>
@@ -733,7 +734,7 @@ namespace Common.Logic
 
                 ClubtableInfoList.Add(TableInfo_);
             }
-            CGameEvent.Broadcast<List<TableInfo>>((int)Common_UIEvent.NotifyClubGamRoomChange, ClubtableInfoList);
+            CGameEvent.Broadcast<List<TableInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubGamRoomChange, ClubtableInfoList);
         }
     }
 }

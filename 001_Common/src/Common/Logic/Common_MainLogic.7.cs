@@ -3,6 +3,7 @@ using UnityEngine;
 using LitJson;
 using System.Text;
 using Framework;
+using GamePlaza.Logic;
 
 namespace Common.Logic
 {
@@ -59,7 +60,7 @@ namespace Common.Logic
                 chatdata.n32idx = n32idx;
                 chatdata.un32UserID = un32UserID;
                 chatdata.msg = chatString;
-                Common_GameEvent.BroadCast((int)GameEvent_Type.eGameEvent_Chat, chatdata);
+                Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCommonChat, chatdata);
                 return 0;
             }
             else if (n8ChatType == EGameChatType.eGameChatType_Speek)
@@ -82,12 +83,12 @@ namespace Common.Logic
                 speekData.un32UserID = un32UserID;
                 speekData.n32StrLen = length;
                 speekData.pData = data1;
-                Common_GameEvent.BroadCast((int)GameEvent_Type.eGameEvent_GetSound, speekData);
+                Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCommonSpeek, speekData);
                 return 0;
             }
 
 
-            Common_GameEvent.BroadCast((int)GameEvent_Type.eGameEvent_GetMagicExpression, data);
+            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMagicExpression, data);
             return 0;
         }
 
@@ -115,7 +116,7 @@ namespace Common.Logic
             }
 
 
-            Common_GameEvent.BroadCast((int)GameEvent_Type.eGameEvent_NotifyUsedUseItem, data);
+            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyUseItem, data);
             return 0;
         }
 
@@ -124,7 +125,7 @@ namespace Common.Logic
             pcMsg.GetInt32();
             int total = pcMsg.GetInt32();
             SelfUser.n32Payment = total;
-            Common_GameEvent.BroadCast((int)GameEvent_Type.eGameEvent_UpdateSelfInfo, null);
+            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyPayment, null);
             return 0;
         }
 

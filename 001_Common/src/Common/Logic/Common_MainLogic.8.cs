@@ -352,7 +352,7 @@ namespace Common.Logic
 
         public void BroadCastConnectionTimerWarning()
         {
-            Common_GameEvent.BroadCast((int)EGUIEventCode.OnConnectTimerWarning);
+            Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ConnectionTimerWarning);
 
         }
 
@@ -370,7 +370,7 @@ namespace Common.Logic
             // closed, so callers can treat this as a refresh.
             if (false != IfSocketConnected())
             {
-                Common_GameEvent.BroadCast((int)EGUIEventCode.OnConnectComplete);
+                Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ConnectionSuccess);
                 Common_TipsMgr.Instance.CloseMsgBoxByType(MsgBoxType.NetWorkMsg);
 
                 return;
@@ -414,7 +414,7 @@ namespace Common.Logic
                 // handled after it closes.
                 Framework_Singleton<Framework_MessageMgr>.Instance.ClearNetMessage();
 
-				Common_GameEvent.BroadCast((int)EGUIEventCode.NetWorkZeroUserNotify);
+				Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_NetWorkZeroUserNotify);
 
 				StopHeartBeat();
 				// 停止所有发送请求连接中

@@ -188,5 +188,11 @@ namespace Common.Logic
         /// Highest id so far; the next new message takes 141.
         /// </summary>
         eMsgToGCFromCS_NotifyPayment = 140,        //统一支付
+
+        // Dispatched by Common_MainLogic.HandleMsg but missing above.
+        eMsgToGCFromCS_NotifySendVerificationCode = 141,
+        eMsgToGCFromCS_GameUserNotifyFriendGameID = 142,
+        eMsgToGCFromCS_GameUserNotifyGiveGameCurrencyResult = 143,
+        eMsgToGCFromCS_NotifyFriendInfoRet = 144,
     }
 }

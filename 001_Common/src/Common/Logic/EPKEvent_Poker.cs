@@ -21,5 +21,6 @@ namespace Common.Logic
         ePKEvent_landlord_ntf,   //地主结果通知
         ePKEvent_comm_multiple_ntf,   //倍数结果通知
         ePKEvent_multiple_ntf,// 加倍结果通知
+        ePKEvent_ResetGameUI,   //重置牌桌界面
     }
 }

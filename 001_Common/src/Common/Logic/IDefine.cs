@@ -268,6 +268,10 @@ namespace Common.Logic
 
         eGameEventDefine_HeadUrlRet,
 
+        eGameEventDefine_CodeUsed,
+        eGameEventDefine_OpenSocketConnectedOutNormalFlow,
+        eGameEventDefine_NetWorkZeroUserNotify,
+
 
 
     }
@@ -303,6 +307,15 @@ namespace Common.Logic
         eGameKindID_RayLuckyFruit = 30103,
 
         eGameKindID_DDZ     = 31001,
+
+        // The lobby is kind 0: GamePlaza_MainLogic returns GamePlaza and Common_MainLogic.Awake
+        // takes the hall slot on Invalid; GamePlaza_GameWorldMgr returns None and
+        // Common_GameWorldMgr.Awake takes the hall slot on Plaza. "No game" is 0 as well.
+        eGameKindID_Invalid = eGameKindID_None,
+        eGameKindID_GamePlaza = eGameKindID_None,
+        eGameKindID_Plaza = eGameKindID_None,
+        eGameKindID_Error = eGameKindID_None,
+        EGameID_Invalid = eGameKindID_None,
     }
 
     public enum EGameKindRule_DianGangHua
@@ -343,6 +356,7 @@ namespace Common.Logic
         eGameUserLoginPlatform_PhoneNumber,
         eGameUserLoginPlatform_WeiXin,
         eGameUserLoginPlatform_QQ,
+        eGameUserLoginPlatform_Guest,
     }
 
     public enum EGameUseroperation
@@ -351,6 +365,7 @@ namespace Common.Logic
         eGameUseroperation_Refuse,
         eGameUseroperation_Consent,
         eGameUseroperation_Delete,
+        eGameUseroperation_Save,
     }
 
     /// <summary>
@@ -404,7 +419,8 @@ namespace Common.Logic
         eGameRoomEndCondition_None,
 
         eGameRoomEndCondition_PlayTotalRound,
-        eGameRoomEndCondition_StopIfNoMoney
+        eGameRoomEndCondition_StopIfNoMoney,
+        eGameRoomEndCondition_DrawLastCard,
     }
 
     public enum EGameRoomEndCondition_TotalMJ
@@ -561,6 +577,13 @@ namespace Common.Logic
         /// 游戏总结束
         /// </summary>
         eGameRoomState_GameRoomEnd,
+        eGameRoomState_None = eGameRoomState_Init,
+        eGameRoomState_NoBegin = eGameRoomState_WaitingForGameUserReady,
+        eGameRoomState_DunBefore = eGameRoomState_PreparingBeginPlay,
+        eGameRoomState_MJStart = eGameRoomState_DealingCards,
+        eGameRoomState_Competiting = eGameRoomState_Playing,
+        eGameRoomState_Dun = eGameRoomState_Playing,
+        eGameRoomState_RunningRoundAccount = eGameRoomState_GameRoundEnd,
     }
 
     public enum EGameSeatAddState_CQMJ
@@ -610,6 +633,7 @@ namespace Common.Logic
         eGameSeatState_WaitingForGameUserOperation,
         eGameSeatState_HuanShanZhang,
         eGameSeatState_DingQue,
+        ePlayed = eGameSeatState_WaitingForGameLogicProcess,
     }
 
     public enum EMJEvent_CQMJ
@@ -765,14 +789,15 @@ namespace Common.Logic
         eMJEvent_GameSeatExchangeMJPai,
 
         /// <summary>
+        /// 查听显示 (300031: TotalMJ_PlayPanel.10 broadcasts the literal 300031 with the
+        /// (byte, List&lt;SMJHuPaiInfo_TotalMJ&gt;) of this event, so it comes before TingPaiFlag)
+        /// </summary>
+        eMJEvent_TingPaiDetailInfo,
+
+        /// <summary>
         /// 打牌听牌显示
         /// </summary>
         eMJEvent_TingPaiFlag,
-
-        /// <summary>
-        /// 查听显示
-        /// </summary>
-        eMJEvent_TingPaiDetailInfo,
 
         /// <summary>
         /// 换三章请求弹出框事件
@@ -876,5 +901,35 @@ namespace Common.Logic
         /// 还债
         /// </summary>
         eMJEvent_RepayDebtInfo,
+
+        // TotalMJ events past the CQMJ set (300056 on); GamePlaza_GameSetPanel broadcasts the
+        // literal 300071 for the OutCardEnabled toggle, which is OutClickOutCard.
+        eMJEvent_ShowHandMJPaiList,
+        eMJEvent_TingPaiList,
+        eMJEvent_GameUserEatPai,
+        eMJEvent_GameUserConnectionState,
+        eMJEvent_BaoMJInfo,
+        eMJEvent_LaiZiPiMJInfo,
+        eMJEvent_GangShangKaiHuaMJPaiList,
+        eMJEvent_NotifyTimer,
+        eMJEvent_GameUserAccountChange,
+        eMJEvent_TryDiscardMJ,
+        eMJEvent_DiscardMJFail,
+        eMJEvent_TingPai,
+        eMJEvent_Pass,
+        eMJEvent_ChangeTable,
+        eMJEvent_EscapeCurGame,
+        eMJEvent_OutClickOutCard = 300071,
+        eMJEvent_NextGameRound,
+        eMJEvent_UpdateHuanSanZhangMJ,
+        eMJEvent_KongResultCancel,
+        eMJEvent_ResetPaoMaDengGameSeat,
+        eMJEvent_LoginGSFail,
+        eMJEvent_BaoMJNOInfoUpdate,
+        eMJEvent_GameSeatBankrupt,
+        eMJEvent_BankruptPlayerInfo,
+        eMJEvent_ShowSelfMJOutInfo,
+        eMJEvent_SpeekUpload,
+        eMJEvent_GameRoundEndPanelEnabled,
     }
 }

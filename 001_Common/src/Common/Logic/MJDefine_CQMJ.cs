@@ -35,6 +35,7 @@ namespace Common.Logic
         room_state_double,
         room_state_play,
         room_state_bill,
+        room_state_lock = room_state_show,
     }
 
     public enum EGamePlayWayID_JLMJ
@@ -74,6 +75,10 @@ namespace Common.Logic
         eGamePlayWayID_TotalMJ_JLHHMJ,
 
         eGamePlayWayID_TotalMJ_End,
+
+        // Play-way ids TotalMJ_MainWorld compares with GamePlayWayID (past End).
+        eGamePlayWayID_TotalMJ_4TingNoHu,
+        eGamePlayWayID_TotalMJ_4TingChengBao,
     }
 
     public enum EGamePlayWay_Piao

@@ -25,6 +25,7 @@ namespace Common.Logic
         eGameChatType_Speek = 1,
         eGameChatType_Expression = 2,
         eGameChatType_Chat = 3,
+        eGameChatType_MagicExpression = eGameChatType_Magic,
     }
 
     public enum EGameAccountCate_CQMJ

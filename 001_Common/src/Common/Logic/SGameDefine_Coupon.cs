@@ -14,6 +14,8 @@ namespace Common.Logic
         CouponEffect_Roomcard = 5,//房卡
         CouponEffect_PhoneBill = 6,//话费
         CouponEffect_Object = 7,
+        CouponEffect_Coupon = 8,
+        CouponEffect_UnknowGoods = 9,
     }
 
     /// <summary>

@@ -10,5 +10,7 @@ namespace Common.Logic
         ShopItemTypeID_Table = 2,
         ShopItemTypeID_Background = 3,
         ShopItemTypeID_Commodity = 4,
+        eItemTypeID_Recommend = ShopItemTypeID_Recommend,
+        eItemTypeID_Skin = ShopItemTypeID_Juse,
     }
 }

@@ -53,13 +53,13 @@ namespace Common.Present
 
         void Start()
         {
-            Common_GameEvent.AddListener(EEventType.eEventType_NoticeHorse, OnGameEvent_NoticeHorse);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_NoticeHorse, OnGameEvent_NoticeHorse);
             this.gameObject.SetActive(!isHide);
         }
 
         void OnDestroy()
         {
-            Common_GameEvent.RemoveListener(EEventType.eEventType_NoticeHorse, OnGameEvent_NoticeHorse);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_NoticeHorse, OnGameEvent_NoticeHorse);
             _noticeDatas.Clear();
         }
 

@@ -152,10 +152,10 @@ namespace Common.Present
             if (m_bIfAddEventLister == true) return 0;
             if (GetModelGameTypeId() == EGameKindID.eGameKindID_Plaza)
             {
-                Common_GameEvent.AddListener(EEventType.eEventType_NotifyConnectCollide, OnGameEvent_NotifyConnectCollide);
-                Common_GameEvent.AddListener(EEventType.eEventType_ReFreshOwnUserInfo, OnGameEvent_UserStateChange);
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_NotifyConnectCollide, OnGameEvent_NotifyConnectCollide);
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_UserStateChange, OnGameEvent_UserStateChange);
 
-                Common_GameEvent.AddListener(EEventType.eEventType_CodeUsed, OnGameEvent_CodeUsed);
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_CodeUsed, OnGameEvent_CodeUsed);
             }
             m_bIfAddEventLister = true;
             return 1;
@@ -166,9 +166,9 @@ namespace Common.Present
             if (m_bIfAddEventLister == false) return 0;
             if (GetModelGameTypeId() == EGameKindID.eGameKindID_Plaza)
             {
-                Common_GameEvent.RemoveListener(EEventType.eEventType_NotifyConnectCollide, OnGameEvent_NotifyConnectCollide);
-                Common_GameEvent.RemoveListener(EEventType.eEventType_ReFreshOwnUserInfo, OnGameEvent_UserStateChange);
-                Common_GameEvent.RemoveListener(EEventType.eEventType_CodeUsed, OnGameEvent_CodeUsed);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_NotifyConnectCollide, OnGameEvent_NotifyConnectCollide);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_UserStateChange, OnGameEvent_UserStateChange);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_CodeUsed, OnGameEvent_CodeUsed);
             }
             m_bIfAddEventLister = false;
             return 1;

@@ -59,10 +59,10 @@ namespace Common.Present
 
             refreshUI();
 
-            Logic.Common_GameEvent.AddListener(EGameEvent.GE_POCKET_CHANGED, OnGameEvent_currencyChange);
-            Logic.Common_GameEvent.AddListener(EGameEvent.GE_DIAMOND_CHANGED, OnGameEvent_currencyChange);
-            Logic.Common_GameEvent.AddListener(EGameEvent.GE_SAFE_BOX_CHANGED, OnGameEvent_currencyChange);
-            Logic.Common_GameEvent.AddListener(EGameEvent.GE_FIRE_COIN_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.AddListener(Logic.EGameEvent.GE_POCKET_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.AddListener(Logic.EGameEvent.GE_DIAMOND_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.AddListener(Logic.EGameEvent.GE_SAFE_BOX_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.AddListener(Logic.EGameEvent.GE_FIRE_COIN_CHANGED, OnGameEvent_currencyChange);
         }
 
         void OnGameEvent_currencyChange(Logic.CGameEventDataBase cData)
@@ -92,10 +92,10 @@ namespace Common.Present
 
             // Listeners are added in OnEnable and removed only here, so disabling the window any
             // other way leaves them registered.
-            Logic.Common_GameEvent.RemoveListener(EGameEvent.GE_POCKET_CHANGED, OnGameEvent_currencyChange);
-            Logic.Common_GameEvent.RemoveListener(EGameEvent.GE_DIAMOND_CHANGED, OnGameEvent_currencyChange);
-            Logic.Common_GameEvent.RemoveListener(EGameEvent.GE_SAFE_BOX_CHANGED, OnGameEvent_currencyChange);
-            Logic.Common_GameEvent.RemoveListener(EGameEvent.GE_FIRE_COIN_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.RemoveListener(Logic.EGameEvent.GE_POCKET_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.RemoveListener(Logic.EGameEvent.GE_DIAMOND_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.RemoveListener(Logic.EGameEvent.GE_SAFE_BOX_CHANGED, OnGameEvent_currencyChange);
+            Logic.Common_GameEvent.RemoveListener(Logic.EGameEvent.GE_FIRE_COIN_CHANGED, OnGameEvent_currencyChange);
             Logic.Common_MainLogic.pcGotGoldDic = new List<long> { 0, 0, 0, 0 };
             m_cSpineBG.AnimationState.SetAnimation(0, "animation", false);
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Framework;
 using System;
 using Common.Logic;
+using GamePlaza.Logic;
 
 namespace Common.Present
 {
@@ -119,7 +120,7 @@ namespace Common.Present
                             CGameEventData<Dictionary<string, bool>> cGameEventData_ = new CGameEventData<Dictionary<string, bool>>();
                             cGameEventData_.value = new Dictionary<string, bool>();
                             cGameEventData_.value.Add(Common_EGameTableMsg.GTM_YuYinToggle, true);
-                            Common_GameEvent.BroadCast(Common_GameEventType.eGameEventType_GM_YuYinToggle, cGameEventData_);
+                            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, cGameEventData_);
                         }
                        
                         // Cleared on either answer; if the player declined, the next press asks
@@ -142,7 +143,7 @@ namespace Common.Present
 
                         //发出通知，改变ui。提示按下去了，底部四个广告改变
                         Common_TipsMgr.Instance.CloseMsgBoxByType(MsgBoxType.NetWorkMsg);
-                        Common_GameEvent.BroadCast(Common_GameEventType.eGameEventType_YuYinPressed);
+                        Common_GameEvent.BroadCast((int)ECommonEvent.eCommonEvent_BeginRecordSpeek);
 
                         // 开始录音
                         ThisMicroPhoneInput.StartRecord();
@@ -158,7 +159,7 @@ namespace Common.Present
                         ThisMicroPhoneInput.StopRecord();
 
                         //发出通知，改变ui。提示抬起去了，底部四个广告改变
-                        Common_GameEvent.BroadCast(Common_GameEventType.eGameEventType_YuYinUp);
+                        Common_GameEvent.BroadCast((int)ECommonEvent.eCommonEvent_EndRecordSpeek);
                         int n32Len = 0;
                         float[] pcData = ThisMicroPhoneInput.GetClipData(ref n32Len);
 

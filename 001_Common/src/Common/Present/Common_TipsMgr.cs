@@ -103,22 +103,22 @@ namespace Common.Present
 
         private void CheckAddEventListener()
         {
-            Common_GameEvent.AddListener(Common_GameEventType.eGameEventType_ConnectionTimeWarning, OnGameEvent_ConnectionTimerWarning);
-            Common_GameEvent.AddListener(Common_GameEventType.eGameEventType_ConnectionTimeTimeout, OnGameEvent_ConnectionTimerTimeout);
-            Common_GameEvent.AddListener(Common_GameEventType.eGameEventType_WarningTimeNumChange, OnGameEvent_WarningTimerNumChange);
-            Common_GameEvent.AddListener(Common_GameEventType.eGameEventType_ErrorFloatTipsInfo, OnGameEvent_ErrorFloatTipsInfo);
-            Common_GameEvent.AddListener(Common_GameEventType.eGameEventType_LoadGameModelFail, OnGameEvent_LoadGameModelFail);
-            Common_GameEvent.AddListener(Common_GameEventType.eGameEventType_ErrorMsgBox, OnGameEvent_ErrorMsgBox);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_ConnectionTimerWarning, OnGameEvent_ConnectionTimerWarning);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_ConnectionTimerTimeout, OnGameEvent_ConnectionTimerTimeout);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_WarningTimerNumChange, OnGameEvent_WarningTimerNumChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, OnGameEvent_ErrorFloatTipsInfo);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_LoadGameModelFail, OnGameEvent_LoadGameModelFail);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_ErrorMsgBox, OnGameEvent_ErrorMsgBox);
         }
 
         private void CheckRemoveEventListener()
         {
-            Common_GameEvent.RemoveListener(Common_GameEventType.eGameEventType_ErrorMsgBox, OnGameEvent_ErrorMsgBox);
-            Common_GameEvent.RemoveListener(Common_GameEventType.eGameEventType_ConnectionTimeWarning, OnGameEvent_ConnectionTimerWarning);
-            Common_GameEvent.RemoveListener(Common_GameEventType.eGameEventType_ConnectionTimeTimeout, OnGameEvent_ConnectionTimerTimeout);
-            Common_GameEvent.RemoveListener(Common_GameEventType.eGameEventType_WarningTimeNumChange, OnGameEvent_WarningTimerNumChange);
-            Common_GameEvent.RemoveListener(Common_GameEventType.eGameEventType_ErrorFloatTipsInfo, OnGameEvent_ErrorFloatTipsInfo);
-            Common_GameEvent.RemoveListener(Common_GameEventType.eGameEventType_LoadGameModelFail, OnGameEvent_LoadGameModelFail);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_ErrorMsgBox, OnGameEvent_ErrorMsgBox);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_ConnectionTimerWarning, OnGameEvent_ConnectionTimerWarning);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_ConnectionTimerTimeout, OnGameEvent_ConnectionTimerTimeout);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_WarningTimerNumChange, OnGameEvent_WarningTimerNumChange);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, OnGameEvent_ErrorFloatTipsInfo);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_LoadGameModelFail, OnGameEvent_LoadGameModelFail);
         }
 
         /// <summary>

@@ -7,5 +7,6 @@ namespace Common.Present
         /// </summary>
         eMsgBoxStyle_OneBtn = 0,
         eMsgBoxStyle_TwoBtn = 1,
+        E_MSGBOXSTYLE_OK = eMsgBoxStyle_OneBtn,
     }
 }

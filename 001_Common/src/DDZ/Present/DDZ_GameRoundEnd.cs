@@ -5,6 +5,7 @@ using Common.Logic;
 using Common.Present;
 using Framework;
 using MelviLin.Poker;
+using GamePlaza.Logic;
 
 namespace DDZ.Present
 {
@@ -208,7 +209,7 @@ namespace DDZ.Present
 
             // Broadcast before the base close so listeners see GameClose while this window is
             // still being closed.
-            Common_GameEvent.BroadCast((int)EPkGameEvent.GameClose, null);
+            Common_GameEvent.BroadCast((int)EPKEvent_Poker.ePKEvent_GameRoundEndDestroy, null);
 
             //发送关闭分享面板的消息
             GamePlaza.Present.GamePlaza_Function.CloseSharePanel();
@@ -227,9 +228,9 @@ namespace DDZ.Present
                 return;
             }
 
-            CGameEvent.AddListener<bool>((int)eGamePlazaEvent.GamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
-            Common_GameEvent.AddListener((int)Common_EGameEvent.BackBtn, ePkEvent_BackBtn);
-            Common_GameEvent.AddListener((int)EPkSvrMsg.SM_ROOM_STATE_CHANGE, OnGameEvent_room_state_change_ntf);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_GameRoundEndOnClick_backBtn, ePkEvent_BackBtn);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_room_state_change_ntf, OnGameEvent_room_state_change_ntf);
             m_bIfListenerAdd = true;
         }
 
@@ -240,9 +241,9 @@ namespace DDZ.Present
                 return;
             }
 
-            CGameEvent.RemoveListener<bool>((int)eGamePlazaEvent.GamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
-            Common_GameEvent.RemoveListener((int)Common_EGameEvent.BackBtn, ePkEvent_BackBtn);
-            Common_GameEvent.RemoveListener((int)EPkSvrMsg.SM_ROOM_STATE_CHANGE, OnGameEvent_room_state_change_ntf);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_GameRoundEndOnClick_backBtn, ePkEvent_BackBtn);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_room_state_change_ntf, OnGameEvent_room_state_change_ntf);
             m_bIfListenerAdd = false;
         }
 

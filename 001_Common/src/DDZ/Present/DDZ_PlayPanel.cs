@@ -1235,63 +1235,63 @@ namespace DDZ.Present
             // The guard stops Start from adding the handlers twice. OnDestroy removes them the
             // same way.
             if (m_bIfListenerAdd) { return; }
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_NewShopBuySuccessRet, OnGameEvent_NewShopBuySuccessRet);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_PackItemChange, OnGameEvent_PackItemChange);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_SetToggleChange, OnGameEvent_SetToggleChange);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_NotifyUseItem, OnGameEvent_NotifyUseItem);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_GameRoundEndDestroy, OnGameEvent_GameRoundEndDestroy);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_room_state_change_ntf, OnGameEvent_room_state_change_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_ResetGameUI, OnGameEvent_ResetGameUI);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_GameRoomDetainInfo, OnGameEvent_GameRoomDetainInfo);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_AskMagicExpression, OnCommonEvent_AskMagicExpression);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccessRet);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyUseItem, OnGameEvent_NotifyUseItem);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_GameRoundEndDestroy, OnGameEvent_GameRoundEndDestroy);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_room_state_change_ntf, OnGameEvent_room_state_change_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_ResetGameUI, OnGameEvent_ResetGameUI);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_GameRoomDetainInfo, OnGameEvent_GameRoomDetainInfo);
+            Common_GameEvent.AddListener((int)ECommonEvent.eCommonEvent_AskMagicExpression, OnCommonEvent_AskMagicExpression);
 
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
 
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_room_deal_cards_ntf, OnGameEvent_room_deal_cards_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_open_cards_ntf, OnGameEvent_open_cards_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_room_seat_change_ntf, OnGameEvent_room_seat_change_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_action_ntf, OnGameEvent_action_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_grab_landlord_ntf, OnGameEvent_grab_landlord_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_landlord_ntf, OnGameEvent_landlord_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_comm_multiple_ntf, OnGameEvent_comm_multiple_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_multiple_ntf, OnGameEvent_multiple_ntf);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_NotifyCommonChat, OnGameEvent_NotifyCommonChat);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_room_deal_cards_ntf, OnGameEvent_room_deal_cards_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_open_cards_ntf, OnGameEvent_open_cards_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_room_seat_change_ntf, OnGameEvent_room_seat_change_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePkEvent_action_ntf, OnGameEvent_action_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_grab_landlord_ntf, OnGameEvent_grab_landlord_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_landlord_ntf, OnGameEvent_landlord_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_comm_multiple_ntf, OnGameEvent_comm_multiple_ntf);
+            Common_GameEvent.AddListener((int)EPKEvent_Poker.ePKEvent_multiple_ntf, OnGameEvent_multiple_ntf);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCommonChat, OnGameEvent_NotifyCommonChat);
 
             Framework_Event.AddListener(EFrameworkEventDefine.eFrameworkEventDefine_ApplicationPause, OnFrameworkEvent_ApplicationPause);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
-            Common_GameEvent.AddListener(ECommonGameEventType.eCommonGameEventType_NotifyCommonSpeek, OnGameEvent_NotifyCommonSpeek);
+            Common_GameEvent.AddListener((int)ECommonEvent.eCommonEvent_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
+            Common_GameEvent.AddListener((int)ECommonEvent.eCommonEvent_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCommonSpeek, OnGameEvent_NotifyCommonSpeek);
             m_bIfListenerAdd = true;
         }
 
         private void CheckRemoveGameEventListener()
         {
             if (!m_bIfListenerAdd) { return; }
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_NewShopBuySuccessRet, OnGameEvent_NewShopBuySuccessRet);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_PackItemChange, OnGameEvent_PackItemChange);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_SetToggleChange, OnGameEvent_SetToggleChange);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_NotifyUseItem, OnGameEvent_NotifyUseItem);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_GameRoundEndDestroy, OnGameEvent_GameRoundEndDestroy);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_room_state_change_ntf, OnGameEvent_room_state_change_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_ResetGameUI, OnGameEvent_ResetGameUI);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_GameRoomDetainInfo, OnGameEvent_GameRoomDetainInfo);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_AskMagicExpression, OnCommonEvent_AskMagicExpression);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccessRet);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyUseItem, OnGameEvent_NotifyUseItem);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_GameRoundEndDestroy, OnGameEvent_GameRoundEndDestroy);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_room_state_change_ntf, OnGameEvent_room_state_change_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_ResetGameUI, OnGameEvent_ResetGameUI);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_GameRoomDetainInfo, OnGameEvent_GameRoomDetainInfo);
+            Common_GameEvent.RemoveListener((int)ECommonEvent.eCommonEvent_AskMagicExpression, OnCommonEvent_AskMagicExpression);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
 
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_room_deal_cards_ntf, OnGameEvent_room_deal_cards_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_open_cards_ntf, OnGameEvent_open_cards_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_room_seat_change_ntf, OnGameEvent_room_seat_change_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_action_ntf, OnGameEvent_action_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_grab_landlord_ntf, OnGameEvent_grab_landlord_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_landlord_ntf, OnGameEvent_landlord_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_comm_multiple_ntf, OnGameEvent_comm_multiple_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_multiple_ntf, OnGameEvent_multiple_ntf);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_NotifyCommonChat, OnGameEvent_NotifyCommonChat);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_room_deal_cards_ntf, OnGameEvent_room_deal_cards_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_open_cards_ntf, OnGameEvent_open_cards_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_room_seat_change_ntf, OnGameEvent_room_seat_change_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePkEvent_action_ntf, OnGameEvent_action_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_grab_landlord_ntf, OnGameEvent_grab_landlord_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_landlord_ntf, OnGameEvent_landlord_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_comm_multiple_ntf, OnGameEvent_comm_multiple_ntf);
+            Common_GameEvent.RemoveListener((int)EPKEvent_Poker.ePKEvent_multiple_ntf, OnGameEvent_multiple_ntf);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCommonChat, OnGameEvent_NotifyCommonChat);
 
             Framework_Event.RemoveListener(EFrameworkEventDefine.eFrameworkEventDefine_ApplicationPause, OnFrameworkEvent_ApplicationPause);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
-            Common_GameEvent.RemoveListener(ECommonGameEventType.eCommonGameEventType_NotifyCommonSpeek, OnGameEvent_NotifyCommonSpeek);
+            Common_GameEvent.RemoveListener((int)ECommonEvent.eCommonEvent_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
+            Common_GameEvent.RemoveListener((int)ECommonEvent.eCommonEvent_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyCommonSpeek, OnGameEvent_NotifyCommonSpeek);
             m_bIfListenerAdd = false;
         }
 
@@ -1530,7 +1530,7 @@ namespace DDZ.Present
             Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
             DDZ_MainLogic.Instance.OnUIAsk_ChangeTable();
             // Other listeners clear their last-round state on this broadcast.
-            Common_GameEvent.BroadCast(ECommonGameEventType.eCommonGameEventType_TableChange); // 切换桌子 初始化 所有跟上局有关的变量
+            Common_GameEvent.BroadCast((int)EPKEvent_Poker.ePKEvent_ChangeTable); // 切换桌子 初始化 所有跟上局有关的变量
         }
 
         private void OnClick_JipaiqiCloseBtn()

@@ -290,22 +290,22 @@ namespace GamePlaza.Logic
 
         void AddEventListener()
         {
-            Common_GameEvent.AddListener((int)EMainEvenID.eMainEvenID_ShareGetInfo, OnGameEvent_GetShareInfo);
-            CGameFramework_GameEvent.AddListener((int)EGameEventID.eGameEventID_WeiXin_LoginRet, OnGameFrameworkEvent_OnWXLoginRet);
-            Common_GameEvent.AddListener((int)EMainEvenID.eMainEvenID_HttpReturnPayID, OnGameEvent_HttpReturnPayID);
-            CGameEvent.AddListener<float, float>((int)GamePlaza_GameEventID.eGameEventID_LocationInfo, OnGameEvent_LocationInfo);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_GetShareInfo, OnGameEvent_GetShareInfo);
+            CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_WX_LOGIN_RET, OnGameFrameworkEvent_OnWXLoginRet);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_HttpReturnPayID, OnGameEvent_HttpReturnPayID);
+            CGameEvent.AddListener<float, float>((int)ECommonEvent.eCommonEvent_GameClientLocationInfo, OnGameEvent_LocationInfo);
             Framework.Framework_Event.AddListener(EFrameworkEventDefine.Framework_EventDefine_ApplicationPause, OnFrameworkEvent_ApplicationPause);
-            CGameFramework_GameEvent.AddListener((int)EGameEventID.eGameEventID_WeiXin_SendMsgToChatRet, OnGameFrameworkEvent_OnWXShareRet);
+            CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_WX_SHARE_RET, OnGameFrameworkEvent_OnWXShareRet);
         }
 
         void RemoveEventListener()
         {
-            Common_GameEvent.RemoveListener((int)EMainEvenID.eMainEvenID_ShareGetInfo, OnGameEvent_GetShareInfo);
-            CGameFramework_GameEvent.RemoveListener((int)EGameEventID.eGameEventID_WeiXin_LoginRet, OnGameFrameworkEvent_OnWXLoginRet);
-            Common_GameEvent.RemoveListener((int)EMainEvenID.eMainEvenID_HttpReturnPayID, OnGameEvent_HttpReturnPayID);
-            CGameEvent.RemoveListener<float, float>((int)GamePlaza_GameEventID.eGameEventID_LocationInfo, OnGameEvent_LocationInfo);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_GetShareInfo, OnGameEvent_GetShareInfo);
+            CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_WX_LOGIN_RET, OnGameFrameworkEvent_OnWXLoginRet);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_HttpReturnPayID, OnGameEvent_HttpReturnPayID);
+            CGameEvent.RemoveListener<float, float>((int)ECommonEvent.eCommonEvent_GameClientLocationInfo, OnGameEvent_LocationInfo);
             Framework.Framework_Event.RemoveListener(EFrameworkEventDefine.Framework_EventDefine_ApplicationPause, OnFrameworkEvent_ApplicationPause);
-            CGameFramework_GameEvent.RemoveListener((int)EGameEventID.eGameEventID_WeiXin_SendMsgToChatRet, OnGameFrameworkEvent_OnWXShareRet);
+            CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_WX_SHARE_RET, OnGameFrameworkEvent_OnWXShareRet);
         }
 
         //上报定位坐标
@@ -376,13 +376,13 @@ namespace GamePlaza.Logic
             switch (m_eGameSignOutState)
             {
                 case EGameSignOutState.eGameSignOutState_WaitForExitState:
-                    CGameEvent.Broadcast((int)GamePlaza_GameEventID.eGameEventID_GamePlaza_quit,false);
+                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_GamePlazaQuit,false);
                     m_eGameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     GameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     break;
                 case EGameSignOutState.eGameSignOutState_ExitState:
                     Debug.Log("quit Game from GamePlaza_MainLogic  --> 363.");
-                    CGameEvent.Broadcast((int)GamePlaza_GameEventID.eGameEventID_GamePlaza_quit, true);
+                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_GamePlazaQuit, true);
                     GameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     m_eGameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     break;
@@ -489,7 +489,7 @@ namespace GamePlaza.Logic
                     else
                     {
                         // 重连
-                        Common_GameEvent.BroadCast((int)EMainEvenID.eMainEvenID_OpenSocketConnectedOutNormalFlow, null);
+                        Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_OpenSocketConnectedOutNormalFlow, null);
                     }
                 }
                 else if (EWebSocketEventId.eWebSocketEventId_Msg == pEvent.eEventId)
@@ -613,7 +613,7 @@ namespace GamePlaza.Logic
 
                 GamePlaza_NoticeInfo.AddNoticeInfo(info);
             }
-            Common_GameEvent.BroadCast((int)EMainEvenID.eMainEvenID_BroadcastNotices, null);
+            Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_NoticeList, null);
 
         }
 
@@ -627,7 +627,7 @@ namespace GamePlaza.Logic
       
             uint contentLen = (uint)msg.GetInt32();
             string str = msg.GetString(contentLen);
-            Common_GameEvent.BroadCast((int)EMainEvenID.eMainEvenID_GSNoticeCasting, new BroadCasterData(typeID, str));
+            Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_NoticeHorse, new BroadCasterData(typeID, str));
         }
 
     }

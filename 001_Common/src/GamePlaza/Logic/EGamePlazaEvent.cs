@@ -365,6 +365,18 @@ namespace GamePlaza.Logic
         eGamePlazaEvent_NotifyCommonChat,
         //200148
         eGamePlazaEvent_NotifyCommonSpeek,
+        // Lobby events that only the per-file aliases named (200149 on).
+        eGamePlazaEvent_CloseTeaeHousePanel,
+        eGamePlazaEvent_NotifyAddAgent,
+        eGamePlazaEvent_CloseWheelBtn,
+        eGamePlazaEvent_GamePlazaQuit,
+        eGamePlazaEvent_NotifyAddOneFriend,
+        eGamePlazaEvent_BuyShopItemClose,
+        eGamePlazaEvent_ChangeSetPanelBtnClick,
+        eGamePlazaEvent_LuckyChangeShowWatchAd,
+        eGamePlazaEvent_UpdateBankruptSubsidyTemplate,
+        // Other spellings of declared events (same value).
+        eGamePlazaEvent_NotifyMailOP = eGamePlazaEvent_MailOP,
     }
 
     /// <summary>

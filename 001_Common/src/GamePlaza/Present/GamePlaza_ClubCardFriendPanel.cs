@@ -5,6 +5,7 @@ using Framework;
 using Common.Logic;
 using Common.Present;
 using System;
+using GamePlaza.Logic;
 
 /// <summary>  
 /// 描    述：亲友圈卡友面板
@@ -140,10 +141,10 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.AddListener<int, uint, uint, List<GameUserInfo>>(GamePlaza_EventID.eGamePlazaEvent_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);/// 亲友圈成员信息		
-            CGameEvent.AddListener<Common_Club>(GamePlaza_EventID.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
-            Common_GameEvent.AddListener(GamePlaza_EventID.eGamePlazaEvent_GameStatePlaza, OnGameEvent_GameStatePlaza);
-            CGameEvent.AddListener<bool>(GamePlaza_EventID.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<int, uint, uint, List<GameUserInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);/// 亲友圈成员信息		
+            CGameEvent.AddListener<Common_Club>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_GameStatePlaza, OnGameEvent_GameStatePlaza);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = true;
         }
 
@@ -159,10 +160,10 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.RemoveListener<int, uint, uint, List<GameUserInfo>>(GamePlaza_EventID.eGamePlazaEvent_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);/// 亲友圈成员信息		
-            CGameEvent.RemoveListener<Common_Club>(GamePlaza_EventID.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
-            Common_GameEvent.RemoveListener(GamePlaza_EventID.eGamePlazaEvent_GameStatePlaza, OnGameEvent_GameStatePlaza);
-            CGameEvent.RemoveListener<bool>(GamePlaza_EventID.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<int, uint, uint, List<GameUserInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);/// 亲友圈成员信息		
+            CGameEvent.RemoveListener<Common_Club>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameStatePlaza, OnGameEvent_GameStatePlaza);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = false;
         }
 
@@ -361,7 +362,7 @@ namespace GamePlaza.Present
                     Common_MainLogic.GamePlazaInstance.OnUIAsk_AskSignOutClub(Common_MainLogic.SelfUser.GameUserID, (uint)GamePlazaClubInfo.ClubInfo.ClubID);
                     // After the leave request is sent, the tea-house panel is told to close and
                     // then this panel closes. The UI does not wait for a reply.
-                    CGameEvent.Broadcast(GamePlaza_EventID.eGamePlazaEvent_CloseTeaeHousePanel);
+                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_CloseTeaeHousePanel);
                     OnClick_BackBtn();
                 }
             }, "确 定", MsgBoxType.None);

@@ -6,6 +6,7 @@ using DG.Tweening;
 using Common.Logic;
 using Framework;
 using Common.Present;
+using GamePlaza.Logic;
 
 namespace GamePlaza.Present
 {
@@ -229,19 +230,19 @@ namespace GamePlaza.Present
 			if(!m_bIfListenerAdded)
             {
                 // 游戏广场_点击退出
-                CGameEvent.AddListener<bool>((int)EGameEventId.EGameEventId_GamePlaza_NotifyOnClickEscape, OnGamePlazaEvent_OnCilckEscape);
+                CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
                 //通知 我的亲友圈 详情
-                CGameEvent.AddListener<List<MyClubApplicationRecord>>((int)EGameEventId.EGameEventId_NotifyMyClubApplicationRecord, OnGameEvent_NotifyMyClubApplicationRecord);
+                CGameEvent.AddListener<List<MyClubApplicationRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMyClubApplicationRecord, OnGameEvent_NotifyMyClubApplicationRecord);
                 //通知 俱乐部信息
-                CGameEvent.AddListener<List<CSClubInfo>>((int)EGameEventId.EGameEventId_NotifyMyClubList, OnGameEvent_NotifyMyClubList);
+                CGameEvent.AddListener<List<CSClubInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMyClubList, OnGameEvent_NotifyMyClubList);
                 //通知 进入亲友圈通知
-                Common_GameEvent.AddListener((int)EGameEventId.EGameEventId_NotifyEnterRelativesAndFriend, OnGameEvent_NotifyEnterRelativesAndFriend);
+                Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyEnterRelativesAndFriend);
                 //通知 钻石数量变化
-                Common_GameEvent.AddListener((int)EGameEventId.EGameEventId_GamePlaza_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
                 //通知 房间卡变化
-                Common_GameEvent.AddListener((int)EGameEventId.EGameEventId_GamePlaza_NotifyGameRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
                 //通知 邮件列表
-                Common_GameEvent.AddListener((int)EGameEventId.EGameEventId_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+                Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
                 m_bIfListenerAdded = true;
             }
         }
@@ -253,19 +254,19 @@ namespace GamePlaza.Present
 			if(m_bIfListenerAdded)
 			{
                 // 游戏广场_点击退出
-                CGameEvent.RemoveListener<bool>((int)EGameEventId.EGameEventId_GamePlaza_NotifyOnClickEscape, OnGamePlazaEvent_OnCilckEscape);
+                CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
                 //通知 我的亲友圈 详情
-                CGameEvent.RemoveListener<List<MyClubApplicationRecord>>((int)EGameEventId.EGameEventId_NotifyMyClubApplicationRecord, OnGameEvent_NotifyMyClubApplicationRecord);
+                CGameEvent.RemoveListener<List<MyClubApplicationRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMyClubApplicationRecord, OnGameEvent_NotifyMyClubApplicationRecord);
                 //通知 俱乐部信息
-                CGameEvent.RemoveListener<List<CSClubInfo>>((int)EGameEventId.EGameEventId_NotifyMyClubList, OnGameEvent_NotifyMyClubList);
+                CGameEvent.RemoveListener<List<CSClubInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMyClubList, OnGameEvent_NotifyMyClubList);
                 //通知 进入亲友圈通知
-                Common_GameEvent.RemoveListener((int)EGameEventId.EGameEventId_NotifyEnterRelativesAndFriend, OnGameEvent_NotifyEnterRelativesAndFriend);
+                Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyEnterRelativesAndFriend);
                 //通知 钻石数量变化
-                Common_GameEvent.RemoveListener((int)EGameEventId.EGameEventId_GamePlaza_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
                 //通知 房间卡变化
-                Common_GameEvent.RemoveListener((int)EGameEventId.EGameEventId_GamePlaza_NotifyGameRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
                 //通知 邮件列表
-                Common_GameEvent.RemoveListener((int)EGameEventId.EGameEventId_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+                Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
                 m_bIfListenerAdded = false;
             }
 		}
@@ -285,13 +286,13 @@ namespace GamePlaza.Present
             // window takes the escape and this one stays.
             if (!IfEscapeAPP)
             {
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel).m_eStatus != EPanelActiveStatus.CLOSE)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel).m_eStatus != EWindowStatus.eWindowStatus_InActive)
                 {                   
                 }
-                else if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_PackPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_PackPanel).m_eStatus != EPanelActiveStatus.CLOSE)
+                else if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_PackPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_PackPanel).m_eStatus != EWindowStatus.eWindowStatus_InActive)
                 {    
                 }
-                else if (Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel).m_eStatus != EPanelActiveStatus.CLOSE)
+                else if (Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel).m_eStatus != EWindowStatus.eWindowStatus_InActive)
                 {   
                 }
                 else
@@ -712,7 +713,7 @@ namespace GamePlaza.Present
                         Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
                         // Only the confirm button broadcasts NotifyAddAgent. Cancelling just
                         // closes the box.
-                        CGameEvent.Broadcast((int)EGameEventId.EGameEventId_NotifyAddAgent);
+                        CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyAddAgent);
                     }
                 }, "开 通", MsgBoxType.None);
             }
@@ -759,14 +760,14 @@ namespace GamePlaza.Present
         /// </summary>
         private void OnClick_AddDiaBtn()
         {
-            CGameEvent.Broadcast<EShopPanelType>((int)EGameEventId.EGameEventId_Common_OpenShop, EShopPanelType.eShopPanelType_Dia);
+            CGameEvent.Broadcast<EShopPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
         }
         /// <summary>
         /// 添加玉米
         /// </summary>
         private void OnClick_AddYuMiBtn()
         {
-            CGameEvent.Broadcast<EShopPanelType>((int)EGameEventId.EGameEventId_Common_OpenShop, EShopPanelType.eShopPanelType_YuMi);
+            CGameEvent.Broadcast<EShopPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_YuMi);
         }
         #endregion
     }

@@ -6,6 +6,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Common.Logic;
+using GamePlaza.Logic;
 namespace GamePlaza.Present
 {
     /// <summary>
@@ -137,21 +138,21 @@ namespace GamePlaza.Present
         }
         void CheckAddGameEventListener()
         {
-            CGameEvent.AddListener<bool>((int)EGameEventID.eGameEvent_Client_OnclickEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.AddListener((int)EGameEventID.eGameEvent_GamePlaza_NotifyCouponChange, OnGamePlazaEvent_NotifyCouponChange);
-            Common_GameEvent.AddListener((int)EGameEventID.eGameEvent_GamePlaza_OnServerToClient_CouponItemList, OnGamePlazaEvent_CouponList);
-            Common_GameEvent.AddListener((int)EGameEventID.eGameEvent_GamePlaza_UpdateMailTips, OnGamePlazaEvent_NotifyMailList);
-            Common_GameEvent.AddListener((int)EGameEventID.eGameEvent_GamePlaza_OnServerToClient_CouponSwap, OnGamePlazaEvent_CouponSwap);
-            Common_GameEvent.AddListener((int)EGameEventID.eGameEvent_GamePlaza_OnServerToClient_CouponRecord, OnGamePlazaEvent_CouponRecord);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyCouponChange, OnGamePlazaEvent_NotifyCouponChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_CouponList, OnGamePlazaEvent_CouponList);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_CouponSwap, OnGamePlazaEvent_CouponSwap);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_CouponRecord, OnGamePlazaEvent_CouponRecord);
         }
         void CheckRemoveGameEventListener()
         {
-            CGameEvent.RemoveListener<bool>((int)EGameEventID.eGameEvent_Client_OnclickEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.RemoveListener((int)EGameEventID.eGameEvent_GamePlaza_OnServerToClient_CouponItemList, OnGamePlazaEvent_CouponList);
-            Common_GameEvent.RemoveListener((int)EGameEventID.eGameEvent_GamePlaza_NotifyCouponChange, OnGamePlazaEvent_NotifyCouponChange);
-            Common_GameEvent.RemoveListener((int)EGameEventID.eGameEvent_GamePlaza_UpdateMailTips, OnGamePlazaEvent_NotifyMailList);
-            Common_GameEvent.RemoveListener((int)EGameEventID.eGameEvent_GamePlaza_OnServerToClient_CouponSwap, OnGamePlazaEvent_CouponSwap);
-            Common_GameEvent.RemoveListener((int)EGameEventID.eGameEvent_GamePlaza_OnServerToClient_CouponRecord, OnGamePlazaEvent_CouponRecord);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_CouponList, OnGamePlazaEvent_CouponList);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyCouponChange, OnGamePlazaEvent_NotifyCouponChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_CouponSwap, OnGamePlazaEvent_CouponSwap);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_CouponRecord, OnGamePlazaEvent_CouponRecord);
         }
         /// <summary>
         /// Children are first copied to a list and then destroyed. Destroy is deferred until end of

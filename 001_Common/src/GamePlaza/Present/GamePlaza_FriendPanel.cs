@@ -131,13 +131,13 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.AddListener<FriendListInfo>((int)EPlaza_GameEvent.EPlazaGameEvent_AskSearchFriend, ResearchGameUserRet);
-            CGameEvent.AddListener<List<FriendListInfo>>((int)EPlaza_GameEvent.EGamePlazaGameEvent_AskFriendInfoRet, OnGamePlazaEvent_AskFriendInfoRet);
-            CGameEvent.AddListener<List<FriendApplicationRecord>>((int)EPlaza_GameEvent.EPlazaGameEvent_NofityFriendApplicationRecor, OnGamePlazaEvent_NofityFriendApplicationRecor);
-            CGameEvent.AddListener<bool>((int)EPlaza_GameEvent.EPlazaGameEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.AddListener((int)ECommon_GameEvent.ECommon_GameEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
-            Common_GameEvent.AddListener((int)ECommon_GameEvent.ECommon_GameEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
-            Common_GameEvent.AddListener((int)ECommon_GameEvent.ECommon_GameEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            CGameEvent.AddListener<FriendListInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyResearchGameUserRet, ResearchGameUserRet);
+            CGameEvent.AddListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_AskFriendInfoRet, OnGamePlazaEvent_AskFriendInfoRet);
+            CGameEvent.AddListener<List<FriendApplicationRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NofityFriendApplicationRecor, OnGamePlazaEvent_NofityFriendApplicationRecor);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
 
             m_bIfListenerAdd = true;
         }
@@ -150,13 +150,13 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.RemoveListener<FriendListInfo>((int)EPlaza_GameEvent.EPlazaGameEvent_AskSearchFriend, ResearchGameUserRet);
-            CGameEvent.RemoveListener<List<FriendListInfo>>((int)EPlaza_GameEvent.EGamePlazaGameEvent_AskFriendInfoRet, OnGamePlazaEvent_AskFriendInfoRet);
-            CGameEvent.RemoveListener<List<FriendApplicationRecord>>((int)EPlaza_GameEvent.EPlazaGameEvent_NofityFriendApplicationRecor, OnGamePlazaEvent_NofityFriendApplicationRecor);
-            CGameEvent.RemoveListener<bool>((int)EPlaza_GameEvent.EPlazaGameEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.RemoveListener((int)ECommon_GameEvent.ECommon_GameEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
-            Common_GameEvent.RemoveListener((int)ECommon_GameEvent.ECommon_GameEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
-            Common_GameEvent.RemoveListener((int)ECommon_GameEvent.ECommon_GameEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            CGameEvent.RemoveListener<FriendListInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyResearchGameUserRet, ResearchGameUserRet);
+            CGameEvent.RemoveListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_AskFriendInfoRet, OnGamePlazaEvent_AskFriendInfoRet);
+            CGameEvent.RemoveListener<List<FriendApplicationRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NofityFriendApplicationRecor, OnGamePlazaEvent_NofityFriendApplicationRecor);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
             m_bIfListenerAdd = false;
         }
 
@@ -198,13 +198,13 @@ namespace GamePlaza.Present
         {
             // The shop opens through a broadcast event, on the gold tab here and the diamond tab
             // for the diamond button.
-            CGameEvent.Broadcast((int)EPlaza_GameEvent.EPlazaGameEvent_OpenShopPanel, EShopPanelType.eShopPanelType_Gold);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Gold);
 
         }
 
         private void OnClick_ShopBtn_DiaInfo()
         {
-            CGameEvent.Broadcast((int)EPlaza_GameEvent.EPlazaGameEvent_OpenShopPanel, EShopPanelType.eShopPanelType_Dia);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
         }
 
         /// <summary>
@@ -216,12 +216,12 @@ namespace GamePlaza.Present
         {
             if (!IfEscapeAPP)
             {
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel).m_eStatus == EPanelStatus.Show)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
                 {
 
                     return;
                 }
-                else if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel).m_eStatus == EPanelStatus.Show)
+                else if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
                 {
 
                     return;

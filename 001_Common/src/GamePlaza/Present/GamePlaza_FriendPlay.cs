@@ -648,19 +648,19 @@ namespace GamePlaza.Present
                 else
                 {
                     if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_ClubPanel) != null && 
-                         Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_ClubPanel).m_eStatus == Common_UIWindowBase.EWindowStatus.eWindowStatus_ShowState)
+                         Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_ClubPanel).m_eStatus == EWindowStatus.eWindowStatus_ShowState)
                     {
                     }
                     else if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel) != null && 
-                              Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel).m_eStatus == Common_UIWindowBase.EWindowStatus.eWindowStatus_ShowState)
+                              Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_MailPanel).m_eStatus == EWindowStatus.eWindowStatus_ShowState)
                     {
                     }
                     else if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel) != null && 
-                              Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel).m_eStatus == Common_UIWindowBase.EWindowStatus.eWindowStatus_ShowState)
+                              Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SetPanel).m_eStatus == EWindowStatus.eWindowStatus_ShowState)
                     {
                     }
                     else if (Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel) != null && 
-                        Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel).m_eStatus == Common_UIWindowBase.EWindowStatus.eWindowStatus_ShowState)
+                        Common_UIMgr.Instance.GetWindow(EWindowType.ECommon_Common_ShopPanel).m_eStatus == EWindowStatus.eWindowStatus_ShowState)
                     {
                     }
                     else

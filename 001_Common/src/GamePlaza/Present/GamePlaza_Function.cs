@@ -42,7 +42,7 @@ namespace GamePlaza.Present
         public static void CloseSharePanel()
         {
             // The share window is closed only when it exists and is currently showing.
-            if (null != Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SharePanel) && EWindowsShowStatus.eWindowsShowStatus_Showing == Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SharePanel).m_eStatus)
+            if (null != Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SharePanel) && EWindowStatus.eWindowStatus_Active == Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_SharePanel).m_eStatus)
             {
                 Common_UIMgr.Instance.CloseWindow(EWindowType.EGamePlaza_GamePlaza_SharePanel);
             }
@@ -136,7 +136,7 @@ namespace GamePlaza.Present
         {
             // The welfare window is closed before the bag opens, so the two are not shown
             // together.
-            if(null != Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WelfarePanel) && EWindowsShowStatus.eWindowsShowStatus_Showing == Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WelfarePanel).m_eStatus)
+            if(null != Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WelfarePanel) && EWindowStatus.eWindowStatus_Active == Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WelfarePanel).m_eStatus)
             {
                 Common_UIMgr.Instance.CloseWindow(EWindowType.EGamePlaza_GamePlaza_WelfarePanel);
             }

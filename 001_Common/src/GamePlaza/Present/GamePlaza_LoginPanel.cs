@@ -394,33 +394,33 @@ namespace GamePlaza.Present
             // quicksdk sdk接口回调
             if (Framework_Entry.Instance.m_bIfOpenChannel)
             {
-                CGameFramework_GameEvent.AddListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_QuickLoginSuccess, OnGameFrameworkEvent_QuickLoginSuccess);
+                CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_QUICK_LOGIN_RET, OnGameFrameworkEvent_QuickLoginSuccess);
             }
 
             //UC账号初始化，本渠道不再接入QuickSDK，现改用线上SDK。
             if (Application.identifier == "com.norlanix.dalnotix.aligames")
             {
-                CGameFramework_GameEvent.AddListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_UclLoginSuccess, OnGameFrameworkEvent_UcLoginSuccess);
+                CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_UC_LOGIN_RET, OnGameFrameworkEvent_UcLoginSuccess);
             }
 
             if (Application.identifier == "com.norlanix.mivozo.baidu")
             {
-                CGameFramework_GameEvent.AddListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_BaiduLoginSuccess, OnGameFrameworkEvent_BaiduLoginSuccess);
+                CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_BAIDU_LOGIN_RET, OnGameFrameworkEvent_BaiduLoginSuccess);
             }
 
             if (Application.identifier == "com.tencent.tmgp.dalnotix")
             {
-                CGameFramework_GameEvent.AddListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_YYBLoginSuccess, OnGameFrameworkEvent_YybLoginSuccess);
+                CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_YYB_LOGIN_RET, OnGameFrameworkEvent_YybLoginSuccess);
             }
 
             if (Application.identifier == "com.norlanix.dalnotix.huawei")
             {
-                CGameFramework_GameEvent.AddListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_HuaweiLoginSuccess, OnGameFrameworkEvent_HuaweiLoginSuccess);
+                CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_HUAWEI_LOGIN_RET, OnGameFrameworkEvent_HuaweiLoginSuccess);
             }
 
             if (Application.identifier == "com.norlanix.dalnotix.mi")
             {
-                CGameFramework_GameEvent.AddListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_MiLoginSuccess, OnGameFrameworkEvent_MiLoginSuccess);
+                CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_XIAOMI_LOGIN_RET, OnGameFrameworkEvent_MiLoginSuccess);
             }
 
 
@@ -450,33 +450,33 @@ namespace GamePlaza.Present
             //UC账号初始化，本渠道不再接入QuickSDK，现改用线上SDK。
             if (Application.identifier == "com.norlanix.dalnotix.aligames")
             {
-                CGameFramework_GameEvent.RemoveListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_UclLoginSuccess, OnGameFrameworkEvent_UcLoginSuccess);
+                CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_UC_LOGIN_RET, OnGameFrameworkEvent_UcLoginSuccess);
             }
 
             if (Application.identifier == "com.norlanix.mivozo.baidu")
             {
-                CGameFramework_GameEvent.RemoveListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_BaiduLoginSuccess, OnGameFrameworkEvent_BaiduLoginSuccess);
+                CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_BAIDU_LOGIN_RET, OnGameFrameworkEvent_BaiduLoginSuccess);
             }
 
             // quicksdk sdk接口回调
             if (Framework_Entry.Instance.m_bIfOpenChannel)
             {
-                CGameFramework_GameEvent.RemoveListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_QuickLoginSuccess, OnGameFrameworkEvent_QuickLoginSuccess);
+                CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_QUICK_LOGIN_RET, OnGameFrameworkEvent_QuickLoginSuccess);
             }
 
             if (Application.identifier == "com.tencent.tmgp.dalnotix")
             {
-                CGameFramework_GameEvent.RemoveListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_YYBLoginSuccess, OnGameFrameworkEvent_YybLoginSuccess);
+                CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_YYB_LOGIN_RET, OnGameFrameworkEvent_YybLoginSuccess);
             }
 
             if (Application.identifier == "com.norlanix.dalnotix.huawei")
             {
-                CGameFramework_GameEvent.RemoveListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_HuaweiLoginSuccess, OnGameFrameworkEvent_HuaweiLoginSuccess);
+                CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_HUAWEI_LOGIN_RET, OnGameFrameworkEvent_HuaweiLoginSuccess);
             }
 
             if (Application.identifier == "com.norlanix.dalnotix.mi")
             {
-                CGameFramework_GameEvent.RemoveListener((int)en_FromRuntimeToUnity.en_FromRuntimeToUnity_MiLoginSuccess, OnGameFrameworkEvent_MiLoginSuccess);
+                CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_XIAOMI_LOGIN_RET, OnGameFrameworkEvent_MiLoginSuccess);
             }
 
             m_bIfListenerAdd = false;

@@ -1,4 +1,5 @@
 using Common.Logic;
+using GamePlaza.Logic;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -40,7 +40,7 @@ namespace GamePlaza.Present
             Common.Logic.Common_GameEvent.AddListener((int)Common.Logic.EGameEvent.eGameEvent_MS_DiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
             Common.Logic.Common_GameEvent.AddListener((int)Common.Logic.EGameEvent.eGameEvent_SC_MonthCardInfoRet, OnGamePlazaEvent_GameClientAskMonthCardInfosRet);
             //  月卡监听游戏的退出事件
-            CGameEvent.AddListener<bool>(ECGameEventLogicID.OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             // Paired with the removal in OnDisable so repeated enabling does not add duplicate
             // handlers.
             m_pcExitBtn.onClick.AddListener(OnClick_BackBtn);
@@ -51,7 +51,7 @@ namespace GamePlaza.Present
             Common.Logic.Common_GameEvent.RemoveListener((int)Common.Logic.EGameEvent.eGameEvent_MS_DiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
             Common.Logic.Common_GameEvent.RemoveListener((int)Common.Logic.EGameEvent.eGameEvent_SC_MonthCardInfoRet, OnGamePlazaEvent_GameClientAskMonthCardInfosRet);
             //   月卡监听游戏的退出事件
-            CGameEvent.RemoveListener<bool>(ECGameEventLogicID.OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             Common.Logic.Common_MainLogic.bIfShowGotGold = false;
             m_pcExitBtn.onClick.RemoveListener(OnClick_BackBtn);
         }

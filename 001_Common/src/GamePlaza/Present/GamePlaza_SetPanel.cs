@@ -109,7 +109,7 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            CGameFramework_GameEvent.AddListener((int)EGameFrameworkEvent.E_GameFrameworkEvent_On_wxLoginRet, OnGameFrameworkEvent_OnWXLoginRet);
+            CGameFramework_GameEvent.AddListener((int)EventId.GAMEEVENT_ID_WX_LOGIN_RET, OnGameFrameworkEvent_OnWXLoginRet);
             CGameEvent.AddListener<bool>((int)EGameEvent.GameEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             CGameEvent.AddListener((int)EGameEvent.GameEvent_PushSuccNotifyInfo, OnGamePlazaEvent_PushSuccInfo);
             m_bIfListenerAdd = true;
@@ -121,7 +121,7 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameFramework_GameEvent.RemoveListener((int)EGameFrameworkEvent.E_GameFrameworkEvent_On_wxLoginRet, OnGameFrameworkEvent_OnWXLoginRet);
+            CGameFramework_GameEvent.RemoveListener((int)EventId.GAMEEVENT_ID_WX_LOGIN_RET, OnGameFrameworkEvent_OnWXLoginRet);
             CGameEvent.RemoveListener<bool>((int)EGameEvent.GameEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             CGameEvent.RemoveListener((int)EGameEvent.GameEvent_PushSuccNotifyInfo, OnGamePlazaEvent_PushSuccInfo);
             m_bIfListenerAdd = false;

@@ -113,7 +113,7 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            CGameEvent.AddListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_EXIT_GAME, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = true;
         }
         private void CheckRemoveGameEventListener()
@@ -122,7 +122,7 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            CGameEvent.RemoveListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_EXIT_GAME, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = false;
         }
 
@@ -184,7 +184,7 @@ namespace GamePlaza.Present
                 {
                     // Broadcasting true undoes the false broadcast that Screenshot sent before it
                     // captured.
-                    CGameEvent.Broadcast<bool>(GamePlaza_EventTypes.GAMEPLAZA_SSERO, true);
+                    CGameEvent.Broadcast<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, true);
                     if (Application.platform == RuntimePlatform.Android)
                     {
                         GameFramework_ECCMgr.WeiXin_Share(EShareType.eST_Image, "欢乐游戏", "/ScreenShot.png");
@@ -253,7 +253,7 @@ namespace GamePlaza.Present
                     // Only the timeline share in a game tells the server that a game was shared;
                     // the friend share does not.
                     Common_MainLogic.GamePlazaInstance.OnUIAsk_AskShareGame();
-                    CGameEvent.Broadcast<bool>(GamePlaza_EventTypes.GAMEPLAZA_SSERO, true);
+                    CGameEvent.Broadcast<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, true);
                     if (Application.platform == RuntimePlatform.Android)
                     {
                         GameFramework_ECCMgr.WeiXin_Share(EShareType.eST_Image, "欢乐游戏", "/ScreenShot.png",null,null,EShareTarget.eST_Timeline);
@@ -289,7 +289,7 @@ namespace GamePlaza.Present
         /// </summary>
         private void OnClick_ScreenshotExitBtn()
         {
-            CGameEvent.Broadcast<bool>(GamePlaza_EventTypes.GAMEPLAZA_SSERO, true);
+            CGameEvent.Broadcast<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, true);
             m_pcScreenshotKuang.gameObject.SetActive(false);
             m_pcTransparentBg.gameObject.SetActive(true);
             GetComponent<Image>().enabled = true;
@@ -348,7 +348,7 @@ namespace GamePlaza.Present
             File.Delete(Application.persistentDataPath + "/ScreenShot.png");
             m_pcTransparentBg.gameObject.SetActive(false);
             transform.GetComponent<Image>().enabled = false;
-            CGameEvent.Broadcast<bool>(GamePlaza_EventTypes.GAMEPLAZA_SSERO, false);
+            CGameEvent.Broadcast<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, false);
             yield return new WaitForEndOfFrame();
             m_pcScreenshotTexture2D.ReadPixels(m_pcRect, 0, 0);
             ScreenFilename = Application.persistentDataPath + "/ScreenShot.png";

@@ -4,6 +4,7 @@ using Framework;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
+using GamePlaza.Logic;
 
 namespace GamePlaza.Present
 {
@@ -26,16 +27,16 @@ namespace GamePlaza.Present
         private void OnEnable()
         {
             #region 注册事件监听
-            CGameEvent.AddListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_REALNAMEAUTHENTICATION_RET, OnGamePlazaEvent_RealNameAuthentication);
-            CGameEvent.AddListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_EXIT_GAME, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_RealNameAuthentication, OnGamePlazaEvent_RealNameAuthentication);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             #endregion
         }
 
         private void OnDisable()
         {
             #region 注销事件监听
-            CGameEvent.RemoveListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_REALNAMEAUTHENTICATION_RET, OnGamePlazaEvent_RealNameAuthentication);
-            CGameEvent.RemoveListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_EXIT_GAME, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_RealNameAuthentication, OnGamePlazaEvent_RealNameAuthentication);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             #endregion
         }
 

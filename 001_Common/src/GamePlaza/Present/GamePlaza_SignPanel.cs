@@ -2,6 +2,7 @@ using Common.Logic;
 using Common.Present;
 using UnityEngine;
 using UnityEngine.UI;
+using GamePlaza.Logic;
 
 namespace GamePlaza.Present
 {
@@ -56,8 +57,8 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            Common_GameEvent.AddListener(ENetCommonEventTypes.Event_GameClientAskSignRet, OnSignEvent_GameClientAskSignRet);
-            CGameEvent.AddListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_EXIT_GAME, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskSignRet, OnSignEvent_GameClientAskSignRet);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = true;
         }
         private void CheckRemoveGameEventListener()
@@ -66,8 +67,8 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            Common_GameEvent.RemoveListener(ENetCommonEventTypes.Event_GameClientAskSignRet, OnSignEvent_GameClientAskSignRet);
-            CGameEvent.RemoveListener<bool>(GamePlaza_EventTypes.GAMEPLAZA_EXIT_GAME, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskSignRet, OnSignEvent_GameClientAskSignRet);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = false;
         }
         private void OnGamePlazaEvent_OnCilckEscape(bool IfEscapeAPP)

@@ -4,6 +4,7 @@ using Framework;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using GamePlaza.Logic;
 
 namespace GamePlaza.Present
 {
@@ -90,12 +91,12 @@ namespace GamePlaza.Present
             }
             // Escape handling is registered only while the dialog is enabled and removed in
             // OnDisable, so a hidden dialog never reacts to escape.
-            CGameEvent.AddListener<bool>(ENetEvent.eNetEvent_OnGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
 
         void OnDisable()
         {
-            CGameEvent.RemoveListener<bool>(ENetEvent.eNetEvent_OnGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
 
         void OnGamePlazaEvent_OnCilckEscape(bool IfEscapeAPP)

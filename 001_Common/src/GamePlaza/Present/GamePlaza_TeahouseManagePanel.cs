@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Framework;
 using Common.Logic;
+using GamePlaza.Logic;
 
 namespace GamePlaza.Present
 {
@@ -488,18 +489,18 @@ namespace GamePlaza.Present
             }
             Common.Logic.CGameEvent.AddListener<Common.Logic.FriendListInfo>(EGameEvent.eGameEvent_NotifyAddTopLimitFriendUserRet, ResearchGameUserRet);
 
-            Common.Logic.CGameEvent.AddListener<int, uint, uint, List<Common.Logic.GameUserInfo>>(EGameEvent_UserData.eGameEvent_UserData_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);
+            Common.Logic.CGameEvent.AddListener<int, uint, uint, List<Common.Logic.GameUserInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);
 
-            Common.Logic.CGameEvent.AddListener<List<Common.Logic.FriendListInfo>>(EGameEvent_UserData.eGameEvent_UserData_NotifyViewApprovalMembers, OnGameEvent_NotifyViewApprovalMembers);
+            Common.Logic.CGameEvent.AddListener<List<Common.Logic.FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewApprovalMembers, OnGameEvent_NotifyViewApprovalMembers);
 
 
 
-            Common.Logic.CGameEvent.AddListener<int, int, List<Common.Logic.LoginRecord>>(EGameEvent_UserData.eGameEvent_UserData_NotifyMembersLoginStatus, OnGameEvent_NotifyMembersLoginStatus);
+            Common.Logic.CGameEvent.AddListener<int, int, List<Common.Logic.LoginRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMembersLoginStatus, OnGameEvent_NotifyMembersLoginStatus);
 
-            Common.Logic.Common_GameEvent.AddListener(EGameEvent_UserData.eGameEvent_UserData_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
+            Common.Logic.Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
             
             
-            Common.Logic.CGameEvent.AddListener<uint, Common.Logic.EClubMemberPosition>(EGameEvent_UserData.eGameEvent_UserData_NotifyClubMmeberPositionChange, OnGameEvent_NotifyClubMmeberPositionChange);
+            Common.Logic.CGameEvent.AddListener<uint, Common.Logic.EClubMemberPosition>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubMmeberPositionChange, OnGameEvent_NotifyClubMmeberPositionChange);
 
             Common.Logic.CGameEvent.AddListener<bool>(EGameEvent.eGameEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
@@ -519,15 +520,15 @@ namespace GamePlaza.Present
             
             Common.Logic.CGameEvent.RemoveListener<Common.Logic.FriendListInfo>(EGameEvent.eGameEvent_NotifyAddTopLimitFriendUserRet, ResearchGameUserRet);
 
-            Common.Logic.CGameEvent.RemoveListener<int, uint, uint, List<Common.Logic.GameUserInfo>>(EGameEvent_UserData.eGameEvent_UserData_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);
+            Common.Logic.CGameEvent.RemoveListener<int, uint, uint, List<Common.Logic.GameUserInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewClubMembers, OnGameEvent_NotifyViewClubMembers);
 
-            Common.Logic.CGameEvent.RemoveListener<List<Common.Logic.FriendListInfo>>(EGameEvent_UserData.eGameEvent_UserData_NotifyViewApprovalMembers, OnGameEvent_NotifyViewApprovalMembers);
+            Common.Logic.CGameEvent.RemoveListener<List<Common.Logic.FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewApprovalMembers, OnGameEvent_NotifyViewApprovalMembers);
 
-            Common.Logic.CGameEvent.RemoveListener<int, int, List<Common.Logic.LoginRecord>>(EGameEvent_UserData.eGameEvent_UserData_NotifyMembersLoginStatus, OnGameEvent_NotifyMembersLoginStatus);
+            Common.Logic.CGameEvent.RemoveListener<int, int, List<Common.Logic.LoginRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMembersLoginStatus, OnGameEvent_NotifyMembersLoginStatus);
 
-            Common.Logic.Common_GameEvent.RemoveListener(EGameEvent_UserData.eGameEvent_UserData_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
+            Common.Logic.Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
             
-            Common.Logic.CGameEvent.RemoveListener<uint, Common.Logic.EClubMemberPosition>(EGameEvent_UserData.eGameEvent_UserData_NotifyClubMmeberPositionChange, OnGameEvent_NotifyClubMmeberPositionChange);
+            Common.Logic.CGameEvent.RemoveListener<uint, Common.Logic.EClubMemberPosition>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubMmeberPositionChange, OnGameEvent_NotifyClubMmeberPositionChange);
 
             Common.Logic.CGameEvent.RemoveListener<bool>(EGameEvent.eGameEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
@@ -1042,7 +1043,7 @@ namespace GamePlaza.Present
             }
             else
             {
-                Common.Logic.Common_GameEvent.BroadCast((ushort)Common.Logic.EGameEvent_UIGameProc.eGameEvent_AddTip, new Common.Logic.StringData("请正确输入玩家ID！"));
+                Common.Logic.Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new Common.Logic.StringData("请正确输入玩家ID！"));
             }
         }
 
@@ -1059,7 +1060,7 @@ namespace GamePlaza.Present
             }
             else
             {
-                Common.Logic.Common_GameEvent.BroadCast((ushort)Common.Logic.EGameEvent_UIGameProc.eGameEvent_AddTip, new Common.Logic.StringData("请正确输入玩家ID！"));
+                Common.Logic.Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new Common.Logic.StringData("请正确输入玩家ID！"));
             }
 
             if (Obj != null)

@@ -100,7 +100,7 @@ namespace GamePlaza.Present
             {
                 // Changing the avatar is only allowed on the player's own profile, and only while
                 // at or below the Offline state, meaning outside a match.
-                if(SelfUser.m_eGameUserState>EGameUserState.EGameUserState_Offline || m_uCurUserID!= SelfUser.GameUserID)
+                if(SelfUser.m_eGameUserState>EUserState.eUserState_Offline || m_uCurUserID!= SelfUser.GameUserID)
                 {
                     return;
                 }
@@ -208,14 +208,14 @@ namespace GamePlaza.Present
         public void initUI(uint un32UserID)
         {
             m_uCurUserID = un32UserID;
-            transform.Find("TransparentBg/GamePlaza").gameObject.SetActive(SelfUser.m_eGameUserState <= EGameUserState.EGameUserState_Offline);
-            transform.Find("TransparentBg/Gaming").gameObject.SetActive(SelfUser.m_eGameUserState > EGameUserState.EGameUserState_Offline);
+            transform.Find("TransparentBg/GamePlaza").gameObject.SetActive(SelfUser.m_eGameUserState <= EUserState.eUserState_Offline);
+            transform.Find("TransparentBg/Gaming").gameObject.SetActive(SelfUser.m_eGameUserState > EUserState.eUserState_Offline);
             transform.Find("TransparentBg/UserID").GetComponent<Text>().text = "ID:"+un32UserID.ToString();
-            m_cUserEditBtn.gameObject.SetActive(un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EGameUserState.EGameUserState_Offline);
+            m_cUserEditBtn.gameObject.SetActive(un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EUserState.eUserState_Offline);
 
-            m_cUserNickNameInput.enabled = (un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EGameUserState.EGameUserState_Offline);
-            m_cUserNickNameInput.GetComponent<Image>().enabled = (un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EGameUserState.EGameUserState_Offline);
-            m_cBoyBtn.interactable= m_cGirlBtn.interactable = (un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EGameUserState.EGameUserState_Offline);
+            m_cUserNickNameInput.enabled = (un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EUserState.eUserState_Offline);
+            m_cUserNickNameInput.GetComponent<Image>().enabled = (un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EUserState.eUserState_Offline);
+            m_cBoyBtn.interactable= m_cGirlBtn.interactable = (un32UserID == SelfUser.GameUserID && SelfUser.m_eGameUserState <= EUserState.eUserState_Offline);
 
 
             if (un32UserID== SelfUser.GameUserID)//自己
@@ -223,7 +223,7 @@ namespace GamePlaza.Present
                 // For the player's own profile during a match, the statistics section is shown and
                 // the magic-item section stays hidden. The method returns early, so the item
                 // buttons below are never wired.
-                if(SelfUser.m_eGameUserState>EGameUserState.EGameUserState_Offline)
+                if(SelfUser.m_eGameUserState>EUserState.eUserState_Offline)
                 {
                     transform.Find("TransparentBg/GamePlaza").gameObject.SetActive(true);
                     transform.Find("TransparentBg/Gaming").gameObject.SetActive(false);
@@ -276,7 +276,7 @@ namespace GamePlaza.Present
                                 {
                                     // The payload is the item index followed by the target user
                                     // ID, in that order.
-                                    Common_GameEvent.BroadCast(GamePlaza_GameEvent.GamePlazaEvent_AginSend, clist);
+                                    Common_GameEvent.BroadCast((int)ECommonEvent.eCommonEvent_AskMagicExpression, clist);
                                     OnClick_BackBtn();
                                 }
                                 else
@@ -413,7 +413,7 @@ namespace GamePlaza.Present
                 mBoxCollider.center = new Vector3(0.0f, 3.5f, 0f);
                 mBoxCollider.size = new Vector3(1.5f, 7f, 1f);
             }
-            if (SelfUser.m_eGameUserState > EGameUserState.EGameUserState_Offline)
+            if (SelfUser.m_eGameUserState > EUserState.eUserState_Offline)
             {
                 // During a match, the model and its direct children (grandchildren are not
                 // changed) are moved to layer 9.
@@ -452,7 +452,7 @@ namespace GamePlaza.Present
             {
                 // The head URL is forwarded only for the player's own profile outside a match, and
                 // only while an avatar card is still held.
-                if (SelfUser.m_eGameUserState > EGameUserState.EGameUserState_Offline || m_uCurUserID != SelfUser.GameUserID)
+                if (SelfUser.m_eGameUserState > EUserState.eUserState_Offline || m_uCurUserID != SelfUser.GameUserID)
                 {
                     return;
                 }
@@ -823,13 +823,13 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            Common_GameEvent.AddListener(GamePlaza_GameEvent.GamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
-            Common_GameEvent.AddListener(GamePlaza_GameEvent.GamePlazaEvent_NotifyGoldThingsInfo, OnGameEvent_PackItemChange);//改变物品背包
-            CGameEvent.AddListener<Boolean, UInt32, String>(GamePlaza_GameEvent.GamePlazaEvent_NotifyChangeGameUserInfo, OnGameEvent_NotifyChangeGameUserInfo);
-            CGameEvent.AddListener<UserInfo>(GamePlaza_GameEvent.GamePlazaEvent_NotifyGameUserInfo, OnGameEvent_NotifyGameUserInfo);
-            CGameEvent.AddListener<bool>(GamePlaza_GameEvent.GamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.AddListener(GamePlaza_GameEvent.GamePlazaEvent_NotifyHeadUrlRet, OnGamePlazaEvent_NotifyHeadUrlRet);
-            Common_GameEvent.AddListener(GamePlaza_GameEvent.GamePlazaEvent_NewShopBuySuccessRet, OnGameEvent_NewShopBuySuccessRet);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);//改变物品背包
+            CGameEvent.AddListener<Boolean, UInt32, String>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyChangGameUserInfo, OnGameEvent_NotifyChangeGameUserInfo);
+            CGameEvent.AddListener<UserInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameUserInfoRet, OnGameEvent_NotifyGameUserInfo);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_HeadUrlRet, OnGamePlazaEvent_NotifyHeadUrlRet);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccessRet);
             m_bIfListenerAdd = true;
         }
 
@@ -839,13 +839,13 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            Common_GameEvent.RemoveListener(GamePlaza_GameEvent.GamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
-            CGameEvent.RemoveListener<bool, uint, String>(GamePlaza_GameEvent.GamePlazaEvent_NotifyChangeGameUserInfo, OnGameEvent_NotifyChangeGameUserInfo);
-            Common_GameEvent.RemoveListener(GamePlaza_GameEvent.GamePlazaEvent_NotifyGoldThingsInfo, OnGameEvent_PackItemChange);
-            CGameEvent.RemoveListener<UserInfo>(GamePlaza_GameEvent.GamePlazaEvent_NotifyGameUserInfo, OnGameEvent_NotifyGameUserInfo);
-            CGameEvent.RemoveListener<bool>(GamePlaza_GameEvent.GamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.RemoveListener(GamePlaza_GameEvent.GamePlazaEvent_NotifyHeadUrlRet, OnGamePlazaEvent_NotifyHeadUrlRet);
-            Common_GameEvent.RemoveListener(GamePlaza_GameEvent.GamePlazaEvent_NewShopBuySuccessRet, OnGameEvent_NewShopBuySuccessRet);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            CGameEvent.RemoveListener<bool, uint, String>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyChangGameUserInfo, OnGameEvent_NotifyChangeGameUserInfo);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+            CGameEvent.RemoveListener<UserInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameUserInfoRet, OnGameEvent_NotifyGameUserInfo);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_HeadUrlRet, OnGamePlazaEvent_NotifyHeadUrlRet);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccessRet);
 
             m_bIfListenerAdd = false;
         }

@@ -46,8 +46,8 @@ namespace GamePlaza.Present
             CGameFramework_Function.ToScaleView(this.transform);
             // These listeners are added here and removed in OnDisable, so a hidden window gets no
             // events.
-            CGameEvent.AddListener<bool>((int)GamePlazaEvent.OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.AddListener((int)HttpEventID.WatchADisOk, OnGamePlazaEvent_WatchADisOk);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_WatchADisOk, OnGamePlazaEvent_WatchADisOk);
         }
         void OnGamePlazaEvent_WatchADisOk(CGameEventDataBase cData) {
             initUI();
@@ -229,8 +229,8 @@ namespace GamePlaza.Present
         }
         void OnDisable()
         {
-            CGameEvent.RemoveListener<bool>((int)GamePlazaEvent.OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
-            Common_GameEvent.RemoveListener((int)HttpEventID.WatchADisOk, OnGamePlazaEvent_WatchADisOk);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_WatchADisOk, OnGamePlazaEvent_WatchADisOk);
         }
         void OnGamePlazaEvent_OnCilckEscape(bool IfEscapeAPP)
         {

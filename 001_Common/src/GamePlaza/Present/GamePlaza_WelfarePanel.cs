@@ -294,7 +294,7 @@ namespace GamePlaza.Present
         {
             // The shop is opened through a broadcast event rather than by calling OnClick_ShopBtn
             // directly.
-            CGameEvent.Broadcast(EEvent.EventGamePlazaApplication_ClickShop, EShopPanelType.eShopPanelType_Gold);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Gold);
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace GamePlaza.Present
         /// </summary>
         void OnClick_ShopBtn_DiaInfo()
         {
-            CGameEvent.Broadcast(EEvent.EventGamePlazaApplication_ClickShop, EShopPanelType.eShopPanelType_Dia);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
         }
         /// <summary>
         /// 打开商店
@@ -324,12 +324,12 @@ namespace GamePlaza.Present
                 return;
             }
             m_bIfListenerAdd = true;
-            CGameEvent.AddListener<bool>(EEvent.EventUI_OnClickEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             Common_GameEvent.AddListener(EGameEvent.eGameEvent_GamePlaza_GoldChange, OnGamePlazaEvent_NotifyGoldChange);
             Common_GameEvent.AddListener(EGameEvent.eGameEvent_GamePlaza_DiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
 
             Common_GameEvent.AddListener(EGameEvent.eGameEvent_GamePlaza_SignRecord, OnGamePlazaEvent_GameClientAskSignRecordRet);
-            CGameEvent.AddListener<JiuJiJInBaseInfo>(EEvent.EventGamePlazaApplication_NotifyAlmesBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
+            CGameEvent.AddListener<JiuJiJInBaseInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
             Common_GameEvent.AddListener(EGameEvent.eGameEvent_WatchADisOk, OnGamePlazaEvent_WatchADisOk);
             Common_GameEvent.AddListener(EGameEvent.eGameEvent_MailNotify, OnGamePlazaEvent_NotifyMailList);
 
@@ -346,12 +346,12 @@ namespace GamePlaza.Present
                 return;
             }
             m_bIfListenerAdd = false;
-            CGameEvent.RemoveListener<bool>(EEvent.EventUI_OnClickEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_GamePlaza_GoldChange, OnGamePlazaEvent_NotifyGoldChange);
             Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_GamePlaza_DiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
 
             Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_GamePlaza_SignRecord, OnGamePlazaEvent_GameClientAskSignRecordRet);
-            CGameEvent.RemoveListener<JiuJiJInBaseInfo>(EEvent.EventGamePlazaApplication_NotifyAlmesBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
+            CGameEvent.RemoveListener<JiuJiJInBaseInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
             Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_WatchADisOk, OnGamePlazaEvent_WatchADisOk);
             Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_MailNotify, OnGamePlazaEvent_NotifyMailList);
 
@@ -428,13 +428,13 @@ namespace GamePlaza.Present
             // only when none of the four reward windows it opens is active.
             if (!IfEscapeAPP)
             {
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WheelOfFortunePanel)!=null&& Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WheelOfFortunePanel).m_eStatus == EUIWindowStatus.eUIWindowStatus_Active)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WheelOfFortunePanel)!=null&& Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WheelOfFortunePanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
                     return;
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WatchAd) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WatchAd).m_eStatus == EUIWindowStatus.eUIWindowStatus_Active)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WatchAd) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_WatchAd).m_eStatus == EWindowStatus.eWindowStatus_Active)
                     return;
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TreasurePanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TreasurePanel).m_eStatus == EUIWindowStatus.eUIWindowStatus_Active)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TreasurePanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TreasurePanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
                     return;
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TaskPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TaskPanel).m_eStatus == EUIWindowStatus.eUIWindowStatus_Active)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TaskPanel) != null && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_TaskPanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
                     return;
                 OnClick_BackBtn();
 

@@ -98,7 +98,7 @@ namespace GamePlaza.Present
                         {
                             GamePlaza_MainLogic.Instance.OnUIAsk_GotWheelOfFortuneAward();
                             GamePlaza_MainLogic.Instance.bIfShowWheel[eWelfareType.eWelfareType_Wheel] = false;
-                            Common_GameEvent.BroadCast(GameEvent.UI_CLOSEWHEELBTN);
+                            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_CloseWheelBtn);
                         }
                     });
 
@@ -140,9 +140,9 @@ namespace GamePlaza.Present
             }
             // Listeners are added in OnEnable and removed in OnDisable. The flag stops them from
             // being added twice.
-            CGameEvent.AddListener<WheelOfFortuneInfoRetInfo>((int)GameEvent.GameClientAskRollWheelOfFortune, OnWheelOfFortuneEvent_GameClientAskRollWheelOfFortuneRet);
+            CGameEvent.AddListener<WheelOfFortuneInfoRetInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskRollWheelOfFortuneRet, OnWheelOfFortuneEvent_GameClientAskRollWheelOfFortuneRet);
 
-            CGameEvent.AddListener<bool>((int)GameEvent.GamePlaza_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = true;
         }
@@ -153,9 +153,9 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            CGameEvent.RemoveListener<WheelOfFortuneInfoRetInfo>((int)GameEvent.GameClientAskRollWheelOfFortune, OnWheelOfFortuneEvent_GameClientAskRollWheelOfFortuneRet);
+            CGameEvent.RemoveListener<WheelOfFortuneInfoRetInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskRollWheelOfFortuneRet, OnWheelOfFortuneEvent_GameClientAskRollWheelOfFortuneRet);
 
-            CGameEvent.RemoveListener<bool>((int)GameEvent.GamePlaza_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = false;
         }

@@ -29,12 +29,12 @@ namespace GamePlaza.Present
                 btn.onClick.AddListener(OnClick_GetBtn);
             }
    
-            Common_GameEvent.AddListener(GameEvent.UI_DIAMONDNOTIFY, OnGamePlazaEvent_NotifyDiamondChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
         }
 
         private void OnDestroy()
         {
-            Common_GameEvent.RemoveListener(GameEvent.UI_DIAMONDNOTIFY, OnGamePlazaEvent_NotifyDiamondChange);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
         }
 
         void OnGamePlazaEvent_NotifyDiamondChange(CGameEventDataBase cData)

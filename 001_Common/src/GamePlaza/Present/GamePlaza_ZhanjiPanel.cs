@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using GamePlaza.Logic;
 
 namespace GamePlaza.Present
 {
@@ -88,10 +89,10 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.AddListener<List<FriendZhanJi>>((int)GameEvent.FriendPlayFriendZhanJiRecord, OnFriendPlayEvent_AskFriendsRecord);
-            CGameEvent.AddListener((int)GameEvent.FriendPlayFriendReviewInfoNotify, OnFriendPlayEvent_NotifyReviewInfo);
+            CGameEvent.AddListener<List<FriendZhanJi>>((int)EGamePlazaEvent.eGamePlazaEvent_AskFriendsRecord, OnFriendPlayEvent_AskFriendsRecord);
+            CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyReviewInfo, OnFriendPlayEvent_NotifyReviewInfo);
 
-            CGameEvent.AddListener<bool>((int)GameEvent.GamePlaza_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = true;
         }
@@ -102,10 +103,10 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            CGameEvent.RemoveListener<List<FriendZhanJi>>((int)GameEvent.FriendPlayFriendZhanJiRecord, OnFriendPlayEvent_AskFriendsRecord);
-            CGameEvent.RemoveListener((int)GameEvent.FriendPlayFriendReviewInfoNotify, OnFriendPlayEvent_NotifyReviewInfo);
+            CGameEvent.RemoveListener<List<FriendZhanJi>>((int)EGamePlazaEvent.eGamePlazaEvent_AskFriendsRecord, OnFriendPlayEvent_AskFriendsRecord);
+            CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyReviewInfo, OnFriendPlayEvent_NotifyReviewInfo);
 
-            CGameEvent.RemoveListener<bool>((int)GameEvent.GamePlaza_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = false;
         }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Framework;
 using Common.Logic;
+using GamePlaza.Logic;
 
 namespace TotalMJ.Logic
 {
@@ -135,7 +136,7 @@ namespace TotalMJ.Logic
                 Debug.Log(www.error + "获取二维码失败！");
                 if (SelfGameUser.GameUserCate == EGameUserCate.eGameUserCate_Tester)
                 {
-                    Common_GameEvent.BroadCast((UInt32)EGameEvent.eGameEvent_LogPrint, new StringData("获取二维码失败！"));
+                    Common_GameEvent.BroadCast((int)EGameEvent.eGameEvent_LogPrint, new StringData("获取二维码失败！"));
                 }
             }
             else
@@ -144,7 +145,7 @@ namespace TotalMJ.Logic
                 m_pcSharemQRCode.sprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), Vector2.zero);
                 if (SelfGameUser.GameUserCate == EGameUserCate.eGameUserCate_Tester)
                 {
-                    Common_GameEvent.BroadCast((UInt32)EGameEvent.eGameEvent_LogPrint, new StringData("获取二维码成功！"));
+                    Common_GameEvent.BroadCast((int)EGameEvent.eGameEvent_LogPrint, new StringData("获取二维码成功！"));
                 }
                 Debug.Log(www.error + "获取二维码成功！");
             }
@@ -169,7 +170,7 @@ namespace TotalMJ.Logic
                 return;
             }
 
-			CGameEvent.AddListener<bool> ((UInt32)EGameEvent_GamePlaza.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
+			CGameEvent.AddListener<bool> ((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
             m_bIfListenerAdd = true;
 
         }
@@ -181,7 +182,7 @@ namespace TotalMJ.Logic
                 return;
             }
             
-			CGameEvent.RemoveListener<bool> ((UInt32)EGameEvent_GamePlaza.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
+			CGameEvent.RemoveListener<bool> ((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
             m_bIfListenerAdd = false;
         }
 

@@ -365,7 +365,7 @@ namespace TotalMJ.Logic
             {
                 return;
             }
-            CGameEvent.Broadcast((ulong)EGameEvent.eGameEvent_TotalMJ_ShowSelfMJOutInfo, pcMJPai.MJPaiInfo.bMJNO);
+            CGameEvent.Broadcast((int)EGameEvent.eGameEvent_TotalMJ_ShowSelfMJOutInfo, pcMJPai.MJPaiInfo.bMJNO);
         }
         static void OnOutMJMoveComplete1(GameObject pcGO, Vector3 TempScale)
         {
@@ -417,7 +417,7 @@ namespace TotalMJ.Logic
                 Destroy(pcGO.GetComponent<Common_ITween>());
             }
             pcGO.transform.localPosition = pcPai.MJPaiInfo.sDelayMoveTarPos;
-            CGameEvent.Broadcast((ulong)EGameEvent.eGameEvent_TotalMJ_ShowSelfMJOutInfo, pcMJInfo.bMJNO);
+            CGameEvent.Broadcast((int)EGameEvent.eGameEvent_TotalMJ_ShowSelfMJOutInfo, pcMJInfo.bMJNO);
         }
         static TotalMJ_MJPai pcMJPai;
         //移动允许牌列表麻将

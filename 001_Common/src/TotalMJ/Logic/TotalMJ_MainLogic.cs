@@ -907,319 +907,319 @@ namespace TotalMJ.Logic
 
             switch (pcMsg.GetProtocalID())
             {
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyAskFail):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCFromGS_AskRet):
                     {//通知请求失败
                         OnMsg_NotifyAskFail(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserData):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCFromGS_NotifyGSGameUserInfo):
                     {//通知GS游戏玩家数据
                         OnMsg_NotifyGSGameUserInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameHallBaseInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameHallBaseInfo):
                     {//通知大厅全局基础信息
                         OnMsg_NotifyGameHallBaseInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameBankerChange):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCFromGS_NotifyGameBankerChange):
                     {//通知GS更换庄
                         OnMsg_NotifyGameBankerChange(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserEnterGameRoom):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserEnterGameRoom):
                     {//通知GS有玩家进入游戏房间
                         OnMsg_NotifyGameUserEnterGameRoom(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserLeaveGameRoom):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserLeaveGameRoom):
                     {//通知GS有玩家离开游戏房间
                         OnMsg_NotifyGameUserLeaveGameRoom(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameRoomDetailInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameRoomDetailInfo):
                     {//通知房间详细信息
                         OnMsg_NotifyGameRoomDetailInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatStateChange):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatStateChange):
                     {//通知游戏位置状态改变
                         OnMsg_NotifyGameSeatStateChange(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameRoomStateChange):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameRoomStateChange):
                     {//通知游戏房间状态改变
                         OnMsg_NotifyGameRoomStateChange(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameRoundBegin):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameRoundBegin):
                     {//通知每小局游戏开始
                         OnMsg_NotifyGameRoundBegin(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyDiceInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyDiceInfo):
                     {//麻将通知骰子信息
                         OnMsg_NotifyDiceInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyDealMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyDealMJPai):
                     {//通知有麻将牌发到游戏位置上
                         OnMsg_NotifyDealMJPai(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserHuanSanZhangInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserHuanSanZhangInfo):
                     {//通知换三张
                         OnMsg_NotifyGameUserHuanSanZhangInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserHuanSanZhangResult):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyHuanSanZhangResult):
                     {//麻将通知换三张结果
                         eMsgToGCMJFromGS_NotifyHuanSanZhangResult(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserConnectionState):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserConnectionState):
                     {//通知麻将玩家网络状态
                         OnMsg_NotifyGameUserConnectionState(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserDingQueResult):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserDingQueResult):
                     {//通知麻将定缺结果
                         OnMsg_NotifyGameUserDingQueResult(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserDiscardMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserDiscardMJPai):
                     {//麻将通知出牌
                         OnMsg_NotifyGameUserDiscardMJPai(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserEatMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserEatMJPai):
                     {//麻将通知吃
                         OnMsg_NotifyGameUserEatMJPai(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserPengMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserPengMJPai):
                     {//麻将通知碰
                         OnMsg_NotifyGameUserPengMJPai(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserGangMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserGangMJPai):
                     {//麻将通知杠
                         OnMsg_NotifyGameUserGangMJPai(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserHuMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserHuMJPai):
                     {//通知麻将胡
                         OnMsg_NotifyGameUserHuMJPai(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserHandMJPaiList):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserHandMJPaiList):
                     {//麻将通知玩家手牌列表
                         OnMsg_NotifyGameUserHandMJPaiList(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserSpeek):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserSpeek):
                     {//游戏中有玩家说话
                         OnMsg_NotifyGameUserSpeek(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyCanTingPaiList):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyCanTingPaiList):
                     {//通知有玩家可以停牌的牌列表
                         OnMsg_NotifyCanTingPaiList(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyTingPaiFlag):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyTingPaiFlag):
                     {//通知停牌信息
                         OnMsg_NotifyTingPaiFlag(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameAccount):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameAccount):
                     {//麻将通知麻将结算
                         OnMsg_NotifyGameAccount(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameRoundEndInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameRoundEndInfo):
                     {//通知麻将每小局游戏总结
                         OnMsg_NotifyGameRoundEndInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyDismissVoteInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyDismissVoteInfo):
                     {//通知解散游戏房间信息
                         OnMsg_NotifyDismissVoteInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyDismissVoteResult):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyDismissVoteResult):
                     {//通知解散游戏房间结果
                         OnMsg_NotifyDismissVoteResult(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatBaoJiao):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatBaoJiao):
                     {
                         OnMsg_NotifyGameSeatBaoJiao(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserEarthPos):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserEarthPos):
                     {//游戏玩家地理位置
                         OnMsg_NotifyGameUserEarthPos(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyHuanShanZhangTips):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyHuanShanZhangTips):
                     {//通知换三张手牌提示
                         OnMsg_NotifyHuanShanZhangTips(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyTuoGuanInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyTuoGuanInfo):
                     {//通知游戏位置托管状态
                         OnMsg_NotifyTuoGuanInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyExchangeMJPai):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyExchangeMJPai):
                     {//通知玩家交换手牌信息
                         OnMsg_NotifyExchangeMJPai(pcMsg);
                         break;
                     }
 
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyTipsInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyTipsInfo):
                     {//通知Tips
                         OnMsg_NotifyTipsInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.ExpressionInfoIsNotify):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserChatExpression):
                     {
                         OnMsg_NotifyGameUserChatExpression(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.PhraseInfoIsNotify):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserChatPhrase):
                     {
                         OnMsg_NotifyGameUserChatPhrase(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.maimcGameRoomEndInfoIsNotify):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameRoomEndInfo):
                     {//通知麻将房间结束信息
                         OnMsg_NotifyGameRoomEndInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyMaiMaMJPaiList):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyMaiMaMJPaiList):
                     {
                         OnMsg_NotifyMaiMaMJPaiList(pcMsg);
 
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyKickoutGameRoom):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyKickoutGameRoom):
                     {//通知踢出玩家信息
                         OnMsg_NotifyKickoutGameRoom(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyTableMJPaiNum):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyTableMJPaiNum):
                     {//通知麻将桌面麻将牌数
                         OnMsg_NotifyTableMJPaiNum(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyRepayDebtInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyRepayDebtInfo):
                     {//通知玩家还钱信息
                         OnMsg_NotifyRepayDebtInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyBaoMJPaiInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyBaoMJPaiInfo):
                     {
                         OnMsg_NotifyBaoMJPaiInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatScoreChange):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatScoreChange):
                     {//通知游戏位置游戏分数改变
                         OnMsg_NotifyGameSeatScoreChange(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatGoldChange):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatGoldChange):
                     {//通知游戏位置游戏金币改变
                         OnMsg_NotifyGameSeatGoldChange(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatDiamondChange):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatDiamondChange):
                     {//通知游戏位置钻石改变
                         OnMsg_NotifyGameSeatDiamondChange(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatBankrupt):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatBankrupt):
                     {
                         OnMsg_NotifyGameSeatBankrupt(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatJaoPaiList):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyCurJiaoPaiList):
                     {
                         OnMsg_NotifyGameSeatJaoPaiList(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameUserGangPaiFenShu):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserGangPaiFenShu):
                     {
                         OnMsg_NotifyGameUserGangPaiFenShu(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyLaiZiPiMJInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyLaiZiPiMJInfo):
                     {
                         OnMsg_NotifyLaiZiPiMJInfo(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatHuanShuInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatHuanShuInfo):
                     {
                         OnMsg_NotifyGameSeatHuanShuInfo(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_TingPaiDetailInfo):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_TingPaiDetailInfo):
                     {
                         OnMsg_TingPaiDetailInfo(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGameSeatPiaoFen):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatPiaoFen):
                     {
                         OnMsg_NotifyGameSeatPiaoFen(pcMsg);
                         break;
                     }
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyTimer):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCFromGS_NotifyTimer):
                     {
                         OnMsg_NotifyTimer(pcMsg);
                         break;
                     }
 
-                case ((int)EMsg.eMsgToGCMJFromGS_NotifyGangShangJieHuaMJPaiList):
+                case ((int)EMsgToGCMJFromGS.eMsgToGCFromGS_NotifyGangShangJieHuaMJPaiList):
                     {
                         OnMsg_NotifyGangShangJieHuaMJPaiList(pcMsg);
                         break;
@@ -1347,11 +1347,11 @@ namespace TotalMJ.Logic
             {
                 ShowErrorInfo(n32ErrorCode, pszErrorInfo);
             }
-            if (n32AskProtocolID == ((int)EMsg.eMsgToGCMJFromGS_AskDiscardMJPai))
+            if (n32AskProtocolID == ((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDiscardMJPai))
             {
                 CGameEvent.Broadcast((int)EGameEvent.eGameEvent_DealMJPaiFail);
             }
-            if (n32AskProtocolID == ((int)EMsg.eMsgToGCMJFromGS_AskEnterGameRoom))
+            if (n32AskProtocolID == ((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskEnterGameRoom))
             {
                 if (SelfGameUser != null)
                 {
@@ -3522,13 +3522,13 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskHeartBeat()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToCS_ASKHeartBeat);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSFromGC_HeartBeat);
             return PostMsgToServer(pcMsgToNetwork);
         }
         int PostMsgToGS_AskApplyDismissVote()
         {
             CMsg pcMsgToNetwork = new CMsg(32);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskApplyDismissVote);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDismissVote);
             pcMsgToNetwork.Add(true);
             pcMsgToNetwork.Add(true);
             return PostMsgToServer(pcMsgToNetwork);
@@ -3536,7 +3536,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskDismissVote_Agree()
         {
             CMsg pcMsgToNetwork = new CMsg(32);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskApplyDismissVote);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDismissVote);
             pcMsgToNetwork.Add(true);
             pcMsgToNetwork.Add(false);
             return PostMsgToServer(pcMsgToNetwork);
@@ -3545,7 +3545,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskDismissVote_Deny()
         {
             CMsg pcMsgToNetwork = new CMsg(32);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskApplyDismissVote);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDismissVote);
             pcMsgToNetwork.Add(false);
             pcMsgToNetwork.Add(false);
             return PostMsgToServer(pcMsgToNetwork);
@@ -3554,13 +3554,13 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskBaoJiao()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskBaoJiao);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBaoJiao);
             return PostMsgToServer(pcMsgToNetwork);
         }
         int PostMsgToGS_AskSpeek(byte[] pafData, int n32ClipdDataLen)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskSpeek);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskSpeek);
 
             pcMsgToNetwork.Add(n32ClipdDataLen);
             pcMsgToNetwork.Add(pafData, 0, n32ClipdDataLen);
@@ -3570,7 +3570,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskLogin()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskLogin);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSFromGC_AskLogin);
             pcMsgToNetwork.Add(SelfGameUser.NewPosInfo.un32GameServerID);
             pcMsgToNetwork.Add((uint)SelfGameUser.GameUserID);
             pcMsgToNetwork.Add(SelfGameUser.VerifyCode);
@@ -3581,7 +3581,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskEnterGameRoom(UInt64 un64GameRoomID, int n32GameRoomPwd, uint un32GameSaetID)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskEnterGameRoom);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskEnterGameRoom);
             pcMsgToNetwork.Add(un64GameRoomID);
             pcMsgToNetwork.Add(n32GameRoomPwd);
             pcMsgToNetwork.Add(un32GameSaetID);
@@ -3591,7 +3591,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskLeaveGameRoom(EGameKindID eGameKindID, uint un32TemplateID)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskLeaveGameRoom);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskLeaveGameRoom);
             pcMsgToNetwork.Add((int)(eGameKindID));
             pcMsgToNetwork.Add(un32TemplateID);
             return PostMsgToServer(pcMsgToNetwork);
@@ -3600,21 +3600,21 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskLogout()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskLogout);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSFromGC_AskLogout);
             return PostMsgToServer(pcMsgToNetwork);
         }
 
         int PostMsgToGS_AskReadyForPlaay()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskReadyForPlaying);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskReadyForPlay);
             return PostMsgToServer(pcMsgToNetwork);
         }
 
         int PostMsgToGS_AskHuanSanZhang(byte[] pabMJNOList)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskHuanSanZhang);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskHuanSanZhang);
             for (int i = 0; i < 3; i++)
             {
                 pcMsgToNetwork.Add(pabMJNOList[i]);
@@ -3625,7 +3625,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskBuyMJPai(byte[] pabMJNOList)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskBuyMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBuyHuanSanZhang);
             for (int i = 0; i < 3; i++)
             {
                 pcMsgToNetwork.Add(pabMJNOList[i]);
@@ -3636,7 +3636,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskDingQue(EMJCate_TotalMJ eMJCate)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskDingQue);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDingQue);
             for (int i = 0; i < 3; i++)
             {
                 pcMsgToNetwork.Add((int)eMJCate);
@@ -3647,7 +3647,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_DiscardMJPai(byte bMJNO)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskDiscardMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDiscardMJPai);
             pcMsgToNetwork.Add(bMJNO);
             return PostMsgToServer(pcMsgToNetwork);
         }
@@ -3655,14 +3655,14 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskPengPai(byte bMJNO)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskPengMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskPengMJPai);
             pcMsgToNetwork.Add(bMJNO);
             return PostMsgToServer(pcMsgToNetwork);
         }
         int PostMsgToGS_AskPengPai(byte bMJNO, byte PengPai1MJNo, byte PengPai2MJNo)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskPengMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskPengMJPai);
             pcMsgToNetwork.Add(bMJNO);
             pcMsgToNetwork.Add(PengPai1MJNo);
             pcMsgToNetwork.Add(PengPai2MJNo);
@@ -3671,14 +3671,14 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskGangPai(byte bMJNO)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskGangMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskGangMJPai);
             pcMsgToNetwork.Add(bMJNO);
             return PostMsgToServer(pcMsgToNetwork);
         }
         int PostMsgToGS_AskGangPai(byte MJNo1, byte MJNo2, byte MJNo3, byte MJNo4, EGangPaiCate_TotalMJ eGangPaiCate_TotalMJ)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskGangMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskGangMJPai);
             pcMsgToNetwork.Add(MJNo1);
             pcMsgToNetwork.Add(MJNo2);
             pcMsgToNetwork.Add(MJNo3);
@@ -3689,7 +3689,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskHuPai(byte bMJNO)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskHuPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskHuMJPai);
             pcMsgToNetwork.Add(bMJNO);
             return PostMsgToServer(pcMsgToNetwork);
         }
@@ -3697,14 +3697,14 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskPassOperation()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskPassMJOP);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskPassOperation);
             return PostMsgToServer(pcMsgToNetwork);
         }
 
         int PostMsgToGS_AskSpeek(float[] pabEncoded, int n32EncodedLen)
         {
             CMsg pcMsgToNetwork = new CMsg(n32EncodedLen * 4 + 32);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskSpeek);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskSpeek);
 
             pcMsgToNetwork.Add(n32EncodedLen * 4);
             for (int i = 0; i < n32EncodedLen; ++i)
@@ -3717,7 +3717,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskReportGCPosition(double dLongitude, double dLatitude)
         {
             CMsg pcMsgToNetwork = new CMsg(64);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskGCPosition);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_ReportGCPosition);
             pcMsgToNetwork.Add(dLongitude);
             pcMsgToNetwork.Add(dLatitude);
             return PostMsgToServer(pcMsgToNetwork);
@@ -3734,7 +3734,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskSetTuoGuan(bool bIfTuoGuan)
         {
             CMsg pcMsgToNetwork = new CMsg(256);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskSetTuoGuan);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskSetTuoGuan);
             pcMsgToNetwork.Add(bIfTuoGuan);
             PostMsgToServer(pcMsgToNetwork);
             return (int)EErrorCode.eErrorCode_Success;
@@ -3743,7 +3743,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskDealSpecifiedMJPai(byte bAskCardID)
         {
             CMsg pcMsgToNetwork = new CMsg(256);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskDealSpecifiedMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDealSpecifiedMJPai);
             pcMsgToNetwork.Add(bAskCardID);
             PostMsgToServer(pcMsgToNetwork);
             return (int)EErrorCode.eErrorCode_Success;
@@ -3753,7 +3753,7 @@ namespace TotalMJ.Logic
         {
 
             CMsg pcMsgToNetwork = new CMsg(256);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskExchangeMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskExchangeMJPai);
             pcMsgToNetwork.Add(bMJNO);
             pcMsgToNetwork.Add(bCardID);
             PostMsgToServer(pcMsgToNetwork);
@@ -3762,7 +3762,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskChatExpression(int n32Idx)
         {
             CMsg pcMsgToNetwork = new CMsg(256);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.ExpressionInfoIsAsk);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskChatExpression);
             pcMsgToNetwork.Add(n32Idx);
             PostMsgToServer(pcMsgToNetwork);
             return (int)EErrorCode.eErrorCode_Success;
@@ -3770,7 +3770,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskChatExpression(int n32Idx, string pszMsg)
         {
             CMsg pcMsgToNetwork = new CMsg(256);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.PhraseInfoIsAsk);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskChatPhrase);
             pcMsgToNetwork.Add(n32Idx);
             pcMsgToNetwork.Add(pszMsg, (Encoding.UTF8), (Encoding.UTF8));
             PostMsgToServer(pcMsgToNetwork);
@@ -3786,14 +3786,14 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskBankrup()
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskBankrup);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBankrup);
             PostMsgToServer(pcMsgToNetwork);
             return (int)EErrorCode.eErrorCode_Success;
         }
         int PostMsgToGS_AskEatPai(byte EatbMJNO1, byte bMJNO1, byte bMJNO2)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToCS_AskEatMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskEatMJPai);
             pcMsgToNetwork.Add(EatbMJNO1);
             pcMsgToNetwork.Add(bMJNO1);
             pcMsgToNetwork.Add(bMJNO2);
@@ -3809,14 +3809,14 @@ namespace TotalMJ.Logic
             pcMsgToNetwork.Add(GangPaiNo2);
             pcMsgToNetwork.Add(GangPaiNo3);
             pcMsgToNetwork.Add((byte)eGangPaiCate_TotalMJ);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskTingPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskTingPai);
             return PostMsgToServer(pcMsgToNetwork);
         }
 
         int PostMsgToGS_AskShowHandMJPai(byte un8DiscardNo, List<MJInfo_TotalMJ> m_pcAnKeMJInfoList)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskShowHandMJPai);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskShowHandMJPai);
             pcMsgToNetwork.Add(un8DiscardNo);
             pcMsgToNetwork.Add((byte)m_pcAnKeMJInfoList.Count);
             for (int i = 0; i < m_pcAnKeMJInfoList.Count; i++)
@@ -3828,7 +3828,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskTingPaiDetailInfo(byte un8DiscardNo, List<MJInfo_TotalMJ> m_pcAnKeMJInfoList)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskTingPaiDetailInfo);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskTingPaiDetailInfo);
             pcMsgToNetwork.Add(un8DiscardNo);
             pcMsgToNetwork.Add((byte)m_pcAnKeMJInfoList.Count);
             for (int i = 0; i < m_pcAnKeMJInfoList.Count; i++)
@@ -3841,7 +3841,7 @@ namespace TotalMJ.Logic
         int PostMsgToGS_AskPiaoFen(int n32PiaoFen)
         {
             CMsg pcMsgToNetwork = new CMsg(128);
-            pcMsgToNetwork.SetProtocalID((int)EMsg.eMsgToGCMJFromGS_AskPiaoFen);
+            pcMsgToNetwork.SetProtocalID((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskPiaoFen);
             pcMsgToNetwork.Add(n32PiaoFen);
             return PostMsgToServer(pcMsgToNetwork);
         }

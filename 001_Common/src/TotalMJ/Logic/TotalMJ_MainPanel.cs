@@ -75,7 +75,7 @@ namespace TotalMJ.Logic
 				return;
 			}
 
-			CGameEvent.AddListener<UInt64> ((UInt32)EGameEvent.eGameEvent_MJGameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
+			CGameEvent.AddListener<UInt64> ((int)EGameEvent.eGameEvent_MJGameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
 			m_bIfListenerAdd=true;
 
 		}
@@ -86,7 +86,7 @@ namespace TotalMJ.Logic
 			{ 
 				return;
 			}
-			CGameEvent.RemoveListener<UInt64> ((UInt32)EGameEvent.eGameEvent_MJGameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
+			CGameEvent.RemoveListener<UInt64> ((int)EGameEvent.eGameEvent_MJGameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
 			m_bIfListenerAdd=false;
 		}
 

@@ -159,7 +159,7 @@ namespace TotalMJ.Present
             // Closes the user info window if it is open, so it does not sit on top of the results.
             if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo))
             {
-                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo).m_eStatus == EWindowState.Show)
+                if (Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo).m_eStatus == EWindowStatus.eWindowStatus_Active)
                 {
                     Common_UIMgr.Instance.CloseWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo);
                 }
@@ -413,7 +413,7 @@ namespace TotalMJ.Present
             CGameEvent.AddListener<uint>(EGameEvent.EGameEvent_GameUserLeaveGameRoom,
                 OnGameEvent_GameUserLeaveGameRoom);
 
-            CGameEvent.AddListener<bool>(GamePlazaEvent.GamePlazaEvent_ShowOrHiddenButton,
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton,
                 GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
 
             this.m_bIfListenerAdd = true;
@@ -426,7 +426,7 @@ namespace TotalMJ.Present
                 return;
             }
 
-            CGameEvent.RemoveListener<bool>(GamePlazaEvent.GamePlazaEvent_ShowOrHiddenButton,
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton,
                 GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
 
             CGameEvent.RemoveListener<uint>(EGameEvent.EGameEvent_GameUserLeaveGameRoom,

@@ -118,12 +118,12 @@ namespace TotalMJ.Present
                 return;
             }
             //选择麻将事件
-            CGameEvent.AddListener<MJInfo_TotalMJ>((ushort)EGameEvent_MJ.eGameEvent_SelectMJPai, OnMJEvent_SelectMJPai);
+            CGameEvent.AddListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_SelectMJPai, OnMJEvent_SelectMJPai);
             //提醒换三张事件
-            CGameEvent.AddListener<TotalMJ_GameSeat>((ushort)EGameEvent_MJ.eGameEvent_HuanShanZhangTips, OnMJEvent_HuanShanZhangTips);
+            CGameEvent.AddListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_HuanShanZhangTips, OnMJEvent_HuanShanZhangTips);
             //通知玩家显示听牌标志事件
-            CGameEvent.AddListener<TotalMJ_GameSeat>((ushort)EGameEvent_MJ.eGameEvent_TingPaiFlag, OnMJEvent_TingPaiFlag);
-            CGameEvent.AddListener((ushort)EGameEvent_MJ.eGameEvent_OutClickOutCard, OnMJEvent_OutClickOutCard);
+            CGameEvent.AddListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_TingPaiList, OnMJEvent_TingPaiFlag);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_OutClickOutCard, OnMJEvent_OutClickOutCard);
             m_bGameEventListenerAdded = true;
         }
 
@@ -134,12 +134,12 @@ namespace TotalMJ.Present
                 return;
             }
             //通知玩家显示听牌标志事件
-            CGameEvent.RemoveListener<TotalMJ_GameSeat>((ushort)EGameEvent_MJ.eGameEvent_TingPaiFlag, OnMJEvent_TingPaiFlag);
+            CGameEvent.RemoveListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_TingPaiList, OnMJEvent_TingPaiFlag);
             //提醒换三张事件
-            CGameEvent.RemoveListener<TotalMJ_GameSeat>((ushort)EGameEvent_MJ.eGameEvent_HuanShanZhangTips, OnMJEvent_HuanShanZhangTips);
+            CGameEvent.RemoveListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_HuanShanZhangTips, OnMJEvent_HuanShanZhangTips);
             //选择麻将事件
-            CGameEvent.RemoveListener<MJInfo_TotalMJ>((ushort)EGameEvent_MJ.eGameEvent_SelectMJPai, OnMJEvent_SelectMJPai);
-            CGameEvent.RemoveListener((ushort)EGameEvent_MJ.eGameEvent_OutClickOutCard, OnMJEvent_OutClickOutCard);
+            CGameEvent.RemoveListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_SelectMJPai, OnMJEvent_SelectMJPai);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_OutClickOutCard, OnMJEvent_OutClickOutCard);
             m_bGameEventListenerAdded = false;
         }
 
@@ -468,7 +468,7 @@ namespace TotalMJ.Present
                     if (TotalMJ_MainLogic.Instance.ExchangeMJPaiFlag)
                     {
                         TotalMJ_MainLogic.Instance.RequetExchangeMJNO = m_pcCurTouchedMJPai.MJPaiInfo.bMJNO;
-                        CGameEvent.Broadcast((ushort)EGameEvent_MJ.eGameEvent_UpdateHuanSanZhangMJ, m_pcCurTouchedMJPai.MJPaiInfo.bMJNO);
+                        CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_UpdateHuanSanZhangMJ, m_pcCurTouchedMJPai.MJPaiInfo.bMJNO);
                         m_pcCurTouchedMJPai = value;
                         return;
                     }

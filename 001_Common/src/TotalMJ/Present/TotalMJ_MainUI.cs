@@ -74,13 +74,13 @@ namespace TotalMJ.Present
             {
                 return;
             }
-            CGameEvent.AddListener((ushort)EGameEvent_User.eGameEvent_User_StateChange, OnGameEvent_GameUserStateChange);
+            CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
 
-            CGameEvent.AddListener<ulong>((ushort)EGameEvent_MJ.eGameEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
+            CGameEvent.AddListener<ulong>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
 
             //增加提示框消息
-            CGameEvent.AddListener<int, int, string>((ushort)EGameEvent_MJ.eGameEvent_SCAskFail, OnMJGameEvent_GCAskFail);
-            CGameEvent.AddListener<int, string>((ushort)EGameEvent_MJ.eGameEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
+            CGameEvent.AddListener<int, int, string>((int)EMJEvent_CQMJ.eMJEvent_GCAskFail, OnMJGameEvent_GCAskFail);
+            CGameEvent.AddListener<int, string>((int)EMJEvent_CQMJ.eMJEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             // Raw event id 100001 also shows a toast, so other code can send toasts without the MJ
             // event enum.
             CGameEvent.AddListener<int, string>(100001, OnGameEvent_ShowToastPanel);
@@ -96,11 +96,11 @@ namespace TotalMJ.Present
                 return;
             }
 
-            CGameEvent.RemoveListener<ulong>((ushort)EGameEvent_MJ.eGameEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
-            CGameEvent.RemoveListener<int, string>((ushort)EGameEvent_MJ.eGameEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
-            CGameEvent.RemoveListener((ushort)EGameEvent_User.eGameEvent_User_StateChange, OnGameEvent_GameUserStateChange);
+            CGameEvent.RemoveListener<ulong>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
+            CGameEvent.RemoveListener<int, string>((int)EMJEvent_CQMJ.eMJEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
+            CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
             CGameEvent.RemoveListener<int, string>(100001, OnGameEvent_ShowToastPanel);
-            CGameEvent.RemoveListener<int, int, string>((ushort)EGameEvent_MJ.eGameEvent_SCAskFail, OnMJGameEvent_GCAskFail);
+            CGameEvent.RemoveListener<int, int, string>((int)EMJEvent_CQMJ.eMJEvent_GCAskFail, OnMJGameEvent_GCAskFail);
             m_bIfListenerAdd = false;
         }
 
@@ -133,7 +133,7 @@ namespace TotalMJ.Present
         {
             // A failed request is shown as a toast with the server message; the protocol id is
             // dropped.
-            CGameEvent.Broadcast((ushort)EGameEvent_MJ.eGameEvent_ShowToastPanel, n32ErrorCode, pszErrorMsg);
+            CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_ShowToastPanel, n32ErrorCode, pszErrorMsg);
         }
 
 

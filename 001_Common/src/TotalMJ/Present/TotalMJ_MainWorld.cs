@@ -1634,68 +1634,68 @@ namespace TotalMJ.Present
             {
                 return;
             }
-            Common_GameEvent.AddListener(EGameEvent_Common.eGameEvent_GameEssentialAccount, OnGameEvent_GameRoundEndPanelShow);
-            Common_GameEvent.AddListener(EGameEvent_Common.eGameEvent_SetToggleChange, OnGameEvent_SetToggleChange);
+            Common_GameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndPanelEnabled, OnGameEvent_GameRoundEndPanelShow);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);
 
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_InitScene, OnMJEvent_InitScene);
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_PlaySound, OnMJEvent_PlaySound);
-            CGameEvent.AddListener<Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_FousePointer, OnMJEvent_FousePointer);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_InitScene, OnMJEvent_InitScene);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_PlaySound, OnMJEvent_PlaySound);
+            CGameEvent.AddListener<Byte>((int)EMJEvent_CQMJ.eMJEvent_FousePointer, OnMJEvent_FousePointer);
 
-            CGameEvent.AddListener(EGameEvent_Common.eGameEvent_GameUserState, OnGameEvent_GameUserStateChange);
-            CGameEvent.AddListener<UInt64>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoomState, OnMJGameEvent_GameRoomStateChange);
-            CGameEvent.AddListener<UInt32, List<MJInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_DealMJPai, OnMJGameEvent_DealMJPaiList);
+            CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
+            CGameEvent.AddListener<UInt64>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
+            CGameEvent.AddListener<UInt32, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_DealMJPaiList, OnMJGameEvent_DealMJPaiList);
 
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoundBegin, OnMJGameEvent_GameRoundBegin);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_GameRoundBegin, OnMJGameEvent_GameRoundBegin);
 
-            CGameEvent.AddListener<TotalMJ_GameSeat, Byte, Byte, Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_HSZHasDown, OnMJGameEvent_HuanSanZhangAskDone);
-            CGameEvent.AddListener<UInt32, List<MJInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_HSZResult, OnMJGameEvent_HuanSanZhangResult);
+            CGameEvent.AddListener<TotalMJ_GameSeat, Byte, Byte, Byte>((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangAskDone, OnMJGameEvent_HuanSanZhangAskDone);
+            CGameEvent.AddListener<UInt32, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangResult, OnMJGameEvent_HuanSanZhangResult);
 
-            CGameEvent.AddListener<UInt32, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_DiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
+            CGameEvent.AddListener<UInt32, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserDiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
 
-            CGameEvent.AddListener<CPengPaiInfo>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GamePengPai, OnMJGameEvent_GameUserPengPai);
-            CGameEvent.AddListener<CGangPaiInfo>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameGangPai, OnMJGameEvent_GameUserGangPai);
-            CGameEvent.AddListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameHuPai, OnMJGameEvent_GameUserHuPai);
-            CGameEvent.AddListener<SGameAccountRecord_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameAccount, OnMJGameEvent_GameAccount);
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoomDetain, OnMJGameEvent_GameRoomDetainInfo);
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameSeatState, OnGameSeatStateChange);
+            CGameEvent.AddListener<CPengPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserPengPai, OnMJGameEvent_GameUserPengPai);
+            CGameEvent.AddListener<CGangPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserGangPai, OnMJGameEvent_GameUserGangPai);
+            CGameEvent.AddListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserHuPai, OnMJGameEvent_GameUserHuPai);
+            CGameEvent.AddListener<SGameAccountRecord_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameAccount, OnMJGameEvent_GameAccount);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_GameRoomDetainInfo, OnMJGameEvent_GameRoomDetainInfo);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameSeatStateChange, OnGameSeatStateChange);
 
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalGameUserDingQue, OnGameEvent_GameUserDingQueResult);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameUserDingQueResult, OnGameEvent_GameUserDingQueResult);
 
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
-            CGameEvent.AddListener<UInt32, UInt32, float[]>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameUserSpeek, OnGameEvent_GameUserSpeek);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
+            CGameEvent.AddListener<UInt32, UInt32, float[]>((int)EMJEvent_CQMJ.eMJEvent_GameUserSpeek, OnGameEvent_GameUserSpeek);
 
-            CGameEvent.AddListener<TotalMJ_GameSeat, Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameSeatExchangeMJPai, OnGameEvent_GameSeatExchangeMJPai);
+            CGameEvent.AddListener<TotalMJ_GameSeat, Byte>((int)EMJEvent_CQMJ.eMJEvent_GameSeatExchangeMJPai, OnGameEvent_GameSeatExchangeMJPai);
 
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_NotifyGameBankerChange, OnGameEvent_NotifyGameBankerChange);
-            CGameEvent.AddListener<UInt32, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_PickMJPai, OnGameEvent_PickMJPai);
-            CGameEvent.AddListener<UInt32, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_CleanNewGotMJState, OnGameEvent_CleanNewGotMJState);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_NotifyGameBankerChange, OnGameEvent_NotifyGameBankerChange);
+            CGameEvent.AddListener<UInt32, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_PickMJPai, OnGameEvent_PickMJPai);
+            CGameEvent.AddListener<UInt32, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_CleanNewGotMJState, OnGameEvent_CleanNewGotMJState);
 
-            CGameEvent.AddListener<UInt32, List<MJInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoundEndMJ, OnMJGameEvent_GameRoundEndMJ);
+            CGameEvent.AddListener<UInt32, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndMJ, OnMJGameEvent_GameRoundEndMJ);
 
-            CGameEvent.AddListener<MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoundEnd, OnMJEvent_GameRoundEndInfo);
+            CGameEvent.AddListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndInfo, OnMJEvent_GameRoundEndInfo);
 
-            CGameEvent.AddListener(EGameEvent_GamePlaza.eGameEvent_GamePlaza_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
+            CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
 
-            CGameEvent.AddListener<CEatPaiInfo>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameEatPai, OnMJGameEvent_GameUserEatPai);
+            CGameEvent.AddListener<CEatPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserEatPai, OnMJGameEvent_GameUserEatPai);
 
-            CGameEvent.AddListener<MJInfo_TotalMJ, Boolean>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_BaoMJInfo, OnMJEvent_BaoMJInfo);
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TingPai, OnMJEvent_GameUserTingPai);
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_ShowHandMJList, OnMJEvent_ShowHandMJPaiList);
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TingPaiFlag, OnMJEvent_TingPaiFlag);
+            CGameEvent.AddListener<MJInfo_TotalMJ, Boolean>((int)EMJEvent_CQMJ.eMJEvent_BaoMJInfo, OnMJEvent_BaoMJInfo);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_TingPai, OnMJEvent_GameUserTingPai);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_ShowHandMJPaiList, OnMJEvent_ShowHandMJPaiList);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_TingPaiFlag, OnMJEvent_TingPaiFlag);
 
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_NotifyLaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_NotifyTimer, OnMJGameEvent_NotifyTimer);
-            CGameEvent.AddListener(EGameEvent_GamePlaza.eGameEvent_CloseConnectingPanel, OnGameEvent_CloseConnectingPanel);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_LaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_NotifyTimer, OnMJGameEvent_NotifyTimer);
+            CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_CloseConnectingPanel, OnGameEvent_CloseConnectingPanel);
 
-            CGameEvent.AddListener<UInt32, Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TryOutTheCard, OnMJEvent_TryOutTheCard);
+            CGameEvent.AddListener<UInt32, Byte>((int)EMJEvent_CQMJ.eMJEvent_TryDiscardMJ, OnMJEvent_TryOutTheCard);
 
-            CGameEvent.AddListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_DiscardMJFail, OnMJEvent_DiscardMJPaiFail);
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalGameUserEnter, OnGameEvent_GameUserEnterGameRoom);
+            CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_DiscardMJFail, OnMJEvent_DiscardMJPaiFail);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameUserEnterGameRoom, OnGameEvent_GameUserEnterGameRoom);
 
-            CGameEvent.AddListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalGameUserLeave, OnGameEvent_GameUserLeaveGameRoom);
+            CGameEvent.AddListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameUserLeaveGameRoom, OnGameEvent_GameUserLeaveGameRoom);
 
-            CGameEvent.AddListener<TotalMJ_GameSeat>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
+            CGameEvent.AddListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
 
             m_bIfListenerAdd = true;
         }
@@ -1710,57 +1710,57 @@ namespace TotalMJ.Present
 
             // Mirrors every registration in CheckAddGameEventListener. A handler added there must
             // also be removed here or it would outlive this object.
-            Common_GameEvent.RemoveListener(EGameEvent_Common.eGameEvent_GameEssentialAccount, OnGameEvent_GameRoundEndPanelShow);
-            Common_GameEvent.RemoveListener(EGameEvent_Common.eGameEvent_SetToggleChange, OnGameEvent_SetToggleChange);
+            Common_GameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndPanelEnabled, OnGameEvent_GameRoundEndPanelShow);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);
 
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_InitScene, OnMJEvent_InitScene);
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_PlaySound, OnMJEvent_PlaySound);
-            CGameEvent.RemoveListener<Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_FousePointer, OnMJEvent_FousePointer);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_InitScene, OnMJEvent_InitScene);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_PlaySound, OnMJEvent_PlaySound);
+            CGameEvent.RemoveListener<Byte>((int)EMJEvent_CQMJ.eMJEvent_FousePointer, OnMJEvent_FousePointer);
 
-            CGameEvent.RemoveListener<UInt32, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_CleanNewGotMJState, OnGameEvent_CleanNewGotMJState);
-            CGameEvent.RemoveListener<UInt32, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_PickMJPai, OnGameEvent_PickMJPai);
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_NotifyGameBankerChange, OnGameEvent_NotifyGameBankerChange);
-            CGameEvent.RemoveListener(EGameEvent_Common.eGameEvent_GameUserState, OnGameEvent_GameUserStateChange);
-            CGameEvent.RemoveListener<TotalMJ_GameSeat, Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameSeatExchangeMJPai, OnGameEvent_GameSeatExchangeMJPai);
+            CGameEvent.RemoveListener<UInt32, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_CleanNewGotMJState, OnGameEvent_CleanNewGotMJState);
+            CGameEvent.RemoveListener<UInt32, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_PickMJPai, OnGameEvent_PickMJPai);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_NotifyGameBankerChange, OnGameEvent_NotifyGameBankerChange);
+            CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
+            CGameEvent.RemoveListener<TotalMJ_GameSeat, Byte>((int)EMJEvent_CQMJ.eMJEvent_GameSeatExchangeMJPai, OnGameEvent_GameSeatExchangeMJPai);
 
-            CGameEvent.RemoveListener<UInt32, UInt32, float[]>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameUserSpeek, OnGameEvent_GameUserSpeek);
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
+            CGameEvent.RemoveListener<UInt32, UInt32, float[]>((int)EMJEvent_CQMJ.eMJEvent_GameUserSpeek, OnGameEvent_GameUserSpeek);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
 
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalGameUserDingQue, OnGameEvent_GameUserDingQueResult);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameUserDingQueResult, OnGameEvent_GameUserDingQueResult);
 
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameSeatState, OnGameSeatStateChange);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameSeatStateChange, OnGameSeatStateChange);
 
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoomDetain, OnMJGameEvent_GameRoomDetainInfo);
-            CGameEvent.RemoveListener<SGameAccountRecord_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameAccount, OnMJGameEvent_GameAccount);
-            CGameEvent.RemoveListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameHuPai, OnMJGameEvent_GameUserHuPai);
-            CGameEvent.RemoveListener<CGangPaiInfo>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameGangPai, OnMJGameEvent_GameUserGangPai);
-            CGameEvent.RemoveListener<CPengPaiInfo>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GamePengPai, OnMJGameEvent_GameUserPengPai);
-            CGameEvent.RemoveListener<UInt32, MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_DiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
-            CGameEvent.RemoveListener<UInt32, List<MJInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_HSZResult, OnMJGameEvent_HuanSanZhangResult);
-            CGameEvent.RemoveListener<TotalMJ_GameSeat, Byte, Byte, Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_HSZHasDown, OnMJGameEvent_HuanSanZhangAskDone);
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoundBegin, OnMJGameEvent_GameRoundBegin);
-            CGameEvent.RemoveListener<UInt32, List<MJInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_DealMJPai, OnMJGameEvent_DealMJPaiList);
-            CGameEvent.RemoveListener<UInt64>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoomState, OnMJGameEvent_GameRoomStateChange);
-            CGameEvent.RemoveListener<UInt32, List<MJInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoundEndMJ, OnMJGameEvent_GameRoundEndMJ);
-            CGameEvent.RemoveListener<MJInfo_TotalMJ>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameRoundEnd, OnMJEvent_GameRoundEndInfo);
-            CGameEvent.RemoveListener(EGameEvent_GamePlaza.eGameEvent_GamePlaza_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
-            CGameEvent.RemoveListener<CEatPaiInfo>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameEatPai, OnMJGameEvent_GameUserEatPai);
-            CGameEvent.RemoveListener<MJInfo_TotalMJ, Boolean>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_BaoMJInfo, OnMJEvent_BaoMJInfo);
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TingPai, OnMJEvent_GameUserTingPai);
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_ShowHandMJList, OnMJEvent_ShowHandMJPaiList);
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TingPaiFlag, OnMJEvent_TingPaiFlag);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_GameRoomDetainInfo, OnMJGameEvent_GameRoomDetainInfo);
+            CGameEvent.RemoveListener<SGameAccountRecord_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameAccount, OnMJGameEvent_GameAccount);
+            CGameEvent.RemoveListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserHuPai, OnMJGameEvent_GameUserHuPai);
+            CGameEvent.RemoveListener<CGangPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserGangPai, OnMJGameEvent_GameUserGangPai);
+            CGameEvent.RemoveListener<CPengPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserPengPai, OnMJGameEvent_GameUserPengPai);
+            CGameEvent.RemoveListener<UInt32, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserDiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
+            CGameEvent.RemoveListener<UInt32, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangResult, OnMJGameEvent_HuanSanZhangResult);
+            CGameEvent.RemoveListener<TotalMJ_GameSeat, Byte, Byte, Byte>((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangAskDone, OnMJGameEvent_HuanSanZhangAskDone);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_GameRoundBegin, OnMJGameEvent_GameRoundBegin);
+            CGameEvent.RemoveListener<UInt32, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_DealMJPaiList, OnMJGameEvent_DealMJPaiList);
+            CGameEvent.RemoveListener<UInt64>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
+            CGameEvent.RemoveListener<UInt32, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndMJ, OnMJGameEvent_GameRoundEndMJ);
+            CGameEvent.RemoveListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndInfo, OnMJEvent_GameRoundEndInfo);
+            CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
+            CGameEvent.RemoveListener<CEatPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserEatPai, OnMJGameEvent_GameUserEatPai);
+            CGameEvent.RemoveListener<MJInfo_TotalMJ, Boolean>((int)EMJEvent_CQMJ.eMJEvent_BaoMJInfo, OnMJEvent_BaoMJInfo);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_TingPai, OnMJEvent_GameUserTingPai);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_ShowHandMJPaiList, OnMJEvent_ShowHandMJPaiList);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_TingPaiFlag, OnMJEvent_TingPaiFlag);
 
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_NotifyLaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_NotifyTimer, OnMJGameEvent_NotifyTimer);
-            CGameEvent.RemoveListener(EGameEvent_GamePlaza.eGameEvent_CloseConnectingPanel, OnGameEvent_CloseConnectingPanel);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_LaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_NotifyTimer, OnMJGameEvent_NotifyTimer);
+            CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_CloseConnectingPanel, OnGameEvent_CloseConnectingPanel);
 
-            CGameEvent.RemoveListener(EGameEvent_TotalMJ.eGameEvent_TotalMJ_DiscardMJFail, OnMJEvent_DiscardMJPaiFail);
-            CGameEvent.RemoveListener<UInt32, Byte>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TryOutTheCard, OnMJEvent_TryOutTheCard);
+            CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_DiscardMJFail, OnMJEvent_DiscardMJPaiFail);
+            CGameEvent.RemoveListener<UInt32, Byte>((int)EMJEvent_CQMJ.eMJEvent_TryDiscardMJ, OnMJEvent_TryOutTheCard);
 
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalGameUserEnter, OnGameEvent_GameUserEnterGameRoom);
-            CGameEvent.RemoveListener<UInt32>(EGameEvent_TotalMJ.eGameEvent_TotalGameUserLeave, OnGameEvent_GameUserLeaveGameRoom);
-            CGameEvent.RemoveListener<TotalMJ_GameSeat>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameUserEnterGameRoom, OnGameEvent_GameUserEnterGameRoom);
+            CGameEvent.RemoveListener<UInt32>((int)EMJEvent_CQMJ.eMJEvent_GameUserLeaveGameRoom, OnGameEvent_GameUserLeaveGameRoom);
+            CGameEvent.RemoveListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
 
             m_bIfListenerAdd = false;
         }
@@ -2032,7 +2032,7 @@ namespace TotalMJ.Present
             pcThisGameSeat = CurGameRoom.GetGameSeatByID(un32GameSeatID);
             if (SelfGameSeat != null && pcThisGameSeat.GameSeatID != SelfGameSeat.GameSeatID )
             {
-                if (CurGameRoom.GamePlayWayID == TotalMJ.Logic.EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu)
+                if (CurGameRoom.GamePlayWayID == EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu)
                 {
                     for (int i = 0; i < pcThisGameSeat.EnableMJList.Count; i++)
                     {
@@ -2135,7 +2135,7 @@ namespace TotalMJ.Present
                         Dictionary<Byte, List<SMJHuPaiInfo_TotalMJ>> temp = SelfGameSeat.CurTingPaiDetaiLinfo;
                         if (temp.ContainsKey(SelfGameSeat.EnableMJList[i].bRealCardID))
                         {
-                            CGameEvent.Broadcast<byte, List<SMJHuPaiInfo_TotalMJ>>(EGameEvent_TotalMJ.eGameEvent_TotalMJ_TingPaiShow, SelfGameSeat.EnableMJList[i].bRealCardID, temp[SelfGameSeat.EnableMJList[i].bRealCardID]);
+                            CGameEvent.Broadcast<byte, List<SMJHuPaiInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo, SelfGameSeat.EnableMJList[i].bRealCardID, temp[SelfGameSeat.EnableMJList[i].bRealCardID]);
                         }
                         else
                         {

@@ -55,11 +55,11 @@ namespace TotalMJ.Present
                         m_pcOPPanel_GangPaiBtn.gameObject.SetActive(VisbileGang);
                     }
 
-                    CGameEvent.Broadcast((uint)EMJGameEvent_TotalMJ.eMJGameEvent_TingPai);
+                    CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_TingPai);
                     // The click flag is cleared once the ting event is sent, so the same click is
                     // not handled twice.
                     SelfGameSeat.IfOnClickTingBtn = false;
-                    Common_GameEvent.BroadCast((uint)Common_GameEvent_Define.ShowHintInfo, new StringData("听牌，点过可以取消"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("听牌，点过可以取消"));
 
                     // Every usable hand tile re-checks its ting marker against the updated seat
                     // state.

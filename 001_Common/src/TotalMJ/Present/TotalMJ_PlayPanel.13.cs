@@ -124,7 +124,7 @@ namespace TotalMJ.Present
                             // the seat's concealed triplets.
                             if (SelfGameSeat.CurTingPaiDetaiLinfo.ContainsKey(DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_JiuGang][0].bRealCardID))
                             {
-                                CGameEvent.Broadcast(EMJEventID_TotalMJ.EMJEventID_TotalMJ_OnAskTingPaiHuInfo,
+                                CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo,
                                     DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_JiuGang][0].bRealCardID,
                                     SelfGameSeat.CurTingPaiDetaiLinfo[DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_JiuGang][0].bRealCardID]);
                             }
@@ -183,7 +183,7 @@ namespace TotalMJ.Present
                         {
                             if (SelfGameSeat.CurTingPaiDetaiLinfo.ContainsKey(DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XunFengGang][0].bRealCardID))
                             {
-                                CGameEvent.Broadcast(EMJEventID_TotalMJ.EMJEventID_TotalMJ_OnAskTingPaiHuInfo,
+                                CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo,
                                     DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XunFengGang][0].bRealCardID,
                                     SelfGameSeat.CurTingPaiDetaiLinfo[DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XunFengGang][0].bRealCardID]);
                             }
@@ -240,7 +240,7 @@ namespace TotalMJ.Present
                         {
                             if (SelfGameSeat.CurTingPaiDetaiLinfo.ContainsKey(DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_YaoGang][0].bRealCardID))
                             {
-                                CGameEvent.Broadcast(EMJEventID_TotalMJ.EMJEventID_TotalMJ_OnAskTingPaiHuInfo,
+                                CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo,
                                     DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_YaoGang][0].bRealCardID,
                                     SelfGameSeat.CurTingPaiDetaiLinfo[DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_YaoGang][0].bRealCardID]);
                             }
@@ -297,7 +297,7 @@ namespace TotalMJ.Present
                         {
                             if (SelfGameSeat.CurTingPaiDetaiLinfo.ContainsKey(DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XiGang][0].bRealCardID))
                             {
-                                CGameEvent.Broadcast(EMJEventID_TotalMJ.EMJEventID_TotalMJ_OnAskTingPaiHuInfo,
+                                CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo,
                                     DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XiGang][0].bRealCardID,
                                     SelfGameSeat.CurTingPaiDetaiLinfo[DicGaneHit[EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XiGang][0].bRealCardID]);
                             }
@@ -357,7 +357,7 @@ namespace TotalMJ.Present
 
                         if (SelfGameSeat.CurTingPaiDetaiLinfo.ContainsKey(DicGaneHit[OnlyGangCate][0].bRealCardID))
                         {
-                            CGameEvent.Broadcast(EMJEventID_TotalMJ.EMJEventID_TotalMJ_OnAskTingPaiHuInfo, DicGaneHit[OnlyGangCate][0].bRealCardID,
+                            CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo, DicGaneHit[OnlyGangCate][0].bRealCardID,
                                 SelfGameSeat.CurTingPaiDetaiLinfo[DicGaneHit[OnlyGangCate][0].bRealCardID]);
                         }
                         else

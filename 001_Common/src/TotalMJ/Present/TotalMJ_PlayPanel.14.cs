@@ -64,7 +64,7 @@ namespace TotalMJ.Present
             {
                 if (ShaoListColor[0] == false && ShaoListColor[1] == false && ShaoListColor[2] == false)
                 {
-                    Common_GameEvent.BroadCast((int)ECommonGameEvent.eCommonGameEvent_CommonPopup, new StringData("三个幺鸡不能下蛋哦"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("三个幺鸡不能下蛋哦"));
                     return;
                 }
             }
@@ -75,7 +75,7 @@ namespace TotalMJ.Present
             {
                 if (ShaoListCard.Count != 4)
                 {
-                    Common_GameEvent.BroadCast((int)ECommonGameEvent.eCommonGameEvent_CommonPopup, new StringData("你当前的选择不合游戏规则"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("你当前的选择不合游戏规则"));
                     return;
                 }
             }
@@ -84,7 +84,7 @@ namespace TotalMJ.Present
             {
                 if (ShaoListCard.Count != 1 && ShaoListCard.Count != 3)
                 {
-                    Common_GameEvent.BroadCast((int)ECommonGameEvent.eCommonGameEvent_CommonPopup, new StringData("你当前的选择不合游戏规则"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("你当前的选择不合游戏规则"));
                     return;
                 }
             }
@@ -92,7 +92,7 @@ namespace TotalMJ.Present
             {
                 if (ShaoListCard.Count == 1)
                 {
-                    Common_GameEvent.BroadCast((int)ECommonGameEvent.eCommonGameEvent_CommonPopup, new StringData("你当前的选择不合游戏规则"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("你当前的选择不合游戏规则"));
                     return;
                 }
             }
@@ -102,7 +102,7 @@ namespace TotalMJ.Present
                 // refused for every kind.
                 if (ShaoListCard.Count == 0 || ShaoListCard.Count == 2 || ShaoListCard.Count > 3)
                 {
-                    Common_GameEvent.BroadCast((int)ECommonGameEvent.eCommonGameEvent_CommonPopup, new StringData("你当前的选择不合游戏规则"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("你当前的选择不合游戏规则"));
                     return;
                 }
             }
@@ -116,7 +116,7 @@ namespace TotalMJ.Present
                 {
                     if (ShaoListCard[i] == ShaoListCard[i + 1])
                     {
-                        Common_GameEvent.BroadCast((int)ECommonGameEvent.eCommonGameEvent_CommonPopup, new StringData("你当前的选择不合游戏规则"));
+                        Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("你当前的选择不合游戏规则"));
                         return;
                     }
                 }

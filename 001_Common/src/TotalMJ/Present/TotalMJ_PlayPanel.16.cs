@@ -550,7 +550,7 @@ namespace TotalMJ.Present
                     }
 
                     SelfGameSeat.IfOnClickTingBtn = true;
-                    Common_GameEvent.BroadCast((int)TOTALMJ_GameEvent.TOTALMJ_GameEvent_ActionTips, new StringData("你当前已经取消了听牌"));
+                    Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData("你当前已经取消了听牌"));
                     List<MJInfo_TotalMJ> SelMJList = SelfGameSeat.EnableMJList;
                     for (int i = 0; i < SelMJList.Count; i++)
                     {
@@ -624,7 +624,7 @@ namespace TotalMJ.Present
             // template ID.
             if (true == SelfGameUser.IfLeaveGameRoom)
             {
-                if (SelfGameUser.LastPosInfo.eGameKindID != EGameKindID_TotalMJ.eGameKindID_TotalMJ_None && SelfGameUser.LastPosInfo.un32GameRoomTempID != 0)
+                if (SelfGameUser.LastPosInfo.eGameKindID != EGameKindID.eGameKindID_None && SelfGameUser.LastPosInfo.un32GameRoomTempID != 0)
                 {
                     GamePlaza_MainLogic.Instance.OnUIAsk_AskQuickBeginGame(
                                 SelfGameUser.LastPosInfo.eGameKindID, SelfGameUser.LastPosInfo.un32GameRoomTempID, false);
@@ -640,7 +640,7 @@ namespace TotalMJ.Present
             }
 
             // The round-change event is broadcast on every path, including the error path.
-            CGameEvent.Broadcast((uint)ESystemEvent.ESystemEvent_TotalMJ_GoNextTurn);
+            CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_NextGameRound);
         }
 
         void OnClick_NextGameRoundBtnBtn()

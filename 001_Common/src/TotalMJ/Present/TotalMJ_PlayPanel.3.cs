@@ -325,7 +325,7 @@ namespace TotalMJ.Present
             {
                 TotalMJ_MainLogic.Instance.OnUIAsk_ReadyForPlay();
             }
-            CGameEvent.Broadcast((uint)EMjGameUIEvent.eMjGameUIEvent_NewGameBtnClick);
+            CGameEvent.Broadcast((int)EMJEvent_CQMJ.eMJEvent_NextGameRound);
         }
 
         //--------------------------------------------------------------------------

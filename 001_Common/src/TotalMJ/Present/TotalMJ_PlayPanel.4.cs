@@ -246,7 +246,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件：换三张完成
         /// </summary>
-        [ModelEvent((int)EGameEvent_TotalMJ.eGameEvent_HuanSanZhangAskDone)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangAskDone)]
         private void OnMJGameEvent_HuanSanZhangAskDone(TotalMJ_GameSeat pcThisGameSeat, byte bMJNO1, byte bMJNO2, byte bMJNO3)
         {
            // Relative seat 1 is this client's own seat. Only the player's own swap completion
@@ -264,7 +264,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件：游戏钻石不足
         /// </summary>
-        [ModelEvent((int)GamePlazaEvent.GamePlazaEvent_GoldIsNotEnough)]
+        [ModelEvent((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough)]
         private void OnGamePlazaEvent_GoldIsNotEnough()
         {
             // When a gang-shang-jie-hua list is pending, the purchase prompt is held for 3s
@@ -289,7 +289,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件：取消钻石支付
         /// </summary>
-        [ModelEvent((int)GamePlazaEvent.GamePlazaEvent_CancelGoldPay)]
+        [ModelEvent((int)EGameEventDefine.eGamePlazaEvent_CancelGoldPay)]
         private void OnGamePlazaEvent_CancelGoldPay()
         {
             // Cancelling payment during play declares bankruptcy, but only when payment is awaited
@@ -322,7 +322,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 开始游戏创建杠开界面
         /// </summary>
-        [ModelEvent((int)TotalMJEvent.NotifyGangShangJieHuaMJPaiList)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_GangShangKaiHuaMJPaiList)]
         private void OnMJEvent_NotifyGangShangJieHuaMJPaiList()
         {
             if (CurGameRoom.GangShangJieHuaMJList.Count > 0)
@@ -365,7 +365,7 @@ namespace TotalMJ.Present
         }
 
         #region 设置开关改变
-        [ModelEvent((int)CEventBaseCategory.GAME_EVENT, (int)CommonEvent.CommonEvent_SetToggleChange)]
+        [ModelEvent((int)CEventBaseCategory.GAME_EVENT, (int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange)]
         private void OnGameEvent_SetToggleChange(CGameEventDataBase cEvent)
         {
             CGameEventData<Dictionary<string, bool>> pc = (CGameEventData<Dictionary<string, bool>>)cEvent;
@@ -402,7 +402,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件：用户状态改变
         /// </summary>
-        [ModelEvent((int)CEventBaseCategory.GAME_EVENT, (int)CommonEvent.CommonEvent_UserStateChange)]
+        [ModelEvent((int)CEventBaseCategory.GAME_EVENT, (int)EGameEventDefine.eGameEventDefine_UserStateChange)]
         private void OnGameEvent_UserStateChange(CGameEventDataBase cEvent)
         {
             CGameEvent.Broadcast(200001);//刷新牌桌显示用户状态
@@ -412,7 +412,7 @@ namespace TotalMJ.Present
         /// 游戏事件：设置游戏用户的网络状态
         /// </summary>
         /// <param name="u32GameSeatID"></param>
-        [ModelEvent((int)TotalMJEvent.GameUserConnectionState)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_GameUserConnectionState)]
         private void OnMJEvent_GameUserConnectionState(uint u32GameSeatID)
         {
             TotalMJ_GameSeat pcUserInfoGameSeat = CurGameRoom.GetGameSeatByID(u32GameSeatID);
@@ -450,7 +450,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件 退出当前游戏界面
         /// </summary>
-        [ModelEvent((int)TotalMJEvent.EscapeCurGame)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_EscapeCurGame)]
         private void OnMJEvent_OnCilckEscape(bool IfEscapeAPP)
         {
             // Each back press closes only the topmost open panel: round end, online list,
@@ -473,20 +473,20 @@ namespace TotalMJ.Present
             }
 
             if (null != Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_GameSetPanel)
-                && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_GameSetPanel).m_eStatus == Common_EUIWindowStatus.eUIWindowStatus_Show)
+                && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_GameSetPanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
             {
                 Common_UIMgr.Instance.CloseWindow(EWindowType.EGamePlaza_GamePlaza_GameSetPanel);
                 return;
             }
             if (null != Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo)
-                && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo).m_eStatus == Common_EUIWindowStatus.eUIWindowStatus_Show)
+                && Common_UIMgr.Instance.GetWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo).m_eStatus == EWindowStatus.eWindowStatus_Active)
             {
                 Common_UIMgr.Instance.CloseWindow(EWindowType.EGamePlaza_GamePlaza_UserInfo);
                 return;
             }
 
             if (null != Common_UIMgr.Instance.GetWindow(EWindowType.ETotalMJ_TotalMJ_RulePanel)
-                && Common_UIMgr.Instance.GetWindow(EWindowType.ETotalMJ_TotalMJ_RulePanel).m_eStatus == Common_EUIWindowStatus.eUIWindowStatus_Show)
+                && Common_UIMgr.Instance.GetWindow(EWindowType.ETotalMJ_TotalMJ_RulePanel).m_eStatus == EWindowStatus.eWindowStatus_Active)
             {
                 Common_UIMgr.Instance.CloseWindow(EWindowType.ETotalMJ_TotalMJ_RulePanel);
                 return;
@@ -511,7 +511,7 @@ namespace TotalMJ.Present
         /// 游戏事件  点击手牌显示
         /// </summary>
         /// <param name="un32GameSeatID"></param>
-        [ModelEvent((int)TotalMJEvent.ShowHandMJPaiList)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_ShowHandMJPaiList)]
         private void OnMJEvent_ShowHandMJPaiList(uint un32GameSeatID)
         {
             if (Framework_Entry.ProductID == EProductID.eProductID_JLMJ)
@@ -527,7 +527,7 @@ namespace TotalMJ.Present
         /// 游戏事件：游戏用户出麻将
         /// </summary>
         /// <param name="un32GameSeatID"></param>
-        [ModelEvent((int)EGameEvent_TotalMJ.eGameEvent_GameUserDiscardMJ)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_GameUserDiscardMJ)]
         private void OnMJGameEvent_GameUserDiscardMJ(uint un32GameSeatID, MJInfo_TotalMJ pcDiscardMJInfo)
         {
             if (SelfGameSeat != null && un32GameSeatID == SelfGameSeat.GameSeatID)
@@ -588,7 +588,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件：过牌
         /// </summary>
-        [ModelEvent((int)TotalMJEvent.Pass)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_Pass)]
         private void OnMJEvent_Pass()
         {
             TryPlaySound("GamePlaza", "sound_click");
@@ -617,7 +617,7 @@ namespace TotalMJ.Present
         #endregion
 
         #region 游戏事件：通知飘赖子牌信息
-        [ModelEvent((int)TotalMJEvent.NotifyLaiZiPiMJInfo)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_LaiZiPiMJInfo)]
         private void OnMJEvent_NotifyLaiZiPiMJInfo()
         {
             CheckShowLaiZiMJinfo();
@@ -627,7 +627,7 @@ namespace TotalMJ.Present
         /// <summary>
         /// 游戏事件：通知好友列表信息
         /// </summary>
-        [ModelEvent((int)GamePlazaEvent.GamePlazaEvent_NotifyFriendListInfo)]
+        [ModelEvent((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendListInfo)]
         private void OnMJEvent_NotifyFriendListInfo(List<FriendListInfo> friendListInfos)
         {
             m_pcOnlineFriendListInfo.Clear();
@@ -719,7 +719,7 @@ namespace TotalMJ.Present
         #endregion
 
         #region 游戏事件：切换下一场
-        [ModelEvent((int)TotalMJEvent.ChangeTable)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_ChangeTable)]
         private void OnMJEvent_ChangeTable()
         {
             // Switching tables restarts the countdown at 10 seconds.
@@ -727,14 +727,14 @@ namespace TotalMJ.Present
         }
         #endregion
         #region 游戏事件：推送商品列表信息
-        [ModelEvent((int)GamePlazaEvent.GamePlazaEvent_NotifyShopItemList)]
+        [ModelEvent((int)EGamePlazaEvent.eGamePlazaEvent_NotifyShopItemList)]
         private void OnGamePlazaEvent_NotifyShopItemList(List<ShopItemiInfo> ShopItemiInfosList)
         {
             m_pcShopItemiInfoList = ShopItemiInfosList;
         }
         #endregion
         #region 游戏事件：显示宝牌信息
-        [ModelEvent((int)TotalMJEvent.BaoMJInfo)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_BaoMJInfo)]
         private void OnMJEvent_BaoMJInfo(MJInfo_TotalMJ BaoPaiMJInfo, bool b_IfHuanBao)
         {
             if (CurGameRoom != null)
@@ -828,7 +828,7 @@ namespace TotalMJ.Present
         /// 游戏事件：请还钻石通知
         /// </summary>
         /// <returns></returns>
-        [ModelEvent((int)TotalMJEvent.RepayDebtInfo)]
+        [ModelEvent((int)EMJEvent_CQMJ.eMJEvent_RepayDebtInfo)]
         private void OnMJEvent_RepayDebtInfo(int m_n32BankruptWaitingTimer)
         {
             // The timer arrives in milliseconds and is truncated to whole seconds. Example: 15500

@@ -151,7 +151,7 @@ namespace TotalMJ.Present
             Transform tra = this.transform.Find("GameSeatFocus_" + un32RelativeGameSeatID);
 
             //round info
-            if (Framework_Entry.ProductID == EProductID.ECompany_CQMJ_Fenvozo && this.CurGameRoom.CurGameRoomState > EGameRoomState.eGRState_GameBegin && this.CurGameRoom.CurGameRoomState < EGameRoomState.eGRState_GameEnd)
+            if (Framework_Entry.ProductID == EProductID.ECompany_CQMJ_Fenvozo && this.CurGameRoom.CurGameRoomState > EGameRoomState_TotalMJ.eGameRoomState_PreparingBeginPlay && this.CurGameRoom.CurGameRoomState < EGameRoomState_TotalMJ.eGameRoomState_GameRoundEnd)
             {
                 GameObject IncreasePrefab = (GameObject)Framework_GameModelMgr.Instance.LoadAsset("Common", "Common_FloatPanelPlus_MivoZo");
                 GameObject DecreasePrefab = (GameObject)Framework_GameModelMgr.Instance.LoadAsset("Common", "Common_FloatPanelReduce_MivoZo");

@@ -17,6 +17,7 @@ namespace TotalMJ.Present
 	using TotalMJ.Logic;
 	using DG.Tweening;
 	using Spine.Unity;
+	using GamePlaza.Logic;
 
     #endregion
     // ReSharper disable once CheckNamespace
@@ -42,7 +43,7 @@ namespace TotalMJ.Present
             }
             // The panel is hidden in every room state ordered before RoundPlaying. This comparison
             // relies on the enum's numeric order.
-            if (EGameRoomState.EGameRoomState_RoundPlaying> CurGameRoom.CurGameRoomState)
+            if (EGameRoomState_TotalMJ.eGameRoomState_Playing> CurGameRoom.CurGameRoomState)
             {
                 m_pcLaiZiMJInfo.gameObject.SetActive(false);
                 return;
@@ -225,75 +226,75 @@ namespace TotalMJ.Present
 			// Subscriptions are split across three hubs: Common_GameEvent, CGameEvent and
 			// Framework_Event. Each one added here needs a matching RemoveListener on the same
 			// hub, with the same generic signature, in CheckRemoveGameEventListener.
-			Common_GameEvent.AddListener((uint)Common.Logic.EEvent_Common.eEvent_BankRuptRet, OnGameEvent_BankRuptRet);
-			Common_GameEvent.AddListener((uint)Common.Logic.EEvent_Common.eEvent_UserStateChange, OnGameEvent_UserStateChange);
-            Common_GameEvent.AddListener((uint)Common.Logic.EEvent_Common.eEvent_SetToggleChange, OnGameEvent_SetToggleChange);
+			Common_GameEvent.AddListener((int)EGameEventDefine.eTotalMJEvent_BankRuptRet, OnGameEvent_BankRuptRet);
+			Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_UserStateChange, OnGameEvent_UserStateChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);
 			//游戏事件
-			CGameEvent.AddListener<TotalMJ_GameSeat, byte, byte, byte>((uint)EEvent_TotalMJ.Event_HuanSanZhangAskDone, OnMJGameEvent_HuanSanZhangAskDone);
-			CGameEvent.AddListener<int>((uint)EEvent_TotalMJ.Event_RepayDebtInfo, OnMJEvent_RepayDebtInfo);
-			CGameEvent.AddListener<JiuJiJInBaseInfo>((uint)EEvent_GamePlaza.eEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_InitScene, OnMJEvent_InitScene);
-			CGameEvent.AddListener<List<GamePlazaFriendInfo>>((uint)EEvent_GamePlaza.eEvent_NotifyActiveFriendsLis, OnGameEvent_NotifyActiveFriendsLis);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_GameUserLeaveGameRoom, OnGameEvent_GameUserLeaveGameRoom);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_GameUserEnterGameRoom, OnGameEvent_GameUserEnterGameRoom);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_GameSeatStateChange, OnGameSeatStateChange);
-			CGameEvent.AddListener<ulong>((uint)EEvent_TotalMJ.Event_GameRoomStateChange, OnGameRoomStateChange);
+			CGameEvent.AddListener<TotalMJ_GameSeat, byte, byte, byte>((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangAskDone, OnMJGameEvent_HuanSanZhangAskDone);
+			CGameEvent.AddListener<int>((int)EMJEvent_CQMJ.eMJEvent_RepayDebtInfo, OnMJEvent_RepayDebtInfo);
+			CGameEvent.AddListener<JiuJiJInBaseInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_InitScene, OnMJEvent_InitScene);
+			CGameEvent.AddListener<List<GamePlazaFriendInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyActiveFriendsLis, OnGameEvent_NotifyActiveFriendsLis);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserLeaveGameRoom, OnGameEvent_GameUserLeaveGameRoom);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserEnterGameRoom, OnGameEvent_GameUserEnterGameRoom);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameSeatStateChange, OnGameSeatStateChange);
+			CGameEvent.AddListener<ulong>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnGameRoomStateChange);
 
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_GameUserDingQueAskDone, OnGameEvent_DingQueAskDone);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_GameUserDingQueResult, OnGameEvent_GameUserDingQueResult);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_OperationTips, OnGameEvent_OperationTips);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_GameRoomDetainInfo, OnMJGameEvent_GameRoomDetainInfo);
-			CGameEvent.AddListener<uint, string>((uint)EEvent_TotalMJ.Event_GameUserChat, OnMJGameEvent_GameUserChat);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
-			CGameEvent.AddListener<uint, uint, float[]>((uint)EEvent_TotalMJ.Event_GameUserSpeek, OnGameEvent_GameUserSpeek);
-			CGameEvent.AddListener<TotalMJ_GameSeat>((uint)EEvent_TotalMJ.Event_GameSeatJaoPaiList, OnGameEvent_GameSeatJaoPaiList);
-			CGameEvent.AddListener<CPengPaiInfo>((uint)EEvent_TotalMJ.Event_GameUserPengPai, OnMJGameEvent_GameUserPengPai);
-			CGameEvent.AddListener<CEatPaiInfo>((uint)EEvent_TotalMJ.Event_GameUserEatPai, OnMJGameEvent_GameUserEatPai);
-			CGameEvent.AddListener<CGangPaiInfo>((uint)EEvent_TotalMJ.Event_GameUserGangPai, OnMJGameEvent_GameUserGangPai);
-			CGameEvent.AddListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_GameUserHuPai, OnMJGameEvent_GameUserHuPai);
-			CGameEvent.AddListener<SGameAccountRecord_TotalMJ>((uint)EEvent_TotalMJ.Event_GameAccount, OnMJGameEvent_GameAccount);
-			CGameEvent.AddListener<TotalMJ_GameSeat>((uint)EEvent_TotalMJ.Event_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
-			CGameEvent.AddListener<byte, List<SMJHuPaiInfo_TotalMJ>>((uint)EEvent_TotalMJ.Event_TingPaiDetailInfo, OnMJGameEvent_TingPaiDetailInfo);
-			CGameEvent.AddListener<byte>((uint)EEvent_TotalMJ.Event_SelectExchangeMJPai, OnMJGameEvent_SelectExchangeMJPai);
-			CGameEvent.AddListener<MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_SelectMJPai, OnMJEvent_SelectMJPai);
-			CGameEvent.AddListener<uint, int>((uint)EEvent_TotalMJ.Event_ChatExpression, OnMJEvent_ChatExpression);
-			CGameEvent.AddListener<uint, int, string>((uint)EEvent_TotalMJ.Event_ChatPhrase, OnMJEvent_ChatPhrase);
-			CGameEvent.AddListener<Common_User>((uint)EEvent_TotalMJ.Event_GameUserEarthPos, OnGameEvent_GameUserEarthPos);
-			CGameEvent.AddListener<TotalMJ_GameRoom>((uint)EEvent_TotalMJ.Event_DismissVoteResult, OnMJEvent_DismissVoteResult);
-			CGameEvent.AddListener<TotalMJ_GameRoom, uint>((uint)EEvent_TotalMJ.Event_DismissVoteList, OnMJEvent_DismissVoteList);
-			CGameEvent.AddListener<int, int>((uint)EEvent_Common_Base.eEvent_NotifyKickoutGameRoom, OnMJEvent_NotifyKickoutGameRoom);
-			CGameEvent.AddListener((uint)EEvent_GamePlaza.eEvent_NotifyBackToGamePlazaBeacuseOfGSFail, OnMJEvent_NotifyBackToGamePlazaBeacuseOfGSFail);
-			CGameEvent.AddListener<MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_GameRoundEndInfo, OnMJEvent_GameRoundEndInfo);
-			CGameEvent.AddListener<uint, List<MJInfo_TotalMJ>>((uint)EEvent_TotalMJ.Event_DealMJPaiList, OnMJEvent_DealMJPaiList);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_TableMJNum, OnMJEvent_TableMJNum);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_GameRoomEndInfo, OnMJEvent_GameRoomEndInfo);
-			CGameEvent.AddListener((uint)EEvent_Common_Base.eEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
-			CGameEvent.AddListener((uint)EEvent_GamePlaza.eEvent_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_TingPaiFlag, OnMJEvent_TingPaiFlag);
-			CGameEvent.AddListener<TotalMJ_GameSeat>((uint)EEvent_TotalMJ.Event_TingPaiList, OnMJEvent_TingPaiList);
-			CGameEvent.AddListener<uint, long>((uint)EEvent_TotalMJ.Event_GameUserAccountChange, OnMJEvent_GameUserAccountChange);
-			CGameEvent.AddListener<MJInfo_TotalMJ, bool>((uint)EEvent_TotalMJ.Event_BaoMJInfo, OnMJEvent_BaoMJInfo);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_Pass, OnMJEvent_Pass);
-			CGameEvent.AddListener<List<ShopItemiInfo>>((uint)EEvent_GamePlaza.eEvent_NotifyShopItemList, OnGamePlazaEvent_NotifyShopItemList);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_ChangeTable, OnMJEvent_ChangeTable);
-			CGameEvent.AddListener<List<FriendListInfo>>((uint)EEvent_GamePlaza.eEvent_NotifyFriendListInfo, OnMJEvent_NotifyFriendListInfo);
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.EEvent_NotifyLaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
-			CGameEvent.AddListener<uint, MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_GameUserDiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_ShowHandMJPaiList, OnMJEvent_ShowHandMJPaiList);
-			CGameEvent.AddListener<bool>((uint)EEvent_Common_Base.eEvent_OnCilckEscape, OnMJEvent_OnCilckEscape);
-			CGameEvent.AddListener<uint>((uint)EEvent_TotalMJ.Event_GameUserConnectionState, OnMJEvent_GameUserConnectionState);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_DingQueAskDone, OnGameEvent_DingQueAskDone);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserDingQueResult, OnGameEvent_GameUserDingQueResult);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_OperationTips, OnGameEvent_OperationTips);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_GameRoomDetainInfo, OnMJGameEvent_GameRoomDetainInfo);
+			CGameEvent.AddListener<uint, string>((int)EMJEvent_CQMJ.eMJEvent_GameUserChat, OnMJGameEvent_GameUserChat);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
+			CGameEvent.AddListener<uint, uint, float[]>((int)EMJEvent_CQMJ.eMJEvent_GameUserSpeek, OnGameEvent_GameUserSpeek);
+			CGameEvent.AddListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_GameSeatJaoPaiList, OnGameEvent_GameSeatJaoPaiList);
+			CGameEvent.AddListener<CPengPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserPengPai, OnMJGameEvent_GameUserPengPai);
+			CGameEvent.AddListener<CEatPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserEatPai, OnMJGameEvent_GameUserEatPai);
+			CGameEvent.AddListener<CGangPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserGangPai, OnMJGameEvent_GameUserGangPai);
+			CGameEvent.AddListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserHuPai, OnMJGameEvent_GameUserHuPai);
+			CGameEvent.AddListener<SGameAccountRecord_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameAccount, OnMJGameEvent_GameAccount);
+			CGameEvent.AddListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
+			CGameEvent.AddListener<byte, List<SMJHuPaiInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo, OnMJGameEvent_TingPaiDetailInfo);
+			CGameEvent.AddListener<byte>((int)EMJEvent_CQMJ.eMJEvent_SelectExchangeMJPai, OnMJGameEvent_SelectExchangeMJPai);
+			CGameEvent.AddListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_SelectMJPai, OnMJEvent_SelectMJPai);
+			CGameEvent.AddListener<uint, int>((int)EMJEvent_CQMJ.eMJEvent_ChatExpression, OnMJEvent_ChatExpression);
+			CGameEvent.AddListener<uint, int, string>((int)EMJEvent_CQMJ.eMJEvent_ChatPhrase, OnMJEvent_ChatPhrase);
+			CGameEvent.AddListener<Common_User>((int)EMJEvent_CQMJ.eMJEvent_GameUserEarthPos, OnGameEvent_GameUserEarthPos);
+			CGameEvent.AddListener<TotalMJ_GameRoom>((int)EMJEvent_CQMJ.eMJEvent_DismissVoteResult, OnMJEvent_DismissVoteResult);
+			CGameEvent.AddListener<TotalMJ_GameRoom, uint>((int)EMJEvent_CQMJ.eMJEvent_DismissVoteList, OnMJEvent_DismissVoteList);
+			CGameEvent.AddListener<int, int>((int)EMJEvent_CQMJ.eMJEvent_NotifyKickoutGameRoom, OnMJEvent_NotifyKickoutGameRoom);
+			CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyBackToGamePlazaBeacuseOfGSFail, OnMJEvent_NotifyBackToGamePlazaBeacuseOfGSFail);
+			CGameEvent.AddListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndInfo, OnMJEvent_GameRoundEndInfo);
+			CGameEvent.AddListener<uint, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_DealMJPaiList, OnMJEvent_DealMJPaiList);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_TableMJNum, OnMJEvent_TableMJNum);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_GameRoomEndInfo, OnMJEvent_GameRoomEndInfo);
+			CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
+			CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_TingPaiFlag, OnMJEvent_TingPaiFlag);
+			CGameEvent.AddListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_TingPaiList, OnMJEvent_TingPaiList);
+			CGameEvent.AddListener<uint, long>((int)EMJEvent_CQMJ.eMJEvent_GameUserAccountChange, OnMJEvent_GameUserAccountChange);
+			CGameEvent.AddListener<MJInfo_TotalMJ, bool>((int)EMJEvent_CQMJ.eMJEvent_BaoMJInfo, OnMJEvent_BaoMJInfo);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_Pass, OnMJEvent_Pass);
+			CGameEvent.AddListener<List<ShopItemiInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyShopItemList, OnGamePlazaEvent_NotifyShopItemList);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_ChangeTable, OnMJEvent_ChangeTable);
+			CGameEvent.AddListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendListInfo, OnMJEvent_NotifyFriendListInfo);
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_LaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
+			CGameEvent.AddListener<uint, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserDiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_ShowHandMJPaiList, OnMJEvent_ShowHandMJPaiList);
+			CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnMJEvent_OnCilckEscape);
+			CGameEvent.AddListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserConnectionState, OnMJEvent_GameUserConnectionState);
 			// Here the event ID and the handler name differ: a KaiHua event is handled by a JieHua
 			// handler. Removal must pass this same pair.
-			CGameEvent.AddListener((uint)EEvent_TotalMJ.Event_NotifyGangShangKaiHuaMJPaiList,OnMJEvent_NotifyGangShangJieHuaMJPaiList);//刚上杠后，通知自己，杠上杠开完的牌列表
+			CGameEvent.AddListener((int)EMJEvent_CQMJ.eMJEvent_GangShangKaiHuaMJPaiList,OnMJEvent_NotifyGangShangJieHuaMJPaiList);//刚上杠后，通知自己，杠上杠开完的牌列表
 			//金币不足
-			CGameEvent.AddListener((uint)EEvent_GamePlaza.eEvent_GoldIsNotEnough, OnGamePlazaEvent_GoldIsNotEnough);
+			CGameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough, OnGamePlazaEvent_GoldIsNotEnough);
 			// 取消支付
-			CGameEvent.AddListener((uint)EEvent_GamePlaza.eEvent_CancelGoldPay, OnGamePlazaEvent_CancelGoldPay);
+			CGameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_CancelGoldPay, OnGamePlazaEvent_CancelGoldPay);
 			// 框架事件
 			Framework_Event.AddListener(EFrameworkEventDefine.ApplicationPause, OnFrameworkEvent_ApplicationPause);
-            Common_GameEvent.AddListener((uint)EEvent_Common.eEvent_AskMagicExpression, OnCommonEvent_AskMagicExpression);
-            Common_GameEvent.AddListener((uint)Common.Logic.EEvent_GamePlaza.eEvent_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
+            Common_GameEvent.AddListener((int)ECommonEvent.eCommonEvent_AskMagicExpression, OnCommonEvent_AskMagicExpression);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
             // The flag is set only after every subscription is made, so the removal path treats a
             // completed registration as one unit.
             m_bIfListenerAdd = true;
@@ -312,75 +313,75 @@ namespace TotalMJ.Present
 			// Removal order does not matter, but this list must cover every entry in
 			// CheckAddGameEventListener. Any listener left out stays attached after the panel is
 			// destroyed.
-			Common_GameEvent.RemoveListener((uint)Common.Logic.EEvent_Common.eEvent_BankRuptRet, OnGameEvent_BankRuptRet);
-			Common_GameEvent.RemoveListener((uint)Common.Logic.EEvent_Common.eEvent_UserStateChange, OnGameEvent_UserStateChange);
-            Common_GameEvent.RemoveListener((uint)Common.Logic.EEvent_Common.eEvent_SetToggleChange, OnGameEvent_SetToggleChange);
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eTotalMJEvent_BankRuptRet, OnGameEvent_BankRuptRet);
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eGameEventDefine_UserStateChange, OnGameEvent_UserStateChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);
 			//游戏事件
-			CGameEvent.RemoveListener<TotalMJ_GameSeat, byte, byte, byte>((uint)EEvent_TotalMJ.Event_HuanSanZhangAskDone, OnMJGameEvent_HuanSanZhangAskDone);
-			CGameEvent.RemoveListener<int>((uint)EEvent_TotalMJ.Event_RepayDebtInfo, OnMJEvent_RepayDebtInfo);
-			CGameEvent.RemoveListener<JiuJiJInBaseInfo>((uint)EEvent_GamePlaza.eEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_InitScene, OnMJEvent_InitScene);
+			CGameEvent.RemoveListener<TotalMJ_GameSeat, byte, byte, byte>((int)EMJEvent_CQMJ.eMJEvent_HuanSanZhangAskDone, OnMJGameEvent_HuanSanZhangAskDone);
+			CGameEvent.RemoveListener<int>((int)EMJEvent_CQMJ.eMJEvent_RepayDebtInfo, OnMJEvent_RepayDebtInfo);
+			CGameEvent.RemoveListener<JiuJiJInBaseInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_InitScene, OnMJEvent_InitScene);
 
-			CGameEvent.RemoveListener<List<GamePlazaFriendInfo>>((uint)EEvent_GamePlaza.eEvent_NotifyActiveFriendsLis, OnGameEvent_NotifyActiveFriendsLis);
+			CGameEvent.RemoveListener<List<GamePlazaFriendInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyActiveFriendsLis, OnGameEvent_NotifyActiveFriendsLis);
 
-			CGameEvent.RemoveListener((uint)EEvent_Common_Base.eEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
-			CGameEvent.RemoveListener<uint, List<MJInfo_TotalMJ>>((uint)EEvent_TotalMJ.Event_DealMJPaiList, OnMJEvent_DealMJPaiList);
-			CGameEvent.RemoveListener<MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_GameRoundEndInfo, OnMJEvent_GameRoundEndInfo);
-			CGameEvent.RemoveListener((uint)EEvent_GamePlaza.eEvent_NotifyBackToGamePlazaBeacuseOfGSFail, OnMJEvent_NotifyBackToGamePlazaBeacuseOfGSFail);
-			CGameEvent.RemoveListener<int, int>((uint)EEvent_Common_Base.eEvent_NotifyKickoutGameRoom, OnMJEvent_NotifyKickoutGameRoom);
-			CGameEvent.RemoveListener<TotalMJ_GameRoom>((uint)EEvent_TotalMJ.Event_DismissVoteResult, OnMJEvent_DismissVoteResult);
-			CGameEvent.RemoveListener<TotalMJ_GameRoom, uint>((uint)EEvent_TotalMJ.Event_DismissVoteList, OnMJEvent_DismissVoteList);
-			CGameEvent.RemoveListener<Common_User>((uint)EEvent_TotalMJ.Event_GameUserEarthPos, OnGameEvent_GameUserEarthPos);
-			CGameEvent.RemoveListener<uint, int>((uint)EEvent_TotalMJ.Event_ChatExpression, OnMJEvent_ChatExpression);
-			CGameEvent.RemoveListener<uint, int, string>((uint)EEvent_TotalMJ.Event_ChatPhrase, OnMJEvent_ChatPhrase);
-			CGameEvent.RemoveListener<MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_SelectMJPai, OnMJEvent_SelectMJPai);
-			CGameEvent.RemoveListener<byte>((uint)EEvent_TotalMJ.Event_SelectExchangeMJPai, OnMJGameEvent_SelectExchangeMJPai);
-			CGameEvent.RemoveListener<byte, List<SMJHuPaiInfo_TotalMJ>>((uint)EEvent_TotalMJ.Event_TingPaiDetailInfo, OnMJGameEvent_TingPaiDetailInfo);
-			CGameEvent.RemoveListener<TotalMJ_GameSeat>((uint)EEvent_TotalMJ.Event_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
-			CGameEvent.RemoveListener<SGameAccountRecord_TotalMJ>((uint)EEvent_TotalMJ.Event_GameAccount, OnMJGameEvent_GameAccount);
-			CGameEvent.RemoveListener<CPengPaiInfo>((uint)EEvent_TotalMJ.Event_GameUserPengPai, OnMJGameEvent_GameUserPengPai);
-			CGameEvent.RemoveListener<CEatPaiInfo>((uint)EEvent_TotalMJ.Event_GameUserEatPai, OnMJGameEvent_GameUserEatPai);
-			CGameEvent.RemoveListener<CGangPaiInfo>((uint)EEvent_TotalMJ.Event_GameUserGangPai, OnMJGameEvent_GameUserGangPai);
-			CGameEvent.RemoveListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_GameUserHuPai, OnMJGameEvent_GameUserHuPai);
-			CGameEvent.RemoveListener<TotalMJ_GameSeat>((uint)EEvent_TotalMJ.Event_GameSeatJaoPaiList, OnGameEvent_GameSeatJaoPaiList);
-			CGameEvent.RemoveListener<uint, uint, float[]>((uint)EEvent_TotalMJ.Event_GameUserSpeek, OnGameEvent_GameUserSpeek);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
-			CGameEvent.RemoveListener<uint, string>((uint)EEvent_TotalMJ.Event_GameUserChat, OnMJGameEvent_GameUserChat);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_GameRoomDetainInfo, OnMJGameEvent_GameRoomDetainInfo);
+			CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
+			CGameEvent.RemoveListener<uint, List<MJInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_DealMJPaiList, OnMJEvent_DealMJPaiList);
+			CGameEvent.RemoveListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameRoundEndInfo, OnMJEvent_GameRoundEndInfo);
+			CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyBackToGamePlazaBeacuseOfGSFail, OnMJEvent_NotifyBackToGamePlazaBeacuseOfGSFail);
+			CGameEvent.RemoveListener<int, int>((int)EMJEvent_CQMJ.eMJEvent_NotifyKickoutGameRoom, OnMJEvent_NotifyKickoutGameRoom);
+			CGameEvent.RemoveListener<TotalMJ_GameRoom>((int)EMJEvent_CQMJ.eMJEvent_DismissVoteResult, OnMJEvent_DismissVoteResult);
+			CGameEvent.RemoveListener<TotalMJ_GameRoom, uint>((int)EMJEvent_CQMJ.eMJEvent_DismissVoteList, OnMJEvent_DismissVoteList);
+			CGameEvent.RemoveListener<Common_User>((int)EMJEvent_CQMJ.eMJEvent_GameUserEarthPos, OnGameEvent_GameUserEarthPos);
+			CGameEvent.RemoveListener<uint, int>((int)EMJEvent_CQMJ.eMJEvent_ChatExpression, OnMJEvent_ChatExpression);
+			CGameEvent.RemoveListener<uint, int, string>((int)EMJEvent_CQMJ.eMJEvent_ChatPhrase, OnMJEvent_ChatPhrase);
+			CGameEvent.RemoveListener<MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_SelectMJPai, OnMJEvent_SelectMJPai);
+			CGameEvent.RemoveListener<byte>((int)EMJEvent_CQMJ.eMJEvent_SelectExchangeMJPai, OnMJGameEvent_SelectExchangeMJPai);
+			CGameEvent.RemoveListener<byte, List<SMJHuPaiInfo_TotalMJ>>((int)EMJEvent_CQMJ.eMJEvent_TingPaiDetailInfo, OnMJGameEvent_TingPaiDetailInfo);
+			CGameEvent.RemoveListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_GameSeatTuoGuanChange, OnMJGameEvent_GameSeatTuoGuanChange);
+			CGameEvent.RemoveListener<SGameAccountRecord_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameAccount, OnMJGameEvent_GameAccount);
+			CGameEvent.RemoveListener<CPengPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserPengPai, OnMJGameEvent_GameUserPengPai);
+			CGameEvent.RemoveListener<CEatPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserEatPai, OnMJGameEvent_GameUserEatPai);
+			CGameEvent.RemoveListener<CGangPaiInfo>((int)EMJEvent_CQMJ.eMJEvent_GameUserGangPai, OnMJGameEvent_GameUserGangPai);
+			CGameEvent.RemoveListener<CMJHuPaiRecord_TotalMJ, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserHuPai, OnMJGameEvent_GameUserHuPai);
+			CGameEvent.RemoveListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_GameSeatJaoPaiList, OnGameEvent_GameSeatJaoPaiList);
+			CGameEvent.RemoveListener<uint, uint, float[]>((int)EMJEvent_CQMJ.eMJEvent_GameUserSpeek, OnGameEvent_GameUserSpeek);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_EndRecordSpeek, OnGameEvent_EndRecordSpeek);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_BeginRecordSpeek, OnGameEvent_BeginRecordSpeek);
+			CGameEvent.RemoveListener<uint, string>((int)EMJEvent_CQMJ.eMJEvent_GameUserChat, OnMJGameEvent_GameUserChat);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_GameRoomDetainInfo, OnMJGameEvent_GameRoomDetainInfo);
 
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_OperationTips, OnGameEvent_OperationTips);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_GameUserDingQueResult, OnGameEvent_GameUserDingQueResult);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_GameUserDingQueAskDone, OnGameEvent_DingQueAskDone);
-			CGameEvent.RemoveListener<ulong>((uint)EEvent_TotalMJ.Event_GameRoomStateChange, OnGameRoomStateChange);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_GameSeatStateChange, OnGameSeatStateChange);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_GameUserEnterGameRoom, OnGameEvent_GameUserEnterGameRoom);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_GameUserLeaveGameRoom, OnGameEvent_GameUserLeaveGameRoom);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_TableMJNum, OnMJEvent_TableMJNum);
-			CGameEvent.RemoveListener((uint)EEvent_GamePlaza.eEvent_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_GameRoomEndInfo, OnMJEvent_GameRoomEndInfo);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_TingPaiFlag, OnMJEvent_TingPaiFlag);
-			CGameEvent.RemoveListener<TotalMJ_GameSeat>((uint)EEvent_TotalMJ.Event_TingPaiList, OnMJEvent_TingPaiList);
-			CGameEvent.RemoveListener<uint, long>((uint)EEvent_TotalMJ.Event_GameUserAccountChange, OnMJEvent_GameUserAccountChange);
-			CGameEvent.RemoveListener<MJInfo_TotalMJ, bool>((uint)EEvent_TotalMJ.Event_BaoMJInfo, OnMJEvent_BaoMJInfo);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_Pass, OnMJEvent_Pass);
-			CGameEvent.RemoveListener<List<ShopItemiInfo>>((uint)EEvent_GamePlaza.eEvent_NotifyShopItemList, OnGamePlazaEvent_NotifyShopItemList);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_ChangeTable, OnMJEvent_ChangeTable);
-			CGameEvent.RemoveListener<List<FriendListInfo>>((uint)EEvent_GamePlaza.eEvent_NotifyFriendListInfo, OnMJEvent_NotifyFriendListInfo);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.EEvent_NotifyLaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
-			CGameEvent.RemoveListener<uint, MJInfo_TotalMJ>((uint)EEvent_TotalMJ.Event_GameUserDiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_ShowHandMJPaiList, OnMJEvent_ShowHandMJPaiList);
-			CGameEvent.RemoveListener<bool>((uint)EEvent_Common_Base.eEvent_OnCilckEscape, OnMJEvent_OnCilckEscape);
-			CGameEvent.RemoveListener<uint>((uint)EEvent_TotalMJ.Event_GameUserConnectionState, OnMJEvent_GameUserConnectionState);
-			CGameEvent.RemoveListener((uint)EEvent_TotalMJ.Event_NotifyGangShangKaiHuaMJPaiList, OnMJEvent_NotifyGangShangJieHuaMJPaiList);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_OperationTips, OnGameEvent_OperationTips);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserDingQueResult, OnGameEvent_GameUserDingQueResult);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_DingQueAskDone, OnGameEvent_DingQueAskDone);
+			CGameEvent.RemoveListener<ulong>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnGameRoomStateChange);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameSeatStateChange, OnGameSeatStateChange);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserEnterGameRoom, OnGameEvent_GameUserEnterGameRoom);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserLeaveGameRoom, OnGameEvent_GameUserLeaveGameRoom);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_TableMJNum, OnMJEvent_TableMJNum);
+			CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyConnectClose, OnGamePlazaEvent_NotifyConnectClose);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_GameRoomEndInfo, OnMJEvent_GameRoomEndInfo);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_TingPaiFlag, OnMJEvent_TingPaiFlag);
+			CGameEvent.RemoveListener<TotalMJ_GameSeat>((int)EMJEvent_CQMJ.eMJEvent_TingPaiList, OnMJEvent_TingPaiList);
+			CGameEvent.RemoveListener<uint, long>((int)EMJEvent_CQMJ.eMJEvent_GameUserAccountChange, OnMJEvent_GameUserAccountChange);
+			CGameEvent.RemoveListener<MJInfo_TotalMJ, bool>((int)EMJEvent_CQMJ.eMJEvent_BaoMJInfo, OnMJEvent_BaoMJInfo);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_Pass, OnMJEvent_Pass);
+			CGameEvent.RemoveListener<List<ShopItemiInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyShopItemList, OnGamePlazaEvent_NotifyShopItemList);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_ChangeTable, OnMJEvent_ChangeTable);
+			CGameEvent.RemoveListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendListInfo, OnMJEvent_NotifyFriendListInfo);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_LaiZiPiMJInfo, OnMJEvent_NotifyLaiZiPiMJInfo);
+			CGameEvent.RemoveListener<uint, MJInfo_TotalMJ>((int)EMJEvent_CQMJ.eMJEvent_GameUserDiscardMJ, OnMJGameEvent_GameUserDiscardMJ);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_ShowHandMJPaiList, OnMJEvent_ShowHandMJPaiList);
+			CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnMJEvent_OnCilckEscape);
+			CGameEvent.RemoveListener<uint>((int)EMJEvent_CQMJ.eMJEvent_GameUserConnectionState, OnMJEvent_GameUserConnectionState);
+			CGameEvent.RemoveListener((int)EMJEvent_CQMJ.eMJEvent_GangShangKaiHuaMJPaiList, OnMJEvent_NotifyGangShangJieHuaMJPaiList);
 			//金币不足
-			CGameEvent.RemoveListener((uint)EEvent_GamePlaza.eEvent_GoldIsNotEnough, OnGamePlazaEvent_GoldIsNotEnough);
+			CGameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough, OnGamePlazaEvent_GoldIsNotEnough);
 			// 取消支付
-			CGameEvent.RemoveListener((uint)EEvent_GamePlaza.eEvent_CancelGoldPay, OnGamePlazaEvent_CancelGoldPay);
+			CGameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_CancelGoldPay, OnGamePlazaEvent_CancelGoldPay);
 			// 框架事件
 			Framework_Event.RemoveListener(EFrameworkEventDefine.ApplicationPause, OnFrameworkEvent_ApplicationPause);
-            Common_GameEvent.RemoveListener((uint)EEvent_Common.eEvent_AskMagicExpression, OnCommonEvent_AskMagicExpression);
-            Common_GameEvent.RemoveListener((uint)Common.Logic.EEvent_GamePlaza.eEvent_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
+            Common_GameEvent.RemoveListener((int)ECommonEvent.eCommonEvent_AskMagicExpression, OnCommonEvent_AskMagicExpression);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMagicExpression, OnGameEvent_NotifyMagicExpression);
             // The flag is cleared so a later CheckAddGameEventListener call can subscribe again.
             m_bIfListenerAdd =false;
         }

@@ -106,7 +106,7 @@ namespace TotalMJ.Present
                             CGameEventData<Dictionary<string, bool>> pcGameEventData = new CGameEventData<Dictionary<string, bool>>();
                             pcGameEventData.value = new Dictionary<string, bool>();
                             pcGameEventData.value.Add("YuYinToggle", true);
-                            Common_GameEvent.BroadCast((uint)EGameEvent.eGameEvent_YuYinMode, pcGameEventData);
+                            Common_GameEvent.BroadCast((int)EGameEvent.eGameEvent_YuYinMode, pcGameEventData);
                         }
                         m_bIfShowTips = false;
                     });
@@ -119,7 +119,7 @@ namespace TotalMJ.Present
                     if (m_bIsDown)
                     {
                         m_bIfPressed = true;
-                        CGameEvent.Broadcast(((uint)EGameEvent.eGameEvent_UIClickYuYin_SwitchOn));
+                        CGameEvent.Broadcast(((int)EGameEvent.eGameEvent_UIClickYuYin_SwitchOn));
                         ThisMicroPhoneInput.StartRecord();
                     }
                 }
@@ -131,7 +131,7 @@ namespace TotalMJ.Present
                     {
                         m_bIfPressed = false;
                         ThisMicroPhoneInput.StopRecord();
-                        CGameEvent.Broadcast(((uint)EGameEvent.eGameEvent_UIClickYuYin_SwitchOff));
+                        CGameEvent.Broadcast(((int)EGameEvent.eGameEvent_UIClickYuYin_SwitchOff));
                         // Filled by GetClipData with the number of valid samples; the array can
                         // hold more than this.
                         int n32realRecordUseLength = 0;
@@ -147,7 +147,7 @@ namespace TotalMJ.Present
                             return;
                         }
 
-                        CGameEvent.Broadcast(((uint)EGameEvent.eGameEvent_UIClickYuYin_Upload), paClipData, true);
+                        CGameEvent.Broadcast(((int)EGameEvent.eGameEvent_UIClickYuYin_Upload), paClipData, true);
 
 
                         TotalMJ_MainLogic.Instance.OnUIAsk_AskSpeek(paClipData, n32realRecordUseLength);

@@ -40,13 +40,13 @@ namespace Framework.Network
         {
             m_n32MaxMsgSize = n32MaxMsgSize;
             m_n32CacheSize = n32CacheSize;
-            m_cmbReadBuffer = new MemBuffer_Normal(m_n32MaxMsgSize);
+            m_cmbReadBuffer = new Framework_MemBuffer(m_n32MaxMsgSize);
             m_eNetState = ENetWrokStatus.ENetWrokStatus_Disconnect;
         }
 
         private TcpClient m_pcTcpClient;
 
-        private MemBuffer_Normal m_cmbReadBuffer;
+        private Framework_MemBuffer m_cmbReadBuffer;
         private ENetWrokStatus m_eNetState;
         private int m_n32SentMsgNum;
         private int m_n32ReceivedMsgNum;

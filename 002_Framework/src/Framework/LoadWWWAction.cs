@@ -1,0 +1,7 @@
+namespace Framework
+{
+    /// <summary>
+    /// Called by OBVOLIXCoroutineAgent with the finished WWW of a load.
+    /// </summary>
+    public delegate void LoadWWWAction(UnityEngine.WWW pcWWW);
+}
