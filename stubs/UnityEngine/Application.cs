@@ -27,11 +27,6 @@ namespace UnityEngine
         Landscape = 3
     }
 
-    public enum SystemLanguage
-    {
-        Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42
-    }
-
     public static class Application
     {
         static string s_strPersistent = Path.Combine(Environment.CurrentDirectory, "persistent");
@@ -49,9 +44,6 @@ namespace UnityEngine
 
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
-        public static bool isPlaying => true;
-        public static bool isFocused { get; internal set; } = true;
 
         public static string persistentDataPath
         {
@@ -64,14 +56,9 @@ namespace UnityEngine
 
         public static string streamingAssetsPath => s_strStreaming;
         public static string dataPath => s_strData;
-        public static string temporaryCachePath => Path.Combine(persistentDataPath, "cache");
         public static string version { get; set; } = "1.0";
         public static string identifier { get; set; } = "com.standin.game";
-        public static string bundleIdentifier => identifier;
         public static string productName { get; set; } = "Game";
-        public static string companyName { get; set; } = "Company";
-        public static string unityVersion => "2018.4.0f1";
-        public static SystemLanguage systemLanguage => SystemLanguage.ChineseSimplified;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
@@ -144,13 +131,13 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static int GetInt(string key) { return Get(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-        public static string GetString(string key) { return Get(key, ""); }
-        public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
+        public static int GetInt(string key) => Get(key, 0);
+        public static int GetInt(string key, int defaultValue) => Get(key, defaultValue);
+        public static float GetFloat(string key) => Get(key, 0f);
+        public static float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
+        public static string GetString(string key) => Get(key, "");
+        public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
+        public static bool HasKey(string key) => Values.ContainsKey(key);
 
         public static void DeleteKey(string key)
         {
@@ -179,42 +166,21 @@ namespace UnityEngine
         }
     }
 
-    public struct Resolution
-    {
-        public int width { get; set; }
-        public int height { get; set; }
-        public int refreshRate { get; set; }
-    }
-
     public static class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get; set; } = 160f;
-        public static bool fullScreen { get; set; }
-        public static int sleepTimeout { get; set; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
         public static bool autorotateToPortrait { get; set; }
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-            fullScreen = fullscreen;
-        }
     }
 
     public static class SystemInfo
     {
         public static string deviceModel => "StandIn PC";
-        public static string deviceName => Environment.MachineName;
         public static string deviceUniqueIdentifier => "standin-" + Environment.MachineName.ToLowerInvariant();
-        public static string operatingSystem => Environment.OSVersion.ToString();
-        public static int systemMemorySize => 4096;
     }
 
     public enum KeyCode
@@ -232,9 +198,6 @@ namespace UnityEngine
     {
         static readonly Dictionary<KeyCode, int> s_dictKeyFrames = new Dictionary<KeyCode, int>();
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount => 0;
-        public static bool anyKeyDown => s_dictKeyFrames.ContainsValue(Time.frameCount);
         public static LocationService location { get; } = new LocationService();
 
         /// <summary>The key is down (GetKeyDown and GetKey true) during the next frame only.</summary>
@@ -253,31 +216,12 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButton(int button) => GetKeyDown(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
-        public static float GetAxis(string axisName) => 0f;
-    }
-
-    public enum LocationServiceStatus
-    {
-        Stopped = 0, Initializing = 1, Running = 2, Failed = 3
-    }
-
-    public struct LocationInfo
-    {
-        public float latitude { get; set; }
-        public float longitude { get; set; }
-        public float altitude { get; set; }
-        public double timestamp { get; set; }
     }
 
     /// <summary>No location here: the service never runs.</summary>
     public class LocationService
     {
-        public bool isEnabledByUser => false;
-        public LocationServiceStatus status => LocationServiceStatus.Stopped;
-        public LocationInfo lastData => new LocationInfo();
         public void Start() { }
-        public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters) { }
-        public void Stop() { }
     }
 
     public static class Handheld
@@ -292,6 +236,5 @@ namespace UnityEngine
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) => AudioClip.Create("Microphone", Math.Max(1, lengthSec * frequency), 1, frequency, false);
         public static void End(string deviceName) { }
         public static bool IsRecording(string deviceName) => false;
-        public static int GetPosition(string deviceName) => 0;
     }
 }

@@ -24,16 +24,6 @@ namespace UnityEngine
         ETC_RGB4 = 34, ETC2_RGBA8 = 47
     }
 
-    public enum TextureWrapMode
-    {
-        Repeat = 0, Clamp = 1
-    }
-
-    public enum FilterMode
-    {
-        Point = 0, Bilinear = 1, Trilinear = 2
-    }
-
     public enum SpriteMeshType
     {
         FullRect = 0,
@@ -44,8 +34,6 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
     }
 
     public sealed class Texture2D : Texture
@@ -90,22 +78,9 @@ namespace UnityEngine
         }
 
         public Color GetPixelBilinear(float u, float v) => GetPixel((int)(u * width), (int)(v * height));
-        public Color[] GetPixels() => (Color[])Pixels.Clone();
-        public void SetPixels(Color[] colors) => Array.Copy(colors, Pixels, Math.Min(colors.Length, Pixels.Length));
-        public Color32[] GetPixels32() => Array.ConvertAll(Pixels, c => (Color32)c);
-        public void SetPixels32(Color32[] colors) => SetPixels(Array.ConvertAll(colors, c => (Color)c));
         public void ReadPixels(Rect source, int destX, int destY) { }
-        public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-
-        public bool Resize(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-            return true;
-        }
 
         /// <summary>Writes the pixels as an 8-bit RGBA PNG.</summary>
         internal byte[] ToPNG()
@@ -196,24 +171,19 @@ namespace UnityEngine
     public static class ImageConversion
     {
         public static byte[] EncodeToPNG(this Texture2D tex) => tex.ToPNG();
-        public static byte[] EncodeToJPG(this Texture2D tex) => tex.ToPNG();
-        public static byte[] EncodeToJPG(this Texture2D tex, int quality) => tex.ToPNG();
         public static bool LoadImage(this Texture2D tex, byte[] data) => tex.FromImage(data);
-        public static bool LoadImage(this Texture2D tex, byte[] data, bool markNonReadable) => tex.FromImage(data);
     }
 
     public sealed class Sprite : Object
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Rect textureRect => rect;
         public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; }
         public Vector4 border { get; private set; }
-        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / pixelsPerUnit, rect.height / pixelsPerUnit, 0f));
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f, 0, SpriteMeshType.Tight, Vector4.zero);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, Vector4.zero);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType) => Create(texture, rect, pivot, pixelsPerUnit, extrude, meshType, Vector4.zero);
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => Create(texture, rect, pivot, 100f, 0, SpriteMeshType.Tight, default(Vector4));
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) => Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, default(Vector4));
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType) => Create(texture, rect, pivot, pixelsPerUnit, extrude, meshType, default(Vector4));
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
         {
@@ -228,7 +198,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
-        public static int PropertyToID(string name) => name.GetHashCode();
     }
 
     public class Material : Object
@@ -248,21 +217,15 @@ namespace UnityEngine
 
         internal Material() { }
         public Shader shader { get; set; }
-        public int renderQueue { get; set; }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
         T Get<T>(string name, T defaultValue) => m_dictProps.TryGetValue(name, out object value) && value is T t ? t : defaultValue;
-        public bool HasProperty(string name) { return m_dictProps.ContainsKey(name); }
         public void SetTexture(string name, Texture value) { m_dictProps[name] = value; }
-        public Texture GetTexture(string name) { return Get<Texture>(name, null); }
+        public Texture GetTexture(string name) => Get<Texture>(name, null);
         public void SetColor(string name, Color value) { m_dictProps[name] = value; }
-        public Color GetColor(string name) { return Get(name, Color.white); }
+        public Color GetColor(string name) => Get(name, Color.white);
         public void SetFloat(string name, float value) { m_dictProps[name] = value; }
-        public float GetFloat(string name) { return Get(name, 0f); }
-        public void SetInt(string name, int value) { m_dictProps[name] = value; }
-        public int GetInt(string name) { return Get(name, 0); }
-        public void SetVector(string name, Vector4 value) { m_dictProps[name] = value; }
-        public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
+        public float GetFloat(string name) => Get(name, 0f);
 
         public void CopyPropertiesFromMaterial(Material mat)
         {
@@ -281,8 +244,6 @@ namespace UnityEngine
         {
             this.name = name;
         }
-
-        public static Font CreateDynamicFontFromOSFont(string fontname, int size) => new Font(fontname);
     }
 
     public class TextAsset : Object
@@ -322,10 +283,8 @@ namespace UnityEngine
         public int channels { get; private set; } = 1;
         public int frequency { get; private set; } = 44100;
         public float length => frequency > 0 ? (float)samples / frequency : 0f;
-        public bool loadInBackground => false;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) => new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, m_arrData = new float[Math.Max(0, lengthSamples * channels)] };
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream, PCMReaderCallback pcmreadercallback) => Create(name, lengthSamples, channels, frequency, stream);
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream, PCMReaderCallback pcmreadercallback, PCMSetPositionCallback pcmsetpositioncallback) => Create(name, lengthSamples, channels, frequency, stream);
 
         public bool SetData(float[] data, int offsetSamples)
         {
@@ -342,8 +301,6 @@ namespace UnityEngine
             Array.Copy(m_arrData, offsetSamples * channels, data, 0, n);
             return true;
         }
-
-        public bool LoadAudioData() => true;
     }
 
     public class AssetBundle : Object
@@ -353,7 +310,6 @@ namespace UnityEngine
         readonly Dictionary<string, Object> m_dictAssets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         string m_strPath;
         string m_strDir;
-        public bool isStreamedSceneAssetBundle => false;
 
         static AssetBundle FromText(string strText, string strPath)
         {
@@ -386,13 +342,9 @@ namespace UnityEngine
             return FromText(File.ReadAllText(path), path);
         }
 
-        public static AssetBundle LoadFromFile(string path, uint crc) => LoadFromFile(path);
-        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset) => LoadFromFile(path);
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path, uint crc) => LoadFromFileAsync(path);
         public static AssetBundle LoadFromMemory(byte[] binary) => FromText(Encoding.UTF8.GetString(binary ?? new byte[0]), null);
         public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) => s_setLoaded.Clear();
         public bool Contains(string name) => m_listNames.Exists(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
         public string[] GetAllAssetNames() => m_listNames.ToArray();
         public Object LoadAsset(string name) => LoadAsset(name, null);
@@ -422,8 +374,6 @@ namespace UnityEngine
             return pcAsset;
         }
 
-        public AssetBundleRequest LoadAssetAsync(string name) => new AssetBundleRequest(LoadAsset(name));
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => new AssetBundleRequest(LoadAsset<T>(name));
         public Object[] LoadAllAssets() => m_listNames.ConvertAll(n => LoadAsset(n)).ToArray();
 
         public T[] LoadAllAssets<T>() where T : Object
@@ -574,17 +524,5 @@ namespace UnityEngine
         }
 
         public AssetBundle assetBundle { get; private set; }
-    }
-
-    public class AssetBundleRequest : AsyncOperation
-    {
-        internal AssetBundleRequest(Object pcAsset)
-        {
-            asset = pcAsset;
-            Complete();
-        }
-
-        public Object asset { get; private set; }
-        public Object[] allAssets => new[] { asset };
     }
 }

@@ -22,7 +22,6 @@ namespace UnityEngine
             m_fEndTime = Time.time + (clip != null ? clip.length : 0f);
         }
 
-
         public void Stop()
         {
             m_fEndTime = -1f;
@@ -40,13 +39,7 @@ namespace UnityEngine
 
         /// <summary>Animations take no time here: every state has already played through.</summary>
         public float normalizedTime => 1f;
-        public float length => 0f;
-        public int shortNameHash => m_nHash;
         public bool IsName(string name) => name != null && name.GetHashCode() == m_nHash;
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
     }
 
     /// <summary>Keeps its parameters and the last state played.</summary>
@@ -55,27 +48,14 @@ namespace UnityEngine
         readonly Dictionary<string, object> m_dictParams = new Dictionary<string, object>();
         string m_strState = "";
         public float speed { get; set; } = 1f;
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-        public bool applyRootMotion { get; set; }
-        public string currentStateName => m_strState;
         public void SetTrigger(string name) { m_dictParams[name] = true; }
-        public void ResetTrigger(string name) { m_dictParams.Remove(name); }
         public void SetBool(string name, bool value) { m_dictParams[name] = value; }
-        public bool GetBool(string name) { return m_dictParams.TryGetValue(name, out object v) && v is bool b && b; }
         public void SetInteger(string name, int value) { m_dictParams[name] = value; }
-        public int GetInteger(string name) { return m_dictParams.TryGetValue(name, out object v) && v is int n ? n : 0; }
         public void SetFloat(string name, float value) { m_dictParams[name] = value; }
-        public float GetFloat(string name) { return m_dictParams.TryGetValue(name, out object v) && v is float f ? f : 0f; }
         public void Play(string stateName) => m_strState = stateName;
         public void Play(string stateName, int layer) => m_strState = stateName;
         public void Play(string stateName, int layer, float normalizedTime) => m_strState = stateName;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { m_nHash = m_strState.GetHashCode() };
-        public void Rebind() { }
-    }
-
-    public enum CameraClearFlags
-    {
-        Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4
     }
 
     public sealed class Camera : Behaviour
@@ -98,76 +78,34 @@ namespace UnityEngine
 
         public static int allCamerasCount => allCameras.Length;
         public static Camera main => Array.Find(allCameras, c => c.tag == "MainCamera");
-        public bool orthographic { get; set; }
-        public float orthographicSize { get; set; } = 5f;
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
-        public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public int pixelWidth => Screen.width;
-        public int pixelHeight => Screen.height;
         public Vector3 WorldToScreenPoint(Vector3 position) => position;
         public Vector3 ScreenToWorldPoint(Vector3 position) => position;
-        public Vector3 WorldToViewportPoint(Vector3 position) => new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
-        public Vector3 ViewportToWorldPoint(Vector3 position) => new Vector3(position.x * Screen.width, position.y * Screen.height, position.z);
         public Ray ScreenPointToRay(Vector3 pos) => new Ray(new Vector3(pos.x, pos.y, -1E+06f), Vector3.forward);
-    }
-
-    public enum RenderMode
-    {
-        ScreenSpaceOverlay = 0,
-        ScreenSpaceCamera = 1,
-        WorldSpace = 2
     }
 
     public sealed class Canvas : Behaviour
     {
         public int sortingOrder { get; set; }
         public bool overrideSorting { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public RenderMode renderMode { get; set; }
         public Camera worldCamera { get; set; }
-        public float planeDistance { get; set; } = 100f;
-        public float scaleFactor { get; set; } = 1f;
-        public bool pixelPerfect { get; set; }
-        public bool isRootCanvas => transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null;
-
-        public Canvas rootCanvas
-        {
-            get
-            {
-                Canvas pcRoot = this;
-                for (Transform t = transform.parent; t != null; t = t.parent)
-                {
-                    pcRoot = t.gameObject.m_listComponents.Find(c => c is Canvas) as Canvas ?? pcRoot;
-                }
-                return pcRoot;
-            }
-        }
-
-        public static void ForceUpdateCanvases() { }
     }
 
     public sealed class CanvasGroup : Behaviour
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
         public bool ignoreParentGroups { get; set; }
     }
 
     public sealed class CanvasRenderer : Component
     {
-        Color m_color = Color.white;
-        public bool cull { get; set; }
-        public void SetColor(Color color) { m_color = color; }
-        public Color GetColor() { return m_color; }
-        public void SetAlpha(float alpha) { m_color.a = alpha; }
-        public float GetAlpha() { return m_color.a; }
+        public void SetAlpha(float alpha) => m_fAlpha = alpha;
+        public float GetAlpha() => m_fAlpha;
+        float m_fAlpha = 1f;
     }
 
     public class Renderer : Component
@@ -176,11 +114,7 @@ namespace UnityEngine
         Material[] m_arrMaterials;
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
-        public Material sharedMaterial { get => m_pcMaterial; set => m_pcMaterial = value; }
         public Material material { get => m_pcMaterial = m_pcMaterial ?? new Material(); set => m_pcMaterial = value; }
-        public Material[] sharedMaterials { get => materials; set => materials = value; }
         public Material[] materials { get => m_arrMaterials = m_arrMaterials ?? new[] { material }; set => m_arrMaterials = value; }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
@@ -193,31 +127,21 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 
     public sealed class ParticleSystem : Component
     {
         bool m_bPlaying;
         public bool isPlaying => m_bPlaying;
-        public bool isStopped => !m_bPlaying;
-        public bool isPaused { get; private set; }
-        public void Play() { m_bPlaying = true; isPaused = false; }
-        public void Play(bool withChildren) { Play(); }
-        public void Stop() { m_bPlaying = false; isPaused = false; }
-        public void Stop(bool withChildren) { Stop(); }
-        public void Pause() { isPaused = true; }
-        public void Pause(bool withChildren) { Pause(); }
-        public void Clear() { }
+        public void Play() => m_bPlaying = true;
+        public void Stop() => m_bPlaying = false;
+        public void Pause() => m_bPlaying = false;
         public void Emit(int count) { }
-        public void Simulate(float t) { }
     }
 
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
         public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
     }
 
@@ -306,9 +230,6 @@ namespace UnityEngine
     public static class GUI
     {
         public static Color color { get; set; } = Color.white;
-        public static int depth { get; set; }
         public static void DrawTexture(Rect position, Texture image) { }
-        public static void Label(Rect position, string text) { }
-        public static bool Button(Rect position, string text) => false;
     }
 }

@@ -214,7 +214,6 @@ namespace UnityEngine
         }
 
         public float progress => isDone ? 1f : m_pollProgress != null ? m_pollProgress() : 0f;
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
 
         public event Action<AsyncOperation> completed
@@ -247,11 +246,5 @@ namespace UnityEngine
             m_completed = null;
             pcAction?.Invoke(this);
         }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object m_pcAsset;
-        public Object asset => m_pcAsset;
     }
 }

@@ -39,11 +39,6 @@ namespace UnityEngine.EventSystems
     public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
     public interface ICancelHandler : IEventSystemHandler { void OnCancel(BaseEventData eventData); }
 
-    public enum MoveDirection
-    {
-        Left = 0, Up = 1, Right = 2, Down = 3, None = 4
-    }
-
     public class BaseEventData
     {
         public BaseEventData(EventSystem eventSystem)
@@ -53,27 +48,19 @@ namespace UnityEngine.EventSystems
 
         internal EventSystem currentInputModule { get; }
         public bool used { get; private set; }
-        public GameObject selectedObject { get; set; }
         public void Use() => used = true;
-        public void Reset() => used = false;
     }
 
     public class AxisEventData : BaseEventData
     {
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 moveVector { get; set; }
-        public MoveDirection moveDir { get; set; } = MoveDirection.None;
     }
 
     public struct RaycastResult
     {
         public GameObject gameObject { get; set; }
-        public float distance { get; set; }
-        public int depth { get; set; }
         public Vector3 worldPosition { get; set; }
-        public Vector3 worldNormal { get; set; }
         public Vector2 screenPosition { get; set; }
-        public bool isValid => gameObject != null;
     }
 
     public class PointerEventData : BaseEventData
@@ -91,20 +78,11 @@ namespace UnityEngine.EventSystems
         public Vector2 scrollDelta { get; set; }
         public InputButton button { get; set; }
         public int clickCount { get; set; }
-        public float clickTime { get; set; }
-        public bool eligibleForClick { get; set; }
         public bool dragging { get; set; }
-        public bool useDragThreshold { get; set; } = true;
         public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
-        public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
-        public GameObject lastPress { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
-        public Camera enterEventCamera { get; set; }
-        public Camera pressEventCamera { get; set; }
-        public bool IsPointerMoving() => delta.sqrMagnitude > 0f;
     }
 
     public class EventSystem : UIBehaviour
@@ -138,10 +116,6 @@ namespace UnityEngine.EventSystems
         }
 
         public GameObject currentSelectedGameObject { get; private set; }
-        public GameObject firstSelectedGameObject { get; set; }
-        public bool sendNavigationEvents { get; set; } = true;
-        public int pixelDragThreshold { get; set; } = 10;
-        public bool alreadySelecting => false;
 
         /// <summary>Set by the start while it delivers a pointer event to a UI object.</summary>
         public static bool pointerOverUI { get; set; }
@@ -160,8 +134,6 @@ namespace UnityEngine.EventSystems
             ExecuteEvents.Execute(pcOld, pointer, ExecuteEvents.deselectHandler);
             ExecuteEvents.Execute(selected, pointer, ExecuteEvents.selectHandler);
         }
-
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
     }
 
     public static class ExecuteEvents
@@ -215,18 +187,6 @@ namespace UnityEngine.EventSystems
             for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
             {
                 if (Execute(t.gameObject, eventData, callbackFunction))
-                {
-                    return t.gameObject;
-                }
-            }
-            return null;
-        }
-
-        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
-        {
-            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
-            {
-                if (t.gameObject.GetComponents<T>().Length > 0)
                 {
                     return t.gameObject;
                 }

@@ -30,14 +30,6 @@ namespace UnityEngine
             EngineLoop.s_listRoots.Add(this);
         }
 
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
-        }
-
         internal GameObject(string name, bool bRect, bool bPlaceholder)
         {
             m_strName = name;
@@ -56,7 +48,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
-        public bool isStatic { get; set; }
         public Scene scene => SceneManager.GetActiveScene();
         public bool activeSelf => m_bActiveSelf;
 
@@ -175,21 +166,6 @@ namespace UnityEngine
             return PlaceholderAdd(type);
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component pcComp in m_listComponents)
-            {
-                for (Type t = pcComp.GetType(); t != null; t = t.BaseType)
-                {
-                    if ((t.Name == type || t.FullName == type) && !pcComp.m_bDestroyed)
-                    {
-                        return pcComp;
-                    }
-                }
-            }
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
@@ -217,33 +193,12 @@ namespace UnityEngine
             return pcAdded is T tAdded ? tAdded : default(T);
         }
 
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            Component[] arr = GetComponentsInChildren(type, includeInactive);
-            return arr.Length > 0 ? arr[0] : PlaceholderAdd(type);
-        }
-
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> list = new List<T>();
             CollectInChildren(this, includeInactive, c => { if (c is T t) list.Add(t); });
-            return list.ToArray();
-        }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
-        {
-            result.Clear();
-            result.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            List<Component> list = new List<Component>();
-            CollectInChildren(this, includeInactive, c => { if (type.IsInstanceOfType(c)) list.Add(c); });
             return list.ToArray();
         }
 
@@ -281,39 +236,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = m_pcTransform; t != null; t = t.m_pcParent)
-            {
-                Component pcComp = t.m_pcGO.m_listComponents.Find(c => type.IsInstanceOfType(c) && !c.m_bDestroyed);
-                if (pcComp != null)
-                {
-                    return pcComp;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            List<T> list = new List<T>();
-            for (Transform t = m_pcTransform; t != null; t = t.m_pcParent)
-            {
-                list.AddRange(t.m_pcGO.GetComponents<T>());
-            }
-            return list.ToArray();
-        }
-
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false)
-        {
-            List<Component> list = new List<Component>();
-            for (Transform t = m_pcTransform; t != null; t = t.m_pcParent)
-            {
-                list.AddRange(t.m_pcGO.GetComponents(type));
-            }
-            return list.ToArray();
-        }
-
         // ---- messages ----------------------------------------------------------------------------------------
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
@@ -325,32 +247,6 @@ namespace UnityEngine
             if (!EngineLoop.SendToObject(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool bAny = false;
-            foreach (GameObject pcGO in EngineLoop.Tree(this, false))
-            {
-                bAny |= EngineLoop.SendToObject(pcGO, methodName, parameter);
-            }
-            if (!bAny && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool bAny = false;
-            for (Transform t = m_pcTransform; t != null; t = t.m_pcParent)
-            {
-                bAny |= EngineLoop.SendToObject(t.m_pcGO, methodName, value);
-            }
-            if (!bAny && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
             }
         }
 
@@ -388,27 +284,6 @@ namespace UnityEngine
             }
             Transform pcFound = nSlash < 0 ? pcRoot.transform : pcRoot.transform.Find(strPath.Substring(nSlash + 1));
             return pcFound != null && pcFound.gameObject.activeInHierarchy ? pcFound.gameObject : null;
-        }
-
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] arr = FindGameObjectsWithTag(tag);
-            return arr.Length > 0 ? arr[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> list = new List<GameObject>();
-            foreach (GameObject pcGO in EngineLoop.AllGameObjects(false))
-            {
-                if (pcGO.tag == tag)
-                {
-                    list.Add(pcGO);
-                }
-            }
-            return list.ToArray();
         }
 
         // ---- cloning (Object.Instantiate) --------------------------------------------------------------------
@@ -536,27 +411,17 @@ namespace UnityEngine
         public bool CompareTag(string tag) => m_pcGO.CompareTag(tag);
         public T GetComponent<T>() => m_pcGO.GetComponent<T>();
         public Component GetComponent(Type type) => m_pcGO.GetComponent(type);
-        public Component GetComponent(string type) => m_pcGO.GetComponent(type);
         public T[] GetComponents<T>() => m_pcGO.GetComponents<T>();
         public Component[] GetComponents(Type type) => m_pcGO.GetComponents(type);
         public T GetComponentInChildren<T>() => m_pcGO.GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => m_pcGO.GetComponentInChildren<T>(includeInactive);
-        public Component GetComponentInChildren(Type type) => m_pcGO.GetComponentInChildren(type, false);
-        public Component GetComponentInChildren(Type type, bool includeInactive) => m_pcGO.GetComponentInChildren(type, includeInactive);
         public T[] GetComponentsInChildren<T>() => m_pcGO.GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) => m_pcGO.GetComponentsInChildren<T>(includeInactive);
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) => m_pcGO.GetComponentsInChildren<T>(includeInactive, result);
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => m_pcGO.GetComponentsInChildren(type, includeInactive);
         public T GetComponentInParent<T>() => m_pcGO.GetComponentInParent<T>();
-        public Component GetComponentInParent(Type type) => m_pcGO.GetComponentInParent(type);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_pcGO.GetComponentsInParent<T>(includeInactive);
-        public Component[] GetComponentsInParent(Type type, bool includeInactive = false) => m_pcGO.GetComponentsInParent(type, includeInactive);
         public void SendMessage(string methodName) => m_pcGO.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => m_pcGO.SendMessage(methodName, value);
         public void SendMessage(string methodName, SendMessageOptions options) => m_pcGO.SendMessage(methodName, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => m_pcGO.SendMessage(methodName, value, options);
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_pcGO.BroadcastMessage(methodName, parameter, options);
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_pcGO.SendMessageUpwards(methodName, value, options);
     }
 
     public class Behaviour : Component
@@ -586,9 +451,6 @@ namespace UnityEngine
         internal bool m_bEnableSent;
         internal bool m_bStarted;
         internal override void OnCloned() => m_bAwoken = m_bEnableSent = m_bStarted = false;
-        public bool useGUILayout { get; set; } = true;
-        public bool runInEditMode { get; set; }
-        public static void print(object message) => Debug.Log(message);
         public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine, null);
         public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
 

@@ -213,7 +213,6 @@ namespace UnityEngine.Networking
     public class UploadHandler : IDisposable
     {
         public byte[] data { get; internal set; }
-        public string contentType { get; set; }
         public void Dispose() { }
     }
 
@@ -260,7 +259,6 @@ namespace UnityEngine.Networking
         public string url { get; set; }
         public string method { get; set; } = kHttpVerbGET;
         public int timeout { get; set; }
-        public bool chunkedTransfer { get; set; }
         public DownloadHandler downloadHandler { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET, new DownloadHandlerBuffer(), null);
@@ -284,7 +282,6 @@ namespace UnityEngine.Networking
 
         public void SetRequestHeader(string name, string value) => m_dictHeaders[name] = value;
         public string GetResponseHeader(string name) => m_pcFetch != null && m_pcFetch.m_dictHeaders.TryGetValue(name.ToUpperInvariant(), out string s) ? s : null;
-        public Dictionary<string, string> GetResponseHeaders() => m_pcFetch?.m_dictHeaders;
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
@@ -304,9 +301,6 @@ namespace UnityEngine.Networking
         public string error => m_pcFetch?.m_strError;
         public long responseCode => m_pcFetch != null ? m_pcFetch.m_nCode : -1;
         public float downloadProgress => m_pcFetch != null ? 1f : 0f;
-        public float uploadProgress => m_pcFetch != null ? 1f : 0f;
-        public ulong downloadedBytes => (ulong)(m_pcFetch?.m_arrData.Length ?? 0);
-        public void Abort() { }
         public void Dispose() { }
         public static string EscapeURL(string s) => Uri.EscapeDataString(s);
         public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);

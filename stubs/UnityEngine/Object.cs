@@ -89,7 +89,6 @@ namespace UnityEngine
         }
 
         public static void DestroyImmediate(Object obj) => EngineLoop.DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => EngineLoop.DestroyNow(obj);
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -160,19 +159,6 @@ namespace UnityEngine
             return arr.Length > 0 ? arr[0] : null;
         }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (GameObject pcGO in EngineLoop.AllGameObjects(false))
-            {
-                Component pcComp = pcGO.GetComponent(type);
-                if (pcComp != null)
-                {
-                    return pcComp;
-                }
-            }
-            return null;
-        }
-
         public static T[] FindObjectsOfType<T>() where T : Object
         {
             List<T> list = new List<T>();
@@ -208,38 +194,15 @@ namespace UnityEngine
     /// <summary>Logging goes to the console: Log to standard output, warnings and errors to standard error.</summary>
     public static class Debug
     {
-        public static bool isDebugBuild => true;
         public static void Log(object message) => Console.Out.WriteLine(message);
         public static void Log(object message, Object context) => Log(message);
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
         public static void LogWarning(object message, Object context) => LogWarning(message);
-        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
         public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
         public static void LogError(object message, Object context) => LogError(message);
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception exception) => Console.Error.WriteLine("Exception: " + exception);
         public static void LogException(Exception exception, Object context) => LogException(exception);
-
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                LogError("Assertion failed");
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                LogError("Assertion failed: " + message);
-            }
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void Break() { }
     }
 
     /// <summary>
@@ -250,7 +213,6 @@ namespace UnityEngine
     public static class Resources
     {
         public static Object Load(string path) => Load(path, typeof(GameObject));
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
         public static Object Load(string path, Type systemTypeInstance)
         {
@@ -271,8 +233,5 @@ namespace UnityEngine
         }
 
         public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-        public static Object[] LoadAll(string path) => new Object[0];
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Done();
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine.SceneManagement
         internal string m_strName;
         internal int m_nBuildIndex;
         public string name => m_strName;
-        public string path => "Assets/Scenes/" + m_strName + ".unity";
         public int buildIndex => m_nBuildIndex;
         public bool isLoaded => m_strName != null;
         public bool IsValid() => m_strName != null;
@@ -39,8 +38,6 @@ namespace UnityEngine.SceneManagement
         static readonly List<PendingLoad> s_listPending = new List<PendingLoad>();
         static Scene s_active = new Scene { m_strName = "", m_nBuildIndex = -1 };
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static event UnityAction<Scene> sceneUnloaded;
-        public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         /// <summary>Adds a scene to the table (its build index is the order of registration).</summary>
         public static void RegisterScene(string name, Action build)
@@ -52,15 +49,10 @@ namespace UnityEngine.SceneManagement
             s_dictBuilders[name] = build;
         }
 
-        public static int sceneCount => 1;
-        public static int sceneCountInBuildSettings => s_listNames.Count;
         public static Scene GetActiveScene() => s_active;
-        public static Scene GetSceneByName(string name) => name == s_active.m_strName ? s_active : new Scene();
         public static void LoadScene(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName, mode);
-        public static void LoadScene(int sceneBuildIndex) => LoadSceneAsync(s_listNames[sceneBuildIndex], LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(s_listNames[sceneBuildIndex], LoadSceneMode.Single);
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -69,8 +61,6 @@ namespace UnityEngine.SceneManagement
             s_listPending.Add(new PendingLoad { m_strName = sceneName, m_eMode = mode, m_pcOp = pcOp });
             return pcOp;
         }
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName) => AsyncOperation.Done();
 
         /// <summary>Runs the loads asked for during the frame (called by EngineLoop at the end of a frame).</summary>
         internal static void ProcessPending()
@@ -82,7 +72,6 @@ namespace UnityEngine.SceneManagement
                     continue;
                 }
                 s_listPending.Remove(pcLoad);
-                Scene old = s_active;
                 if (pcLoad.m_eMode == LoadSceneMode.Single)
                 {
                     foreach (GameObject pcGO in EngineLoop.GetRootObjects())
@@ -92,7 +81,6 @@ namespace UnityEngine.SceneManagement
                             EngineLoop.DestroyNow(pcGO);
                         }
                     }
-                    sceneUnloaded?.Invoke(old);
                     s_active = new Scene { m_strName = pcLoad.m_strName, m_nBuildIndex = s_listNames.IndexOf(pcLoad.m_strName) };
                     Time.LevelLoaded();
                 }
@@ -112,10 +100,6 @@ namespace UnityEngine.SceneManagement
                     Debug.Log("Scene '" + pcLoad.m_strName + "' has no builder: it is empty.");
                 }
                 sceneLoaded?.Invoke(s_active, pcLoad.m_eMode);
-                if (pcLoad.m_eMode == LoadSceneMode.Single)
-                {
-                    activeSceneChanged?.Invoke(old, s_active);
-                }
                 pcLoad.m_pcOp.Complete();
             }
         }

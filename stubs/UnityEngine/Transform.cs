@@ -39,26 +39,9 @@ namespace UnityEngine
             pcOld.m_listChildren = new List<Transform>();
         }
 
-        public bool hasChanged { get; set; }
-
-        public Vector3 localPosition
-        {
-            get { return m_v3LocalPosition; }
-            set { m_v3LocalPosition = value; hasChanged = true; }
-        }
-
-        public Quaternion localRotation
-        {
-            get { return m_qLocalRotation; }
-            set { m_qLocalRotation = value; hasChanged = true; }
-        }
-
-        public Vector3 localScale
-        {
-            get { return m_v3LocalScale; }
-            set { m_v3LocalScale = value; hasChanged = true; }
-        }
-
+        public Vector3 localPosition { get => m_v3LocalPosition; set => m_v3LocalPosition = value; }
+        public Quaternion localRotation { get => m_qLocalRotation; set => m_qLocalRotation = value; }
+        public Vector3 localScale { get => m_v3LocalScale; set => m_v3LocalScale = value; }
         public Vector3 localEulerAngles { get => m_qLocalRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 position { get => m_pcParent == null ? m_v3LocalPosition : m_pcParent.TransformPoint(m_v3LocalPosition); set => localPosition = m_pcParent == null ? value : m_pcParent.InverseTransformPoint(value); }
         public Quaternion rotation { get => m_pcParent == null ? m_qLocalRotation : m_pcParent.rotation * m_qLocalRotation; set => localRotation = m_pcParent == null ? value : Quaternion.Inverse(m_pcParent.rotation) * value; }
@@ -83,7 +66,6 @@ namespace UnityEngine
 
         static float Div(float a, float b) => b == 0f ? 0f : a / b;
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
         public void Translate(Vector3 translation) => Translate(translation, Space.Self);
         public void Translate(Vector3 translation, Space relativeTo) => position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
@@ -104,9 +86,6 @@ namespace UnityEngine
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
         public void Rotate(Vector3 axis, float angle) => localRotation = m_qLocalRotation * Quaternion.AngleAxis(angle, axis);
-        public void LookAt(Transform target) => LookAt(target.position);
-        public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position);
-
         // ---- hierarchy ---------------------------------------------------------------------------------------
 
         public Transform parent { get => m_pcParent; set => SetParent(value); }
@@ -183,14 +162,6 @@ namespace UnityEngine
             return false;
         }
 
-        public void DetachChildren()
-        {
-            foreach (Transform pcChild in m_listChildren.ToArray())
-            {
-                pcChild.SetParent(null);
-            }
-        }
-
         public int GetSiblingIndex() => m_pcParent == null ? EngineLoop.s_listRoots.IndexOf(m_pcGO) : m_pcParent.m_listChildren.IndexOf(this);
 
         public void SetSiblingIndex(int index)
@@ -236,23 +207,11 @@ namespace UnityEngine
             return pcCur;
         }
 
-        public Transform FindChild(string n) => Find(n);
         public IEnumerator GetEnumerator() => m_listChildren.ToArray().GetEnumerator();
     }
 
     public sealed class RectTransform : Transform
     {
-        public enum Axis
-        {
-            Horizontal = 0,
-            Vertical = 1
-        }
-
-        public enum Edge
-        {
-            Left = 0, Right = 1, Top = 2, Bottom = 3
-        }
-
         Vector2 m_v2AnchorMin = new Vector2(0.5f, 0.5f);
         Vector2 m_v2AnchorMax = new Vector2(0.5f, 0.5f);
         Vector2 m_v2SizeDelta = new Vector2(100f, 100f);
@@ -296,33 +255,6 @@ namespace UnityEngine
                 Vector2 v2Parent = pcParent != null ? pcParent.rect.size : new Vector2(Screen.width, Screen.height);
                 Vector2 v2Size = m_v2SizeDelta + Vector2.Scale(m_v2AnchorMax - m_v2AnchorMin, v2Parent);
                 return new Rect(-m_v2Pivot.x * v2Size.x, -m_v2Pivot.y * v2Size.y, v2Size.x, v2Size.y);
-            }
-        }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Vector2 v2Parent = m_pcParent is RectTransform pcParent ? pcParent.rect.size : new Vector2(Screen.width, Screen.height);
-            int i = (int)axis;
-            Vector2 v2Size = m_v2SizeDelta;
-            v2Size[i] = size - v2Parent[i] * (m_v2AnchorMax[i] - m_v2AnchorMin[i]);
-            m_v2SizeDelta = v2Size;
-        }
-
-        public void GetLocalCorners(Vector3[] fourCornersArray)
-        {
-            Rect r = rect;
-            fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0f);
-            fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0f);
-            fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
-            fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
-        }
-
-        public void GetWorldCorners(Vector3[] fourCornersArray)
-        {
-            GetLocalCorners(fourCornersArray);
-            for (int i = 0; i < 4; i++)
-            {
-                fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
             }
         }
     }

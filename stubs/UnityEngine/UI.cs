@@ -90,7 +90,7 @@ namespace UnityEngine.UI
         }
 
         public CullStateChangedEvent onCullStateChanged { get; set; } = new CullStateChangedEvent();
-        public virtual Material GetModifiedMaterial(Material baseMaterial) { return baseMaterial; }
+        public virtual Material GetModifiedMaterial(Material baseMaterial) => baseMaterial;
         public virtual void Cull(Rect clipRect, bool validRect) { }
         public virtual void SetClipRect(Rect clipRect, bool validRect) { }
         public virtual void ParentMaskStateChanged() { }
@@ -462,7 +462,6 @@ namespace UnityEngine.UI
             }
         }
 
-
         public virtual void OnPointerClick(PointerEventData eventData)
         {
             if (IsActive() && IsInteractable())
@@ -506,8 +505,6 @@ namespace UnityEngine.UI
                 }
             }
         }
-
-        public float normalizedValue { get => maxValue == minValue ? 0f : Mathf.InverseLerp(minValue, maxValue, value); set => this.value = Mathf.Lerp(minValue, maxValue, value); }
     }
 
     public class Scrollbar : Selectable

@@ -4,7 +4,6 @@ using System.Linq;
 using Common.Logic;
 using Common.Present;
 using Framework;
-using MelviLin.Poker;
 using GamePlaza.Logic;
 
 namespace DDZ.Present
@@ -102,41 +101,41 @@ namespace DDZ.Present
             selfBeiShu.color = selfDiFen.color = selfNetName.color = scoreColor;
 
             //initBeishu
-            transform.Find("BackGround/Item1/InfoPanel/ChushiBei").GetComponent<Text>().text = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_base];
+            transform.Find("BackGround/Item1/InfoPanel/ChushiBei").GetComponent<Text>().text = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_base];
 
             //mingpaiBeishu
             transform.Find("BackGround/Item1/InfoPanel/MingpaiBei").GetComponent<Text>().text 
-                = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_open];
+                = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_open];
 
             //jiaofenBeishu
             transform.Find("BackGround/Item1/InfoPanel/JiaofenBei").GetComponent<Text>().text 
-                = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_grab];
+                = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_grab];
 
             //dipaiBeishu
             transform.Find("BackGround/Item1/InfoPanel/DipaiBei").GetComponent<Text>().text 
-                = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_under];
+                = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_under];
 
             //zhadanBeishu
             transform.Find("BackGround/Item1/InfoPanel/ZhadanBei").GetComponent<Text>().text 
-                = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_bomb];
+                = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_bomb];
 
             //chuntianBeishu
             transform.Find("BackGround/Item1/InfoPanel/ChuntianBei").GetComponent<Text>().text
-                = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_spring];
+                = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_spring];
 
             // Writes the same base multiplier text a second time; the value is unchanged.
             transform.Find("BackGround/Item1/InfoPanel/ChushiBei").GetComponent<Text>().text
-                = "x" + CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_base];
+                = "x" + CurGameRoom.multipleList[enum_multiple_ddz.multiple_base];
 
             // Product of the six per-stage multipliers; if any entry is zero the total shows x0.
             // Example: base 1, open 2, grab 3, under 1, bomb 4, spring 1 gives x24. The
             // multiplication is unchecked int arithmetic, so a large enough product wraps around.
-            int baseBeiShu = CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_base] *
-                           CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_open] *
-                           CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_grab] *
-                           CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_under] *
-                           CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_bomb] *
-                           CurGameRoom.multipleList[(int)enum_multiple_ddz.multiple_spring];
+            int baseBeiShu = CurGameRoom.multipleList[enum_multiple_ddz.multiple_base] *
+                           CurGameRoom.multipleList[enum_multiple_ddz.multiple_open] *
+                           CurGameRoom.multipleList[enum_multiple_ddz.multiple_grab] *
+                           CurGameRoom.multipleList[enum_multiple_ddz.multiple_under] *
+                           CurGameRoom.multipleList[enum_multiple_ddz.multiple_bomb] *
+                           CurGameRoom.multipleList[enum_multiple_ddz.multiple_spring];
             transform.Find("BackGround/Item1/InfoPanel/GonggongBei").GetComponent<Text>().text = "x" + baseBeiShu;
 
             // Both branches write the same total, so the role of the seat does not change the

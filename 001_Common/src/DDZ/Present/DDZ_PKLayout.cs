@@ -7,7 +7,6 @@ using Common.Logic;
 
 using Common.Present;
 
-using Common.Ctrl;
 using UnityEngine.UI;
 using DG.Tweening;
 

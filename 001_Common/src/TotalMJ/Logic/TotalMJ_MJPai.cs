@@ -608,7 +608,7 @@ namespace TotalMJ.Logic
         /// <summary>
         /// 癞子标记
         /// </summary>
-        public void ShowMJLaiZiPiZiPaiInfo(bool IfShow, TotalMJ_MJPai TempMJPai, string MJPaiInfo)
+        public void ShowMJLaiZiPiZiPaiInfo(bool IfShow, TotalMJ_MJPai TempMJPai, string MJPaiInfo = null)
         {
             if (TempMJPai == null)
             {

@@ -1057,7 +1057,7 @@ namespace TotalMJ.Present
                 if (CurGameRoom != null
                     && SelfGameSeat != null
                     && CurGameRoom.BaoMJPaiInfo != null
-                        && CurGameRoom.GamePlayWayID == EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu
+                        && CurGameRoom.GamePlayWayID == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu
                             && CurGameRoom.CurGameRoomState == EGameRoomState_TotalMJ.eGameRoomState_Playing)
                 {
                     m_pcBaoPai = transform.Find("Baopai");
@@ -2032,7 +2032,7 @@ namespace TotalMJ.Present
             pcThisGameSeat = CurGameRoom.GetGameSeatByID(un32GameSeatID);
             if (SelfGameSeat != null && pcThisGameSeat.GameSeatID != SelfGameSeat.GameSeatID )
             {
-                if (CurGameRoom.GamePlayWayID == EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu)
+                if (CurGameRoom.GamePlayWayID == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu)
                 {
                     for (int i = 0; i < pcThisGameSeat.EnableMJList.Count; i++)
                     {
@@ -2685,7 +2685,7 @@ namespace TotalMJ.Present
 
                 // Opponent hands are laid face up after a hu, except in the two ting-based play
                 // modes.
-                if (un32ThisRleativeGameSeatID != 1 && CurGameRoom.GamePlayWayID != EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingChengBao && CurGameRoom.GamePlayWayID != EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu)
+                if (un32ThisRleativeGameSeatID != 1 && CurGameRoom.GamePlayWayID != (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingChengBao && CurGameRoom.GamePlayWayID != (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_4TingNoHu)
                 {
                     for (int i = 0; i < pcThisGameSeat.EnableMJList.Count; i++)
                     {

@@ -39,7 +39,7 @@ namespace TotalMJ.Present
 				byte mJIndex2 = 0;
 				// True when the own seat already holds a kong of this category. It controls the
 				// extra empty option below and is passed into every option built here.
-				bool hasYaoGang = base.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_YaoGang);
+				bool hasYaoGang = this.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_YaoGang);
 				switch (pcCanGangPaiInfo.bRealCardID)
 				{
 				// Claimed 11, paired with 21 from Crak_1's sibling set. The options are 21+31, or
@@ -140,7 +140,7 @@ namespace TotalMJ.Present
 				uint dotNineNum = MJNumDic["Dot_9"];
 				uint bamNineNum = MJNumDic["Bam_9"];
 				uint bamOneNum = MJNumDic["Bam_1"];
-				bool hasJiuGang = base.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_JiuGang);
+				bool hasJiuGang = this.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_JiuGang);
 				// Shared across cases like the indices above. A failed list check keeps the
 				// earlier value.
 				byte firstIndex = 0;
@@ -331,7 +331,7 @@ namespace TotalMJ.Present
 				uint ziTwoNum = MJNumDic["Zi_2"];
 				uint ziThreeNum = MJNumDic["Zi_3"];
 				uint bamOneNum = MJNumDic["Bam_1"];
-				bool hasXiGang = base.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XiGang);
+				bool hasXiGang = this.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XiGang);
 				byte firstIndex = 0;
 				byte mJIndex4 = 0;
 				switch (pcCanGangPaiInfo.bRealCardID)
@@ -525,7 +525,7 @@ namespace TotalMJ.Present
 				uint windThreeNum = MJNumDic["Wind_3"];
 				uint windFourNum = MJNumDic["Wind_4"];
 				uint bamOneNum = MJNumDic["Bam_1"];
-				bool hasXunFengGang = base.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XunFengGang);
+				bool hasXunFengGang = this.SelfGameSeat.FindGangPaiType(null, EGangPaiCate_TotalMJ.eGangPaiCate_TotalMJ_XunFengGang);
 				// Shared across cases, with the same carry-over rule as the other branches.
 				byte firstIndex = 0;
 				byte mJIndex5 = 0;

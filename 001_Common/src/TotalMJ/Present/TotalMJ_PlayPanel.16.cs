@@ -18,64 +18,6 @@ namespace TotalMJ.Present
 
     public partial class TotalMJ_PlayPanel : Common_UIWindowBase
 	{
-        private Button                              m_pcOPPanel_GangPaiBtn;
-        private Button                              m_pcExchangeMJBtn;
-        private Transform                           m_pcExchangeMJPanelTrans;
-        private Transform                           m_pcDealMJPanelTrans;
-        /// <summary>
-        /// byte.MaxValue marks that no tile is selected, so it never matches a win tip.
-        /// </summary>
-        private byte                                m_bCurSelectdMJNO                       = byte.MaxValue;
-
-        private TotalMJ_GameRoundEndPanel           m_pcGameRoundEndPanel = null;
-
-        private Transform                           m_pcSoundRecordingPanel                 = null;
-
-        private Transform                           m_pcPengPaiPanel                        = null;
-        /// <summary>
-        /// The array has one expression life time per relative seat, indexed by relative seat ID -
-        /// 1.
-        /// </summary>
-        private float[]                             m_pafChatExpressionLifeTime             = new float[8] { 0, 0, 0, 0, 0, 0, 0, 0 };
-
-        private Transform                           mEatPaiHintPanel                        = null;
-
-        private Dictionary<uint, TotalMJ_GameSeatTra> TotalMJ_GameSeatTraDic = new Dictionary<uint, TotalMJ_GameSeatTra>();
-
-        private TotalMJ_GameSeat                    pcSelfGameSeat;
-        private TotalMJ_GameSeat SelfGameSeat
-        {
-            get
-            {
-                if (CurGameRoom == null)
-                    return null;
-
-                // The seat is looked up again on every read. The field only keeps the last result
-                // and may be null when no room is set.
-                pcSelfGameSeat = CurGameRoom.GetGameSeatByID(Common_MainLogic.SelfUser.CurPosInfo.un32GameSeatID);
-                return pcSelfGameSeat;
-            }
-        }
-
-
-        public TotalMJ_GameRoom CurGameRoom
-        {
-            get
-            {
-                return Common_MainLogic.CurGameRoom as TotalMJ_GameRoom;
-            }
-        }
-
-        public Common_User SelfGameUser
-        {
-            get
-            {
-                return Common_MainLogic.SelfUser;
-            }
-        }
-
-
-
         /******************************************************************************
         * 函数说明：提供给用户选择的杠牌类型 重庆 两儿麻
         ******************************************************************************/

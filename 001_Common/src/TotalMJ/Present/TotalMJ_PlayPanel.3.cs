@@ -312,7 +312,7 @@ namespace TotalMJ.Present
                     SelfGameUser.LastPosInfo.un32GameRoomTempID != 0)
                 {
                     GamePlaza_MainLogic.Instance.OnUIAsk_AskQuickBeginGame(SelfGameUser.LastPosInfo.eGameKindID,
-                        SelfGameUser.LastPosInfo.un32GameRoomTempID);
+                        SelfGameUser.LastPosInfo.un32GameRoomTempID, false);
                 }
                 else
                 {

@@ -567,7 +567,7 @@ namespace TotalMJ.Present
                         {
                             // Integer division by 10 then times 10 gives the suit base. Example:
                             // card 23 gives 20, which is compared with the lacking suit.
-                            if (pcTempGameSeat.EnableMJList[i].bRealCardID / 10 * 10 == pcTempGameSeat.QuePaiCate)
+                            if (pcTempGameSeat.EnableMJList[i].bRealCardID / 10 * 10 == (int)pcTempGameSeat.QuePaiCate)
                             {
                                 Number++;
                             }

@@ -311,7 +311,7 @@ namespace TotalMJ.Present
                         uint AIndex = Common.Logic.Function_TotalMJ.GetRelativeGameSeatID(CurGameRoom.GameKindRule.un32PlayerNum, SelfGameUser.CurPosInfo.un32GameSeatID, i + 1);
                         // A QuePaiCate below Nonsence means that seat has already picked its
                         // missing suit.
-                        if (pcOtherGameSeat.QuePaiCate < ECardType_TotalMJ.Nonsence)
+                        if (pcOtherGameSeat.QuePaiCate < EMJCate_TotalMJ.eMJCate_TotalMJ_End)
                         {
                             // Player3 is shown for any table size. Player2 and Player4 are shown
                             // only when three or more players are seated.

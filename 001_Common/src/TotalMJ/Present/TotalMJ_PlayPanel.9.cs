@@ -27,7 +27,7 @@ namespace TotalMJ.Present
             {
                 switch (CurGameRoom.GameKindRule.n32GamePlayWayID)
                 {
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_WanZhouMaJiang:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_WZMJ:
                         {
                             str_info = "玩法：万州麻将 ";
                             if (CurGameRoom.GameKindRule.bIfZhuangDaHu)
@@ -130,7 +130,7 @@ namespace TotalMJ.Present
                             }
                         }
                         break;
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_RongChongMaJiang:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_RCMJ:
                         {
                             str_info = "玩法：荣昌麻将 ";
                             // Both mode flags are checked independently, so a room with both set
@@ -185,7 +185,7 @@ namespace TotalMJ.Present
                         }
                         break;
 
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_XieZhan:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XZDD:
                         {
                             str_info = "玩法：血战到底 ";
                             if (CurGameRoom.GameKindRule.bIfHuanSanZhang)
@@ -240,7 +240,7 @@ namespace TotalMJ.Present
                         }
                         break;
 
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_XieLiuChengHe:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XLCH:
                         {
                             str_info = "玩法：血留成河 ";
                             if (CurGameRoom.GameKindRule.bIfHuanSanZhang)
@@ -294,7 +294,7 @@ namespace TotalMJ.Present
                             }
                         }
                         break;
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_WuHanMaJiang:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_WHMJ:
                         {
                             str_info = "玩法：武汉麻将 ";
                             // The LaiPi labels start with a space because the play-way prefix
@@ -359,7 +359,7 @@ namespace TotalMJ.Present
                             }
                         }
                         break;
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_WuHanKWKM:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_WHHHMJ:
                         {
                             // This prefix has no trailing space. Both branches of the red-dragon
                             // check below start with a space to separate them from it.
@@ -396,7 +396,7 @@ namespace TotalMJ.Present
                             }
                         }
                         break;
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_HuangShiMaJiang:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_HSMJ:
                         {
                             str_info = "玩法：黄石麻将 ";
                             if (CurGameRoom.GameKindRule.bIfHongZhongLaiZiCanGang)
@@ -429,7 +429,7 @@ namespace TotalMJ.Present
                             }
                         }
                         break;
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_WuXingMaJiang:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_KWX:
                         {
                             str_info = "玩法：卡五星 ";
                             if (CurGameRoom.GameKindRule.ePingDao == EGamePlayWay_TotalMJ_PingDao.eGamePlayWay_TotalMJ_PingDao_BanPingDao)
@@ -496,7 +496,7 @@ namespace TotalMJ.Present
                             }
                         }
                         break;
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_PaoDekuaiCard:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_JLMJ:
                         {
                             // The circle count is shown only for the values 2, 4, 6 and 8.
                             if (CurGameRoom.GameKindRule.un32CircleNum == 2)
@@ -583,7 +583,7 @@ namespace TotalMJ.Present
                             // break after the block would.
                             break;
                         }
-                    case (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_DaoDa:
+                    case (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_JLHHMJ:
                         {
                             // The player-count labels end with a newline, so the round count
                             // starts on the second line of the summary.
@@ -784,7 +784,7 @@ namespace TotalMJ.Present
                         MJ.Find("HuTypeImge_5").gameObject.SetActive(false);
                         // Badges come from the room's current play way here, not from the
                         // GameKindRule used by the rule summary.
-                        if (CurGameRoom.GamePlayWayID == (int)EGamePlayWay_TotalMJ.eGamePlayWayID_TotalMJ_PaoDekuaiCard)
+                        if (CurGameRoom.GamePlayWayID == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_JLMJ)
                         {
                             if (m_pcDetailHuPaiInfoList[i].bIfBianHu)
                             {

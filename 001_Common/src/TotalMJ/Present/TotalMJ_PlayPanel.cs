@@ -62,7 +62,7 @@ namespace TotalMJ.Present
         Image m_pcElectricityImage;
         Text m_pcElectricityText;
         Text m_pcSystemTimeText;
-        byte m_bCurSelectdMJNO;
+        byte m_bCurSelectdMJNO = byte.MaxValue;
         byte m_bCurSelectedCardID;
         List<SMJHuPaiInfo_TotalMJ> m_pcDetailHuPaiInfoList;
         TotalMJ_LocatePanel m_pcLocatePanel;

@@ -207,7 +207,7 @@ namespace TotalMJ.Present
                 }
 
                 // The lookup uses the seat ID held in the user's current position info.
-                return CurGameRoom.GetGameSeatByID(SelfGameUser.CurPosInfo.un32GameSeatID);
+                return pcSelfGameSeat = CurGameRoom.GetGameSeatByID(SelfGameUser.CurPosInfo.un32GameSeatID);
             }
         }
 

@@ -135,7 +135,7 @@ namespace TotalMJ.Present
                         // Filled by GetClipData with the number of valid samples; the array can
                         // hold more than this.
                         int n32realRecordUseLength = 0;
-                        float[] paClipData = ThisMicroPhoneInput.GetClipData(ref n32realRecordUseLength);
+                        float[] paClipData = ThisMicroPhoneInput.GetClipData(out n32realRecordUseLength);
                         // An empty recording sends nothing; the switch-off event has already been
                         // broadcast.
                         if (0 >= n32realRecordUseLength)
