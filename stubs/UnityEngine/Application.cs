@@ -222,6 +222,16 @@ namespace UnityEngine
     public class LocationService
     {
         public void Start() { }
+        public LocationServiceStatus status => LocationServiceStatus.Stopped;
+        public LocationInfo lastData => default;
+    }
+
+    public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
+
+    public struct LocationInfo
+    {
+        public float latitude { get; }
+        public float longitude { get; }
     }
 
     public static class Handheld

@@ -83,7 +83,7 @@ namespace Common.Logic
 			return NameCN;
 		}
 
-        public static IEnumerator SetHeadImage(string pszHeadUrl, Image pcHeadImage, Common_User GameUser)
+        public static IEnumerator SetHeadImage(string pszHeadUrl, Image pcHeadImage, Common_User GameUser = null)
         {
 
             if (pszHeadUrl == null || pszHeadUrl.Length <= 0 || pszHeadUrl == "" || string.IsNullOrEmpty(pszHeadUrl))

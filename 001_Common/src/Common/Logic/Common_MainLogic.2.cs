@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Framework;
-using Framework.Net;
-using Common.JsonMsg;
 using Common.Present;
-using BestHTTP.SocketIO;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
 
@@ -193,7 +190,7 @@ namespace Common.Logic
             return PostMsgToCS_AskCheckEnterGameHall(EGameKindID.eGameKindID_None, 0, un64GameRoomID, n32RoomPwd,0);
         }
 
-        public int OnUIAsk_AskQuickBeginGame(EGameKindID eGameKindID, uint un32TemplateID, bool bIfExitCurGameRoom)
+        public int OnUIAsk_AskQuickBeginGame(EGameKindID eGameKindID, uint un32TemplateID, bool bIfExitCurGameRoom = false)
         {
             Debug.Log("OnUIAsk_AskQuickBeginGame() un32TemplateID:" + un32TemplateID);
             return PostMsgToCS_AskQuickBeginGame(eGameKindID, un32TemplateID, bIfExitCurGameRoom);

@@ -34,7 +34,7 @@ namespace Common.Logic
                 {
                     // 断开链接，从大厅玩家点击重连按钮，走这个重连流程.
                     Common_TipsMgr.Instance.CloseMsgBoxByType(MsgBoxType.NetWorkMsg);
-                    if(Common_MainLogic.IfSocketConnected())
+                    if(GamePlazaInstance.IfSocketConnected())
                     {
                         return;
                     }
@@ -806,7 +806,7 @@ namespace Common.Logic
             Debug.Log("OnMsg_NotfyKnapsackInfo num:" + num);
             if (num > 0)
             {
-                m_pcPackItem[(int)ePackType.ePackType_Knapsack].Clear(); //每次推送全部覆盖
+                m_pcPackItem[(int)ShopItemTypeID.ShopItemTypeID_Commodity].Clear(); //每次推送全部覆盖
                 {
                     for (int i = 0; i < num; i++)
                     {
@@ -821,7 +821,7 @@ namespace Common.Logic
                             item.itemid != (int)PackItemType.ePackItemType_ZOONING &&
                             item.itemid != (int)PackItemType.ePackItemType_REMOVECARD)
                         {
-                            m_pcPackItem[(int)ePackType.ePackType_Knapsack].Add(item.id, item);
+                            m_pcPackItem[(int)ShopItemTypeID.ShopItemTypeID_Commodity].Add(item.id, item);
                         }
 
                     }

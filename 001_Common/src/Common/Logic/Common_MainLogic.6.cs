@@ -4,7 +4,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using Framework;
-using SPacket = Framework.CSPacket;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -428,14 +427,14 @@ namespace Common.Logic
         private int OnMsg_AskMonthCardInfoRet(CMsg pcMsg)
         {
             int n32Type = pcMsg.GetInt32();
-            if (n32Type == (int)ECardType.eCardType_Month)
+            if (n32Type == (int)EWelfareCardType.eWelfareCardType_Month)
             {
                 MonthCardInfo monthCardInfo = new MonthCardInfo();
                 monthCardInfo.n32RemainDays = pcMsg.GetInt32();
                 monthCardInfo.bIfTodayAvailble = pcMsg.GetBoolean();
                 Common_GameEvent.BroadCast(200015, new CGameEventData<MonthCardInfo>(monthCardInfo));
             }
-            else if (n32Type == (int)ECardType.eCardType_Week)
+            else if (n32Type == (int)EWelfareCardType.eWelfareCardType_Week)
             {
                 WeekInfo weekCardInfo = new WeekInfo();
                 weekCardInfo.n32RemainDays = pcMsg.GetInt32();

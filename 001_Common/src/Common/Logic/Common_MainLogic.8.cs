@@ -1,20 +1,16 @@
 using DG.Tweening;
 using Framework;
-using Framework.Log;
 using Framework.Network;
 using LitJson;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Text;
 using UnityEngine;
 using UnityEngine.Networking;
 
 using Common;
-using Common.Model;
 using Common.Present;
 
 namespace Common.Logic

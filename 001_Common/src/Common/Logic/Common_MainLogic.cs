@@ -1,16 +1,12 @@
-using Sys;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 using Framework;
-using Framework.Logic;
-using Framework.Logic.UI;
 using DG.Tweening;
 using UnityEngine.UI;
 using Framework.Network;
 using System.Collections.Concurrent;
-using Common.Network_Msg;
 using LitJson;
 
 namespace Common.Logic
@@ -323,7 +319,7 @@ namespace Common.Logic
             //背包信息
             m_pcPackItem = new Dictionary<int , Dictionary<int , PackItem>>();
 
-            for(int n32Index = 1;n32Index <= (int) emPackItem_HuXi.emPackItem_Max;n32Index++)
+            for(int n32Index = 1;n32Index <= (int) ShopItemTypeID.ShopItemTypeID_Commodity;n32Index++)
             {
                 m_pcPackItem[n32Index] = new Dictionary<int , PackItem>();
             }

@@ -3,7 +3,6 @@ using System.Text;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Watermelon;
 
 namespace Common.Logic
 {

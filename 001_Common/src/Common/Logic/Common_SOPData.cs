@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 
 using Framework;
-using JALRORA;
 using Common.Present;
 
 namespace Common.Logic

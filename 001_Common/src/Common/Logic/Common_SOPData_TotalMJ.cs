@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Framework;
-using JALRORA;
 
 namespace Common.Logic
 {

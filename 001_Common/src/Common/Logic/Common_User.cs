@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityPublic.ErrorCodes;
-using UnityPublic.Protocol;
-using UnityPublic.Tools;
 
 namespace Common.Logic
 {

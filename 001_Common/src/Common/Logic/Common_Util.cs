@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using DG.Tweening;
 using Framework;
-using Framework.Log;
 using System.Text.RegularExpressions;
 
 

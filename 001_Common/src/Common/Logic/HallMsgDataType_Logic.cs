@@ -1,7 +1,6 @@
 using Framework;
 using System.Collections.Generic;
 using System;
-using Framework.Logic;
 
 
 namespace Common.Logic

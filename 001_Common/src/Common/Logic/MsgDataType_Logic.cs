@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Framework;
-using Framework.Logic;
 using UnityEngine;
 
 namespace Common.Logic

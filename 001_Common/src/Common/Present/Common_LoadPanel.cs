@@ -44,7 +44,7 @@ namespace Common.Present
            
             bgImage = transform.Find("BackGround")?.GetComponent<Image>();
             m_cSpineBG = transform.Find("LoadingSpine")?.GetComponent<SkeletonGraphic>();
-            int gameKindID = Logic.Common_MainLogic.SelfUser.CurPosInfo.eGameKindID;
+            int gameKindID = (int)Logic.Common_MainLogic.SelfUser.CurPosInfo.eGameKindID;
             
             // Runs in Awake so the bar shows 0 before the first frame; the tip is still null here,
             // so only "0.00%" appears.

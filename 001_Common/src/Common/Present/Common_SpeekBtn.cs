@@ -161,7 +161,7 @@ namespace Common.Present
                         //发出通知，改变ui。提示抬起去了，底部四个广告改变
                         Common_GameEvent.BroadCast((int)ECommonEvent.eCommonEvent_EndRecordSpeek);
                         int n32Len = 0;
-                        float[] pcData = ThisMicroPhoneInput.GetClipData(ref n32Len);
+                        float[] pcData = ThisMicroPhoneInput.GetClipData(out n32Len);
 
                         // An empty or failed clip sends nothing; the broadcast above has already
                         // reset the UI.

@@ -251,7 +251,7 @@ namespace Common.Present
         /// <param name="szContent">展示的文本内容</param>
         /// <param name="eStyle">选项类型 "确 定" "是","否" "放弃","确认"</param>
         /// <param name="pcAct">回调事件</param>
-        public UInt64 ShowMsgBox(string szTitle, string szContent, EMsgBoxStyle eStyle, System.Action<bool> pcAct, string Confirm = "确 定", MsgBoxType type = MsgBoxType.None)
+        public UInt64 ShowMsgBox(string szTitle, string szContent, EMsgBoxStyle eStyle = EMsgBoxStyle.eMsgBoxStyle_OneBtn, System.Action<bool> pcAct = null, string Confirm = "确 定", MsgBoxType type = MsgBoxType.None)
         {
             // Each call makes a new box under the base root; boxes are never reused.
             GameObject go = GameObject.Instantiate(m_cMsgBoxPrefab);

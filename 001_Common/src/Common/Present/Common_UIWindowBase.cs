@@ -119,6 +119,8 @@ namespace Common.Present
             Common_UIMgr.OnCallBacker_WindowDisable(this);
         }
 
+        public bool IsHide() { return m_eStatus == EWindowStatus.eWindowStatus_InActive; }
+
         public virtual void GrayPanel()
         {
             // Only the status changes here. The base class changes nothing visually.

@@ -527,7 +527,7 @@ namespace GamePlaza.Present
 				{
 					if (Common_MainLogic.SelfUser.un32GameRoomNO != 0)
 					{
-						Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubGameRoom(Common_MainLogic.SelfUser.un32GameRoomNO);
+						Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubGameRoom(Common_MainLogic.SelfUser.un32GameRoomNO, 0);
 					}
 					else
 					{
@@ -564,7 +564,7 @@ namespace GamePlaza.Present
 			AnalysisWakeupString(wakeupString);
 			if (Common_MainLogic.SelfUser.bIfReturnAward)
 			{
-				Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ReturnAward, (GameObject panel) => panel.AddComponent<GamePlaza_ReturnAward>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+				Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ReturnAward, (GameObject panel) => panel.AddComponent<GamePlaza_ReturnAward>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
 			}
 			// A logout requested in the last session is finished here, once the lobby has started.
 			if (Framework_CUtils.ReadPlayerPrefs("biflogout", defaultvalue: false))
@@ -893,17 +893,17 @@ namespace GamePlaza.Present
 		private void OnClick_CZJLBtn()
 		{
 			CheckPlaySound_Click("sound_click");
-			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_CZJL, (GameObject panel) => panel.AddComponent<GamePlaza_CZJL>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_CZJL, (GameObject panel) => panel.AddComponent<GamePlaza_CZJL>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
 		}
 		private void OnClick_XRZXBtn()
 		{
 			CheckPlaySound_Click("sound_click");
-			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_XRZX, (GameObject panel) => panel.AddComponent<GamePlaza_XRZX>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_XRZX, (GameObject panel) => panel.AddComponent<GamePlaza_XRZX>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
 		}
 		private void OnClick_MonthCarkBtn()
 		{
 			CheckPlaySound_Click("sound_click");
-			GamePlaza_MonthCardPanel gamePlaza_MonthCardPanel = (GamePlaza_MonthCardPanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_MonthCardPanel, (GameObject panel) => panel.AddComponent<GamePlaza_MonthCardPanel>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+			GamePlaza_MonthCardPanel gamePlaza_MonthCardPanel = (GamePlaza_MonthCardPanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_MonthCardPanel, (GameObject panel) => panel.AddComponent<GamePlaza_MonthCardPanel>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
 			gamePlaza_MonthCardPanel.m_pcMonthCardInfo = m_pcMonthCardInfo;
 			gamePlaza_MonthCardPanel.InitShowMonthCaerd();
 		}
@@ -921,7 +921,7 @@ namespace GamePlaza.Present
 			}
 			else
 			{
-				Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TuiGuanYuanPanel, (GameObject panel) => panel.AddComponent<GamePlaza_TuiGuanYuanPanel>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_NMiddle);
+				Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TuiGuanYuanPanel, (GameObject panel) => panel.AddComponent<GamePlaza_TuiGuanYuanPanel>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_NMiddle);
 			}
 		}
 		private void OnClick_ShiMingRenZhengBtn()
@@ -1454,7 +1454,7 @@ namespace GamePlaza.Present
 		}
 		private void OpenGotGoldPanel()
 		{
-			Common_UIMgr.Instance.ShowWnd(EWindowType.ECommon_Common_GotGold, (GameObject panel) => panel.AddComponent<Common_GodGold>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_High, EPanelAnimationType.ePanelAnimationType_None);
+			Common_UIMgr.Instance.ShowWnd(EWindowType.ECommon_Common_GotGold, (GameObject panel) => panel.AddComponent<Common_GodGold>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_High, EPanelAnimationType.ePanelAnimationType_None);
 		}
 		private void initCurRoomQuickStart()
 		{
@@ -1616,7 +1616,7 @@ namespace GamePlaza.Present
 			m_pcMoreArea.gameObject.SetActive(false);
 			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ActivityPanel,
 				(GameObject panel) => panel.AddComponent<GamePlaza_ActivityPanel>(),
-				bIfInitShow: true,
+				bIsAppend: true,
 				ECanvesOrder.eCanvesOrder_Normal,
 				EPanelAnimationType.ePanelAnimationType_NMiddle);
 		}
@@ -1693,7 +1693,7 @@ namespace GamePlaza.Present
 		private void OnClick_CouponBtn()
 		{
 			CheckPlaySound_Click("sound_click");
-			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_CouponPanel, (GameObject panel) => panel.AddComponent<GamePlaza_CouponPanel>(), bIfInitShow: true, ECanvesOrder.eCanvesOrder_Normal, EPanelAnimationType.ePanelAnimationType_None, 500);
+			Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_CouponPanel, (GameObject panel) => panel.AddComponent<GamePlaza_CouponPanel>(), bIsAppend: true, ECanvesOrder.eCanvesOrder_Normal, EPanelAnimationType.ePanelAnimationType_None, 500);
 		}
 		private void OnClick_ShopBtnEntracnce()
 		{

@@ -443,7 +443,7 @@ namespace GamePlaza.Present
                 return;
             }
             // ClubID is cast to uint for the request.
-            Common_MainLogic.GamePlazaInstance.OnUIAsk_AskEnterClub((uint)m_pcCSClubInfo.ClubID);
+            Common_MainLogic.GamePlazaInstance.OnUIAsk_AskEnterClub((uint)m_pcCSClubInfo.ClubID, 1u);
         }
 
         /// <summary>

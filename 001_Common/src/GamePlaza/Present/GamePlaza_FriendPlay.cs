@@ -292,7 +292,7 @@ namespace GamePlaza.Present
                 {
                     return panel.AddComponent<GamePlaza_Clubpanel>();
                 }
-                , setCanvesOrder: ECanvesOrder.eCanvesOrder_Normal);
+                , eCanvesOrder: ECanvesOrder.eCanvesOrder_Normal);
         }
 
         /// <summary>
@@ -313,8 +313,8 @@ namespace GamePlaza.Present
                {
                    return panel.AddComponent<GamePlaza_ZhanjiPanel>();
                }
-               , setCanvesOrder: ECanvesOrder.eCanvesOrder_Middle
-               , setAnimationType: EPanelAnimationType.ePanelAnimationType_Small);
+               , eCanvesOrder: ECanvesOrder.eCanvesOrder_Middle
+               , ePanelAnimationType: EPanelAnimationType.ePanelAnimationType_Small);
         }
         private void OnClick_TuiGuangYuanBtn()
         {

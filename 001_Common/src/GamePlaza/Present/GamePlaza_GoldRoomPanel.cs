@@ -3,7 +3,6 @@ using Common.Present;
 using DG.Tweening;
 using Framework;
 using GamePlaza.Logic;
-using Logic;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;

@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using GamePlaza.Logic;
 using Common.Present;
 using Common.Logic;
-using Logic;
-using LogicDefine;
 
 namespace GamePlaza.Present
 {

@@ -7,10 +7,7 @@ using GamePlaza.Logic;
 using Common.Logic;
 using Common.Present;
 using Framework;
-using Logic;
-using BaseFramework.Component;
 using DG.Tweening;
-using SimpleJSON;
 
 namespace GamePlaza.Present
 {

@@ -295,7 +295,7 @@ namespace GamePlaza.Present
                       () =>
                       {
                           Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
-                          Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_EstablishClubRulePanel, (panel) => { return panel.AddComponent<GamePlaza_EstablishClubRulePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_None).GamePlazaClub = GamrPlazaClubInfo;
+                          ((GamePlaza_EstablishClubRulePanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_EstablishClubRulePanel, (panel) => { return panel.AddComponent<GamePlaza_EstablishClubRulePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_None)).GamePlazaClub = GamrPlazaClubInfo;
                       }
                     );
                 }
@@ -670,7 +670,7 @@ namespace GamePlaza.Present
         private void OnClick_TableRuleBtn(uint un32GameRoomNO)
         {
             Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
-            GamePlaza_TableRulePanel pcTableRulePanel = Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TableRulePanel, (panel) => { return panel.AddComponent<GamePlaza_TableRulePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_None);
+            GamePlaza_TableRulePanel pcTableRulePanel = (GamePlaza_TableRulePanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TableRulePanel, (panel) => { return panel.AddComponent<GamePlaza_TableRulePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_None);
             // This maps a room number to its rule slot the same way the floor handlers do: room 8
             // or 16 uses slot 7, and room 11 uses slot 2. A room number of 0 would fall through to
             // slot -1.
@@ -1034,7 +1034,7 @@ namespace GamePlaza.Present
         private void OnClick_QinYouQuanGuanLiBtn()
         {
             Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
-            GamePlaza_TeahouseManagePanel pcTeahouseManagePanel = Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TeahouseManagePanel, (panel) => { return panel.AddComponent<GamePlaza_TeahouseManagePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+            GamePlaza_TeahouseManagePanel pcTeahouseManagePanel = (GamePlaza_TeahouseManagePanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TeahouseManagePanel, (panel) => { return panel.AddComponent<GamePlaza_TeahouseManagePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
             pcTeahouseManagePanel.GamePlazaClubInfo = GamrPlazaClubInfo;
             pcTeahouseManagePanel.initUI();
         }
@@ -1102,14 +1102,14 @@ namespace GamePlaza.Present
         private void OnClick_ClubBtn()
         {
             Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
-            GamePlaza_ClubCardFriendPanel pcMemberPanel = Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ClubCardFriendPanel, (panel) => { return panel.AddComponent<GamePlaza_ClubCardFriendPanel>(); },true, ECanvesOrder.eCanvesOrder_Normal, EPanelAnimationType.ePanelAnimationType_Small);
+            GamePlaza_ClubCardFriendPanel pcMemberPanel = (GamePlaza_ClubCardFriendPanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ClubCardFriendPanel, (panel) => { return panel.AddComponent<GamePlaza_ClubCardFriendPanel>(); },true, ECanvesOrder.eCanvesOrder_Normal, EPanelAnimationType.ePanelAnimationType_Small);
             pcMemberPanel.GamePlazaClubInfo = GamrPlazaClubInfo;
             pcMemberPanel.initUI();
         }
         //查看战绩
         private void OnClick_ZhanJiBtn()
         {
-            GamePlaza_DailyPerformancePanel pcDailyPerformancePanel = Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_DailyPerformancePanel, (panel) => { return panel.AddComponent<GamePlaza_DailyPerformancePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+            GamePlaza_DailyPerformancePanel pcDailyPerformancePanel = (GamePlaza_DailyPerformancePanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_DailyPerformancePanel, (panel) => { return panel.AddComponent<GamePlaza_DailyPerformancePanel>(); }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
             pcDailyPerformancePanel.GamePlazaClubInfo = GamrPlazaClubInfo;
             pcDailyPerformancePanel.InitPanel();
         }
@@ -1206,7 +1206,7 @@ namespace GamePlaza.Present
         private void OnClick_YuMiAddBtn()
         {
             Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
-            GamePlaza_ClubGameRoomCardPanel pcClubGameRoomCardPanel = Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ClubGameRoomCardPanel, (panel) => { return panel.AddComponent<GamePlaza_ClubGameRoomCardPanel>(); },true,ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_None);
+            GamePlaza_ClubGameRoomCardPanel pcClubGameRoomCardPanel = (GamePlaza_ClubGameRoomCardPanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_ClubGameRoomCardPanel, (panel) => { return panel.AddComponent<GamePlaza_ClubGameRoomCardPanel>(); },true,ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_None);
             pcClubGameRoomCardPanel.GamePlazaClubInfo = GamrPlazaClubInfo;
             pcClubGameRoomCardPanel.initUI();
         }

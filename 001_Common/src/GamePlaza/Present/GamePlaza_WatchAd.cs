@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using LitJson;
-using Common.CustomFunctionClass;
 using Common.Logic;
 using Common.Present;
 using GamePlaza.Logic;

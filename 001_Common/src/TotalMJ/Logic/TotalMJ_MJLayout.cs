@@ -1,6 +1,5 @@
 using Common.Logic;
 using Framework;
-using TotalMJ.Asset;
 using TotalMJ.Present;
 /// <summary>
 /// TotalMJ_MJLayout.cs

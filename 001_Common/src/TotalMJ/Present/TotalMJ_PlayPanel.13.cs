@@ -11,7 +11,6 @@ using UnityEngine.UI.Extensions;
 using Framework;
 using Common.Logic;
 using TotalMJ.Logic;
-using NativeGalleryNamespace;
 
 namespace TotalMJ.Present
 {

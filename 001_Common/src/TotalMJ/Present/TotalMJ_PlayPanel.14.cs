@@ -1,6 +1,5 @@
 using Common.Logic;
 using Framework;
-using Pb_zhudan;
 using System;
 using System.Collections.Generic;
 using TotalMJ.Logic;

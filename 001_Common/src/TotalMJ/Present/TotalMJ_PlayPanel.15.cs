@@ -1,12 +1,7 @@
-using Basic;
 using Common.Logic;
 using Common.Present;
 using System.Collections.Generic;
-using Game;
-using UITool;
-using Common.Logic.Card;
 using DG.Tweening;
-using Common.Logic.Messages;
 using TotalMJ.Logic;
 namespace TotalMJ.Present
 {

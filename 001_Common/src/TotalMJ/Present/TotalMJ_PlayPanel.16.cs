@@ -6,15 +6,12 @@ namespace TotalMJ.Present
 	using Common.Logic;
 	using Common.Present;
 	using Framework;
-	using Framework.UI;
 	using System.Collections;
     using GamePlaza.Logic;
     using System.Collections.Generic;
     using System.Text.RegularExpressions;
-    using Framework.Logic;
     using TotalMJ.Logic;
     using DG.Tweening;
-    using POGLTools;
 
     public partial class TotalMJ_PlayPanel : Common_UIWindowBase
 	{

@@ -10,7 +10,6 @@ using Common.Logic;
 using Common.Present;
 using GamePlaza.Logic;
 using TotalMJ.Logic;
-using Common.Present.Module;
 
 namespace TotalMJ.Present
 {

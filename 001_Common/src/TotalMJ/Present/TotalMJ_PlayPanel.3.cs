@@ -7,8 +7,6 @@ using GamePlaza.Logic;
 using Common.Present;
 using Common.Logic;
 using TotalMJ.Logic;
-using TotalMJ.Send;
-using TotalMJ.Audio;
 using UnityEngine;
 using UnityEngine.UI;
 using Spine;

@@ -9,7 +9,6 @@ using Common.Present;
 using GamePlaza.Logic;
 using GamePlaza.Present;
 using TotalMJ.Logic;
-using Battle.Logic;
 using DG.Tweening;
 using Spine.Unity;
 using Spine;

@@ -1,7 +1,4 @@
-using Logic;
 using Framework;
-using Framework.Data;
-using Framework.SoundMgr;
 using Common.Present;
 using Common.Logic;
 using GamePlaza.Present;

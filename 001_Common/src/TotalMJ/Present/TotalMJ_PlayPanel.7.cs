@@ -1,8 +1,6 @@
 using Common.Logic;
 using Common.Present;
-using Common.Tools;
 using DG.Tweening;
-using HotUpdateTool;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Common.Logic;
 using Common.Present;
 using Framework;
-using Framework.UI;
 using System.Collections.Generic;
 using TotalMJ.Logic;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using Common.Logic;
 using Common.Present;
-using GameCoreMJ.Logic;
 using System;
 using System.Collections.Generic;
 using TotalMJ.Logic;

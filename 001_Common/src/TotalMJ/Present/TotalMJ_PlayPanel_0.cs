@@ -9,8 +9,6 @@ namespace TotalMJ.Present
 	#endregion
 
 	using Framework;
-	using Framework.Logic;
-	using Framework.Utility;
 	using Common;
 	using Common.Logic;
 	using Common.Present;
