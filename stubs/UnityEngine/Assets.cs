@@ -389,6 +389,9 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        /// <summary>Every bundle counts as unloaded (they can be loaded again); the bundle objects themselves are not tracked.</summary>
+        public static void UnloadAllAssetBundles(bool unloadAllObjects) => s_setLoaded.Clear();
+
         public void Unload(bool unloadAllLoadedObjects)
         {
             if (m_strPath != null)

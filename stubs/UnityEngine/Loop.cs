@@ -20,7 +20,7 @@ namespace UnityEngine
         static readonly List<InvokeEntry> s_listInvokes = new List<InvokeEntry>();
         static readonly List<KeyValuePair<Object, float>> s_listDestroy = new List<KeyValuePair<Object, float>>();
         static readonly List<AsyncOperation> s_listOperations = new List<AsyncOperation>();
-        static readonly Dictionary<string, MethodInfo> s_dictMethods = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> s_dictMethods = new Dictionary<(Type, string, int), MethodInfo>();
 
         sealed class InvokeEntry
         {
@@ -106,8 +106,8 @@ namespace UnityEngine
         /// nParams -1 takes 0 or 1 parameter.</summary>
         internal static MethodInfo FindMethod(Type type, string strName, int nParams)
         {
-            string strKey = type.AssemblyQualifiedName + ":" + strName + ":" + nParams;
-            if (s_dictMethods.TryGetValue(strKey, out MethodInfo mi))
+            var tKey = (type, strName, nParams);
+            if (s_dictMethods.TryGetValue(tKey, out MethodInfo mi))
             {
                 return mi;
             }
@@ -123,7 +123,7 @@ namespace UnityEngine
                     }
                 }
             }
-            s_dictMethods[strKey] = mi;
+            s_dictMethods[tKey] = mi;
             return mi;
         }
 

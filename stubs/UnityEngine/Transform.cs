@@ -92,8 +92,13 @@ namespace UnityEngine
         public Transform root => m_pcParent == null ? this : m_pcParent.root;
         public int childCount => m_listChildren.Count;
 
+        /// <summary>On a placeholder (missing art) the children up to index are made blank, as Find makes a named one.</summary>
         public Transform GetChild(int index)
         {
+            while (index >= m_listChildren.Count && m_pcGO.m_bPlaceholder && !m_bDestroyed)
+            {
+                GameObject.CreatePlaceholder(m_pcGO.m_strName + m_listChildren.Count).transform.SetParent(this, false);
+            }
             if (index < 0 || index >= m_listChildren.Count)
             {
                 throw new UnityException("Transform child out of bounds");

@@ -242,7 +242,7 @@ namespace Common.Present
             };
             // The loading-panel path is skipped at first launch, for the hall, and for modules
             // already loaded once this session.
-            if (!SceneManager.GetActiveScene().name.Equals("Framework_Init") &&
+            if (!SceneManager.GetActiveScene().name.Equals("GameFramework_Init") &&
                 !s_LoadedModel.Contains(pszModelName) && pszModelName != "GamePlaza")
             {
                 // Download size is converted from bytes to MB. Shown progress is that size times

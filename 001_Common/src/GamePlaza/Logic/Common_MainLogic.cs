@@ -376,13 +376,13 @@ namespace GamePlaza.Logic
             switch (m_eGameSignOutState)
             {
                 case EGameSignOutState.eGameSignOutState_WaitForExitState:
-                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_GamePlazaQuit,false);
+                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape,false);
                     m_eGameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     GameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     break;
                 case EGameSignOutState.eGameSignOutState_ExitState:
                     Debug.Log("quit Game from GamePlaza_MainLogic  --> 363.");
-                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_GamePlazaQuit, true);
+                    CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, true);
                     GameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     m_eGameSignOutState = EGameSignOutState.eGameSignOutState_RunningState;
                     break;

@@ -159,6 +159,49 @@ namespace GamePlaza.Present
                 OnClick_AccountLoginPanel_Cancel();
             });
 
+            //注册/找回密码面板
+            m_pcRegisterPanel = transform.Find("RegisterPanel");
+            m_pcRegisterTitle = m_pcRegisterPanel.Find("RegisterTitle");
+            m_pcFindPwdTitle = m_pcRegisterPanel.Find("FindPwdTitle");
+            m_pcUserAccountInputField = m_pcRegisterPanel.Find("UserAccountInputField").GetComponent<InputField>();
+            m_pcVerifyInputField = m_pcRegisterPanel.Find("VerifyInputField").GetComponent<InputField>();
+            m_pcUserPwdInputField = m_pcRegisterPanel.Find("UserPwdInputField").GetComponent<InputField>();
+            m_pcWaitingforValidation = m_pcRegisterPanel.Find("WaitingforValidation").GetComponent<Text>();
+            m_pcSendVerifyBtn = m_pcRegisterPanel.Find("SendVerifyBtn").GetComponent<Button>();
+            m_pcSendVerifyBtn.onClick.AddListener(() =>
+            {
+                OnClick_SendVerifyBtn();
+            });
+            m_pcRegisterBtn = m_pcRegisterPanel.Find("RegisterBtn").GetComponent<Button>();
+            m_pcRegisterBtn.onClick.AddListener(() =>
+            {
+                OnClick_RegisterBtn(EAskType.EAskType_Register);
+            });
+            m_pcRegisterPanel_FindPwd = m_pcRegisterPanel.Find("FindPwdBtn").GetComponent<Button>();
+            m_pcRegisterPanel_FindPwd.onClick.AddListener(() =>
+            {
+                OnClick_RegisterBtn(EAskType.EAskType_FindPwd);
+            });
+            m_pcRegisterPanel_Return = m_pcRegisterPanel.Find("ReturnBtn").GetComponent<Button>();
+            m_pcRegisterPanel_Return.onClick.AddListener(() =>
+            {
+                ReturnLoginPanel();
+            });
+            m_pcRegisterButton = m_pcAccountLoginPanelTrans.Find("RegisterBtn").GetComponent<Button>();
+            m_pcRegisterButton.onClick.AddListener(() =>
+            {
+                m_pcRegisterPanel.gameObject.SetActive(true);
+                IsShowRegisterPanel(true);
+                Common_MainLogic.GamePlazaInstance.Connect(null);
+            });
+            m_pcForgetPwd = m_pcAccountLoginPanelTrans.Find("ForgetPwdBtn").GetComponent<Button>();
+            m_pcForgetPwd.onClick.AddListener(() =>
+            {
+                m_pcRegisterPanel.gameObject.SetActive(true);
+                IsShowRegisterPanel(false);
+                Common_MainLogic.GamePlazaInstance.Connect(null);
+            });
+
 
             m_pcAgreeToggle = transform.Find("CautionPanel/AgreeToggle").GetComponent<Toggle>();
             m_pcAgreeToggle.onValueChanged.AddListener((arg0) =>

@@ -1,0 +1,57 @@
+// Stand-in for the game server and the web back end (neither is here): what they know, in memory —
+// the users (guest, account and password, phone, WeChat), SMS codes sent, channel tokens issued.
+using System;
+using System.Collections.Generic;
+using Common.Logic;
+
+namespace StandIn.Servers
+{
+    public class CUser
+    {
+        public uint m_un32UserID;
+        public string m_strName, m_strPwd, m_strNickName, m_strPhone = "", m_strWeiXinID = "", m_strQQID = "", m_strHeadUrl = "";
+        public EGameUserLoginPlatform m_ePlatform;
+        public EGameUserCate m_eCate = EGameUserCate.eGameUserCate_Player;
+        public int m_n32VerifyCode, m_n32Score, m_n32RoomCard, m_n32Coupon, m_n32MerchantID, m_n32LoginNum;
+        public long m_n64Gold = StandInState.s_n64NewUserGold;
+        public uint m_un32Diamond, m_un32HeadID, m_un32Level = 1, m_un32Charm;
+        public ulong m_un64RegistTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        public byte m_bSex = 1;
+        public CSession m_pcSession;
+
+        public bool Online => m_pcSession != null;
+    }
+
+    public class StandInState
+    {
+        public const long s_n64NewUserGold = 10000;
+
+        public readonly List<CUser> m_listUsers = new List<CUser>();
+        /// <summary>Phone number → the code last sent to it by SMS.</summary>
+        public readonly Dictionary<string, string> m_dictSmsCodes = new Dictionary<string, string>();
+        /// <summary>Channel user id → the token its channel SDK issued (the SDKs are not here, so only a run adds them).</summary>
+        public readonly Dictionary<string, string> m_dictChannelTokens = new Dictionary<string, string>();
+        public readonly Random m_pcRandom = new Random();
+        uint m_un32NextUserID = 100001;
+
+        /// <summary>A null name gives the platform's own: guests are Guest_ID.</summary>
+        public CUser AddUser(string strName, string strPwd, EGameUserLoginPlatform ePlatform)
+        {
+            var pcUser = new CUser { m_un32UserID = m_un32NextUserID++, m_strPwd = strPwd, m_ePlatform = ePlatform };
+            pcUser.m_strName = strName ?? "Guest_" + pcUser.m_un32UserID;
+            pcUser.m_strNickName = pcUser.m_strName;
+            m_listUsers.Add(pcUser);
+            return pcUser;
+        }
+
+        public CUser FindUser(string strName)
+        {
+            return m_listUsers.Find(u => u.m_strName == strName);
+        }
+
+        public string NewCode(int n32Digits)
+        {
+            return m_pcRandom.Next((int)Math.Pow(10, n32Digits - 1), (int)Math.Pow(10, n32Digits)).ToString();
+        }
+    }
+}

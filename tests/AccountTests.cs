@@ -1,0 +1,294 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Framework;
+using ILRuntime.CLR.TypeSystem;
+using StandIn.Servers;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine, the hot-fix statics and the server ports: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	// The account jobs (JOBS.md §3 A, 1-11), each through the start as the program joins it, against
+	// the stand-in server started in-process.
+	public class AccountTests : IDisposable
+	{
+		const string LOGIN = "GamePlaza_LoginPanel/";
+		readonly string m_szPersistent = Path.Combine(Path.GetTempPath(), "account-test-" + Guid.NewGuid().ToString("N"));
+		readonly string m_szStreaming = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+		readonly StringWriter m_pcLog = new StringWriter();
+		readonly TextWriter m_pcConsole = Console.Out;
+		Runner m_pcRunner;
+
+		public AccountTests()
+		{
+			FreshProgram();
+			Console.SetOut(m_pcLog);
+			Console.SetError(m_pcLog); // DEBUG
+			StandInServer.Start();
+			Application.SetDataFolders(m_szPersistent, m_szStreaming);
+		}
+
+		public void Dispose()
+		{
+			StandInServer.Stop();
+			Console.SetOut(m_pcConsole);
+			File.WriteAllText("/tmp/srvtests/log-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt", m_pcLog.ToString()); // DEBUG
+			FreshProgram();
+		}
+
+		// As a new process would have it: what ran before is destroyed, its bundles unloaded, the framework's
+		// PlayerPrefs mirror and the quit flag cleared (Unity's null then holds for the framework's singletons,
+		// and Common.dll is loaded anew at boot, so its statics start over).
+		public static void FreshProgram()
+		{
+			foreach (GameObject pcGO in EngineLoop.GetRootObjects())
+			{
+				UnityEngine.Object.DestroyImmediate(pcGO);
+			}
+			AssetBundle.UnloadAllAssetBundles(true);
+			foreach (FieldInfo pcField in typeof(Framework_CUtils).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			{
+				(pcField.GetValue(null) as IDictionary)?.Clear();
+			}
+			typeof(Application).GetProperty("quitRequested").SetValue(null, false);
+		}
+
+		void Boot()
+		{
+			m_pcRunner = new Runner(m_pcLog);
+			m_pcRunner.Boot(m_szPersistent, m_szStreaming);
+			Run("wait 5");
+		}
+
+		void Run(params string[] arrszLines)
+		{
+			foreach (string szLine in arrszLines)
+			{
+				m_pcRunner.Run(szLine);
+			}
+		}
+
+		string Shown()
+		{
+			return m_pcRunner.Show();
+		}
+
+		// A property of the client's own user (Common_MainLogic.SelfUser), as text.
+		string Self(string szProperty)
+		{
+			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
+			object pcUser = pcLogic.GetProperty("SelfUser").GetValue(null);
+			return pcUser.GetType().GetProperty(szProperty).GetValue(pcUser).ToString().TrimEnd('\0');
+		}
+
+		CUser Seed(string szName, string szPwd)
+		{
+			return StandInServer.State.AddUser(szName, szPwd, Common.Logic.EGameUserLoginPlatform.eGameUserLoginPlatform_UserName);
+		}
+
+		void AssertInLobby(CUser pcUser)
+		{
+			Assert.True(pcUser.Online);
+			Assert.Equal("eUserState_GamePlaza", Self("GameUserState"));
+			Assert.Equal(pcUser.m_un32UserID.ToString(), Self("GameUserID"));
+			Assert.NotNull(m_pcRunner.Find("GamePlaza_MainPanel"));
+		}
+
+		void LogInAsGuest()
+		{
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 5");
+		}
+
+		// 1: a program that logged in before logs in again by itself with the method and login it kept.
+		[Fact]
+		public void AutoLoginWithTheLastMethod()
+		{
+			CUser pcUser = Seed("alice", "pw1");
+			Framework_CUtils.SavePlayerPrefs("LastLoginType", 0);
+			PlayerPrefs.SetString("UserName", "alice");
+			PlayerPrefs.SetString("UserPwd", "pw1");
+			Boot();
+			Run("wait 3");
+			Assert.Equal(1, pcUser.m_n32LoginNum);
+			AssertInLobby(pcUser);
+		}
+
+		// 2: guest login asks for the agreement first, then makes a guest account the device keeps.
+		[Fact]
+		public void GuestLogin()
+		{
+			Boot();
+			Run("click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 1");
+			Assert.Contains("您还没有同意协议", Shown());
+			Assert.Empty(StandInServer.State.m_listUsers);
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 5");
+			CUser pcGuest = Assert.Single(StandInServer.State.m_listUsers);
+			Assert.Equal(Common.Logic.EGameUserLoginPlatform.eGameUserLoginPlatform_Guest, pcGuest.m_ePlatform);
+			AssertInLobby(pcGuest);
+			Assert.Equal(pcGuest.m_strName, PlayerPrefs.GetString("LocalGuestUserName").TrimEnd('\0'));
+		}
+
+		// 3: account and password; an empty field and a wrong password get the server's error shown.
+		[Fact]
+		public void AccountLogin()
+		{
+			CUser pcUser = Seed("bob", "secret");
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "AccountLoginBtn", "click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 2");
+			Assert.Contains("账号和密码不能为空", Shown());
+			Run("type " + LOGIN + "AccountLoginPanel/UserNameInputField bob", "type " + LOGIN + "AccountLoginPanel/UserPwdInputField wrong",
+				"click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 2");
+			Assert.Contains("密码错误", Shown());
+			Assert.False(pcUser.Online);
+			Run("type " + LOGIN + "AccountLoginPanel/UserPwdInputField secret", "click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 5");
+			AssertInLobby(pcUser);
+		}
+
+		// 4: WeChat login (kept as the last method) goes to the native WeChat SDK, which never answers here.
+		[Fact]
+		public void WeChatLoginReachesTheNativeSdk()
+		{
+			Framework_CUtils.SavePlayerPrefs("LocalAgreementCheckMark", true);
+			Framework_CUtils.SavePlayerPrefs("LastLoginType", 1);
+			Framework_CUtils.SavePlayerPrefs("WeiXinCode", "code-from-an-earlier-run");
+			Boot();
+			Run("wait 3");
+			Assert.Contains("WeiXin_Login()", m_pcLog.ToString());
+			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
+			Assert.Empty(StandInServer.State.m_listUsers);
+		}
+
+		// 5: QQ login (the Tencent YSDK build) goes to the native YSDK, which never answers here.
+		[Fact]
+		public void QQLoginReachesTheNativeSdk()
+		{
+			string szIdentifier = Application.identifier;
+			Application.identifier = "com.tencent.tmgp.dalnotix";
+			try
+			{
+				Boot();
+				Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/QQLoginBtn", "wait 2");
+			}
+			finally
+			{
+				Application.identifier = szIdentifier;
+			}
+			Assert.Contains("ysdkQQ_Login()", m_pcLog.ToString());
+			Assert.Equal(2, Framework_CUtils.ReadPlayerPrefs("LastLoginType", 0));
+			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
+		}
+
+		// 6: a channel build's login goes to the channel SDK (native bridge), which never answers here;
+		// the web back end swaps only a token the channel issued.
+		[Fact]
+		public void ChannelLoginReachesTheNativeSdk()
+		{
+			string szIdentifier = Application.identifier;
+			Application.identifier = "com.norlanix.dalnotix.vivo";
+			try
+			{
+				Boot();
+				Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/QuicksdkBtn", "wait 2");
+			}
+			finally
+			{
+				Application.identifier = szIdentifier;
+			}
+			Assert.Contains("qudao_Login()", m_pcLog.ToString());
+			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
+			Assert.Empty(StandInServer.State.m_listUsers);
+		}
+
+		// 7: reset a password and register a phone, each with the SMS code the server sent (the send button
+		// waits 60 s between codes); a wrong code is refused, registering logs in.
+		[Fact]
+		public void ResetPasswordAndRegisterWithSmsCode()
+		{
+			CUser pcOld = Seed("13900000000", "old");
+			Boot();
+			string szPanel = LOGIN + "RegisterPanel/";
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "AccountLoginBtn", "click " + LOGIN + "AccountLoginPanel/ForgetPwdBtn", "wait 1",
+				"type " + szPanel + "UserAccountInputField 13900000000", "click " + szPanel + "SendVerifyBtn", "wait 1");
+			Run("type " + szPanel + "VerifyInputField " + StandInServer.State.m_dictSmsCodes["13900000000"], "type " + szPanel + "UserPwdInputField new",
+				"click " + szPanel + "FindPwdBtn", "wait 1");
+			Assert.Equal("new", pcOld.m_strPwd);
+			Assert.Contains("UserPwdInputField [InputField \"new\"]", Shown());
+
+			Run("wait 60", "click " + LOGIN + "AccountLoginPanel/RegisterBtn", "type " + szPanel + "UserAccountInputField 13800000000",
+				"click " + szPanel + "SendVerifyBtn", "wait 1", "type " + szPanel + "VerifyInputField 0000", "type " + szPanel + "UserPwdInputField pw",
+				"click " + szPanel + "RegisterBtn", "wait 0.5");
+			Assert.Contains("验证码输入错误", Shown());
+			Run("type " + szPanel + "VerifyInputField " + StandInServer.State.m_dictSmsCodes["13800000000"], "click " + szPanel + "RegisterBtn", "wait 5");
+			CUser pcNew = StandInServer.State.FindUser("13800000000");
+			Assert.Equal("pw", pcNew.m_strPwd);
+			AssertInLobby(pcNew);
+		}
+
+		// 8: the agreement and privacy links open the web view on their pages.
+		[Fact]
+		public void AgreementAndPrivacyPages()
+		{
+			Boot();
+			Run("click " + LOGIN + "CautionPanel/AgreeToggle/Agreement", "click " + LOGIN + "CautionPanel/AgreeToggle/Yinsi");
+			string[] arrszUrls = EngineLoop.GetRootObjects().Where(g => g.name == "UniWebView").Select(g => g.GetComponent<UniWebView>().Url).ToArray();
+			Assert.Equal(2, arrszUrls.Length);
+			Assert.StartsWith("https://admin.agent.example/index/webview?title=55So5oi35Y2P6K6u&url=", arrszUrls[0]);
+			Assert.StartsWith("https://admin.agent.example/index/webview?title=6ZqQ56eB5Y2P6K6u&url=", arrszUrls[1]);
+		}
+
+		// 9: switch account from the settings: back to the login panel, the connection closed, no auto-login.
+		[Fact]
+		public void SwitchAccount()
+		{
+			LogInAsGuest();
+			CUser pcGuest = StandInServer.State.m_listUsers[0];
+			Run("click GamePlaza_MainPanel/GameHeadRight/SetBtn", "wait 1", "click GamePlaza_SetPanel/TransparentBg/DiBG/ChangeAccountBtn", "wait 5");
+			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
+			Assert.NotNull(m_pcRunner.Find(LOGIN + "Login/Layout/GuestLoginBtn"));
+			Assert.False(pcGuest.Online);
+			Assert.False(Framework_CUtils.ReadPlayerPrefs("bIfSwitchAccount", true));
+		}
+
+		// 10: the server's link goes dead: the heartbeat finds it, the player asks to reconnect, three connects
+		// fail, and once the server is back the stored login logs in again.
+		[Fact]
+		public void ReconnectAndLogInAgainAfterTheServerDrops()
+		{
+			CUser pcUser = Seed("carol", "pw");
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "AccountLoginBtn", "type " + LOGIN + "AccountLoginPanel/UserNameInputField carol",
+				"type " + LOGIN + "AccountLoginPanel/UserPwdInputField pw", "click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 5");
+			AssertInLobby(pcUser);
+			StandInServer.CutConnections(true);
+			Run("wait 20");
+			Assert.Contains("网络已断开，是否重新连接？", Shown());
+			int n32Connects = Framework.Network.NetConnector.ConnectServerSuccessNum;
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 20");
+			Assert.Contains("网络已断开，是否重新连接？", Shown());
+			Assert.Equal(n32Connects, Framework.Network.NetConnector.ConnectServerSuccessNum);
+			StandInServer.Listen();
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
+			Assert.Equal(2, pcUser.m_n32LoginNum);
+			AssertInLobby(pcUser);
+		}
+
+		// 11: Escape twice in the lobby asks whether to quit; yes quits.
+		[Fact]
+		public void QuitWithEscapeTwice()
+		{
+			LogInAsGuest();
+			Run("key Escape", "key Escape", "wait 1");
+			Assert.Contains("您是否要退出游戏？", Shown());
+			Run("click .../Common_MsgBox/.../ConfirmBtn");
+			Assert.True(Application.quitRequested);
+		}
+	}
+}
