@@ -30,7 +30,6 @@ namespace Tests
 		{
 			FreshProgram();
 			Console.SetOut(m_pcLog);
-			Console.SetError(m_pcLog); // DEBUG
 			StandInServer.Start();
 			Application.SetDataFolders(m_szPersistent, m_szStreaming);
 		}
@@ -39,7 +38,6 @@ namespace Tests
 		{
 			StandInServer.Stop();
 			Console.SetOut(m_pcConsole);
-			File.WriteAllText("/tmp/srvtests/log-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".txt", m_pcLog.ToString()); // DEBUG
 			FreshProgram();
 		}
 
@@ -107,17 +105,22 @@ namespace Tests
 			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 5");
 		}
 
-		// 1: a program that logged in before logs in again by itself with the method and login it kept.
+		void LogInWithAccount(string szName, string szPwd)
+		{
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "AccountLoginBtn", "type " + LOGIN + "AccountLoginPanel/UserNameInputField " + szName,
+				"type " + LOGIN + "AccountLoginPanel/UserPwdInputField " + szPwd, "click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 5");
+		}
+
+		// 1: started again, the program logs in by itself with the method and the login it kept.
 		[Fact]
 		public void AutoLoginWithTheLastMethod()
 		{
 			CUser pcUser = Seed("alice", "pw1");
-			Framework_CUtils.SavePlayerPrefs("LastLoginType", 0);
-			PlayerPrefs.SetString("UserName", "alice");
-			PlayerPrefs.SetString("UserPwd", "pw1");
+			LogInWithAccount("alice", "pw1");
+			FreshProgram();
 			Boot();
-			Run("wait 3");
-			Assert.Equal(1, pcUser.m_n32LoginNum);
+			Assert.Equal(2, pcUser.m_n32LoginNum);
 			AssertInLobby(pcUser);
 		}
 
@@ -186,8 +189,7 @@ namespace Tests
 			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
 		}
 
-		// 6: a channel build's login goes to the channel SDK (native bridge), which never answers here;
-		// the web back end swaps only a token the channel issued.
+		// 6: a channel build's login goes to the channel SDK (native bridge), which never answers here.
 		[Fact]
 		public void ChannelLoginReachesTheNativeSdk()
 		{
@@ -249,7 +251,7 @@ namespace Tests
 		public void SwitchAccount()
 		{
 			LogInAsGuest();
-			CUser pcGuest = StandInServer.State.m_listUsers[0];
+			CUser pcGuest = Assert.Single(StandInServer.State.m_listUsers);
 			Run("click GamePlaza_MainPanel/GameHeadRight/SetBtn", "wait 1", "click GamePlaza_SetPanel/TransparentBg/DiBG/ChangeAccountBtn", "wait 5");
 			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
 			Assert.NotNull(m_pcRunner.Find(LOGIN + "Login/Layout/GuestLoginBtn"));
@@ -263,17 +265,15 @@ namespace Tests
 		public void ReconnectAndLogInAgainAfterTheServerDrops()
 		{
 			CUser pcUser = Seed("carol", "pw");
-			Boot();
-			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "AccountLoginBtn", "type " + LOGIN + "AccountLoginPanel/UserNameInputField carol",
-				"type " + LOGIN + "AccountLoginPanel/UserPwdInputField pw", "click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 5");
+			LogInWithAccount("carol", "pw");
 			AssertInLobby(pcUser);
 			StandInServer.CutConnections(true);
 			Run("wait 20");
 			Assert.Contains("网络已断开，是否重新连接？", Shown());
-			int n32Connects = Framework.Network.NetConnector.ConnectServerSuccessNum;
+			int n32LogStart = m_pcLog.ToString().Length;
 			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 20");
 			Assert.Contains("网络已断开，是否重新连接？", Shown());
-			Assert.Equal(n32Connects, Framework.Network.NetConnector.ConnectServerSuccessNum);
+			Assert.Equal(3, m_pcLog.ToString().Substring(n32LogStart).Split("NetConnector.AsynConnectServer()").Length - 1);
 			StandInServer.Listen();
 			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
 			Assert.Equal(2, pcUser.m_n32LoginNum);

@@ -76,8 +76,8 @@ namespace StandIn.Servers
         static readonly Dictionary<string, Func<Dictionary<string, string>, JsonData>> s_dictHttpHandlers = new Dictionary<string, Func<Dictionary<string, string>, JsonData>>();
         static readonly List<CSession> s_listSessions = new List<CSession>();
         static TcpListener s_pcTcp;
-        // Kept for the process once started: its port could not be bound again at once (the connections it
-        // closed linger), so Stop only makes it answer 503.
+        // Made once a process with the handler tables: its port could not be bound again at once (the
+        // connections it closed linger), so Stop only makes it answer 503.
         static HttpListener s_pcHttp;
 
         public static StandInState State { get; private set; }
@@ -101,26 +101,23 @@ namespace StandIn.Servers
                         .Invoke(null, new object[] { JsonMapper.ToObject(File.ReadAllText(pszSettingsPath)) });
                 }
                 State = new StandInState();
-                s_dictMsgHandlers.Clear();
-                s_dictHttpHandlers.Clear();
-                var setPrefixes = new HashSet<string>();
-                foreach (MethodInfo pcMethod in typeof(StandInServer).GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-                {
-                    foreach (OnMsgAttribute pcAttr in pcMethod.GetCustomAttributes<OnMsgAttribute>())
-                    {
-                        s_dictMsgHandlers[pcAttr.m_n32ProtocalID] = pcMethod.CreateDelegate<Action<CSession, CMsg>>();
-                    }
-                    foreach (OnHttpAttribute pcAttr in pcMethod.GetCustomAttributes<OnHttpAttribute>())
-                    {
-                        var pcUri = new Uri((string)typeof(Framework_GFConfig).GetField(pcAttr.m_strConfigField).GetValue(null) + pcAttr.m_strSuffix);
-                        s_dictHttpHandlers[pcUri.AbsolutePath.TrimEnd('/')] = pcMethod.CreateDelegate<Func<Dictionary<string, string>, JsonData>>();
-                        setPrefixes.Add(pcUri.GetLeftPart(UriPartial.Authority) + "/");
-                    }
-                }
-                setPrefixes.Add(new Uri(Framework_GFConfig.s_szHttpServerURL).GetLeftPart(UriPartial.Authority) + "/");
                 Listen();
                 if (s_pcHttp == null)
                 {
+                    var setPrefixes = new HashSet<string> { new Uri(Framework_GFConfig.s_szHttpServerURL).GetLeftPart(UriPartial.Authority) + "/" };
+                    foreach (MethodInfo pcMethod in typeof(StandInServer).GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                    {
+                        foreach (OnMsgAttribute pcAttr in pcMethod.GetCustomAttributes<OnMsgAttribute>())
+                        {
+                            s_dictMsgHandlers[pcAttr.m_n32ProtocalID] = pcMethod.CreateDelegate<Action<CSession, CMsg>>();
+                        }
+                        foreach (OnHttpAttribute pcAttr in pcMethod.GetCustomAttributes<OnHttpAttribute>())
+                        {
+                            var pcUri = new Uri((string)typeof(Framework_GFConfig).GetField(pcAttr.m_strConfigField).GetValue(null) + pcAttr.m_strSuffix);
+                            s_dictHttpHandlers[pcUri.AbsolutePath.TrimEnd('/')] = pcMethod.CreateDelegate<Func<Dictionary<string, string>, JsonData>>();
+                            setPrefixes.Add(pcUri.GetLeftPart(UriPartial.Authority) + "/");
+                        }
+                    }
                     s_pcHttp = new HttpListener();
                     foreach (string strPrefix in setPrefixes)
                     {
@@ -130,7 +127,7 @@ namespace StandIn.Servers
                     new Thread(HttpLoop) { IsBackground = true, Name = "StandIn HTTP" }.Start(s_pcHttp);
                 }
                 IsRunning = true;
-                Log("listening: tcp 127.0.0.1:" + Framework_GFConfig.s_un32ServerPort + ", http " + string.Join(" ", setPrefixes));
+                Log("listening: tcp 127.0.0.1:" + Framework_GFConfig.s_un32ServerPort + ", http " + string.Join(" ", s_pcHttp.Prefixes));
             }
         }
 
@@ -327,8 +324,9 @@ namespace StandIn.Servers
                 }
                 jdAnswer = funcHandler != null ? funcHandler(dictForm) : Reply(0, (IsRunning ? "no such page: " : "stopped: ") + strPath, null);
             }
-            Log("http " + strPath + " -> " + jdAnswer.ToJson());
-            byte[] arrbOut = Encoding.UTF8.GetBytes(jdAnswer.ToJson());
+            string strAnswer = jdAnswer.ToJson();
+            Log("http " + strPath + " -> " + strAnswer);
+            byte[] arrbOut = Encoding.UTF8.GetBytes(strAnswer);
             pcContext.Response.StatusCode = funcHandler != null ? 200 : IsRunning ? 404 : 503;
             pcContext.Response.ContentType = "application/json; charset=utf-8";
             pcContext.Response.OutputStream.Write(arrbOut, 0, arrbOut.Length);
