@@ -1,0 +1,115 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Framework;
+using ILRuntime.CLR.TypeSystem;
+using StandIn.Servers;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// The tests share the engine, the hot-fix statics and the server ports: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	// A fresh program booted through the start, driven by typed commands, against the stand-in server
+	// started in-process.
+	public abstract class ProgramTest : IDisposable
+	{
+		protected const string LOGIN = "GamePlaza_LoginPanel/";
+		protected readonly string m_szPersistent = Path.Combine(Path.GetTempPath(), "account-test-" + Guid.NewGuid().ToString("N"));
+		protected readonly string m_szStreaming = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+		protected readonly StringWriter m_pcLog = new StringWriter();
+		protected readonly TextWriter m_pcConsole = Console.Out;
+		protected Runner m_pcRunner;
+
+		protected ProgramTest()
+		{
+			FreshProgram();
+			Console.SetOut(m_pcLog);
+			StandInServer.Start();
+			Application.SetDataFolders(m_szPersistent, m_szStreaming);
+		}
+
+		public void Dispose()
+		{
+			StandInServer.Stop();
+			Console.SetOut(m_pcConsole);
+			FreshProgram();
+		}
+
+		// As a new process would have it: what ran before is destroyed, its bundles unloaded, the framework's
+		// PlayerPrefs mirror and the quit flag cleared (Unity's null then holds for the framework's singletons,
+		// and Common.dll is loaded anew at boot, so its statics start over).
+		public static void FreshProgram()
+		{
+			foreach (GameObject pcGO in EngineLoop.GetRootObjects())
+			{
+				UnityEngine.Object.DestroyImmediate(pcGO);
+			}
+			AssetBundle.UnloadAllAssetBundles(true);
+			foreach (FieldInfo pcField in typeof(Framework_CUtils).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+			{
+				(pcField.GetValue(null) as IDictionary)?.Clear();
+			}
+			typeof(Application).GetProperty("quitRequested").SetValue(null, false);
+		}
+
+		protected void Boot()
+		{
+			m_pcRunner = new Runner(m_pcLog);
+			m_pcRunner.Boot(m_szPersistent, m_szStreaming);
+			Run("wait 5");
+		}
+
+		protected void Run(params string[] arrszLines)
+		{
+			foreach (string szLine in arrszLines)
+			{
+				m_pcRunner.Run(szLine);
+			}
+		}
+
+		protected string Shown()
+		{
+			return m_pcRunner.Show();
+		}
+
+		// A property of the client's own user (Common_MainLogic.SelfUser), as text.
+		protected string Self(string szProperty)
+		{
+			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
+			object pcUser = pcLogic.GetProperty("SelfUser").GetValue(null);
+			return pcUser.GetType().GetProperty(szProperty).GetValue(pcUser).ToString().TrimEnd('\0');
+		}
+
+		protected CUser Seed(string szName, string szPwd)
+		{
+			return StandInServer.State.AddUser(szName, szPwd, Common.Logic.EGameUserLoginPlatform.eGameUserLoginPlatform_UserName);
+		}
+
+		protected void AssertInLobby(CUser pcUser)
+		{
+			Assert.True(pcUser.Online);
+			Assert.Equal("eUserState_GamePlaza", Self("GameUserState"));
+			Assert.Equal(pcUser.m_un32UserID.ToString(), Self("GameUserID"));
+			Assert.NotNull(m_pcRunner.Find("GamePlaza_MainPanel"));
+		}
+
+		protected void LogInAsGuest()
+		{
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 5");
+		}
+
+		protected void LogInWithAccount(string szName, string szPwd)
+		{
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "AccountLoginBtn", "type " + LOGIN + "AccountLoginPanel/UserNameInputField " + szName,
+				"type " + LOGIN + "AccountLoginPanel/UserPwdInputField " + szPwd, "click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 5");
+		}
+	}
+}
