@@ -6,7 +6,7 @@ using Common.Logic;
 
 namespace StandIn.Servers
 {
-    public class CUser
+    public partial class CUser
     {
         public uint m_un32UserID;
         public string m_strName, m_strPwd, m_strNickName, m_strPhone = "", m_strWeiXinID = "", m_strQQID = "", m_strHeadUrl = "";
@@ -22,7 +22,7 @@ namespace StandIn.Servers
         public bool Online => m_pcSession != null;
     }
 
-    public class StandInState
+    public partial class StandInState
     {
         public const long s_n64NewUserGold = 10000;
 
