@@ -75,6 +75,7 @@ namespace StandIn.Servers
             pcSession.m_pcUser = pcUser;
             Log("user " + pcUser.m_un32UserID + " (" + pcUser.m_strName + ") logged in, login " + pcUser.m_n32LoginNum);
             SendUserInfo(pcSession, pcUser);
+            SendMarquee(pcSession);
         }
 
         // NotifyCSUserInfo (2), in the order OnMsg_NotifyCSUserInfo reads it.
@@ -97,13 +98,8 @@ namespace StandIn.Servers
             pcMsg.Add(pcUser.m_n32Coupon);
             pcMsg.Add(pcUser.m_un64RegistTime);
             pcMsg.Add(pcUser.m_bSex);
-            // Current position (kind, GS, room, pwd, template, seat): not in a room.
-            pcMsg.Add(0u);
-            pcMsg.Add(0u);
-            pcMsg.Add(0ul);
-            pcMsg.Add(0);
-            pcMsg.Add(0u);
-            pcMsg.Add(0u);
+            // Current position (kind, GS, room, pwd, template, seat): the room the user holds (RoomHandlers).
+            AddCurPos(pcMsg, pcUser);
             pcMsg.Add(pcUser.m_n32MerchantID);
             // New position (kind, template), level, charm, GS id, AFK, referrer, two award times, last kind, agent club.
             pcMsg.Add(0);
@@ -118,18 +114,15 @@ namespace StandIn.Servers
             pcMsg.Add(0u);
             pcMsg.Add(0u);
             // Real-name flag, club, floor, table, club pwd, club name.
-            pcMsg.Add(false);
+            pcMsg.Add(pcUser.m_bRealName);
             pcMsg.Add(0u);
             pcMsg.Add(0u);
             pcMsg.Add(0u);
             pcMsg.Add(0);
             pcMsg.AddStr("");
             pcMsg.AddStr(pcUser.m_strPwd);
-            // Collections in use (none), return-award flag, payment total, payment-award flag.
-            pcMsg.Add(0);
-            pcMsg.Add(false);
-            pcMsg.Add(0);
-            pcMsg.Add((byte)0);
+            // Collections in use, return-award flag, payment total, payment-award flag (ShopHandlers).
+            AddShopInfo(pcMsg, pcUser);
             pcSession.Send(pcMsg);
         }
 

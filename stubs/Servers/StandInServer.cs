@@ -304,7 +304,7 @@ namespace StandIn.Servers
         static void AnswerHttp(HttpListenerContext pcContext)
         {
             var dictForm = new Dictionary<string, string>();
-            string strBody = new StreamReader(pcContext.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            string strBody = ReadBody(pcContext.Request.ContentType, pcContext.Request.InputStream, dictForm);
             foreach (string strPart in (pcContext.Request.Url.Query.TrimStart('?') + "&" + strBody).Split('&'))
             {
                 int n32Eq = strPart.IndexOf('=');

@@ -42,7 +42,9 @@ namespace UnityEngine
             s_strData = dataPath ?? s_strData;
         }
 
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        /// <summary>A Linux player; a run may set a phone platform for code that acts only there (never Android: the
+        /// Android bridge is only declared).</summary>
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
 
         public static string persistentDataPath
@@ -239,11 +241,20 @@ namespace UnityEngine
         public static void Vibrate() { }
     }
 
-    /// <summary>No microphone here: no devices, recording gives a silent clip.</summary>
+    /// <summary>No microphone here: no devices, recording gives a silent clip, or the samples a run sets in Heard (what
+    /// is said into it).</summary>
     public static class Microphone
     {
+        public static float[] Heard { get; set; }
         public static string[] devices => new string[0];
-        public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency) => AudioClip.Create("Microphone", Math.Max(1, lengthSec * frequency), 1, frequency, false);
+
+        public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
+        {
+            AudioClip pcClip = AudioClip.Create("Microphone", Math.Max(1, lengthSec * frequency), 1, frequency, false);
+            pcClip.SetData(Heard ?? new float[0], 0);
+            return pcClip;
+        }
+
         public static void End(string deviceName) { }
         public static bool IsRecording(string deviceName) => false;
     }

@@ -2,7 +2,9 @@
 // AudioClip) and AssetBundle.
 //
 // AssetBundle file format (a plain text file, one entry a line, blank lines and lines starting with '#' ignored):
-//   * an ordinary bundle lists the names of the assets it holds, e.g. "GamePlaza_LoginPanel.prefab";
+//   * an ordinary bundle lists the names of the assets it holds, e.g. "GamePlaza_LoginPanel.prefab"; a prefab may
+//     name child objects it holds after a colon, e.g. "Panel.prefab: Keys/1 Keys/2" (children the code walks by
+//     index rather than finding them by name);
 //   * the manifest bundle (the one loaded with LoadAsset<AssetBundleManifest>) lists every bundle, one a line, as
 //     "bundlename.bundle" or "bundlename.bundle: dep1.bundle dep2.bundle" (dependencies after a colon).
 // LoadAsset gives a blank stand-in named after the asset, of the kind its extension tells (.prefab or none: a
@@ -345,7 +347,7 @@ namespace UnityEngine
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
         public static AssetBundle LoadFromMemory(byte[] binary) => FromText(Encoding.UTF8.GetString(binary ?? new byte[0]), null);
         public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
-        public bool Contains(string name) => m_listNames.Exists(n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+        public bool Contains(string name) => m_listNames.Exists(n => string.Equals(n.Split(':')[0].Trim(), name, StringComparison.OrdinalIgnoreCase));
         public string[] GetAllAssetNames() => m_listNames.ToArray();
         public Object LoadAsset(string name) => LoadAsset(name, null);
         public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
@@ -367,6 +369,14 @@ namespace UnityEngine
                 else
                 {
                     pcAsset = MakeBlankAsset(name, type ?? KindOf(name));
+                    string strLine = m_listNames.Find(n => n.StartsWith(name + ":", StringComparison.OrdinalIgnoreCase));
+                    if (strLine != null && pcAsset is GameObject pcGO)
+                    {
+                        foreach (string strPath in strLine.Substring(name.Length + 1).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                        {
+                            pcGO.transform.Find(strPath);
+                        }
+                    }
                 }
                 pcAsset.name = Path.GetFileNameWithoutExtension(name);
                 m_dictAssets[strKey] = pcAsset;

@@ -321,6 +321,14 @@ namespace UnityEngine
 
         static void DestroyTree(GameObject pcGO)
         {
+            // As in Unity, a behaviour is disabled while the objects below it still exist (OnDisable may look at them).
+            foreach (Component pcComp in pcGO.m_listComponents.ToArray())
+            {
+                if (pcComp is MonoBehaviour pcMB)
+                {
+                    Deactivate(pcMB);
+                }
+            }
             foreach (Transform pcChild in pcGO.m_pcTransform.m_listChildren.ToArray())
             {
                 DestroyTree(pcChild.m_pcGO);

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's web requests (the engine is not here): WWW, WWWForm and UnityEngine.Networking's
 // UnityWebRequest really fetch file:// and http(s):// URLs (a path without a scheme is read as a file). A request
-// runs to its end when it is made (WWW) or sent (SendWebRequest), so it is done at once.
+// runs to its end when it is made (WWW) or sent (SendWebRequest), so it is done at once; a coroutine that yields a
+// WWW still resumes no sooner than the next frame, as after a real request.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -156,10 +157,12 @@ namespace UnityEngine
         {
             this.url = url;
             m_pcFetch = new WebFetch(url, postData == null ? "GET" : strMethod, postData, headers);
+            m_nFrame = Time.frameCount;
         }
 
+        readonly int m_nFrame;
         public string url { get; private set; }
-        public override bool keepWaiting => false;
+        public override bool keepWaiting => Time.frameCount == m_nFrame;
         public bool isDone => true;
         public float progress => 1f;
         public string error => m_pcFetch.m_strError;

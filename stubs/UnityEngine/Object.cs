@@ -53,7 +53,7 @@ namespace UnityEngine
         public override bool Equals(object other)
         {
             Object pcOther = other as Object;
-            if (other != null && pcOther == null)
+            if (other != null && ReferenceEquals(pcOther, null))
             {
                 return false;
             }
@@ -232,6 +232,24 @@ namespace UnityEngine
             return AssetBundle.MakeBlankAsset(strName, systemTypeInstance);
         }
 
-        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
+        /// <summary>A sheet's sub-assets: blank ones named by the lines of the text file streamingAssetsPath/Resources/PATH
+        /// (as a bundle file names its assets); none when there is no such file.</summary>
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            string strList = System.IO.Path.Combine(Application.streamingAssetsPath, "Resources", path);
+            if (!System.IO.File.Exists(strList))
+            {
+                return new T[0];
+            }
+            var list = new System.Collections.Generic.List<T>();
+            foreach (string strLine in System.IO.File.ReadAllLines(strList))
+            {
+                if (strLine.Trim().Length > 0 && !strLine.StartsWith("#"))
+                {
+                    list.Add((T)AssetBundle.MakeBlankAsset(strLine.Trim(), typeof(T)));
+                }
+            }
+            return list.ToArray();
+        }
     }
 }

@@ -531,7 +531,9 @@ namespace UnityEngine.UI
 
         Vector2 m_v2Normalized = new Vector2(0f, 1f);
         ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
-        public RectTransform content { get; set; }
+        RectTransform m_pcContent;
+        /// <summary>Unset on missing art (a placeholder), it is the "Viewport/Content" child a default ScrollRect has.</summary>
+        public RectTransform content { get => m_pcContent ?? (gameObject.isPlaceholder ? transform.Find("Viewport/Content") as RectTransform : null); set => m_pcContent = value; }
         public RectTransform viewport { get; set; }
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;

@@ -16,9 +16,9 @@ namespace Common.Logic
 
         // Thresholds the callers compare against (same values as the states above).
         eUserState_Login_GetInfo = eUserState_Logining,         // 已登陆, 取玩家信息
-        eUserState_WaitingToStartGame = eUserState_Matching,    // 此值及以下属于大厅
+        eUserState_WaitingToStartGame = eUserState_GamePlaza,   // 此值及以下属于大厅
         eUserState_Offline = eUserState_Matching,               // 此值以上为游戏中 (EGameUserState_Offline)
-        eUserState_WaitingForInvite = eUserState_Loading,       // 此值及以上进入游戏模块
+        eUserState_WaitingForInvite = eUserState_Matching,      // 此值及以上进入游戏模块 (matching waits in the game's scene)
         eUserState_TotalMJSending = eUserState_Competiting,
     }
 
@@ -89,7 +89,7 @@ namespace Common.Logic
         eRoomKindID_Friend = 0,
         eRoomKindID_Gold   = 1,
         eRoomKindID_Club   = 2,
-        eRoomKindID_Normal = eRoomKindID_Gold,
+        eRoomKindID_Normal = eRoomKindID_Friend,
         eRoomKindID_Bean = eRoomKindID_Gold,
         eRoomKindID_Private = eRoomKindID_Friend,
         eRoomKindID_FriendRoom = eRoomKindID_Friend,

@@ -489,7 +489,7 @@ namespace Common.Logic
             SelfUser.n32ClubPwd = pcClub.ClubInfo.ClubPwd;
             SelfUser.ClubName = pcClub.ClubInfo.ClubName;
             CGameEventData<Common_Club> pcCGameEventData = new CGameEventData<Common_Club>(pcClub);
-            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, pcCGameEventData);
+            Common_GameEvent.BroadCast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, pcCGameEventData);
         }
 
         /// <summary>

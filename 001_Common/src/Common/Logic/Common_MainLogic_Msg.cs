@@ -576,7 +576,7 @@ namespace Common.Logic
             mCGameEventData.CurGold = n64CurGameRoomCard;
             // This goes through Common_GameEvent rather than CGameEvent, so listeners must
             // subscribe there to see diamond changes.
-            Common_GameEvent.BroadCast(EMainLogicEvent.Event_Purse_DiamondChange, mCGameEventData);
+            Common_GameEvent.BroadCast((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, mCGameEventData);
         }
 
         void OnMsg_NotifyCouponChange(CMsg pcMsg)

@@ -43,7 +43,7 @@ namespace Common.Logic
     public static class NEW_EVENT_ID
     {
         public const int EVENT_ID_NOTIFY_MEMBERS_LOGINTIMEANDONLINE = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyMembersLoginStatus;
-        public const int EVENT_ID_NOTIFY_APPROVAL_APPLICANT_RECORD = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyApplyFriendList;
+        public const int EVENT_ID_NOTIFY_APPROVAL_APPLICANT_RECORD = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewApprovalMembers;
         public const int EVENT_ID_NOTIFY_VIEWCLUBMEMBERS = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyViewClubMembers;
         public const int EVENT_ID_NOTIFY_MEMBERSRANKINGLIST = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubRankingList;
         public const int EVENT_ID_NOTIFY_CLUBBATTLESITUATION = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubEachBattleSituation;

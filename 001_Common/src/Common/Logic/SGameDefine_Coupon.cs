@@ -3,8 +3,9 @@ using UnityEngine;
 namespace Common.Logic
 {
     /// <summary>
-    /// No member has the value 0 or 1, so a default-initialised CouponEffect matches no named
-    /// value.
+    /// No member has the value 0, so a default-initialised CouponEffect matches no named value.
+    /// Coupon and UnknowGoods are the first and last: the coupon list keeps one list per value
+    /// between them (Common_MainLogic.PostToHttp_CouponItemList).
     /// </summary>
     public enum CouponEffect
     {
@@ -14,8 +15,8 @@ namespace Common.Logic
         CouponEffect_Roomcard = 5,//房卡
         CouponEffect_PhoneBill = 6,//话费
         CouponEffect_Object = 7,
-        CouponEffect_Coupon = 8,
-        CouponEffect_UnknowGoods = 9,
+        CouponEffect_Coupon = 1,
+        CouponEffect_UnknowGoods = 8,
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ namespace Common.Logic
         ShopItemTypeID_Background = 3,
         ShopItemTypeID_Commodity = 4,
         eItemTypeID_Recommend = ShopItemTypeID_Recommend,
-        eItemTypeID_Skin = ShopItemTypeID_Juse,
+        // Goods that are no collection (Common_MainLogic.InitNewShopList): the props tab, 4 to the bag and the shop.
+        eItemTypeID_Skin = ShopItemTypeID_Commodity,
     }
 }

@@ -835,7 +835,7 @@ namespace DDZ.Logic {
             }
             // The play is recorded even when it is empty. A zero-length entry is what marks a pass
             // for bLastOutList.
-            pDDZGameSeat.DisablePKList.Add(pDDZGameSeat.DisablePKList.Count, tmp);
+            pDDZGameSeat.DisablePKList.Add(pDDZGameSeat.DisablePKList.Count, new List<byte>(tmp));
             if (len == 0)
             {
                 Debug.Log("seatid:" + seatid + " 没打任何牌");
@@ -843,9 +843,8 @@ namespace DDZ.Logic {
             temp.list.AddRange(tmp);
             // The loop walks backwards so RemoveAt does not skip entries. Each played value is
             // taken out of tmp once matched, so a duplicate value removes only as many hand cards
-            // as were played. Because tmp is the same list stored in DisablePKList, the recorded
-            // play is emptied as well; temp.list was filled beforehand, so the broadcast still
-            // carries the full play.
+            // as were played. DisablePKList holds a copy, so the recorded play stays whole for
+            // bLastOutList.
             for (int i = pDDZGameSeat.EnablePKList.Count - 1; i >= 0; i--)
             {
                 if (tmp.Contains(pDDZGameSeat.EnablePKList[i].bRealCardID))

@@ -11,7 +11,8 @@ namespace Common.Logic
     public class Function_Poker
     {
         /// <summary>
-        /// 获取相对座位ID：1=自己，2=下家(next to play)，3=上家；0 = no such seat
+        /// 获取相对座位ID：1=自己，2=下家(next to play)，3=对家，4=上家 (the play panel's GameSeat_1/2/4; with 3
+        /// players the one before is 4, as Function_TotalMJ has it); 0 = no such seat
         /// </summary>
         public static uint GetRelativeGameSeatID(int n32GameRoomPlayerNum, uint un32SelfGameSeatID, uint un32TarGameSeatID)
         {
@@ -20,11 +21,12 @@ namespace Common.Logic
             {
                 return 0;
             }
-            if (0 == un32SelfGameSeatID || un32SelfGameSeatID > un32Num)
+            uint un32Relative = un32TarGameSeatID;
+            if (0 != un32SelfGameSeatID && un32SelfGameSeatID <= un32Num)
             {
-                return un32TarGameSeatID;
+                un32Relative = (un32TarGameSeatID + un32Num - un32SelfGameSeatID) % un32Num + 1;
             }
-            return (un32TarGameSeatID + un32Num - un32SelfGameSeatID) % un32Num + 1;
+            return (3 == un32Num && 3 == un32Relative) ? 4 : un32Relative;
         }
 
         public static List<byte> EnablePKToByteList(List<DDZ_PokerInfo> pcPKList)

@@ -131,8 +131,8 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.AddListener<FriendListInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyResearchGameUserRet, ResearchGameUserRet);
-            CGameEvent.AddListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_AskFriendInfoRet, OnGamePlazaEvent_AskFriendInfoRet);
+            CGameEvent.AddListener<FriendListInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyAddOneFriend, ResearchGameUserRet);
+            CGameEvent.AddListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendListInfo, OnGamePlazaEvent_AskFriendInfoRet);
             CGameEvent.AddListener<List<FriendApplicationRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NofityFriendApplicationRecor, OnGamePlazaEvent_NofityFriendApplicationRecor);
             CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
@@ -150,8 +150,8 @@ namespace GamePlaza.Present
                 return;
             }
 
-            CGameEvent.RemoveListener<FriendListInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyResearchGameUserRet, ResearchGameUserRet);
-            CGameEvent.RemoveListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_AskFriendInfoRet, OnGamePlazaEvent_AskFriendInfoRet);
+            CGameEvent.RemoveListener<FriendListInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyAddOneFriend, ResearchGameUserRet);
+            CGameEvent.RemoveListener<List<FriendListInfo>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendListInfo, OnGamePlazaEvent_AskFriendInfoRet);
             CGameEvent.RemoveListener<List<FriendApplicationRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NofityFriendApplicationRecor, OnGamePlazaEvent_NofityFriendApplicationRecor);
             CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);

@@ -320,8 +320,8 @@ namespace GamePlaza.Present
             Common_MainLogic.GamePlazaInstance.OnUIAsk_AskMailOp(EMailOp.eMailOpReceive, nowID);
             // Collection and knapsack info are requested right after the claim so that both views
             // reflect the newly received items.
-            Common_MainLogic.GameModelInstance.OnUIAsk_AskCollectionInfo();
-            Common_MainLogic.GameModelInstance.OnUIAsk_AskKnapsackInfo();
+            Common_MainLogic.GamePlazaInstance.OnUIAsk_AskCollectionInfo();
+            Common_MainLogic.GamePlazaInstance.OnUIAsk_AskKnapsackInfo();
         }
 
         /// <summary>

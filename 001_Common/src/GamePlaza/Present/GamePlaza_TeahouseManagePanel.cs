@@ -497,7 +497,7 @@ namespace GamePlaza.Present
 
             Common.Logic.CGameEvent.AddListener<int, int, List<Common.Logic.LoginRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMembersLoginStatus, OnGameEvent_NotifyMembersLoginStatus);
 
-            Common.Logic.Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
+            Common.Logic.Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyClubInfoChange);
             
             
             Common.Logic.CGameEvent.AddListener<uint, Common.Logic.EClubMemberPosition>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubMmeberPositionChange, OnGameEvent_NotifyClubMmeberPositionChange);
@@ -526,7 +526,7 @@ namespace GamePlaza.Present
 
             Common.Logic.CGameEvent.RemoveListener<int, int, List<Common.Logic.LoginRecord>>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMembersLoginStatus, OnGameEvent_NotifyMembersLoginStatus);
 
-            Common.Logic.Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubInfoChange, OnGameEvent_NotifyClubInfoChange);
+            Common.Logic.Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyClubInfoChange);
             
             Common.Logic.CGameEvent.RemoveListener<uint, Common.Logic.EClubMemberPosition>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyClubMmeberPositionChange, OnGameEvent_NotifyClubMmeberPositionChange);
 

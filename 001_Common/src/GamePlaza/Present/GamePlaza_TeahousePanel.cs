@@ -1042,10 +1042,10 @@ namespace GamePlaza.Present
         private void OnClick_ShareBtn()
         {
             Common_AudioMgr.Instance.PlayClipByGame("GamePlaza", "sound_click");
-            Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TeahouseSharePanel, (panel) =>
+            ((GamePlaza_TeahouseSharePanel)Common_UIMgr.Instance.ShowWnd(EWindowType.EGamePlaza_GamePlaza_TeahouseSharePanel, (panel) =>
             {
                 return panel.AddComponent<GamePlaza_TeahouseSharePanel>();
-            }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small);
+            }, true, ECanvesOrder.eCanvesOrder_Middle, EPanelAnimationType.ePanelAnimationType_Small)).GamePlazaClubInfo = GamrPlazaClubInfo;
         }
         //玩法信息
         private void OnClick_PlayBtn()

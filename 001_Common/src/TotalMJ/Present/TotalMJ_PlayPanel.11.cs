@@ -451,7 +451,7 @@ namespace TotalMJ.Present
             {
                 m_pcReadyBtn.gameObject.SetActive(false);
                 m_pcChangeTableBtn.gameObject.SetActive(true);
-                m_pcPiapFenPanel.gameObject.SetActive(false);
+                m_pcPiapFenPanel?.gameObject.SetActive(false);
 
                 // The client exits only when this player left, is not matching, and is not moving
                 // into a room. It also stays while the round-end panel is open, so the results

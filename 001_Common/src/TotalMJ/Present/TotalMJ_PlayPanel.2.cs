@@ -434,7 +434,7 @@ namespace TotalMJ.Present
              * 对局信息
              * ***/
             m_pcDuiJuTra = this.transform.Find("DuiJu");
-            // The base score, wind cap, round and hand text fields are assigned only for
+            // The base score and wind cap text fields are assigned only for
             // JinZhongMaJiang. For other products they stay unassigned here. Those prefabs are not
             // required to have DiFenAndFengDing, and DuiJu needs no Button component there.
             if (Framework_Entry.ProductID == EProductID.ePID_JinZhongMaJiang)
@@ -455,6 +455,7 @@ namespace TotalMJ.Present
                 // The DuiJu panel, like the status bar and the score panel, opens the same play
                 // info handler.
                 m_pcDuiJuTra.GetComponent<Button>().onClick.AddListener(() => { OnClick_Game_PlayInfoBtn(); });
+            }
                 /***
                  * 圈的文本
                  * ***/
@@ -463,7 +464,6 @@ namespace TotalMJ.Present
                  * 局的文本
                  * ***/
                 m_pcJuText = m_pcDuiJuTra.Find("Ju/Text").GetComponent<Text>();
-            }
             /***
              * 碰牌面板
              * ***/

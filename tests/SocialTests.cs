@@ -1,0 +1,187 @@
+using System;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using Framework;
+using StandIn.Servers;
+using Xunit;
+
+namespace Tests
+{
+	// The social jobs (JOBS.md §3 E, 35-38), each through the start as the program joins it, against the
+	// stand-in server started in-process.
+	public class SocialTests : ProgramTest
+	{
+		const string MAIL = "GamePlaza_MailPanel/", FRIEND = "GamePlaza_FriendPanel/.../";
+
+		// Another player's client on the same server: a bare socket speaking the client's framing (a process
+		// holds one program), logged in as that user.
+		sealed class COtherClient : IDisposable
+		{
+			readonly TcpClient m_pcTcp = new TcpClient("127.0.0.1", (int)Framework_GFConfig.s_un32ServerPort);
+
+			public COtherClient(CUser pcUser)
+			{
+				Send((int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskLogin, pcUser.m_strName, pcUser.m_strPwd, 0, 0);
+			}
+
+			public void Send(int n32ID, params object[] arrFields)
+			{
+				var pcMsg = new CMsg(256);
+				pcMsg.SetProtocalID(n32ID);
+				foreach (object pcField in arrFields)
+				{
+					switch (pcField)
+					{
+						case string sz: pcMsg.Add(sz, Encoding.UTF8, Encoding.UTF8); break;
+						case int n: pcMsg.Add(n); break;
+						case uint un: pcMsg.Add(un); break;
+						case ulong un64: pcMsg.Add(un64); break;
+						case byte b: pcMsg.Add(b); break;
+					}
+				}
+				m_pcTcp.GetStream().Write(pcMsg.GetMsgBuffer(), 0, pcMsg.GetSize());
+			}
+
+			/// <summary>The next message of that id sent to this client (the others are skipped), read after its header.</summary>
+			public CMsg Receive(int n32ID)
+			{
+				m_pcTcp.ReceiveTimeout = 5000;
+				var arrbHeader = new byte[CMsg.s_n32MsgHeaderSize];
+				while (true)
+				{
+					ReadFull(arrbHeader);
+					var arrbBody = new byte[BitConverter.ToInt32(arrbHeader, 0) - CMsg.s_n32MsgHeaderSize];
+					ReadFull(arrbBody);
+					if (BitConverter.ToInt32(arrbHeader, 4) == n32ID)
+					{
+						var pcMsg = new CMsg(arrbBody.Length + CMsg.s_n32MsgHeaderSize);
+						pcMsg.Add(arrbBody, 0, arrbBody.Length);
+						return pcMsg;
+					}
+				}
+			}
+
+			void ReadFull(byte[] arrb)
+			{
+				for (int n = 0; n < arrb.Length; n += m_pcTcp.GetStream().Read(arrb, n, arrb.Length - n))
+				{
+				}
+			}
+
+			public void Dispose()
+			{
+				m_pcTcp.Close();
+			}
+		}
+
+		// 35: the mails are listed; viewing one reads it; claiming all credits the attachments (currencies to the
+		// purse, items to the bag); deleting all removes the read mails whose attachments are claimed.
+		[Fact]
+		public void MailListReadClaimAllAndDeleteAll()
+		{
+			CUser pcUser = Seed("alice", "pw");
+			StandInServer.State.AddMail(pcUser, "欢迎", "欢迎来到游戏", 1, 500, 2, 10).m_n32SendTime -= 7200;
+			StandInServer.State.AddMail(pcUser, "礼物", "魔法表情两个", 16, 2).m_n32SendTime -= 3600;
+			CMail pcNotice = StandInServer.State.AddMail(pcUser, "公告", "今晚停服维护");
+			LogInWithAccount("alice", "pw");
+			Run("click GamePlaza_MainPanel/GameHeadRight/MailBtn", "wait 1");
+			Assert.Equal(3, Shown().Split("MailList(Clone)").Length - 1);
+			Run("click " + MAIL + ".../MailList/View", "wait 1");
+			string szShown = Shown();
+			Assert.Contains("Des \"今晚停服维护", szShown.Substring(szShown.IndexOf("MailInfo")));
+			Assert.NotEqual(0, pcNotice.m_n32ReadTime);
+
+			Run("click " + MAIL + "MailInfo/CloseBtn", "click " + MAIL + ".../GetAll", "wait 1");
+			Assert.Equal(10500, pcUser.m_n64Gold);
+			Assert.Equal(10u, pcUser.m_un32Diamond);
+			Assert.Equal(2, pcUser.m_dictItems[16]);
+			Assert.Equal("10500", Self("Gold"));
+			Assert.Contains("已领取道具，是否去背包看看？", Shown());
+			Run("click .../Common_MsgBox/.../CancelBtn", "click " + MAIL + ".../DeleteAll", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 1");
+			Assert.DoesNotContain(pcNotice, pcUser.m_listMails);
+			Assert.Equal(2, pcUser.m_listMails.Count);
+			Assert.DoesNotContain("今晚停服维护", Shown());
+		}
+
+		// 36: the friend list; search by ID (an unknown ID shows the empty result) and ask to add; the other
+		// player accepts from their client and the lobby says so; requests to the player are accepted and refused.
+		[Fact]
+		public void FriendsListSearchAddAcceptAndRefuse()
+		{
+			CUser pcAlice = Seed("alice", "pw"), pcBob = Seed("bob", "pw"), pcCarol = Seed("carol", "pw"), pcDave = Seed("dave", "pw"), pcErin = Seed("erin", "pw");
+			pcAlice.m_setFriends.Add(pcCarol);
+			pcCarol.m_setFriends.Add(pcAlice);
+			foreach (CUser pcApplicant in new[] { pcDave, pcErin })
+			{
+				StandInServer.State.m_listFriendApplies.Add(new CFriendApply { m_pcApplicant = pcApplicant, m_pcAccepter = pcAlice, m_un32Time = (uint)StandInServer.Now() });
+			}
+			LogInWithAccount("alice", "pw");
+			Run("click GamePlaza_MainPanel/.../FriendBtn", "wait 1", "toggle " + FRIEND + "FriendListBtn on", "wait 1");
+			Assert.Contains("NameText \"carol", Shown());
+
+			Run("toggle " + FRIEND + "FriendAddBtn on", "type " + FRIEND + "Searchkuang 999", "click " + FRIEND + "SearchBtn", "wait 1");
+			Assert.NotNull(m_pcRunner.Find(FRIEND + "FriendAddPenal/Empty"));
+			Run("type " + FRIEND + "Searchkuang " + pcBob.m_un32UserID, "click " + FRIEND + "SearchBtn", "wait 1", "click " + FRIEND + "SearchInfoPanel/.../AddBtn", "wait 1");
+			using (var pcBobClient = new COtherClient(pcBob))
+			{
+				pcBobClient.Send((int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskApplyFriendList, pcAlice.m_un32UserID, pcBob.m_un32UserID, 2u);
+				Run("wait 1");
+			}
+			Assert.Contains("bob\0同意了你的好友申请", Shown());
+
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "toggle " + FRIEND + "FriendInfoBtn off", "toggle " + FRIEND + "FriendInfoBtn on", "wait 1",
+				"click " + FRIEND + "FrendInfoList/TongYiBtn", "click " + FRIEND + "FrendInfoList/JuJueBtn", "wait 1");
+			Assert.Equal(Common.Logic.EGameUseroperation.eGameUseroperation_Refuse, StandInServer.State.m_listFriendApplies.Find(a => a.m_pcApplicant == pcErin).m_eOp);
+			Run("toggle " + FRIEND + "FriendListBtn off", "toggle " + FRIEND + "FriendListBtn on", "wait 1");
+			Assert.True(pcAlice.m_setFriends.SetEquals(new[] { pcCarol, pcBob, pcDave }));
+			Assert.Equal(3, Shown().Split("FriendList(Clone)").Length - 1);
+		}
+
+		[Fact]
+		public void Explore()
+		{
+			Console.SetError(m_pcLog);
+			CUser pcAlice = Seed("alice", "pw"), pcBob = Seed("bob", "pw");
+			pcAlice.m_n64Gold = 100;
+			pcAlice.m_dictItems[16] = 1;
+			Framework_CUtils.SavePlayerPrefs("HeadToggle", true);
+			LogInWithAccount("alice", "pw");
+			string s = "";
+			try {
+			using (var pcBobClient = new COtherClient(pcBob))
+			{
+				Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/.../CreateGameRoomBtn", "wait 1", "click GamePlaza_FriendPlay/CreatePanel/CreateBtn", "wait 5");
+				CRoom pcRoom = pcAlice.m_pcRoom;
+				pcBobClient.Send((int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskCheckEnterGameHall, 0, 0u, 0ul, pcRoom.m_n32Pwd, 0u);
+				pcBobClient.Send(100002, 1u, pcBob.m_un32UserID, pcBob.m_n32VerifyCode);
+				pcBobClient.Send(100004, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
+				Run("wait 2", "click TotalMJ_MainPanel/ChatBtn", "click TotalMJ_MainPanel/ChatPanel/ExpressionArea/Image/Image/2", "wait 1");
+				CMsg m = pcBobClient.Receive(100037);
+				s += "EXPR seat=" + m.GetUInt32() + " idx=" + m.GetInt32() + "\n";
+				s += Shown();
+				Run("wait 3", "click TotalMJ_MainPanel/ChatPanel/PhraseArea/Image/Image/1", "wait 1");
+				m = pcBobClient.Receive(100038);
+				s += "PHRASE seat=" + m.GetUInt32() + " idx=" + m.GetInt32() + " text=" + m.GetStr() + "\n";
+				s += "\n=====\n" + Shown();
+				Run("click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1");
+				s += "\n=====\n" + Shown();
+				Run("click GamePlaza_UserInfo/TransparentBg/Gaming/MagicList/Viewport/Content/3", "wait 1");
+				m = pcBobClient.Receive(138);
+				s += "MAGIC type=" + m.GetByte() + " from=" + m.GetUInt32() + " to=" + m.GetUInt32() + " expr=" + m.GetUInt32() + " items16=" + pcAlice.m_dictItems[16] + "\n";
+				s += "\n=====\n" + Shown();
+				Run("click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1", "click GamePlaza_UserInfo/TransparentBg/Gaming/MagicList/Viewport/Content/3", "wait 0.2");
+				s += "\n=====\n" + Shown();
+				UnityEngine.Microphone.Heard = new[] { 0.5f, -0.25f, 0.125f };
+				UnityEngine.GameObject pcSpeek = m_pcRunner.Find("TotalMJ_MainPanel/SpeekBtn");
+				UnityEngine.EventSystems.ExecuteEvents.Execute(pcSpeek, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
+				UnityEngine.Input.PressMouseButton(0, UnityEngine.Vector3.zero);
+				Run("wait 1");
+				m = pcBobClient.Receive(100023);
+				s += "SPEEK seat=" + m.GetUInt32() + " len=" + m.GetUInt32() + " s0=" + m.GetFloat() + " s1=" + m.GetFloat() + "\n";
+			}
+			} finally {
+			System.IO.File.WriteAllText("/tmp/social/show1.txt", s + "\n-----LOG\n" + m_pcLog.ToString()); }
+		}
+	}
+}
