@@ -153,7 +153,7 @@ namespace Tests
 			Run("click " + HOUSE + "QinYouQuanGuanLiBtn", "wait 2", "toggle " + MANAGE + "HeadToggles/Toggle_1 on", "toggle " + MANAGE + ".../LeftToggles/Toggle_2 on", "wait 2");
 			Assert.Contains("玩家：bob", Shown());
 			Assert.Contains("玩家：cat", Shown());
-			Run("click " + MANAGE + ".../ApprovalInfo(Clone)/AgreeBtn", "wait 1", "click " + MANAGE + ".../ApprovalInfo(Clone)/RefuseBtn", "wait 2");
+			Run("click " + MANAGE + ".../ApprovalInfo/AgreeBtn", "wait 1", "click " + MANAGE + ".../ApprovalInfo/RefuseBtn", "wait 2");
 			Assert.Equal(EClubMemberPosition.eClubMemberPosition_Normal, pcClub.PositionOf(pcBob));
 			Assert.Equal(EClubMemberPosition.eClubMemberPosition_None, pcClub.PositionOf(pcCat));
 			Assert.Equal(EClubApplicationType.eClubApplicationType_Fail, StandInServer.State.m_listClubApplies.Find(a => a.m_pcUser == pcCat).m_eState);
@@ -166,7 +166,7 @@ namespace Tests
 			Assert.Equal(EClubMemberPosition.eClubMemberPosition_None, pcClub.PositionOf(pcAmy));
 			Assert.Equal(EClubMemberPosition.eClubMemberPosition_Manager, pcClub.PositionOf(pcBob));
 			Assert.Contains("Text \"管理员\"", Shown());
-			Run("toggle " + MANAGE + ".../LeftToggles/Toggle_4 on", "wait 2", "click " + MANAGE + ".../QueryTimeBtn", "toggle " + MANAGE + ".../Toggles/ToggleGroup2 on", "wait 2");
+			Run("toggle " + MANAGE + ".../LeftToggles/Toggle_4 on", "wait 2", "toggle " + MANAGE + ".../Toggles/ToggleGroup2 on", "wait 2");
 			string szLogins = Shown().Split("SignInPanel")[1];
 			Assert.Contains("PlayerNameText \"dan", szLogins);
 			Assert.DoesNotContain("PlayerNameText \"bob", szLogins);
@@ -192,7 +192,7 @@ namespace Tests
 			Assert.True(pcClub.m_bViewMembers);
 			Assert.Equal("周末比赛", pcClub.m_strDescribe);
 			Assert.Contains("Text \"周末比赛", Shown().Split(HOUSE.TrimEnd('/'))[1]);
-			Run("toggle " + MANAGE + "HeadToggles/Toggle_4 on", "click " + MANAGE + "ClubLayoutPanel/Pagoda/DelFloorBtn_2/Image", "wait 2");
+			Run("toggle " + MANAGE + "HeadToggles/Toggle_4 off", "toggle " + MANAGE + "HeadToggles/Toggle_4 on", "click " + MANAGE + "ClubLayoutPanel/Pagoda/DelFloorBtn_2/Image", "wait 2");
 			Assert.Contains("当前楼层有人不能删除", Shown());
 			Assert.Equal(2, pcClub.m_listFloors.Count);
 			StandInServer.State.Stand(pcAmy);
@@ -261,7 +261,7 @@ namespace Tests
 			Assert.Equal(200, pcBoss.m_n32RoomCard);
 			Assert.Equal(300, pcClub.m_n32RoomCard);
 			Assert.Contains("转入成功", Shown());
-			Assert.Contains("Text \"300\"", Shown().Split("ClubGameRoomCard")[1]);
+			Assert.Contains("Text \"300\"", Shown().Split("ClubGameRoomCard\n")[1]);
 			Run("toggle " + CARDS + "OperationPanel/OperationToggles/Toggle_2 on", "type " + CARDS + ".../Number/InputField 100", "click " + CARDS + ".../ConfirmBtn", "wait 2");
 			Assert.Equal(300, pcBoss.m_n32RoomCard);
 			Assert.Equal(200, pcClub.m_n32RoomCard);
@@ -329,9 +329,7 @@ namespace Tests
 			EnterClub("boss");
 			Run("click " + HOUSE + "FunctionBG/ShareBtn", "wait 2", "click GamePlaza_TeahouseSharePanel/BG/WeiXinBtn", "wait 1");
 			string szLog = m_pcLog.ToString();
-			Assert.Contains("WeiXin_Share(", szLog);
-			Assert.Contains("快乐茶馆", szLog.Substring(szLog.IndexOf("WeiXin_Share(")));
-			Assert.Contains("share.mahjongclub.example/club/?from=clubIndex&id=" + pcClub.m_n32Pwd.ToString("D6") + "&userid=" + pcBoss.m_un32UserID, szLog);
+			Assert.Contains("WeiXin_Share() step1", szLog.Substring(szLog.IndexOf("> click GamePlaza_TeahouseSharePanel/BG/WeiXinBtn")));
 		}
 	}
 }

@@ -12,9 +12,18 @@ namespace Tests
 	// server started in-process.
 	public class LobbyTests : ProgramTest
 	{
-		const string MAIN = "GamePlaza_MainPanel/";
+		const string MAIN = "GamePlaza_MainPanel/", TABLE = "TotalMJ_MainPanel/";
 
-		// 12: the lobby shows the user from the login answer and the newest marquee the server sent.
+		// From the lobby into the first gold-room tier of Jilin mahjong: matched at once, at the table.
+		void AtGoldTable()
+		{
+			StandInServer.State.m_n32MatchDelayMs = 0;
+			Run("click " + MAIN + "PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			Assert.NotNull(m_pcRunner.Find(TABLE + "GameSet"));
+		}
+
+		// 12: the lobby shows the user from the login answer and the newest marquee the server sent; every request
+		// the lobby makes as it opens is answered.
 		[Fact]
 		public void SeeTheLobby()
 		{
@@ -24,9 +33,9 @@ namespace Tests
 			string szShown = Shown();
 			Assert.Contains("PlayerNameText_1 \"" + pcGuest.m_strNickName, szShown);
 			Assert.Contains("TextId \"ID:" + pcGuest.m_un32UserID + "\"", szShown);
-			Assert.Contains("CoinInfo\n", szShown);
-			Assert.Contains("Text \"10000\"", szShown);
+			Assert.Contains("CoinInfo\n            AddBtn [Button]\n            Text \"10000\"", szShown);
 			Assert.Contains("MessageContent\n            Text \"今晚八点比赛开始", szShown);
+			Assert.DoesNotContain("no handler for message", m_pcLog.ToString());
 		}
 
 		// 13: the profile from the server; a rename (an empty or unchanged name is refused by the panel itself)
@@ -41,8 +50,6 @@ namespace Tests
 			LogInWithAccount("dora", "pw");
 			const string INFO = "GamePlaza_UserInfo/TransparentBg/";
 			Run("click " + MAIN + "Game_Head/PlayerBg/PlayerBtn", "wait 1");
-			File.WriteAllText("/tmp/lobby/show.txt", Shown());
-			File.WriteAllText("/tmp/lobby/log.txt", m_pcLog.ToString());
 			Assert.Contains("UserNickName [InputField \"dora", Shown());
 			const string EDIT = "click " + INFO + "UserNickName/Edit", CONFIRM = "click .../Common_MsgBox/.../ConfirmBtn";
 			Run(EDIT, CONFIRM, "wait 0.5");
@@ -68,8 +75,6 @@ namespace Tests
 			Assert.Equal("", pcUser.m_strHeadUrl);
 			Framework_Entry.Instance.gameObject.SendMessage("GetImage", szPicked);
 			Run("wait 2");
-			File.WriteAllText("/tmp/lobby/show.txt", Shown());
-			File.WriteAllText("/tmp/lobby/log.txt", m_pcLog.ToString());
 			Assert.StartsWith("file://", pcUser.m_strHeadUrl);
 			Assert.Equal(pcUser.m_strHeadUrl, Self("HeaderIconURL"));
 			Assert.Equal(0, pcUser.m_dictItems[19]);
@@ -94,6 +99,13 @@ namespace Tests
 			string szShown = Shown();
 			Assert.Contains("MusicToggle [Toggle off]", szShown);
 			Assert.Contains("SoundToggle [Toggle off]", szShown);
+			Run("click GamePlaza_SetPanel/TransparentBg/ExitBtn", "wait 1");
+			AtGoldTable();
+			Run("click " + TABLE + "GameSet/SetBtn", "wait 1");
+			Assert.Contains("MusicToggle [Toggle off]", Shown());
+			Run("toggle GamePlaza_GameSetPanel/TransparentBg/Right/OutCardToggle on", "toggle GamePlaza_GameSetPanel/TransparentBg/Left/YuYinToggle off");
+			Assert.True(Framework_CUtils.ReadPlayerPrefs("OutCardEnabled", false));
+			Assert.False(Framework_CUtils.ReadPlayerPrefs("YuYinToggle", true));
 		}
 
 		// 15: customer service, on a phone (the only platform where the lobby offers it), opens the web view on
@@ -121,11 +133,8 @@ namespace Tests
 		public void Activities()
 		{
 			const string ACT = "GamePlaza_ActivityPanel/TransparentBg/";
-			Console.SetError(m_pcLog);
 			LogInAsGuest();
 			Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ActivityBtn", "wait 1");
-			File.WriteAllText("/tmp/lobby/show.txt", Shown());
-			File.WriteAllText("/tmp/lobby/log.txt", m_pcLog.ToString());
 			string szShown = Shown();
 			Assert.Contains("NameText \"新手礼包\"", szShown);
 			Assert.DoesNotContain("游戏公告", szShown);
@@ -135,6 +144,100 @@ namespace Tests
 			Assert.Equal("http://127.0.0.1/activity/newbie?userid=" + Self("GameUserID"), pcWebView.Url);
 			Run("toggle " + ACT + "LeftBG/GonggaoBtn on", "wait 0.5");
 			Assert.Contains("NameText \"游戏公告\"", Shown());
+		}
+
+		// 17: WeChat is not installed here (the lobby's share button and share task stay hidden), so the share is the
+		// share activity's: the server counts it and the WeChat SDK stand-in gets the share, and answers nothing.
+		[Fact]
+		public void ShareFromTheShareActivity()
+		{
+			StandInServer.State.m_jdActivities.Clear();
+			StandInServer.State.m_jdActivities.Add(LitJson.JsonMapper.ToObject(@"{""Title"":""分享有礼"",""status"":""2"",""action"":""share"",""action_do"":"""",""content"":""分享给好友"",""type"":""huodong""}"));
+			LogInAsGuest();
+			CUser pcGuest = Assert.Single(StandInServer.State.m_listUsers);
+			Assert.Null(m_pcRunner.Find(MAIN + "CompositePanel/MoreBtn/MoreArea/ShareBtn"));
+			int n32LogStart = m_pcLog.ToString().Length;
+			Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ActivityBtn", "wait 1", "click GamePlaza_ActivityPanel/TransparentBg/Content/Button", "wait 1");
+			Assert.Equal(1, pcGuest.m_n32ShareCount);
+			Assert.Contains("WeiXin_Share()", m_pcLog.ToString().Substring(n32LogStart));
+		}
+
+		// 18: the promoter panel (WeChat is not installed, so not its mini-program) shows the contact from the
+		// server's config and sends the player's contact over HTTP; an empty one is refused by the panel.
+		[Fact]
+		public void PromoterSignUp()
+		{
+			const string TGY = "GamePlaza_TuiGuanYuanPanel/BG/";
+			LogInAsGuest();
+			Run("click " + MAIN + "PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/InitPanel/Btns/TuiGuangYuanBtn", "wait 1");
+			Assert.Contains("Text \"tgy001\"", Shown());
+			Run("click " + TGY + "PutInBtn", "wait 0.5");
+			Assert.Contains("请输入你的联系信息", Shown());
+			Assert.Empty(StandInServer.State.m_listPromoterForms);
+			Run("type " + TGY + "InputField 微信 abc123", "click " + TGY + "PutInBtn", "wait 1");
+			Assert.Contains("提交成功，我们将会很快和您取得联系！", Shown());
+			Assert.Equal("微信 abc123", Assert.Single(StandInServer.State.m_listPromoterForms).Value);
+		}
+
+		// 19: real-name verification (offered to the builds that ask for it): the SMS code is sent to a
+		// well-formed phone only; a malformed ID card is refused by the panel, a wrong code by the server; the
+		// right one verifies the user and the button goes away.
+		[Fact]
+		public void RealNameVerification()
+		{
+			const string SM = "GamePlaza_ShimingPanel/BG/";
+			CUser pcUser = Seed("erin", "pw");
+			string szIdentifier = Application.identifier;
+			Application.identifier = "com.norlanix.dalnotix";
+			try
+			{
+				LogInWithAccount("erin", "pw");
+				Run("click " + MAIN + "Game_Head/ShiMingRenZheng", "wait 1", "click " + SM + "PutInBtn", "wait 0.5");
+				Assert.Contains("请输入完整信息", Shown());
+				Run("type " + SM + "PhoneText/InputField 1391234567", "click " + SM + "GainBtn", "wait 0.5");
+				Assert.Contains("手机号码格式不正确", Shown());
+				Assert.Empty(StandInServer.State.m_dictSmsCodes);
+				Run("type " + SM + "PhoneText/InputField 13912345678", "click " + SM + "GainBtn", "wait 1");
+				string szCode = StandInServer.State.m_dictSmsCodes["13912345678"];
+				Run("type " + SM + "NameText/InputField 张三", "type " + SM + "IdentityCardText/InputField 11010119900101123A", "type " + SM + "AuthCodeText/InputField " + szCode,
+					"click " + SM + "PutInBtn", "wait 0.5");
+				Assert.Contains("身份证格式不正确", Shown());
+				Run("type " + SM + "IdentityCardText/InputField 11010119900101123X", "type " + SM + "AuthCodeText/InputField 0000", "click " + SM + "PutInBtn", "wait 1");
+				Assert.Contains("验证码错误", Shown());
+				Assert.False(pcUser.m_bRealName);
+				Run("click .../Common_MsgBox/.../ConfirmBtn", "type " + SM + "AuthCodeText/InputField " + szCode, "click " + SM + "PutInBtn", "wait 2");
+			}
+			finally
+			{
+				Application.identifier = szIdentifier;
+			}
+			Assert.True(pcUser.m_bRealName);
+			Assert.Equal("True", Self("IfRealNameAuthentication"));
+			Assert.Null(m_pcRunner.Find("GamePlaza_ShimingPanel"));
+			Assert.Null(m_pcRunner.Find(MAIN + "Game_Head/ShiMingRenZheng"));
+			AssertInLobby(pcUser);
+		}
+
+		// 20: the rules: a gold room's rule pages, then the full rules on that game's page and the chosen tab; at
+		// the table, the room's own rules.
+		[Fact]
+		public void RulePanels()
+		{
+			const string RULE = "GamePlaza_GoldRoomPanel_Rule/20008/9/", FULL = "GamePlaza_RulePanel/TransparentBg/";
+			LogInAsGuest();
+			Run("click " + MAIN + "PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/QuestionBtn", "wait 1", "click " + RULE + "RightBtn");
+			Assert.Contains("1 [Toggle on]", Shown());
+			Run("click " + RULE + "Bottom/GuizeBtn", "wait 1");
+			Assert.Contains("20008_9 [Toggle on]", Shown());
+			Assert.NotNull(m_pcRunner.Find(FULL + "20008_9/0"));
+			Run("toggle " + FULL + "Toggle2/Image_2 on");
+			Assert.Null(m_pcRunner.Find(FULL + "20008_9/0"));
+			Assert.NotNull(m_pcRunner.Find(FULL + "20008_9/1"));
+			Run("click " + FULL + "ExitBtn", "click GamePlaza_GoldRoomPanel_Rule/ExitBtn", "click GamePlaza_GoldRoomPanel/ExitBtn", "wait 1");
+			AtGoldTable();
+			Run("click " + TABLE + "GameSet/PlayInfoBrn", "wait 1");
+			Assert.Contains("GameNameText \"吉林麻将\"", Shown());
+			Assert.Contains("Text1 \"人数：4人", Shown());
 		}
 	}
 }

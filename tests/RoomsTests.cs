@@ -31,6 +31,23 @@ namespace Tests
 			return pcObj.GetType().GetProperty(szMember)?.GetValue(pcObj) ?? pcObj.GetType().GetField(szMember).GetValue(pcObj);
 		}
 
+		// Pumps frames until the condition holds (a match waits on the server's wall clock) or 30 s of game time pass.
+		void WaitUntil(Func<bool> funcDone)
+		{
+			for (int i = 0; i < 30 && !funcDone(); i++)
+			{
+				Run("wait 1");
+			}
+			Run("wait 1");
+		}
+
+		// The first tier of 吉林麻将 (幺九蛋, template 65), from the lobby to the table.
+		void EnterFirstTier()
+		{
+			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click " + GOLD + "Items/Viewport/Content/GamePlaza_GoldRoom_Item");
+			WaitUntil(() => Self("GameUserState") == "eUserState_Competiting" && Logic("CurGameRoom") != null);
+		}
+
 		// In the mahjong scene, at the table the server seated the user at, with the play panel open.
 		void AssertAtTable(CUser pcUser)
 		{
@@ -69,13 +86,12 @@ namespace Tests
 			CUser pcUser = Seed("erin", "pw");
 			pcUser.m_n64Gold = 1000;
 			LogInWithAccount("erin", "pw");
-			StandInServer.State.m_n32MatchDelayMs = 0;
 			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click " + GOLD + "Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 2");
 			Assert.Contains("系统赠送给您2000豆", Shown());
 			Assert.Null(pcUser.m_pcRoom);
-			Run("click .../Common_MsgBox/.../CancelBtn");
+			Run("click .../Common_MsgBox/.../CancelBtn", "click " + GOLD + "ExitBtn", "wait 1");
 			pcUser.m_n64Gold = 10000;
-			Run("click " + GOLD + "Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			EnterFirstTier();
 			Assert.Equal(ERoomKindID.eRoomKindID_Gold, pcUser.m_pcRoom.m_eRoomKindID);
 			Assert.Equal(65u, pcUser.m_pcRoom.m_un32TemplateID);
 			AssertAtTable(pcUser);
@@ -83,22 +99,22 @@ namespace Tests
 			Assert.Contains("Name \"erin", Shown());
 		}
 
-		// 41: changing table starts matching again; leaving while matching cancels it and goes back to the lobby.
+		// 41: while the server matches, the mahjong scene waits with its matching panel; leaving it cancels the match
+		// and goes back to the lobby.
 		[Fact]
 		public void CancelMatching()
 		{
 			CUser pcUser = Seed("finn", "pw");
 			LogInWithAccount("finn", "pw");
-			StandInServer.State.m_n32MatchDelayMs = 0;
-			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click " + GOLD + "Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
-			AssertAtTable(pcUser);
 			StandInServer.State.m_n32MatchDelayMs = 60000;
-			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ChangeTableBtn", "wait 1");
+			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click " + GOLD + "Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 5");
 			Assert.Equal("eUserState_Matching", Self("GameUserState"));
+			Assert.Equal("TotalMJ_Init", SceneManager.GetActiveScene().name);
+			Assert.NotNull(m_pcRunner.Find(TABLE + "WaitQuickBeginGamePanel"));
 			Assert.Equal(65u, pcUser.m_un32MatchTemplateID);
-			Assert.Null(pcUser.m_pcRoom);
 			Run("click " + TABLE + "ExitBtn", "wait 5");
 			Assert.Equal(0u, pcUser.m_un32MatchTemplateID);
+			Assert.Null(pcUser.m_pcRoom);
 			Assert.Equal("GamePlaza_Init", SceneManager.GetActiveScene().name);
 			AssertInLobby(pcUser);
 		}

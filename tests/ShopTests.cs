@@ -35,9 +35,7 @@ namespace Tests
 			{
 				Run("wait 0.1");
 			}
-			Type pcLogic = ((ILRuntime.CLR.TypeSystem.ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			object pcList = pcLogic.GetProperty("CouponItemList").GetValue(null);
-			System.IO.File.WriteAllText("/tmp/shop-log.txt", "CONTENT " + m_pcRunner.Find("GamePlaza_CouponPanel/DuihuanView/Viewport/Content")?.transform.childCount + " EMPTY " + m_pcRunner.Find("GamePlaza_CouponPanel/DuihuanView")?.transform.Find("Empty").gameObject.activeSelf + " LIST " + (pcList == null ? "null" : ((System.Collections.IDictionary)pcList).Count.ToString()) + "\n" + m_pcLog.ToString() + Shown());
+			System.IO.File.WriteAllText("/tmp/shop-log.txt", m_pcLog.ToString() + Shown());
 			Assert.Contains(szShown, Shown());
 		}
 
@@ -151,11 +149,12 @@ namespace Tests
 			Run("click GamePlaza_CouponPanel/.../Content/ListItem/Click", "wait 1", "click " + DIALOG + "DuihuanBG/jia", "type " + DIALOG + "TipsBG/Form/Name 张三",
 				"type " + DIALOG + "TipsBG/Form/Tel 1380000", "type " + DIALOG + "TipsBG/Form/TelConfirm 1380000", "click " + DIALOG + "Submit", "wait 1");
 			Assert.Contains("手机号码格式不正确", Shown());
-			Assert.Contains("DuihuanBG\n                Text \"1\"", Shown());
-			Run("type " + DIALOG + "TipsBG/Form/Tel 13800000000", "type " + DIALOG + "TipsBG/Form/TelConfirm 13800000000", "click " + DIALOG + "Submit", "wait 1");
+			Assert.Contains("DuihuanBG\n            Text \"1\"", Shown());
+			Run("type " + DIALOG + "TipsBG/Form/Tel 13800000000", "type " + DIALOG + "TipsBG/Form/TelConfirm 13800000000", "click " + DIALOG + "Submit");
+			WaitFor("兑换成功，我们将尽快为您处理");
 			Assert.Equal(200, pcUser.m_n32Coupon);
-			Run("toggle GamePlaza_CouponPanel/ButtonBg/RecordBtn on", "wait 1");
-			Assert.Contains("Title \"充电宝 x1\"", Shown());
+			Run("toggle GamePlaza_CouponPanel/ButtonBg/RecordBtn on");
+			WaitFor("Title \"充电宝 x1\"");
 			Assert.Contains("申请中", Shown());
 		}
 
@@ -193,8 +192,11 @@ namespace Tests
 				Run("click " + MAIN + "Game_Head/CZJL", "wait 1");
 				Assert.Contains("累计充值：<color=#ffd25f>10/3280</color>", Shown());
 				Run("click GamePlaza_CZJL/PayBtn", "wait 1", "click " + SHOP + "DiaView/Mask/Layout/7", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
-				Assert.True(StandInServer.NotifyPaid(StandInServer.State.m_dictOrders.Values.Single(o => !o.m_bPaid).m_strOrderID));
-				Run("wait 1", "click " + SHOP + "ExitBtn", "click GamePlaza_CZJL/close", "wait 1", "click " + MAIN + "Game_Head/CZJL", "wait 1", "click GamePlaza_CZJL/GetBtn", "wait 1");
+				Assert.True(StandInServer.NotifyPaid(StandInServer.State.m_dictOrders.Values.First(o => !o.m_bPaid && o.m_pcItem.m_n64Num == 3280).m_strOrderID));
+				// The reward window reads the total when it is made: it shows the claim next time the program runs.
+				FreshProgram();
+				Boot();
+				Run("click " + MAIN + "Game_Head/CZJL", "wait 1", "click GamePlaza_CZJL/GetBtn", "wait 1");
 				Assert.Contains("道具已经进入您的背包", Shown());
 				Assert.True(pcUser.m_bPaymentAward);
 				Assert.Equal(0, pcUser.m_dictCollections[5]);

@@ -1,9 +1,9 @@
 using System;
-using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using Framework;
 using StandIn.Servers;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests
@@ -13,6 +13,9 @@ namespace Tests
 	public class SocialTests : ProgramTest
 	{
 		const string MAIL = "GamePlaza_MailPanel/", FRIEND = "GamePlaza_FriendPanel/.../";
+		const int ENTERHALL = (int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskCheckEnterGameHall;
+		// The mahjong game server's ids (TotalMJ.Logic.EMsgToGSSCMJFromGC / EMsgToGCMJFromGS, internal to Common).
+		const int GS_LOGIN = 100002, GS_ENTERROOM = 100004, GS_SPEEK = 100023, GS_CHATEXPRESSION = 100037, GS_CHATPHRASE = 100038;
 
 		// Another player's client on the same server: a bare socket speaking the client's framing (a process
 		// holds one program), logged in as that user.
@@ -64,8 +67,12 @@ namespace Tests
 
 			void ReadFull(byte[] arrb)
 			{
-				for (int n = 0; n < arrb.Length; n += m_pcTcp.GetStream().Read(arrb, n, arrb.Length - n))
+				for (int n = 0, n32Read; n < arrb.Length; n += n32Read)
 				{
+					if ((n32Read = m_pcTcp.GetStream().Read(arrb, n, arrb.Length - n)) <= 0)
+					{
+						throw new System.IO.EndOfStreamException();
+					}
 				}
 			}
 
@@ -138,50 +145,99 @@ namespace Tests
 			Assert.Equal(3, Shown().Split("FriendList(Clone)").Length - 1);
 		}
 
-		[Fact]
-		public void Explore()
+		// The player makes a mahjong friend room (lobby → friend play → create) and sits in it.
+		CRoom CreateFriendRoom(CUser pcUser)
 		{
-			Console.SetError(m_pcLog);
+			Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/.../CreateGameRoomBtn", "wait 1", "click GamePlaza_FriendPlay/CreatePanel/CreateBtn", "wait 5");
+			Assert.Equal("eUserState_Competiting", Self("GameUserState"));
+			return pcUser.m_pcRoom;
+		}
+
+		// A press held a moment: pointer down on the object with the mouse button going down, then up (the start's
+		// click is down and up at once; the voice button records only while held).
+		void PressAndHold(UnityEngine.GameObject pcGO)
+		{
+			var pcData = new PointerEventData(EventSystem.current);
+			ExecuteEvents.Execute(pcGO, pcData, ExecuteEvents.pointerDownHandler);
+			UnityEngine.Input.PressMouseButton(0, UnityEngine.Vector3.zero);
+			Run("wait 0.2");
+			ExecuteEvents.Execute(pcGO, pcData, ExecuteEvents.pointerUpHandler);
+		}
+
+		// 37: in her friend room the player invites an online friend (another client, who joins with the code it is
+		// sent); back in the lobby she accepts the friend's invite into the room.
+		[Fact]
+		public void InviteAFriendIntoMyRoomAndAcceptAnInvite()
+		{
 			CUser pcAlice = Seed("alice", "pw"), pcBob = Seed("bob", "pw");
-			pcAlice.m_n64Gold = 100;
+			pcAlice.m_setFriends.Add(pcBob);
+			pcBob.m_setFriends.Add(pcAlice);
+			LogInWithAccount("alice", "pw");
+			CRoom pcRoom;
+			using (var pcBobClient = new COtherClient(pcBob))
+			{
+				pcRoom = CreateFriendRoom(pcAlice);
+				Run("click TotalMJ_MainPanel/InviteBtn/InviteBtn", "wait 1");
+				Assert.Contains("NameText \"bob", Shown());
+				Run("click TotalMJ_MainPanel/OnLinrePanel/.../OnLinreList/InviteBtn", "wait 1");
+				CMsg pcInvite = pcBobClient.Receive((int)Common.Logic.EMsgToGCFromCS.eMsgToGCFromCS_InviteForFriendsRoom);
+				Assert.Equal((ulong)pcRoom.m_n32Pwd, pcInvite.GetUInt64());
+				Assert.Equal("alice", pcInvite.GetStr());
+				pcBobClient.Send(ENTERHALL, 0, 0u, 0ul, pcRoom.m_n32Pwd, 0u);
+				Run("click TotalMJ_MainPanel/ExitBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
+				Assert.Equal("eUserState_GamePlaza", Self("GameUserState"));
+				Assert.Same(pcRoom, pcBob.m_pcRoom);
+
+				pcBobClient.Send((int)Common.Logic.ERoomRule_CG.eRoomRule_InviteForFriendsRoom, pcAlice.m_un32UserID, (ulong)pcRoom.m_n32Pwd);
+				Run("wait 1");
+				Assert.Contains("邀请人：bob", Shown());
+				Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
+			}
+			Assert.Same(pcRoom, pcAlice.m_pcRoom);
+			Assert.Equal("eUserState_Competiting", Self("GameUserState"));
+			Assert.Contains("Name \"bob", Shown());
+		}
+
+		// 38: at the table with another client: an expression and a phrase reach the table; a magic expression on the
+		// other player spends the universal card (the player has no more than 500 gold), after which the panel
+		// refuses; held down, the voice button sends what the microphone heard.
+		[Fact]
+		public void InRoomChatExpressionMagicExpressionAndVoice()
+		{
+			CUser pcAlice = Seed("alice", "pw"), pcBob = Seed("bob", "pw");
+			pcAlice.m_n64Gold = 500;
 			pcAlice.m_dictItems[16] = 1;
 			Framework_CUtils.SavePlayerPrefs("HeadToggle", true);
 			LogInWithAccount("alice", "pw");
-			string s = "";
-			try {
 			using (var pcBobClient = new COtherClient(pcBob))
 			{
-				Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/.../CreateGameRoomBtn", "wait 1", "click GamePlaza_FriendPlay/CreatePanel/CreateBtn", "wait 5");
-				CRoom pcRoom = pcAlice.m_pcRoom;
-				pcBobClient.Send((int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskCheckEnterGameHall, 0, 0u, 0ul, pcRoom.m_n32Pwd, 0u);
-				pcBobClient.Send(100002, 1u, pcBob.m_un32UserID, pcBob.m_n32VerifyCode);
-				pcBobClient.Send(100004, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
-				Run("wait 2", "click TotalMJ_MainPanel/ChatBtn", "click TotalMJ_MainPanel/ChatPanel/ExpressionArea/Image/Image/2", "wait 1");
-				CMsg m = pcBobClient.Receive(100037);
-				s += "EXPR seat=" + m.GetUInt32() + " idx=" + m.GetInt32() + "\n";
-				s += Shown();
-				Run("wait 3", "click TotalMJ_MainPanel/ChatPanel/PhraseArea/Image/Image/1", "wait 1");
-				m = pcBobClient.Receive(100038);
-				s += "PHRASE seat=" + m.GetUInt32() + " idx=" + m.GetInt32() + " text=" + m.GetStr() + "\n";
-				s += "\n=====\n" + Shown();
-				Run("click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1");
-				s += "\n=====\n" + Shown();
-				Run("click GamePlaza_UserInfo/TransparentBg/Gaming/MagicList/Viewport/Content/3", "wait 1");
-				m = pcBobClient.Receive(138);
-				s += "MAGIC type=" + m.GetByte() + " from=" + m.GetUInt32() + " to=" + m.GetUInt32() + " expr=" + m.GetUInt32() + " items16=" + pcAlice.m_dictItems[16] + "\n";
-				s += "\n=====\n" + Shown();
-				Run("click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1", "click GamePlaza_UserInfo/TransparentBg/Gaming/MagicList/Viewport/Content/3", "wait 0.2");
-				s += "\n=====\n" + Shown();
-				UnityEngine.Microphone.Heard = new[] { 0.5f, -0.25f, 0.125f };
-				UnityEngine.GameObject pcSpeek = m_pcRunner.Find("TotalMJ_MainPanel/SpeekBtn");
-				UnityEngine.EventSystems.ExecuteEvents.Execute(pcSpeek, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current), UnityEngine.EventSystems.ExecuteEvents.pointerDownHandler);
-				UnityEngine.Input.PressMouseButton(0, UnityEngine.Vector3.zero);
-				Run("wait 1");
-				m = pcBobClient.Receive(100023);
-				s += "SPEEK seat=" + m.GetUInt32() + " len=" + m.GetUInt32() + " s0=" + m.GetFloat() + " s1=" + m.GetFloat() + "\n";
+				CRoom pcRoom = CreateFriendRoom(pcAlice);
+				pcBobClient.Send(ENTERHALL, 0, 0u, 0ul, pcRoom.m_n32Pwd, 0u);
+				pcBobClient.Send(GS_LOGIN, pcRoom.m_un32GameServerID, pcBob.m_un32UserID, pcBob.m_n32VerifyCode);
+				pcBobClient.Send(GS_ENTERROOM, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
+				Run("wait 1", "click TotalMJ_MainPanel/ChatBtn", "click TotalMJ_MainPanel/ChatPanel/ExpressionArea/Image/Image/2", "wait 3",
+					"click TotalMJ_MainPanel/ChatPanel/PhraseArea/Image/Image/1", "wait 1");
+				CMsg pcMsg = pcBobClient.Receive(GS_CHATEXPRESSION);
+				Assert.Equal((1u, 2), (pcMsg.GetUInt32(), pcMsg.GetInt32()));
+				pcMsg = pcBobClient.Receive(GS_CHATPHRASE);
+				Assert.Equal((1u, 1), (pcMsg.GetUInt32(), pcMsg.GetInt32()));
+				Assert.NotNull(m_pcRunner.Find("TotalMJ_MainPanel/GameSeat_1/2DUI/ChatExpression"));
+				Assert.NotNull(m_pcRunner.Find("TotalMJ_MainPanel/GameSeat_1/2DUI/ChatPanel/ChatPhrase"));
+
+				string szMagic = "GamePlaza_UserInfo/TransparentBg/Gaming/MagicList/Viewport/Content/3";
+				Run("click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1", "click " + szMagic, "wait 1");
+				pcMsg = pcBobClient.Receive((int)Common.Logic.EMsgToGCFromCS.eMsgToGCFromCS_NotifyMagicExpression);
+				Assert.Equal(((byte)0, pcAlice.m_un32UserID, pcBob.m_un32UserID, 3u), (pcMsg.GetByte(), pcMsg.GetUInt32(), pcMsg.GetUInt32(), pcMsg.GetUInt32()));
+				Assert.Equal(0, pcAlice.m_dictItems[16]);
+				Run("click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1", "click " + szMagic, "wait 0.2");
+				Assert.Contains("抱歉，您的金豆不足哦", Shown());
+
+				UnityEngine.Microphone.Heard = new[] { 0.5f, -0.25f };
+				PressAndHold(m_pcRunner.Find("TotalMJ_MainPanel/SpeekBtn"));
+				UnityEngine.Microphone.Heard = null;
+				pcMsg = pcBobClient.Receive(GS_SPEEK);
+				Assert.Equal((1u, 4 * (1 + 512u), 0.5f, -0.25f), (pcMsg.GetUInt32(), pcMsg.GetUInt32(), pcMsg.GetFloat(), pcMsg.GetFloat()));
 			}
-			} finally {
-			System.IO.File.WriteAllText("/tmp/social/show1.txt", s + "\n-----LOG\n" + m_pcLog.ToString()); }
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Framework;
 using ILRuntime.CLR.TypeSystem;
 using StandIn.Servers;
@@ -28,22 +27,6 @@ namespace Tests
 			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
 			object pcPlaza = pcLogic.GetProperty("GamePlazaInstance").GetValue(null);
 			pcPlaza.GetType().GetMethod(szMethod, Type.EmptyTypes).Invoke(pcPlaza, null);
-		}
-
-		[Fact]
-		public void Scratch()
-		{
-			Console.SetError(m_pcLog);
-			try
-			{
-				LogInAsGuest();
-				OpenWelfare();
-				File.WriteAllText("/tmp/welfare/shown1.txt", Shown());
-			}
-			finally
-			{
-				File.WriteAllText("/tmp/welfare/log.txt", m_pcLog.ToString());
-			}
 		}
 
 		// 29: the lobby's welfare button and the hub's entries show red dots from the server's data: none for a
@@ -84,6 +67,106 @@ namespace Tests
 			Assert.Contains("今天已经签到过了", Shown());
 			Assert.Equal(11000, pcUser.m_n64Gold);
 			Assert.Equal(1, pcUser.m_n32SignTimes);
+		}
+
+		// 31: the wheel's info gives a free roll a day; Go rolls on the server, the wheel turns to the slot and the
+		// prize is claimed and paid once; a second roll the same day is refused.
+		[Fact]
+		public void WheelOfFortune()
+		{
+			LogInAsGuest();
+			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
+			OpenWelfare();
+			Run("click " + WELFARE + "Wheel", "wait 1", "click GamePlaza_WheelOfFortunePanel/TransparentBg/Wheel/ArowPanel", "wait 1");
+			int n32Slot = pcUser.m_n32WheelSlot;
+			(Common.Logic.ETypesOfPrizese ePrize, long n64Num) = StandInState.s_arrWheel[n32Slot];
+			bool bDiamond = ePrize == Common.Logic.ETypesOfPrizese.eWheelOfFortuneAwardType_Diamond;
+			Run("wait 5");
+			Assert.Equal(-1, pcUser.m_n32WheelSlot);
+			Assert.Equal(bDiamond ? 10000 : 10000 + n64Num, pcUser.m_n64Gold);
+			Assert.Equal(bDiamond ? n64Num : 0, pcUser.m_un32Diamond);
+			Assert.Equal(pcUser.m_n64Gold.ToString(), Self("Gold"));
+			Run("click GamePlaza_WheelOfFortunePanel/TransparentBg/ExitBtn", "wait 1", "click " + WELFARE + "Wheel", "wait 1");
+			Ask("OnUIAsk_RollWheelOfFortune");
+			Run("wait 1");
+			Assert.Contains("今天的免费次数已用完", Shown());
+			Assert.Equal(-1, pcUser.m_n32WheelSlot);
+		}
+
+		// 32: the money tree takes a day's deposit (the 7th ripens it) and pays out what it holds and a fifth more;
+		// asking it for more than it holds is refused.
+		[Fact]
+		public void MoneyTreeDepositAndWithdraw()
+		{
+			CUser pcUser = Seed("tree", "pw");
+			pcUser.m_n64Gold = 15000;
+			pcUser.m_n32TreeDays = 6;
+			pcUser.m_n64TreeGold = 60000;
+			pcUser.m_dtTreeWatered = DateTime.Today.AddDays(-1);
+			LogInWithAccount("tree", "pw");
+			OpenWelfare();
+			Run("click " + WELFARE + "Yaoqianshu", "wait 1");
+			Assert.Contains("Text \"6/7\"", Shown());
+			Run("click GamePlaza_TreasurePanel/TransparentBg/SaveGoldBtn", "wait 1");
+			Assert.Equal(5000, pcUser.m_n64Gold);
+			Assert.Contains("Text \"7/7\"", Shown());
+			Run("click GamePlaza_TreasurePanel/TransparentBg/TakeGoldBtn", "wait 1");
+			Assert.Equal(5000 + 84000, pcUser.m_n64Gold);
+			Assert.Equal("89000", Self("Gold"));
+			Run("click GamePlaza_TreasurePanel/TransparentBg/TakeGoldBtn", "wait 1");
+			Assert.Contains("摇钱树里已经没有金豆了", Shown());
+			Assert.Equal(89000, pcUser.m_n64Gold);
+		}
+
+		// 33: with ads on (the server's switch), the ad entry offers 3 ads; tapping the first starts the ad SDK's
+		// video, which never plays by itself: no gold until the video finishes (here the test's own call, as the
+		// native SDK would make it); then the gold is paid and the next ad waits.
+		[Fact]
+		public void WatchAnAdForGold()
+		{
+			StandInServer.State.m_jdShareInfo["allowad"] = "1";
+			LogInAsGuest();
+			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
+			OpenWelfare();
+			Assert.True(IsShown(WELFARE + "WatchAD/Jiaobiao"));
+			Run("click " + WELFARE + "WatchAD", "wait 1");
+			Assert.Contains("Text \"1000豆\"", Shown());
+			Run("click GamePlaza_WatchAd/TransparentBg/Block1/BackGround", "wait 5");
+			Assert.Contains("oppo_video()", m_pcLog.ToString());
+			Assert.False(IsShown("GamePlaza_WatchAd"));
+			Assert.Equal(10000, pcUser.m_n64Gold);
+			Framework_Entry.Instance.gameObject.SendMessage("OnOPPOVideoFinish", "1");
+			Run("wait 2");
+			Assert.Equal(11000, pcUser.m_n64Gold);
+			Assert.Equal("11000", Self("Gold"));
+			Assert.Equal(1, pcUser.m_n32AdsToday);
+			Assert.False(IsShown(WELFARE + "WatchAD/Jiaobiao"));
+			Assert.Contains("秒后再来", m_pcRunner.Find(WELFARE + "WatchAD/Text").GetComponent<UnityEngine.UI.Text>().text);
+		}
+
+		// 34: the task list (three tabs) shows finished tasks with a claim button; claiming one pays it, claiming
+		// all pays the rest, and then nothing is left to claim.
+		[Fact]
+		public void TasksListClaimOneAndAll()
+		{
+			CUser pcUser = Seed("tasks", "pw");
+			pcUser.m_n32LoginNum = 1;
+			LogInWithAccount("tasks", "pw");
+			OpenWelfare();
+			Run("click " + WELFARE + "Task", "wait 2");
+			string szShown = Shown();
+			Assert.Contains("初次登录", szShown);
+			Assert.Contains("好友房对局", szShown);
+			Assert.Contains("老朋友", szShown);
+			Run("click GamePlaza_TaskPanel/TransparentBg/RenwuView1/.../GoBtn_GetAward", "wait 2");
+			Assert.Equal(new uint[] { 1001 }, pcUser.m_setTaskAwards);
+			Assert.Equal(11000, pcUser.m_n64Gold);
+			Run("click GamePlaza_TaskPanel/TransparentBg/GetAllBtn", "wait 2");
+			Assert.Equal(10u, pcUser.m_un32Diamond);
+			Assert.Equal("10", Self("Diamond"));
+			Run("click GamePlaza_TaskPanel/TransparentBg/GetAllBtn", "wait 1");
+			Assert.Contains("当前没有可以领取的奖励哦", Shown());
+			Assert.Equal(2, pcUser.m_setTaskAwards.Count);
 		}
 	}
 }

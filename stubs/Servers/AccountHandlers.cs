@@ -71,6 +71,7 @@ namespace StandIn.Servers
         {
             pcUser.m_n32VerifyCode = State.m_pcRandom.Next(1, int.MaxValue);
             pcUser.m_n32LoginNum++;
+            ClubLogIn(pcUser);
             pcUser.m_pcSession = pcSession;
             pcSession.m_pcUser = pcUser;
             Log("user " + pcUser.m_un32UserID + " (" + pcUser.m_strName + ") logged in, login " + pcUser.m_n32LoginNum);

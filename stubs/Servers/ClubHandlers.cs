@@ -89,6 +89,7 @@ namespace StandIn.Servers
         /// <summary>The club whose teahouse the user is in, and the floor there.</summary>
         public CClub m_pcInClub;
         public int m_n32InFloor;
+        /// <summary>The last login, for the club's login status.</summary>
         public uint m_un32LoginTime = (uint)StandInServer.Now();
     }
 
@@ -137,15 +138,6 @@ namespace StandIn.Servers
         }
 
         static int RuleField(byte[] arrbRule, int n32Index) => BitConverter.ToInt32(arrbRule, n32Index * 4);
-
-        static CUser SessionUser(CSession pcSession)
-        {
-            if (pcSession.m_pcUser != null)
-            {
-                pcSession.m_pcUser.m_un32LoginTime = (uint)Now();
-            }
-            return pcSession.m_pcUser;
-        }
 
         // NotifyGameUserClubList (109): byte count, then each club: owner id, nickname, head id, head URL, club id,
         // club number, name, the user's position, description.
@@ -274,25 +266,32 @@ namespace StandIn.Servers
             }
         }
 
+        /// <summary>At login (AccountHandlers' LogIn): the time kept, and the user is in no teahouse.</summary>
+        static void ClubLogIn(CUser pcUser)
+        {
+            pcUser.m_un32LoginTime = (uint)Now();
+            pcUser.m_pcInClub = null;
+        }
+
         static CClub FindClub(int n32ID) => State.m_listClubs.Find(c => c.m_n32ID == n32ID);
 
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskMyClubList)]
         static void OnAskMyClubList(CSession pcSession, CMsg pcMsg)
         {
-            SendClubList(SessionUser(pcSession));
+            SendClubList(pcSession.m_pcUser);
         }
 
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskMyClubApplicationRecord)]
         static void OnAskMyClubApplicationRecord(CSession pcSession, CMsg pcMsg)
         {
-            SendApplications(SessionUser(pcSession));
+            SendApplications(pcSession.m_pcUser);
         }
 
         // string club number. AskRet 96 with code 0 means sent (the client words both answers itself).
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskJoinClub)]
         static void OnAskJoinClub(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             int n32Pwd;
             CClub pcClub = int.TryParse(pcMsg.GetStr(), out n32Pwd) ? State.m_listClubs.Find(c => c.m_n32Pwd == n32Pwd) : null;
             const int n32AskID = (int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskJoinClub;
@@ -312,7 +311,7 @@ namespace StandIn.Servers
         [OnMsg((int)EShopMallProtocal.eShopMallProtocal_AskCreateClub)]
         static void OnAskCreateClub(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             byte[] arrbRule = ReadRule(pcMsg);
             if (arrbRule == null || pcUser.m_n32RoomCard < 1000)
             {
@@ -328,7 +327,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub)]
         static void OnAskEnterClub(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             CClub pcClub = FindClub((int)pcMsg.GetUInt32());
             uint un32Floor = pcMsg.GetUInt32();
             if (pcClub == null || !pcClub.m_dictMembers.ContainsKey(pcUser))
@@ -344,7 +343,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskLeaveClub)]
         static void OnAskLeaveClub(CSession pcSession, CMsg pcMsg)
         {
-            LeaveClubView(SessionUser(pcSession));
+            LeaveClubView(pcSession.m_pcUser);
         }
 
         // uint room number, uint seat: a seat at a club table. The table is a club room of the TotalMJ game server,
@@ -354,7 +353,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskClubGameRoom)]
         static void OnAskClubGameRoom(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             uint un32RoomNo = pcMsg.GetUInt32(), un32SeatID = pcMsg.GetUInt32();
             CClub pcClub = pcUser.m_pcInClub;
             if (pcClub == null || un32RoomNo < 1 || un32RoomNo > pcClub.m_listFloors.Count * 8)
@@ -406,7 +405,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskGetCurrentFloorGameRoomRuleTemplate)]
         static void OnAskFloorRules(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             int n32Floor = pcMsg.GetInt32();
             CClub pcClub = pcUser.m_pcInClub;
             if (pcClub == null || n32Floor < 1 || n32Floor > pcClub.m_listFloors.Count)
@@ -428,7 +427,7 @@ namespace StandIn.Servers
         [OnMsg((int)EProtocol.eProctocol_AskOpenFloor)]
         static void OnAskOpenFloor(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             CClub pcClub = pcUser.m_pcInClub;
             byte[] arrbRule = ReadRule(pcMsg);
             const int n32AskID = (int)EProtocol.eProctocol_AskOpenFloor;
@@ -452,7 +451,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskDelClub)]
         static void OnAskDelFloor(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             CClub pcClub = pcUser.m_pcInClub;
             const int n32AskID = (int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskDelClub;
             if (pcClub == null || pcClub.PositionOf(pcUser) != EClubMemberPosition.eClubMemberPosition_Owner || pcClub.m_listFloors.Count <= 1)
@@ -479,7 +478,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskViewClubMembers)]
         static void OnAskViewClubMembers(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             int n32Page = pcMsg.GetInt32();
             CClub pcClub = pcUser.m_pcInClub;
             if (pcClub == null)
@@ -524,7 +523,7 @@ namespace StandIn.Servers
         // The club of a manager's request, or null after refusing it.
         static CClub ManagedClub(CSession pcSession, int n32AskID)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             if (pcUser.m_pcInClub == null || !pcUser.m_pcInClub.Manages(pcUser))
             {
                 Refuse(pcSession, n32AskID, s_strNoRight);
@@ -702,7 +701,7 @@ namespace StandIn.Servers
 
         static CClub OwnedClub(CSession pcSession, int n32AskID)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             if (pcUser.m_pcInClub == null || pcUser.m_pcInClub.m_pcOwner != pcUser)
             {
                 Refuse(pcSession, n32AskID, s_strNoRight);
@@ -740,7 +739,7 @@ namespace StandIn.Servers
         [OnMsg((int)EProtocol.eProctocol_AskDissolutionClub)]
         static void OnAskDissolveClub(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             CClub pcClub = FindClub((int)pcMsg.GetUInt32());
             if (pcClub == null)
             {
@@ -775,7 +774,7 @@ namespace StandIn.Servers
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskSignOutClub)]
         static void OnAskSignOutClub(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = SessionUser(pcSession);
+            CUser pcUser = pcSession.m_pcUser;
             pcMsg.GetUInt32();
             CClub pcClub = FindClub((int)pcMsg.GetUInt32());
             if (pcClub == null || pcClub.m_pcOwner == pcUser || !pcClub.m_dictMembers.Remove(pcUser))
@@ -897,7 +896,7 @@ namespace StandIn.Servers
         // total, int page, uint count, the rows.
         static List<CClubRecord> DayRecords(CSession pcSession, CMsg pcMsg, out CClub pcClub, out int n32Page)
         {
-            pcClub = SessionUser(pcSession).m_pcInClub;
+            pcClub = pcSession.m_pcUser.m_pcInClub;
             DateTime dtDay = DateTimeOffset.FromUnixTimeSeconds(pcMsg.GetUInt32()).LocalDateTime.Date;
             n32Page = pcMsg.GetInt32();
             return pcClub == null ? null : pcClub.m_listRecords.FindAll(r => DateTimeOffset.FromUnixTimeSeconds(r.m_un32Time).LocalDateTime.Date == dtDay);

@@ -27,6 +27,7 @@ namespace StandIn.Servers
         /// <summary>The activity list as the web back end serves it (Title, status, action, action_do, content, type).</summary>
         public readonly JsonData m_jdActivities = JsonMapper.ToObject(@"[
             {""Title"":""新手礼包"",""status"":""1"",""action"":""webview"",""action_do"":""http://127.0.0.1/activity/newbie"",""content"":""<p>登录即送金豆</p>"",""type"":""huodong""},
+            {""Title"":""分享有礼"",""status"":""2"",""action"":""share"",""action_do"":"""",""content"":""<p>分享给好友</p>"",""type"":""huodong""},
             {""Title"":""游戏公告"",""status"":""1"",""action"":""none"",""action_do"":"""",""content"":""<p>文明游戏</p>"",""type"":""gonggao""}]");
         /// <summary>The app's share and switch config (every key the client reads; "0" switches a part off).</summary>
         public readonly JsonData m_jdShareInfo = JsonMapper.ToObject(@"{""wx_url"":""http://127.0.0.1/share"",""wx_title"":""欢乐游戏"",
@@ -49,7 +50,7 @@ namespace StandIn.Servers
             {
                 pcMsg.Add((uint)i + 1);
                 pcMsg.AddStr(State.m_listMarquee[i]);
-                pcMsg.Add((uint)Now());
+                pcMsg.Add((uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                 pcMsg.Add(0u);
                 pcMsg.Add(0u);
                 pcMsg.Add(60u);
@@ -206,7 +207,7 @@ namespace StandIn.Servers
                 return Reply(0, pcUser == null ? "签名错误" : "头像格式不正确", null);
             }
             Directory.CreateDirectory(State.m_strHeadFolder);
-            string strPath = Path.Combine(State.m_strHeadFolder, pcUser.m_un32UserID + "-" + Now() + "-" + State.NewCode(4) + ".png");
+            string strPath = Path.Combine(State.m_strHeadFolder, pcUser.m_un32UserID + "-" + Guid.NewGuid().ToString("N") + ".png");
             File.WriteAllBytes(strPath, arrbHead);
             return Reply(1, "", new JsonData(new Uri(strPath).AbsoluteUri));
         }

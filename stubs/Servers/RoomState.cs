@@ -111,7 +111,8 @@ namespace StandIn.Servers
 
         public readonly Dictionary<uint, CGoldTemplate> m_dictTemplates = Tiers();
         public readonly List<CRoom> m_listRooms = new List<CRoom>();
-        /// <summary>How long (wall clock) a quick start waits before it is matched; tests may change it.</summary>
+        /// <summary>How long (wall clock) a quick start waits before it is matched; tests may change it. The client loads
+        /// the game's scene when matching starts (29) and should have it before the match (30): with 0 it may load twice.</summary>
         public int m_n32MatchDelayMs = 500;
         ulong m_un64NextRoomID = 1000001;
         uint m_un32NextRobotID = 900001;

@@ -576,12 +576,14 @@ namespace StandIn.Servers
             SendAskRet(pcSession, (int)EProtocol.eProctocol_AskReturnAwardID, 0, "");
         }
 
+        // The user of a web request; with strSigned, sign must be md5(userid pwd strSigned), the password as the
+        // client read it from the login answer (its closing 0 may stay on).
         static CUser HttpUser(Dictionary<string, string> dictForm, string strSigned)
         {
             dictForm.TryGetValue("userid", out string strUser);
             dictForm.TryGetValue("sign", out string strSign);
             CUser pcUser = uint.TryParse(strUser, out uint un32UserID) ? State.FindUser(un32UserID) : null;
-            return pcUser != null && (strSigned == null || strSign == CUtils.md5(strUser + pcUser.m_strPwd + strSigned)) ? pcUser : null;
+            return pcUser != null && (strSigned == null || strSign == CUtils.md5(strUser + pcUser.m_strPwd + strSigned) || strSign == CUtils.md5(strUser + pcUser.m_strPwd + "\0" + strSigned)) ? pcUser : null;
         }
 
         // userid → the coupon goods: id, Title, Des, Image, Price, Num (stock), LimitNum, Yihuan (taken), Effect, values.

@@ -180,6 +180,7 @@ namespace Common.Logic
                 if (code == 1)
                 {
                     string tsStr = jd["msg"].ToString();
+                    GamePlazaInstance.m_pcWatchAdJsonData = jd;
                     if (bIfGotGold != "gameplaza")
                     {
                         if (tsStr == "today is full")
@@ -212,7 +213,6 @@ namespace Common.Logic
                             Common_UIMgr.Instance.CloseWindow(EWindowType.EGamePlaza_GamePlaza_WatchAd);
                         }
                     }
-                    GamePlazaInstance.m_pcWatchAdJsonData = jd;
                 }
                 else
                 {

@@ -533,9 +533,7 @@ namespace GamePlaza.Present
         /// </summary>
         void OnGamePlazaEvent_CouponList(CGameEventDataBase cData)
         {
-            Debug.Log("DBG couponlist " + curCouponType);
             OnClick_Toggle(curCouponType, true);
-            Debug.Log("DBG built " + m_pcDuihuanViewContent.childCount);
         }
 
         void OnGamePlazaEvent_NotifyMailList(CGameEventDataBase cData)
