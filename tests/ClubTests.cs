@@ -207,8 +207,8 @@ namespace Tests
 			Assert.Null(pcBoss.m_pcInClub);
 		}
 
-		// 78: the club passed to a member for 400 corn; the old owner, now a normal member, no longer sees the
-		// management, and a manager sees the owner where the owner's own settings were.
+		// 78: the club passed to a member for 400 corn; the old owner, now a normal member, sees the new owner where
+		// the owner's settings and the dissolve button were, and no management once he leaves it.
 		[Fact]
 		public void TransferTheClubAndWhatAMemberMayNotDo()
 		{
@@ -230,7 +230,7 @@ namespace Tests
 			Assert.Null(m_pcRunner.Find(HOUSE + "QinYouQuanGuanLiBtn"));
 		}
 
-		// 79: the member list, and a member quitting the club (the owner cannot).
+		// 79: the member list, and a member quitting the club.
 		[Fact]
 		public void MemberListAndQuitting()
 		{
@@ -319,7 +319,8 @@ namespace Tests
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));
 		}
 
-		// 83: the club shared to WeChat (the native SDK, which only takes the call here) with its number and link.
+		// 83: the club shared to WeChat friends: the share, made with the club's name and number, reaches the native
+		// WeChat SDK (which only takes the call here).
 		[Fact]
 		public void ShareTheClub()
 		{

@@ -126,5 +126,21 @@ namespace Tests
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady, pcUser.m_pcRoom.m_eState);
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}
+
+		[Fact]
+		public void Diag()
+		{
+			CUser pcUser = Dealt(s_listWall);
+			Type ev = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.CGameEvent")).ReflectionType;
+			Type mp = ((ILType)Framework_Entry.Instance.AppDomain.GetType("TotalMJ.Logic.TotalMJ_MJPai")).ReflectionType;
+			foreach (var f in mp.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)) m_pcConsole.WriteLine("MP " + f.Name + " " + ((f.GetValue(null) as ICollection)?.Count.ToString() ?? f.GetValue(null)?.ToString()));
+			foreach (DictionaryEntry kv in (IDictionary)ev.GetField("mEventTable").GetValue(null)) m_pcConsole.WriteLine("EV " + kv.Key + " " + (kv.Value as Delegate)?.GetInvocationList().Length + " " + kv.Value?.GetType().Name + " " + string.Join(",", (kv.Value as Delegate)?.GetInvocationList().Select(d => d.Method.Name) ?? new string[0]));
+			foreach (string l in m_pcLog.ToString().Split('\n').Where(l => l.Contains("xception") || l.Contains("   at ")).Take(60)) m_pcConsole.WriteLine("LOG " + l);
+			foreach (object m in (IEnumerable)Member(ClientSeat(1), "EnableMJList"))
+			{
+				GameObject go = (GameObject)Member(m, "pcMJPaiGO");
+				m_pcConsole.WriteLine("DIAG " + Member(m, "bMJNO") + " " + Member(m, "bRealCardID") + " go=" + (go == null ? "null" : go.name + " parent=" + go.transform.parent?.name + " pos=" + go.transform.position + " box=" + (go.GetComponents<BoxCollider>().Length) + " act=" + go.activeInHierarchy));
+			}
+		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Framework;
 using StandIn.Servers;
 using UnityEngine;
 using UnityEngine.UI;
@@ -22,21 +21,19 @@ namespace Tests
 			CUser pcUser = Seed(szName, "pw");
 			actSeed(pcUser);
 			LogInWithAccount(szName, "pw");
-			System.IO.File.WriteAllText("/tmp/shop-log.txt", m_pcLog.ToString() + Shown());
 			AssertInLobby(pcUser);
 			return pcUser;
 		}
 
-		// Pumps frames until the text is shown (a web answer takes real time, not frames), at most 5 s.
-		void WaitFor(string szShown)
+		// Pumps frames until the text is shown (or, with bLog, printed): a web answer takes real time, not frames.
+		void WaitFor(string szText, bool bLog = false)
 		{
 			var pcWatch = System.Diagnostics.Stopwatch.StartNew();
-			while (!Shown().Contains(szShown) && pcWatch.ElapsedMilliseconds < 5000)
+			while (!(bLog ? m_pcLog.ToString() : Shown()).Contains(szText) && pcWatch.ElapsedMilliseconds < 5000)
 			{
 				Run("wait 0.1");
 			}
-			System.IO.File.WriteAllText("/tmp/shop-log.txt", m_pcLog.ToString() + Shown());
-			Assert.Contains(szShown, Shown());
+			Assert.Contains(szText, bLog ? m_pcLog.ToString() : Shown());
 		}
 
 		// Runs a job as the official build, whose diamonds are paid by WeChat or Alipay.
@@ -65,8 +62,8 @@ namespace Tests
 				Run("click " + MAIN + "GameHeadRight/DiaInfo/AddBtn", "wait 1");
 				Assert.Contains("Text \"60钻石\"", Shown());
 				Run("click " + SHOP + "DiaView/Mask/Layout/1", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
-				Run("click " + SHOP + "DiaView/Mask/Layout/2", "wait 1", "click Common_ShopPayTypePanel/Panel/AliPay", "wait 1");
-				Assert.Contains("AliPay Start()", m_pcLog.ToString());
+				Run("click " + SHOP + "DiaView/Mask/Layout/2", "wait 1", "click Common_ShopPayTypePanel/Panel/AliPay");
+				WaitFor("AliPay Start()", true);
 				Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "WeiXin" && o.m_pcItem.m_n64Num == 10);
 				Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "AliPay" && o.m_pcItem.m_n64Num == 60);
 				Assert.All(StandInServer.State.m_dictOrders.Values, o => Assert.False(o.m_bPaid));
@@ -121,7 +118,7 @@ namespace Tests
 			Assert.Equal(0, pcUser.m_dictCollections[5]);
 		}
 
-		// 24: in the bag a role owned is worn (the lobby shows it), and the rename card is used from the bag.
+		// 24: in the bag a role owned is worn (it becomes the user's role), and the rename card is used from the bag.
 		[Fact]
 		public void BagWearsARoleAndUsesAnItem()
 		{

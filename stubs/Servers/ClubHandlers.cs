@@ -256,6 +256,14 @@ namespace StandIn.Servers
             }
         }
 
+        static void ToViewers(CClub pcClub, CMsg pcMsg)
+        {
+            foreach (CUser pcViewer in pcClub.Viewers)
+            {
+                pcViewer.m_pcSession.Send(pcMsg);
+            }
+        }
+
         // Out of the club's teahouse, as the client learns from its user info (the plaza state closes the panels).
         static void LeaveClubView(CUser pcUser)
         {
@@ -388,17 +396,14 @@ namespace StandIn.Servers
             {
                 return;
             }
-            foreach (CUser pcViewer in pcClub.Viewers)
-            {
-                CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGcFromfCS_NotifyGameUserEnterClubTable);
-                pcRet.Add((uint)pcClub.m_n32ID);
-                pcRet.Add(un32RoomNo);
-                pcRet.Add(pcUser.Seat.m_un32SeatID);
-                pcRet.AddStr(pcUser.m_strNickName);
-                pcRet.Add(pcUser.m_bSex);
-                pcRet.Add(pcUser.m_un32UserID);
-                pcViewer.m_pcSession.Send(pcRet);
-            }
+            CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGcFromfCS_NotifyGameUserEnterClubTable);
+            pcRet.Add((uint)pcClub.m_n32ID);
+            pcRet.Add(un32RoomNo);
+            pcRet.Add(pcUser.Seat.m_un32SeatID);
+            pcRet.AddStr(pcUser.m_strNickName);
+            pcRet.Add(pcUser.m_bSex);
+            pcRet.Add(pcUser.m_un32UserID);
+            ToViewers(pcClub, pcRet);
         }
 
         // int floor: NotifyCurrentFloorGameRoomRuleTemplate (120): club id, floor, count, the eight tables' rules.
@@ -438,13 +443,10 @@ namespace StandIn.Servers
             }
             pcClub.AddFloor(arrbRule);
             SendClubViews(pcClub);
-            foreach (CUser pcViewer in pcClub.Viewers)
-            {
-                CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_NotfyClubOpenFloor);
-                pcRet.Add((uint)pcClub.m_n32ID);
-                pcRet.Add((uint)pcClub.m_listFloors.Count);
-                pcViewer.m_pcSession.Send(pcRet);
-            }
+            CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_NotfyClubOpenFloor);
+            pcRet.Add((uint)pcClub.m_n32ID);
+            pcRet.Add((uint)pcClub.m_listFloors.Count);
+            ToViewers(pcClub, pcRet);
         }
 
         // The owner deletes the top floor (not the first), unless someone sits there: AskRet 113 otherwise.
@@ -815,18 +817,15 @@ namespace StandIn.Servers
             {
                 pcClub.m_listFloors[(int)(un32Room - 1) / 8].m_arrRules[(un32Room - 1) % 8] = arrbRule;
             }
-            foreach (CUser pcViewer in pcClub.Viewers)
+            CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_NotifyClubTalbeGameRule);
+            pcRet.Add((uint)pcClub.m_n32ID);
+            pcRet.Add((uint)listRooms.Count);
+            foreach (uint un32Room in listRooms)
             {
-                CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_NotifyClubTalbeGameRule);
-                pcRet.Add((uint)pcClub.m_n32ID);
-                pcRet.Add((uint)listRooms.Count);
-                foreach (uint un32Room in listRooms)
-                {
-                    pcRet.Add(un32Room);
-                    pcRet.Add(arrbRule, 0, arrbRule.Length);
-                }
-                pcViewer.m_pcSession.Send(pcRet);
+                pcRet.Add(un32Room);
+                pcRet.Add(arrbRule, 0, arrbRule.Length);
             }
+            ToViewers(pcClub, pcRet);
         }
 
         // int corn: the owner moves corn into the club (or, negative, out of it); the user's corn change (52) and

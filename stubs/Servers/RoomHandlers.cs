@@ -119,7 +119,7 @@ namespace StandIn.Servers
         }
 
         // A gold room's rule dump: a TotalMJ rule in the order PostMsgToCS_AskCreateGameRoom writes it, all options off
-        // but the tier's play way, four players and its base score.
+        // but the tier's play way, its player number and base score.
         public static byte[] GoldRule(CGoldTemplate pcTier)
         {
             var pcDump = new CMsg(256);

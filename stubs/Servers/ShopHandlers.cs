@@ -57,7 +57,7 @@ namespace StandIn.Servers
         public const int s_n32AlmsGold = 2000, s_n32AlmsTimes = 3, s_n32MonthCardPrice = 120, s_n32MonthCardGold = 5000, s_n32PaymentAwardNeed = 3280;
 
         /// <summary>The shop list: gold and corn for diamonds, diamonds for money (ids 9-16, the client's money packs).</summary>
-        public readonly List<CShopItem> m_listShopItems = new List<CShopItem>();
+        public readonly List<CShopItem> m_listShopItems = ShopItems();
         public readonly Dictionary<string, COrder> m_dictOrders = new Dictionary<string, COrder>();
         public readonly List<CCoupon> m_listCoupons = new List<CCoupon>
         {
@@ -90,18 +90,20 @@ namespace StandIn.Servers
             }
         }
 
-        public StandInState()
+        static List<CShopItem> ShopItems()
         {
+            var listItems = new List<CShopItem>();
             int[] arrn32Diamonds = { 10, 60, 120, 300, 680, 1280, 3280, 6480 }, arrn32Money = { 1, 6, 12, 30, 68, 128, 328, 648 };
             for (int i = 0; i < 8; i++)
             {
-                m_listShopItems.Add(new CShopItem { m_n32ItemID = 1 + i, m_eType = EShopItemTypeID.eShopItemTypeID_Gold, m_n64Num = arrn32Diamonds[i] * (1000 + 10 * i), m_n32Diamond = arrn32Diamonds[i] });
-                m_listShopItems.Add(new CShopItem { m_n32ItemID = 9 + i, m_eType = EShopItemTypeID.eShopItemTypeID_Diamond, m_n64Num = arrn32Diamonds[i], m_n32Money = arrn32Money[i] });
+                listItems.Add(new CShopItem { m_n32ItemID = 1 + i, m_eType = EShopItemTypeID.eShopItemTypeID_Gold, m_n64Num = arrn32Diamonds[i] * (1000 + 10 * i), m_n32Diamond = arrn32Diamonds[i] });
+                listItems.Add(new CShopItem { m_n32ItemID = 9 + i, m_eType = EShopItemTypeID.eShopItemTypeID_Diamond, m_n64Num = arrn32Diamonds[i], m_n32Money = arrn32Money[i] });
+                if (i < 3)
+                {
+                    listItems.Add(new CShopItem { m_n32ItemID = 17 + i, m_eType = EShopItemTypeID.eShopItemTypeID_RoomCard, m_n64Num = arrn32Diamonds[i], m_n32Diamond = arrn32Diamonds[i] });
+                }
             }
-            for (int i = 0; i < 3; i++)
-            {
-                m_listShopItems.Add(new CShopItem { m_n32ItemID = 17 + i, m_eType = EShopItemTypeID.eShopItemTypeID_RoomCard, m_n64Num = arrn32Diamonds[i], m_n32Diamond = arrn32Diamonds[i] });
-            }
+            return listItems;
         }
 
         public COrder NewOrder(CUser pcUser, CShopItem pcItem, string strChannel)
@@ -110,11 +112,6 @@ namespace StandIn.Servers
             m_dictOrders[pcOrder.m_strOrderID] = pcOrder;
             StandInServer.Log("order " + pcOrder.m_strOrderID + " (" + strChannel + "): user " + pcUser.m_un32UserID + ", " + pcItem.m_n64Num + " diamonds for " + pcItem.m_n32Money + " yuan, waiting for the pay platform");
             return pcOrder;
-        }
-
-        public CUser FindUser(uint un32UserID)
-        {
-            return m_listUsers.Find(u => u.m_un32UserID == un32UserID);
         }
     }
 
@@ -302,7 +299,7 @@ namespace StandIn.Servers
         {
             dictForm.TryGetValue("goodsid", out string strItem);
             dictForm.TryGetValue("userid", out string strUser);
-            CUser pcUser = uint.TryParse(strUser, out uint un32UserID) ? State.FindUser(un32UserID) : null;
+            CUser pcUser = uint.TryParse(strUser, out uint un32UserID) ? State.FindUserByID(un32UserID) : null;
             CShopItem pcItem = State.m_listShopItems.Find(i => i.m_n32ItemID.ToString() == strItem && i.m_n32Money > 0);
             if (pcUser == null || pcItem == null)
             {
@@ -582,7 +579,7 @@ namespace StandIn.Servers
         {
             dictForm.TryGetValue("userid", out string strUser);
             dictForm.TryGetValue("sign", out string strSign);
-            CUser pcUser = uint.TryParse(strUser, out uint un32UserID) ? State.FindUser(un32UserID) : null;
+            CUser pcUser = uint.TryParse(strUser, out uint un32UserID) ? State.FindUserByID(un32UserID) : null;
             return pcUser != null && (strSigned == null || strSign == CUtils.md5(strUser + pcUser.m_strPwd + strSigned) || strSign == CUtils.md5(strUser + pcUser.m_strPwd + "\0" + strSigned)) ? pcUser : null;
         }
 

@@ -50,11 +50,6 @@ namespace StandIn.Servers
             pcTo.m_listMails.Add(pcMail);
             return pcMail;
         }
-
-        public CUser FindUserByID(uint un32UserID)
-        {
-            return m_listUsers.Find(u => u.m_un32UserID == un32UserID);
-        }
     }
 
     public static partial class StandInServer
@@ -141,7 +136,7 @@ namespace StandIn.Servers
         }
 
         // NotifyGameUserFriendListRet (67): uint32 count, then each: id, head id, online, name, head URL, sex,
-        // last login (here the registration time of one who is offline: logins are not timed).
+        // last login (the club part's login time).
         [OnMsg((int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskFriendList)]
         static void OnAskFriendList(CSession pcSession, CMsg pcMsg)
         {
@@ -160,7 +155,7 @@ namespace StandIn.Servers
                 pcRet.AddStr(pcFriend.m_strNickName);
                 pcRet.AddStr(pcFriend.m_strHeadUrl);
                 pcRet.Add(pcFriend.m_bSex);
-                pcRet.Add(pcFriend.Online ? (uint)Now() : (uint)pcFriend.m_un64RegistTime);
+                pcRet.Add(pcFriend.m_un32LoginTime);
             }
             pcSession.Send(pcRet);
         }

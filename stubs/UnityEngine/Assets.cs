@@ -5,7 +5,8 @@
 //   * an ordinary bundle lists the names of the assets it holds, e.g. "GamePlaza_LoginPanel.prefab"; a prefab may
 //     name child objects it holds after a colon, e.g. "Panel.prefab: Keys/1 Keys/2" (children the code walks by
 //     index rather than finding them by name); "Badge/Text=0" also gives the Text there the text the art shows (a
-//     number the code reads back, say);
+//     number the code reads back, say); a "!" among them: the prefab holds no other child (Find of another name on
+//     it gives null, as for a child the code adds itself later);
 //   * the manifest bundle (the one loaded with LoadAsset<AssetBundleManifest>) lists every bundle, one a line, as
 //     "bundlename.bundle" or "bundlename.bundle: dep1.bundle dep2.bundle" (dependencies after a colon).
 // LoadAsset gives a blank stand-in named after the asset, of the kind its extension tells (.prefab or none: a
@@ -375,6 +376,11 @@ namespace UnityEngine
                     {
                         foreach (string strPath in strLine.Substring(name.Length + 1).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                         {
+                            if (strPath == "!")
+                            {
+                                pcGO.isPlaceholder = false;
+                                continue;
+                            }
                             string[] arrPathText = strPath.Split('=');
                             Transform pcChild = pcGO.transform.Find(arrPathText[0]);
                             if (arrPathText.Length > 1)

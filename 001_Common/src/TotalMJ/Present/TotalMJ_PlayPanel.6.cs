@@ -116,7 +116,7 @@ namespace TotalMJ.Present
                 // closes the extra-stake panel.
                 if (CurGameRoom.CurGameRoomState > EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady)
                 {
-                    m_pcPiapFenPanel.gameObject.SetActive(false);
+                    m_pcPiapFenPanel?.gameObject.SetActive(false);
                 }
             }
             //准备按钮显示
