@@ -127,20 +127,132 @@ namespace Tests
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}
 
+		// The 3D object of the player's hand tile of that card.
+		static GameObject HandTile(byte bCard)
+		{
+			return ((IEnumerable)Member(ClientSeat(1), "EnableMJList")).Cast<object>().Where(m => (byte)Member(m, "bRealCardID") == bCard).Select(m => (GameObject)Member(m, "pcMJPaiGO")).First();
+		}
+
+		// A tap on a 3D object: the button goes down over it (the ray finds its collider) and up.
+		void Tap(GameObject pcGO)
+		{
+			Input.PressMouseButton(0, pcGO.transform.position);
+			Run("wait 0.5");
+		}
+
+		// 51: a tap selects the tile just drawn (its discard leaves a ready hand: the ting detail is asked and kept), a
+		// second tap discards it; the next seats draw and discard, and the turn comes back to the player.
 		[Fact]
-		public void Diag()
+		public void DiscardByTapping()
 		{
 			CUser pcUser = Dealt(s_listWall);
-			Type ev = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.CGameEvent")).ReflectionType;
-			Type mp = ((ILType)Framework_Entry.Instance.AppDomain.GetType("TotalMJ.Logic.TotalMJ_MJPai")).ReflectionType;
-			foreach (var f in mp.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)) m_pcConsole.WriteLine("MP " + f.Name + " " + ((f.GetValue(null) as ICollection)?.Count.ToString() ?? f.GetValue(null)?.ToString()));
-			foreach (DictionaryEntry kv in (IDictionary)ev.GetField("mEventTable").GetValue(null)) m_pcConsole.WriteLine("EV " + kv.Key + " " + (kv.Value as Delegate)?.GetInvocationList().Length + " " + kv.Value?.GetType().Name + " " + string.Join(",", (kv.Value as Delegate)?.GetInvocationList().Select(d => d.Method.Name) ?? new string[0]));
-			foreach (string l in m_pcLog.ToString().Split('\n').Where(l => l.Contains("xception") || l.Contains("   at ")).Take(60)) m_pcConsole.WriteLine("LOG " + l);
-			foreach (object m in (IEnumerable)Member(ClientSeat(1), "EnableMJList"))
-			{
-				GameObject go = (GameObject)Member(m, "pcMJPaiGO");
-				m_pcConsole.WriteLine("DIAG " + Member(m, "bMJNO") + " " + Member(m, "bRealCardID") + " go=" + (go == null ? "null" : go.name + " parent=" + go.transform.parent?.name + " pos=" + go.transform.position + " box=" + (go.GetComponents<BoxCollider>().Length) + " act=" + go.activeInHierarchy));
-			}
+			GameObject pcTile = HandTile(39);
+			Tap(pcTile);
+			Assert.Equal(2, ((ICollection)Member(Member(ClientSeat(1), "CurTingPaiDetaiLinfo"), "Values")).Cast<IEnumerable>().First().Cast<object>().Count());
+			Tap(pcTile);
+			Run("wait 2");
+			Assert.Equal(39, pcUser.Seat.m_listOut.Single().m_bRealCardID);
+			Assert.Equal(1u, Table(pcUser).m_un32Turn);
+			Assert.Equal(14, ClientHand(1).Count);
+			Assert.DoesNotContain((byte)39, ClientHand(1));
+		}
+
+		// 52 (pass): the peng offered on seat 4's discard is passed; the player draws next, its two 15s still standing.
+		[Fact]
+		public void PassWhenOffered()
+		{
+			CUser pcUser = AtTable(s_listWall.Take(52).Append((byte)15).Append((byte)39).ToList());
+			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "OperationTipsPanel/PassBtn", "wait 2");
+			Assert.Equal(1u, Table(pcUser).m_un32Turn);
+			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
+			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), pcUser.Seat.m_listHand.Select(t => t.m_bRealCardID).OrderBy(b => b));
+		}
+
+		// 52 (eat): seat 4 discards the 34 it drew; eat is offered to the player (32 33 held, the next seat), the button
+		// takes it with the one pair it can and the player is to discard.
+		[Fact]
+		public void EatWhenOffered()
+		{
+			CUser pcUser = AtTable(s_listWall.Take(52).Append((byte)34).ToList());
+			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			Assert.Equal(4 | 1, Table(pcUser).m_dictOffers[1]);
+			Run("click " + TABLE + "OperationTipsPanel/EatBtn", "wait 2");
+			Assert.Equal(new byte[] { 32, 33, 34 }, pcUser.Seat.m_listHand.Where(t => t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_Eat).Select(t => t.m_bRealCardID).OrderBy(b => b));
+			Assert.Equal(1u, Table(pcUser).m_un32Turn);
+			Assert.Equal(3, ((IEnumerable)Member(ClientSeat(1), "DisableMJList")).Cast<object>().Count());
+		}
+
+		// 52 (gang): with three 15s held, seat 4's discarded 15 offers gang; the button takes it, the player draws the
+		// replacement (39) and is to discard.
+		[Fact]
+		public void GangWhenOffered()
+		{
+			CUser pcUser = AtTable(new byte[] { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 15, 18 }.Concat(s_listWall.Skip(13).Take(39)).Append((byte)15).Append((byte)39).ToList());
+			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			Assert.Equal(16 | 8 | 1, Table(pcUser).m_dictOffers[1]);
+			Run("click " + TABLE + "OperationTipsPanel/GangPaiBtn", "wait 2");
+			Assert.Equal(4, pcUser.Seat.m_listHand.Count(t => t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_MingGang));
+			Assert.Equal(1u, Table(pcUser).m_un32Turn);
+			Assert.Contains((byte)39, ClientHand(1));
+			Assert.Equal(4, ((IEnumerable)Member(ClientSeat(1), "DisableMJList")).Cast<object>().Count());
+		}
+
+		// 54: auto-play on at the player's turn: the server plays the tile just drawn for it (and the round on); the
+		// tips panel's cancel turns it off again.
+		[Fact]
+		public void AutoPlayOnAndOff()
+		{
+			CUser pcUser = Dealt(s_listWall);
+			Run("click " + TABLE + "TuoguanBtn", "wait 2");
+			Assert.True(pcUser.Seat.m_bTuoGuan);
+			Assert.DoesNotContain(pcUser.Seat.m_listHand, t => t.m_bNO == 53);
+			Assert.True((bool)Member(ClientSeat(1), "IfTuoGuan"));
+			Run("click " + TABLE + "TuoGuanTipsPanel/Cancel", "wait 1");
+			Assert.False(pcUser.Seat.m_bTuoGuan);
+			Assert.False((bool)Member(ClientSeat(1), "IfTuoGuan"));
+		}
+
+		// 55: in its own friend room of stand-in players (who agree), in a round, the player asks to dismiss and
+		// confirms; all agreeing ends the room.
+		[Fact]
+		public void DismissVote()
+		{
+			CUser pcUser = Seed("mj", "pw");
+			CRoom pcRoom = StandInServer.State.AddRoom(EGameKindID.eGameKindID_TotalMJ, ERoomKindID.eRoomKindID_Friend, 4);
+			pcRoom.m_arrbRule = StandInServer.GoldRule(StandInServer.State.m_dictTemplates[65]);
+			StandInServer.State.FillWithRobots(pcRoom, 0);
+			pcRoom.m_arrSeats[0].m_pcUser = null;
+			pcRoom.m_un32OwnerID = pcUser.m_un32UserID;
+			StandInServer.State.m_listMjWall = s_listWall;
+			LogInWithAccount("mj", "pw");
+			Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/InitPanel/bigBtns/JoinGameRoomBtn");
+			Run(pcRoom.m_n32Pwd.ToString().Select(c => "click GamePlaza_FriendPlay/JoinPanel/keyboard/" + c).Concat(new[] { "wait 10" }).ToArray());
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcRoom.m_eState);
+			Run("click " + TABLE + "DismissVoteBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 3");
+			Assert.Null(pcUser.m_pcRoom);
+			Assert.DoesNotContain(pcRoom, StandInServer.State.m_listRooms);
+		}
+
+		// 56: waiting for ready in a gold room, change table seats the player at another table of the tier; exit then
+		// leaves it for the lobby.
+		[Fact]
+		public void ChangeTableThenExit()
+		{
+			CUser pcUser = AtTable(null);
+			CRoom pcOld = pcUser.m_pcRoom;
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ChangeTableBtn", "wait 3");
+			Assert.NotNull(pcUser.m_pcRoom);
+			Assert.NotSame(pcOld, pcUser.m_pcRoom);
+			Assert.Equal(pcUser.m_pcRoom.m_un64RoomID, (ulong)Member(Logic("CurGameRoom"), "GameRoomID"));
+			m_pcConsole.WriteLine("DIAG " + pcUser.m_pcRoom.m_eState + " " + Member(Logic("CurGameRoom"), "CurGameRoomState") + " " + pcUser.m_pcRoom.m_un32GameRoundNum);
+			Run("click " + TABLE + "ExitBtn", "wait 5");
+			m_pcConsole.WriteLine("DIAG " + string.Join("\nDIAG ", m_pcLog.ToString().Split('\n').TakeLast(15)));
+			Assert.Null(pcUser.m_pcRoom);
+			AssertInLobby(pcUser);
 		}
 	}
 }

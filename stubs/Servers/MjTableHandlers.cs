@@ -497,7 +497,8 @@ namespace StandIn.Servers
         {
             CSeat pcSeat;
             CMjTable pcTable = Offered(pcSession, pcMsg, s_n32Discard, out pcSeat);
-            CTile pcTile = pcTable == null ? null : Standing(pcSeat).Find(t => t.m_bNO == pcMsg.GetByte());
+            byte bNO = pcTable == null ? (byte)0 : pcMsg.GetByte();
+            CTile pcTile = pcTable == null ? null : Standing(pcSeat).Find(t => t.m_bNO == bNO);
             if (pcTile != null)
             {
                 Discard(pcTable, pcSeat, pcTile);
@@ -843,7 +844,8 @@ namespace StandIn.Servers
         {
             CSeat pcSeat;
             CMjTable pcTable = Offered(pcSession, pcMsg, s_n32Discard, out pcSeat);
-            CTile pcTile = pcTable == null ? null : Standing(pcSeat).Find(t => t.m_bNO == pcMsg.GetByte());
+            byte bNO = pcTable == null ? (byte)0 : pcMsg.GetByte();
+            CTile pcTile = pcTable == null ? null : Standing(pcSeat).Find(t => t.m_bNO == bNO);
             if (pcTile == null || Waits(Without(Standing(pcSeat), pcTile.m_bRealCardID)).Count == 0)
             {
                 return;

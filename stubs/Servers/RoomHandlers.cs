@@ -308,6 +308,7 @@ namespace StandIn.Servers
         /// <summary>Sends to every human of the room whose client is in the game server (but pcExcept).</summary>
         public static void SendToTable(CRoom pcRoom, CMsg pcMsg, CUser pcExcept = null)
         {
+            RecordMj(pcRoom, pcMsg);
             foreach (CUser pcUser in pcRoom.Humans())
             {
                 if (pcUser != pcExcept && pcUser.Online && pcUser.m_bInGameServer)

@@ -189,21 +189,18 @@ namespace StandIn.Servers
         static void GiveItem(CUser pcUser, int n32ItemID, int n32Num)
         {
             CSVLine pcItem = StandInState.Row(StandInState.Item, n32ItemID);
-            if (n32ItemID == 1 || n32ItemID == 2 || n32ItemID == 3)
+            if (n32ItemID == 1)
             {
-                if (n32ItemID == 1)
-                {
-                    AddGold(pcUser, n32Num);
-                }
-                else if (n32ItemID == 2)
-                {
-                    AddDiamond(pcUser, n32Num);
-                }
-                else
-                {
-                    pcUser.m_n32RoomCard += n32Num;
-                    SendChange(pcUser, EMsgToGCFromCS.eMsgToGCFromCS_NotifyRoomCardChange, n32Num, pcUser.m_n32RoomCard);
-                }
+                AddGold(pcUser, n32Num);
+            }
+            else if (n32ItemID == 2)
+            {
+                AddDiamond(pcUser, n32Num);
+            }
+            else if (n32ItemID == 3)
+            {
+                pcUser.m_n32RoomCard += n32Num;
+                SendChange(pcUser, EMsgToGCFromCS.eMsgToGCFromCS_NotifyRoomCardChange, n32Num, pcUser.m_n32RoomCard);
             }
             else if (pcItem != null && pcItem["INT_Effect"] == "2")
             {
@@ -298,8 +295,7 @@ namespace StandIn.Servers
         static JsonData OrderByHttp(Dictionary<string, string> dictForm, string strChannel, bool bPayID)
         {
             dictForm.TryGetValue("goodsid", out string strItem);
-            dictForm.TryGetValue("userid", out string strUser);
-            CUser pcUser = uint.TryParse(strUser, out uint un32UserID) ? State.FindUserByID(un32UserID) : null;
+            CUser pcUser = HttpUser(dictForm, null);
             CShopItem pcItem = State.m_listShopItems.Find(i => i.m_n32ItemID.ToString() == strItem && i.m_n32Money > 0);
             if (pcUser == null || pcItem == null)
             {

@@ -50,6 +50,11 @@ namespace StandIn.Servers
             pcTo.m_listMails.Add(pcMail);
             return pcMail;
         }
+
+        public CUser FindUserByID(uint un32UserID)
+        {
+            return m_listUsers.Find(u => u.m_un32UserID == un32UserID);
+        }
     }
 
     public static partial class StandInServer
@@ -165,7 +170,7 @@ namespace StandIn.Servers
         [OnMsg((int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskSearchFriendByID)]
         static void OnAskSearchFriendByID(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcFound = State.FindUser(pcMsg.GetUInt32());
+            CUser pcFound = State.FindUserByID(pcMsg.GetUInt32());
             CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_ResearchGameUserRet);
             pcRet.Add(pcFound != null ? 1u : 0u);
             if (pcFound != null)
@@ -185,7 +190,7 @@ namespace StandIn.Servers
         [OnMsg((int)EFriendProtocal.EFriendProtocal_AddFriend)]
         static void OnAskAddFriend(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = pcSession.m_pcUser, pcTarget = State.FindUser(pcMsg.GetUInt32());
+            CUser pcUser = pcSession.m_pcUser, pcTarget = State.FindUserByID(pcMsg.GetUInt32());
             if (pcUser == null || pcTarget == null || pcTarget == pcUser || pcUser.m_setFriends.Contains(pcTarget))
             {
                 return;
@@ -271,7 +276,7 @@ namespace StandIn.Servers
         [OnMsg((int)ERoomRule_CG.eRoomRule_InviteForFriendsRoom)]
         static void OnInviteForFriendsRoom(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = pcSession.m_pcUser, pcFriend = State.FindUser(pcMsg.GetUInt32());
+            CUser pcUser = pcSession.m_pcUser, pcFriend = State.FindUserByID(pcMsg.GetUInt32());
             ulong un64Pwd = pcMsg.GetUInt64();
             if (pcUser?.m_pcRoom == null || pcUser.m_pcRoom.m_n32Pwd == 0 || (ulong)pcUser.m_pcRoom.m_n32Pwd != un64Pwd || pcFriend?.m_pcSession == null)
             {
@@ -393,7 +398,7 @@ namespace StandIn.Servers
             }
             foreach (uint un32UserID in listTo.Distinct())
             {
-                State.FindUser(un32UserID)?.m_pcSession?.Send(pcRet);
+                State.FindUserByID(un32UserID)?.m_pcSession?.Send(pcRet);
             }
         }
     }
