@@ -237,22 +237,33 @@ namespace Tests
 			Assert.DoesNotContain(pcRoom, StandInServer.State.m_listRooms);
 		}
 
-		// 56: waiting for ready in a gold room, change table seats the player at another table of the tier; exit then
-		// leaves it for the lobby.
+		// 56: waiting for ready in a gold room, change table seats the player at another table of the tier (where the
+		// round begins); exit, confirmed, goes back to the lobby, the seat kept for the round.
 		[Fact]
 		public void ChangeTableThenExit()
 		{
 			CUser pcUser = AtTable(null);
 			CRoom pcOld = pcUser.m_pcRoom;
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ChangeTableBtn", "wait 3");
-			Assert.NotNull(pcUser.m_pcRoom);
-			Assert.NotSame(pcOld, pcUser.m_pcRoom);
-			Assert.Equal(pcUser.m_pcRoom.m_un64RoomID, (ulong)Member(Logic("CurGameRoom"), "GameRoomID"));
-			m_pcConsole.WriteLine("DIAG " + pcUser.m_pcRoom.m_eState + " " + Member(Logic("CurGameRoom"), "CurGameRoomState") + " " + pcUser.m_pcRoom.m_un32GameRoundNum);
-			Run("click " + TABLE + "ExitBtn", "wait 5");
-			m_pcConsole.WriteLine("DIAG " + string.Join("\nDIAG ", m_pcLog.ToString().Split('\n').TakeLast(15)));
-			Assert.Null(pcUser.m_pcRoom);
+			CRoom pcNew = pcUser.m_pcRoom;
+			Assert.NotSame(pcOld, pcNew);
+			Assert.Equal(pcNew.m_un64RoomID, (ulong)Member(Logic("CurGameRoom"), "GameRoomID"));
+			Run("click " + TABLE + "ExitBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
 			AssertInLobby(pcUser);
+			Assert.Same(pcNew, pcUser.m_pcRoom);
+		}
+
+		// 59: after the win the round-end panel shows; its next-round button readies the player for the next round.
+		[Fact]
+		public void RoundEndPanelAndNextRound()
+		{
+			CUser pcUser = Dealt(s_listWall.Take(52).Append((byte)16).ToList());
+			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 8");
+			Assert.NotNull(m_pcRunner.Find(TABLE + "TotalMJ_GameRoundEndPanel"));
+			StandInServer.State.m_listMjWall = s_listWall;
+			Run("click " + TABLE + "TotalMJ_GameRoundEndPanel/Btn/NextGameRoundBtn", "wait 3");
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcUser.m_pcRoom.m_eState);
+			Assert.Equal(2u, Table(pcUser).m_un32RoundID);
 		}
 	}
 }
