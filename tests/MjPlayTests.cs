@@ -215,8 +215,8 @@ namespace Tests
 			Assert.False((bool)Member(ClientSeat(1), "IfTuoGuan"));
 		}
 
-		// 55: in its own friend room of stand-in players (who agree), in a round, the player asks to dismiss and
-		// confirms; all agreeing ends the room.
+		// 55 and 60: in its own friend room of stand-in players (who agree), in a round, the player asks to dismiss
+		// and confirms; all agreeing ends the room.
 		[Fact]
 		public void DismissVote()
 		{
@@ -235,6 +235,11 @@ namespace Tests
 			Run("click " + TABLE + "DismissVoteBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 3");
 			Assert.Null(pcUser.m_pcRoom);
 			Assert.DoesNotContain(pcRoom, StandInServer.State.m_listRooms);
+			// 60: the room's end shows the total-score panel this product picks; its exit button goes to the lobby.
+			Run("wait 1");
+			Assert.NotNull(m_pcRunner.Find(TABLE + "Common_LumpSumPanel/PuTongPanel/Btn/ExitRoonBtn"));
+			Run("click " + TABLE + "Common_LumpSumPanel/PuTongPanel/Btn/ExitRoonBtn", "wait 5");
+			AssertInLobby(pcUser);
 		}
 
 		// 56: waiting for ready in a gold room, change table seats the player at another table of the tier (where the
@@ -253,17 +258,18 @@ namespace Tests
 			Assert.Same(pcNew, pcUser.m_pcRoom);
 		}
 
-		// 59: after the win the round-end panel shows; its next-round button readies the player for the next round.
+		// 59 (next round): after the win the ready button is back (this product makes no round-end panel: only
+		// GoldFlower's does) and starts the next round.
 		[Fact]
-		public void RoundEndPanelAndNextRound()
+		public void NextRoundAfterTheWin()
 		{
 			CUser pcUser = Dealt(s_listWall.Take(52).Append((byte)16).ToList());
-			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 8");
-			Assert.NotNull(m_pcRunner.Find(TABLE + "TotalMJ_GameRoundEndPanel"));
+			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
 			StandInServer.State.m_listMjWall = s_listWall;
-			Run("click " + TABLE + "TotalMJ_GameRoundEndPanel/Btn/NextGameRoundBtn", "wait 3");
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcUser.m_pcRoom.m_eState);
 			Assert.Equal(2u, Table(pcUser).m_un32RoundID);
+			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
 		}
 	}
 }

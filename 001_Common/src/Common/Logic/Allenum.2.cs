@@ -89,7 +89,7 @@ namespace Common.Logic
         eRoomKindID_Friend = 0,
         eRoomKindID_Gold   = 1,
         eRoomKindID_Club   = 2,
-        eRoomKindID_Normal = eRoomKindID_Gold,
+        eRoomKindID_Normal = eRoomKindID_Friend,
         eRoomKindID_Bean = eRoomKindID_Gold,
         eRoomKindID_Private = eRoomKindID_Friend,
         eRoomKindID_FriendRoom = eRoomKindID_Friend,
