@@ -49,10 +49,11 @@ namespace Tests
 		}
 
 		// Logged in, quick start into tier 65, at the table (not ready yet).
-		CUser AtTable(List<byte> listWall)
+		CUser AtTable(List<byte> listWall, EGameUserCate eCate = EGameUserCate.eGameUserCate_Player)
 		{
 			CUser pcUser = Seed("mj", "pw");
 			pcUser.m_n64Gold = 10000;
+			pcUser.m_eCate = eCate;
 			LogInWithAccount("mj", "pw");
 			StandInServer.State.m_n32MatchDelayMs = 0;
 			StandInServer.State.m_listMjWall = listWall;
@@ -60,9 +61,9 @@ namespace Tests
 			return pcUser;
 		}
 
-		CUser Dealt(List<byte> listWall)
+		CUser Dealt(List<byte> listWall, EGameUserCate eCate = EGameUserCate.eGameUserCate_Player)
 		{
-			CUser pcUser = AtTable(listWall);
+			CUser pcUser = AtTable(listWall, eCate);
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
 			return pcUser;
 		}
@@ -270,6 +271,23 @@ namespace Tests
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcUser.m_pcRoom.m_eState);
 			Assert.Equal(2u, Table(pcUser).m_un32RoundID);
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
+		}
+	
+		// 62: a tester's GM tools: deal-specified puts a tile of that card at the wall's front (the next draw);
+		// exchange, with a hand tile picked, swaps it for that card from the wall.
+		[Fact]
+		public void GmDealAndExchange()
+		{
+			CUser pcUser = Dealt(s_listWall, EGameUserCate.eGameUserCate_Tester);
+			Run("click " + TABLE + "DealMJBtn", "type " + TABLE + "DealMJPanel/IDInputField 28", "click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
+			System.IO.File.WriteAllText("/tmp/mjplay3-log.txt", m_pcLog.ToString());
+			Assert.Equal(28, Table(pcUser).m_listWall[0].m_bRealCardID);
+			Run("click " + TABLE + "ExchangeMJBtn");
+			Tap(HandTile(39));
+			Run("type " + TABLE + "ExchangeMJPanel/IDInputField 28", "click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
+			Assert.Contains((byte)28, ClientHand(1));
+			Assert.DoesNotContain((byte)39, ClientHand(1));
+			Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == 28);
 		}
 	}
 }
