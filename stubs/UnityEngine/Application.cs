@@ -221,17 +221,20 @@ namespace UnityEngine
     }
 
     /// <summary>No location here: the service never runs.</summary>
+    /// <summary>No GPS here: stopped, unless a run sets Fix (the device's position; then running with it).</summary>
     public class LocationService
     {
+        public static LocationInfo? Fix { get; set; }
         public void Start() { }
-        public LocationServiceStatus status => LocationServiceStatus.Stopped;
-        public LocationInfo lastData => default;
+        public LocationServiceStatus status => Fix.HasValue ? LocationServiceStatus.Running : LocationServiceStatus.Stopped;
+        public LocationInfo lastData => Fix ?? default;
     }
 
     public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
 
     public struct LocationInfo
     {
+        public LocationInfo(float fLatitude, float fLongitude) { latitude = fLatitude; longitude = fLongitude; }
         public float latitude { get; }
         public float longitude { get; }
     }
