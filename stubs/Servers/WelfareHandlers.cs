@@ -88,12 +88,14 @@ namespace StandIn.Servers
         /// <summary>Pays (or, negative, takes) gold or diamonds and tells the client: 40/41 = uint kind, int64 change, int64 now.</summary>
         static void PayWelfare(CUser pcUser, bool bDiamond, long n64Change)
         {
-            long n64Now = bDiamond ? pcUser.m_un32Diamond = (uint)(pcUser.m_un32Diamond + n64Change) : pcUser.m_n64Gold += n64Change;
-            CMsg pcMsg = NewMsg(bDiamond ? EMsgToGCFromCS.eMsgToGCFromCS_NotifyDiamondChange : EMsgToGCFromCS.eMsgToGCFromCS_NotifyGoldChange);
-            pcMsg.Add(0u);
-            pcMsg.Add(n64Change);
-            pcMsg.Add(n64Now);
-            pcUser.m_pcSession?.Send(pcMsg);
+            if (bDiamond)
+            {
+                AddDiamond(pcUser, n64Change);
+            }
+            else
+            {
+                AddGold(pcUser, n64Change);
+            }
         }
 
         // Days signed in the running round: a missed day breaks it, and after a full round a new one starts.
