@@ -216,21 +216,28 @@ namespace Tests
 			Assert.False((bool)Member(ClientSeat(1), "IfTuoGuan"));
 		}
 
+		// Its own friend room of stand-in players, joined by the room's code from the lobby (not ready yet).
+		CRoom InFriendRoom(CUser pcUser)
+		{
+			CRoom pcRoom = StandInServer.State.AddRoom(EGameKindID.eGameKindID_TotalMJ, ERoomKindID.eRoomKindID_Friend, 4);
+			pcRoom.m_arrbRule = StandInServer.GoldRule(StandInServer.State.m_dictTemplates[65]);
+			StandInServer.State.FillWithRobots(pcRoom, 0);
+			pcRoom.m_arrSeats[0].m_pcUser = null;
+			pcRoom.m_un32OwnerID = pcUser.m_un32UserID;
+			LogInWithAccount("mj", "pw");
+			Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/InitPanel/bigBtns/JoinGameRoomBtn");
+			Run(pcRoom.m_n32Pwd.ToString().Select(c => "click GamePlaza_FriendPlay/JoinPanel/keyboard/" + c).Concat(new[] { "wait 10" }).ToArray());
+			return pcRoom;
+		}
+
 		// 55 and 60: in its own friend room of stand-in players (who agree), in a round, the player asks to dismiss
 		// and confirms; all agreeing ends the room.
 		[Fact]
 		public void DismissVote()
 		{
 			CUser pcUser = Seed("mj", "pw");
-			CRoom pcRoom = StandInServer.State.AddRoom(EGameKindID.eGameKindID_TotalMJ, ERoomKindID.eRoomKindID_Friend, 4);
-			pcRoom.m_arrbRule = StandInServer.GoldRule(StandInServer.State.m_dictTemplates[65]);
-			StandInServer.State.FillWithRobots(pcRoom, 0);
-			pcRoom.m_arrSeats[0].m_pcUser = null;
-			pcRoom.m_un32OwnerID = pcUser.m_un32UserID;
 			StandInServer.State.m_listMjWall = s_listWall;
-			LogInWithAccount("mj", "pw");
-			Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/InitPanel/bigBtns/JoinGameRoomBtn");
-			Run(pcRoom.m_n32Pwd.ToString().Select(c => "click GamePlaza_FriendPlay/JoinPanel/keyboard/" + c).Concat(new[] { "wait 10" }).ToArray());
+			CRoom pcRoom = InFriendRoom(pcUser);
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcRoom.m_eState);
 			Run("click " + TABLE + "DismissVoteBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 3");
@@ -273,21 +280,112 @@ namespace Tests
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
 		}
 	
+		// Types into a GM panel's IDInputField (the prefab's field, which the code looks up only on confirm).
+		void Type(string szPanel, string szText)
+		{
+			m_pcRunner.Find(szPanel).transform.Find("IDInputField").GetComponent<UnityEngine.UI.InputField>();
+			Run("type " + szPanel + "/IDInputField " + szText);
+		}
+
 		// 62: a tester's GM tools: deal-specified puts a tile of that card at the wall's front (the next draw);
 		// exchange, with a hand tile picked, swaps it for that card from the wall.
 		[Fact]
 		public void GmDealAndExchange()
 		{
 			CUser pcUser = Dealt(s_listWall, EGameUserCate.eGameUserCate_Tester);
-			Run("click " + TABLE + "DealMJBtn", "type " + TABLE + "DealMJPanel/IDInputField 28", "click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
-			System.IO.File.WriteAllText("/tmp/mjplay3-log.txt", m_pcLog.ToString());
+			Run("click " + TABLE + "DealMJBtn");
+			Type(TABLE + "DealMJPanel", "28");
+			Run("click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
 			Assert.Equal(28, Table(pcUser).m_listWall[0].m_bRealCardID);
 			Run("click " + TABLE + "ExchangeMJBtn");
 			Tap(HandTile(39));
-			Run("type " + TABLE + "ExchangeMJPanel/IDInputField 28", "click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
+			Type(TABLE + "ExchangeMJPanel", "28");
+			Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
 			Assert.Contains((byte)28, ClientHand(1));
 			Assert.DoesNotContain((byte)39, ClientHand(1));
 			Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == 28);
+		}
+	
+		// 53 (bao jiao): in the ShangRao play way (the only one whose jiao button acts), the player's bao jiao is
+		// told to the table and the seat is marked ready.
+		[Fact]
+		public void BaoJiao()
+		{
+			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)ERoomKind_TotalMJ.eRoomKind_TotalMJ_ShangRao;
+			CUser pcUser = Dealt(s_listWall);
+			Run("click " + TABLE + "AddOperationTipsPanel/JiaoPaiBtn", "wait 1");
+			Assert.True(pcUser.Seat.m_bTingPai);
+			Assert.True((bool)Member(ClientSeat(1), "IfTingPai"));
+		}
+	
+		// 58 (location, GPS distance): in a friend room (gold rooms show no locate button), the device's fix is reported when the table loads and
+		// comes back with the stand-in players' (0.01° north per seat number) as the round starts; the locate panel shows the distances.
+		[Fact]
+		public void LocationAndDistances()
+		{
+			LocationService.Fix = new LocationInfo(30f, 104f);
+			try
+			{
+				CUser pcUser = Seed("mj", "pw");
+				InFriendRoom(pcUser);
+				Assert.Equal(new[] { 104d, 30d }, Table(pcUser).m_dictPos[pcUser.m_un32UserID]);
+				Assert.Equal("30", Self("Latitude"));
+				Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "LocateBtn", "wait 1");
+				Assert.Equal("2.23KM", m_pcRunner.Find(TABLE + "TotalMJ_LocatePanel/TransparentBg/RightDownDistanceText").GetComponent<UnityEngine.UI.Text>().text);
+			}
+			finally
+			{
+				LocationService.Fix = null;
+			}
+		}
+	
+		// 49: in a blood-battle room (XZDD) the deal is followed by declaring the missing suit (the stand-in players at
+		// once); the player's pick is told to the table and the banker (the player) draws.
+		[Fact]
+		public void DeclareMissingSuit()
+		{
+			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XZDD;
+			CUser pcUser = Dealt(s_listWall);
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
+			Run("click " + TABLE + "DingQueTipsPanel/TongBtn", "wait 2");
+			Assert.Equal(20, Table(pcUser).m_dictQue[1]);
+			Assert.Equal("eMJCate_TotalMJ_Tong", Member(ClientSeat(1), "QuePaiCate").ToString());
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcUser.m_pcRoom.m_eState);
+			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
+		}
+	
+		// 48 (swap three): in an XLCH room the deal is followed by the swap; the player taps three wan tiles and confirms,
+		// gives them and takes seat 4's three (31 32 33), then the missing suit is declared.
+		[Fact]
+		public void SwapThree()
+		{
+			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XLCH;
+			CUser pcUser = Dealt(s_listWall);
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang, pcUser.m_pcRoom.m_eState);
+			foreach (byte bCard in new byte[] { 11, 12, 13 })
+			{
+				Tap(HandTile(bCard));
+			}
+			Run("click " + TABLE + "HuanPaiTipsPanel/Confirm", "wait 2");
+			List<byte> listHand = s_arrbSeat1.Skip(3).Concat(new byte[] { 31, 32, 33 }).OrderBy(b => b).ToList();
+			Assert.Equal(listHand, ClientHand(1));
+			Assert.Equal(listHand, pcUser.Seat.m_listHand.Select(t => t.m_bRealCardID).OrderBy(b => b));
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
+		}
+	
+		// 48 (buy tiles): in a WZMJ room the swap may be bought with any three tiles (11 12 21, two suits).
+		[Fact]
+		public void BuyTiles()
+		{
+			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_WZMJ;
+			CUser pcUser = Dealt(s_listWall);
+			foreach (byte bCard in new byte[] { 11, 12, 21 })
+			{
+				Tap(HandTile(bCard));
+			}
+			Run("click " + TABLE + "HuanPaiTipsPanel/BuyPaiBtn", "wait 2");
+			Assert.Equal(s_arrbSeat1.Where(b => b != 11 && b != 12 && b != 21).Concat(new byte[] { 31, 32, 33 }).OrderBy(b => b), ClientHand(1));
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
 		}
 	}
 }

@@ -1,8 +1,9 @@
 // Stand-in for the mahjong game server (not here): the table play of a TotalMJ room (RoomState's CRoom/CSeat hold who
-// sits where, hands and discards): ready, a shuffled wall of the three suits (or the one a run lays), the deal, turns,
-// discards, the operations offered from the hands' real contents (hu, gang, peng, eat for the next seat), pass, ting
-// and bao jiao, auto-play, the dismiss vote, GPS positions, the GM tile tools, round and room ends scored from what
-// happened. Stand-in players (and a player on auto-play) hu when they can, else discard what they drew and pass.
+// sits where, hands and discards): ready, a shuffled wall of the three suits (or the one a run lays), the deal, the
+// swap of three (XLCH; WZMJ may buy it) and the missing suit (XZDD/XLCH), turns, discards, the operations offered from
+// the hands' real contents (hu, gang, peng, eat for the next seat), pass, ting and bao jiao, auto-play, the dismiss
+// vote, GPS positions (the lobby's report too), the GM tile tools, round and room ends scored from what happened.
+// Stand-in players (and a player on auto-play) hu when they can, else discard what they drew and pass.
 // Ids and layouts are TotalMJ_MainLogic's (EMsgToGSSCMJFromGC in, EMsgToGCMJFromGS out). Not a rules engine.
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,10 @@ namespace StandIn.Servers
         public readonly int[] m_arrn32Total = new int[4], m_arrn32Wins = new int[4], m_arrn32ZiMo = new int[4], m_arrn32HuPao = new int[4], m_arrn32DianPao = new int[4];
         public readonly Dictionary<uint, EDissmissVoteCate> m_dictVotes = new Dictionary<uint, EDissmissVoteCate>();
         public readonly Dictionary<uint, double[]> m_dictPos = new Dictionary<uint, double[]>();
+        /// <summary>The missing suit (定缺) each seat declared this round (EMJCate_TotalMJ), by seat.</summary>
+        public readonly Dictionary<uint, int> m_dictQue = new Dictionary<uint, int>();
+        /// <summary>The three tiles each seat gives in the swap (换三张) this round, by seat.</summary>
+        public readonly Dictionary<uint, List<CTile>> m_dictSwap = new Dictionary<uint, List<CTile>>();
         public CSeat Seat(uint un32SeatID) => m_pcRoom.m_arrSeats[un32SeatID - 1];
         public uint Next(uint un32SeatID) => un32SeatID % (uint)m_pcRoom.m_arrSeats.Length + 1;
     }
@@ -304,6 +309,7 @@ namespace StandIn.Servers
         static void StartMjRound(CMjTable pcTable)
         {
             CRoom pcRoom = pcTable.m_pcRoom;
+            Positions(pcTable);
             var rnd = new Random();
             var listCards = new List<byte>();
             foreach (int c in Enumerable.Range(11, 29).Where(c => c % 10 != 0))
@@ -355,8 +361,123 @@ namespace StandIn.Servers
                 pcTable.m_listWall.RemoveRange(0, 13);
                 SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_WaitingForGameLogicProcess);
             }
-            RoomState(pcTable, EGameRoomState_TotalMJ.eGameRoomState_Playing);
-            Draw(pcTable, pcTable.Seat(pcRoom.m_un32BankerSeatID));
+            pcTable.m_dictQue.Clear();
+            pcTable.m_dictSwap.Clear();
+            int n32PlayWay = State.m_dictTemplates.TryGetValue(pcRoom.m_un32TemplateID, out CGoldTemplate pcTier) ? pcTier.m_n32PlayWayID : 0;
+            if (n32PlayWay == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XLCH || n32PlayWay == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_WZMJ)
+            {
+                // XLCH and WZMJ swap three first (stand-in players give their last three), then declare the missing suit.
+                foreach (CSeat pcSeat in pcRoom.m_arrSeats)
+                {
+                    SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_HuanShanZhang);
+                }
+                RoomState(pcTable, EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang);
+                foreach (CSeat pcSeat in pcRoom.m_arrSeats.Where(Auto))
+                {
+                    SwapThree(pcTable, pcSeat, Standing(pcSeat).Skip(10).ToList());
+                }
+            }
+            else if (n32PlayWay == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XZDD)
+            {
+                DingQueBegin(pcTable);
+            }
+            else
+            {
+                RoomState(pcTable, EGameRoomState_TotalMJ.eGameRoomState_Playing);
+                Draw(pcTable, pcTable.Seat(pcRoom.m_un32BankerSeatID));
+            }
+        }
+
+        // The seat's three tiles are given (100013 to the table); once every seat has given, each takes the three of the
+        // seat before it (100014), and the missing suits are declared.
+        static void SwapThree(CMjTable pcTable, CSeat pcSeat, List<CTile> listGive)
+        {
+            pcTable.m_dictSwap[pcSeat.m_un32SeatID] = listGive;
+            CMsg pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserHuanSanZhangInfo);
+            pcMsg.Add(pcSeat.m_un32SeatID);
+            listGive.ForEach(t => pcMsg.Add(t.m_bNO));
+            SendToTable(pcTable.m_pcRoom, pcMsg);
+            if (pcTable.m_dictSwap.Count < pcTable.m_pcRoom.m_arrSeats.Length)
+            {
+                return;
+            }
+            foreach (CSeat pcTo in pcTable.m_pcRoom.m_arrSeats)
+            {
+                List<CTile> listGot = pcTable.m_dictSwap[(pcTo.m_un32SeatID + (uint)pcTable.m_pcRoom.m_arrSeats.Length - 2) % (uint)pcTable.m_pcRoom.m_arrSeats.Length + 1];
+                pcTo.m_listHand.RemoveAll(t => pcTable.m_dictSwap[pcTo.m_un32SeatID].Contains(t));
+                pcTo.m_listHand.AddRange(listGot);
+                pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyHuanSanZhangResult);
+                pcMsg.Add(pcTo.m_un32SeatID);
+                pcTable.m_dictSwap[pcTo.m_un32SeatID].ForEach(t => pcMsg.Add(t.m_bNO));
+                listGot.ForEach(t => { pcMsg.Add(t.m_bNO); pcMsg.Add(t.m_bRealCardID); pcMsg.Add(t.m_bState); });
+                SendToTable(pcTable.m_pcRoom, pcMsg);
+            }
+            DingQueBegin(pcTable);
+        }
+
+        // byte, byte, byte the three tile nos (one suit; bought, any three): given once, while the room swaps.
+        [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskHuanSanZhang)]
+        [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBuyHuanSanZhang)]
+        static void OnMjAskHuanSanZhang(CSession pcSession, CMsg pcMsg)
+        {
+            bool bBuy = pcMsg.GetProtocalID() == (int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBuyHuanSanZhang;
+            CSeat pcSeat;
+            CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
+            var listNO = new List<byte> { pcMsg.GetByte(), pcMsg.GetByte(), pcMsg.GetByte() };
+            List<CTile> listGive = pcTable == null ? null : Standing(pcSeat).Where(t => listNO.Contains(t.m_bNO)).ToList();
+            if (listGive == null || pcTable.m_pcRoom.m_eState != EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang || pcTable.m_dictSwap.ContainsKey(pcSeat.m_un32SeatID)
+                || listGive.Count != 3 || !bBuy && listGive.Select(t => t.m_bRealCardID / 10).Distinct().Count() != 1)
+            {
+                SendMJAskRet(pcSession, EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskHuanSanZhang, (int)EErrorCode.eErrorCode_OperationNotAllowed, "请选择三张同花色的麻将!");
+                return;
+            }
+            SwapThree(pcTable, pcSeat, listGive);
+        }
+
+        // Blood battle (XZDD/XLCH): each seat declares a missing suit; stand-in players take their shortest.
+        static void DingQueBegin(CMjTable pcTable)
+        {
+            CRoom pcRoom = pcTable.m_pcRoom;
+            RoomState(pcTable, EGameRoomState_TotalMJ.eGameRoomState_DingQue);
+            foreach (CSeat pcSeat in pcRoom.m_arrSeats)
+            {
+                SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_DingQue);
+            }
+            foreach (CSeat pcSeat in pcRoom.m_arrSeats.Where(Auto))
+            {
+                DingQue(pcTable, pcSeat, new[] { 10, 20, 30 }.OrderBy(c => pcSeat.m_listHand.Count(t => t.m_bRealCardID / 10 * 10 == c)).First());
+            }
+        }
+
+        // 100016 the seat's missing suit to the table; when every seat has one, the banker draws.
+        static void DingQue(CMjTable pcTable, CSeat pcSeat, int n32Cate)
+        {
+            pcTable.m_dictQue[pcSeat.m_un32SeatID] = n32Cate;
+            CMsg pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserDingQueResult);
+            pcMsg.Add(pcSeat.m_un32SeatID);
+            pcMsg.Add(n32Cate);
+            SendToTable(pcTable.m_pcRoom, pcMsg);
+            if (pcTable.m_dictQue.Count == pcTable.m_pcRoom.m_arrSeats.Length)
+            {
+                RoomState(pcTable, EGameRoomState_TotalMJ.eGameRoomState_Playing);
+                Draw(pcTable, pcTable.Seat(pcTable.m_pcRoom.m_un32BankerSeatID));
+            }
+        }
+
+        // int32 the suit (three times): the seat's missing suit, once, while the room declares.
+        [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDingQue)]
+        static void OnMjAskDingQue(CSession pcSession, CMsg pcMsg)
+        {
+            CSeat pcSeat;
+            CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
+            int n32Cate = pcMsg.GetInt32();
+            if (pcTable == null || pcTable.m_pcRoom.m_eState != EGameRoomState_TotalMJ.eGameRoomState_DingQue || pcTable.m_dictQue.ContainsKey(pcSeat.m_un32SeatID)
+                || n32Cate != 10 && n32Cate != 20 && n32Cate != 30)
+            {
+                SendMJAskRet(pcSession, EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDingQue, (int)EErrorCode.eErrorCode_OperationNotAllowed, "当前不能定缺");
+                return;
+            }
+            DingQue(pcTable, pcSeat, n32Cate);
         }
 
         // The seat draws from the wall and has its turn; an empty wall ends the round drawn.
@@ -946,8 +1067,10 @@ namespace StandIn.Servers
             }
         }
 
-        // double longitude, latitude: kept for the seat; every known position goes to the table (100031).
+        // double longitude, latitude (to the game server, or the lobby's AskReportGCPosition at a table): kept for the
+        // seat, the stand-in players placed a little north of it; every known position goes to the table (100031).
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_ReportGCPosition)]
+        [OnMsg((int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskReportGCPosition)]
         static void OnMjReportPosition(CSession pcSession, CMsg pcMsg)
         {
             CSeat pcSeat;
@@ -956,7 +1079,17 @@ namespace StandIn.Servers
             {
                 return;
             }
-            pcTable.m_dictPos[pcSession.m_pcUser.m_un32UserID] = new[] { pcMsg.GetDouble(), pcMsg.GetDouble() };
+            double[] arrdPos = pcTable.m_dictPos[pcSession.m_pcUser.m_un32UserID] = new[] { pcMsg.GetDouble(), pcMsg.GetDouble() };
+            foreach (CSeat pcRobot in pcTable.m_pcRoom.m_arrSeats.Where(s => s.m_pcUser != null && s.m_pcUser.m_bRobot))
+            {
+                pcTable.m_dictPos[pcRobot.m_pcUser.m_un32UserID] = new[] { arrdPos[0], arrdPos[1] + 0.01 * pcRobot.m_un32SeatID };
+            }
+            Positions(pcTable);
+        }
+
+        // Every known position to the table (100031); again at each round's start, when all seats are known.
+        static void Positions(CMjTable pcTable)
+        {
             foreach (var kv in pcTable.m_dictPos)
             {
                 CMsg pcRet = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserEarthPos);
