@@ -338,6 +338,19 @@ namespace Tests
 				LocationService.Fix = null;
 			}
 		}
+
+		// 58 (player info): in the 2D seat view, tapping a seat's face asks the lobby for that user (a stand-in player
+		// too) and shows the panel.
+		[Fact]
+		public void PlayerInfoAtTheTable()
+		{
+			Framework_CUtils.SavePlayerPrefs("HeadToggle", true);
+			CUser pcUser = AtTable(null);
+			CUser pcOther = Array.Find(pcUser.m_pcRoom.m_arrSeats, s => s.m_pcUser.m_bRobot).m_pcUser;
+			uint un32Rel = (uint)Array.FindIndex(pcUser.m_pcRoom.m_arrSeats, s => s.m_pcUser == pcOther) + 1;
+			Run("click " + TABLE + "GameSeat_" + un32Rel + "/2DUI/Face", "wait 1");
+			Assert.Contains("UserNickName [InputField \"" + pcOther.m_strNickName, Shown());
+		}
 	
 		// 49: in a blood-battle room (XZDD) the deal is followed by declaring the missing suit (the stand-in players at
 		// once); the player's pick is told to the table and the banker (the player) draws.

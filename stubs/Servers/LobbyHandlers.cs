@@ -64,7 +64,8 @@ namespace StandIn.Servers
         [OnMsg((int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskUserInfo)]
         static void OnAskUserInfo(CSession pcSession, CMsg pcMsg)
         {
-            CUser pcUser = LobbyUser(pcMsg.GetUInt32());
+            uint un32UserID = pcMsg.GetUInt32();
+            CUser pcUser = LobbyUser(un32UserID) ?? State.SeatedRobot(un32UserID);
             if (pcSession.m_pcUser == null || pcUser == null)
             {
                 SendAskRet(pcSession, (int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskUserInfo, (int)EErrorCode.eErrorCode_InvalidParam, "用户不存在");

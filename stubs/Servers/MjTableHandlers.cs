@@ -21,6 +21,8 @@ namespace StandIn.Servers
         /// <summary>The wall the next round deals when a run lays one (card ids: 13 for each seat from seat 1, then the
         /// draws in order); the tiles not named follow, shuffled. Null: all shuffled.</summary>
         public List<byte> m_listMjWall;
+        /// <summary>A stand-in player seated in a room, or null (the lobby's user info answers for them too).</summary>
+        public CUser SeatedRobot(uint un32UserID) => m_listRooms.SelectMany(r => r.m_arrSeats).Select(s => s.m_pcUser).FirstOrDefault(u => u != null && u.m_bRobot && u.m_un32UserID == un32UserID);
     }
 
     public class CMjTable
