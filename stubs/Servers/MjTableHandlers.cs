@@ -921,6 +921,22 @@ namespace StandIn.Servers
                 pcMsg.Add(Get(pcTable.m_arrn32Wins, i));
             }
             SendToTable(pcRoom, pcMsg);
+            CClub pcClub = State.m_listClubs.FirstOrDefault(c => c.m_listFloors.Any(f => f.m_arrRooms.Contains(pcRoom)));
+            if (pcClub != null)
+            {
+                // A club table's game goes into the club's records, which its day statistics read.
+                int n32Floor = pcClub.m_listFloors.FindIndex(f => f.m_arrRooms.Contains(pcRoom));
+                var pcRecord = new CClubRecord { m_un32Time = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
+                    m_un32RoomNo = (uint)(n32Floor * 8 + Array.IndexOf(pcClub.m_listFloors[n32Floor].m_arrRooms, pcRoom) + 1) };
+                for (int i = 0; i < pcRoom.m_arrSeats.Length; i++)
+                {
+                    if (pcRoom.m_arrSeats[i].m_pcUser != null)
+                    {
+                        pcRecord.m_listScores.Add(new KeyValuePair<CUser, int>(pcRoom.m_arrSeats[i].m_pcUser, Get(pcTable.m_arrn32Total, i)));
+                    }
+                }
+                pcClub.m_listRecords.Add(pcRecord);
+            }
             pcRoom.m_eState = EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady;
             pcRoom.m_un32GameRoundNum = 0;
             foreach (CSeat pcSeat in pcRoom.m_arrSeats.Where(s => s.m_pcUser != null))
