@@ -17,6 +17,7 @@ namespace Tests
 	public class MjPlayTests : ProgramTest
 	{
 		const string TABLE = "TotalMJ_MainPanel/";
+		const int GS_DISMISSVOTE = 100018;
 		// Seat 1: 11 12 13 / 21 22 23 / 31 32 33 / 15 15 / 17 18 (waits on 16 or 19); seats 2-4 nothing that claims.
 		// Draws: 39 38 37 36 16 (tests lay their own draws after the first 52).
 		static readonly byte[] s_arrbSeat1 = { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 17, 18 };
@@ -250,6 +251,28 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
+		// 55 (deny): another player at the table (its own client) asks to dismiss; the vote panel opens and the
+		// player's deny ends the vote: the room plays on.
+		[Fact]
+		public void DismissVoteDenied()
+		{
+			CUser pcUser = Seed("mj", "pw"), pcBob = Seed("bob", "pw");
+			CRoom pcRoom = InFriendRoom(pcUser);
+			pcRoom.m_arrSeats[1].m_pcUser = null;
+			using (var pcBobClient = new COtherClient(pcBob))
+			{
+				pcBobClient.Send(ENTERHALL, 0, 0u, 0ul, pcRoom.m_n32Pwd, 0u);
+				pcBobClient.Send(GS_LOGIN, pcRoom.m_un32GameServerID, pcBob.m_un32UserID, pcBob.m_n32VerifyCode);
+				pcBobClient.Send(GS_ENTERROOM, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
+				Run("wait 2");
+				pcBobClient.Send(GS_DISMISSVOTE, true, true);
+				Run("wait 2", "click " + TABLE + "DismissVoteTipsPanel/Deny", "wait 2");
+			}
+			Assert.Contains(pcRoom, StandInServer.State.m_listRooms);
+			Assert.Same(pcRoom, pcUser.m_pcRoom);
+			Assert.Empty(Table(pcUser).m_dictVotes);
+		}
+
 		// 56: waiting for ready in a gold room, change table seats the player at another table of the tier (where the
 		// round begins); exit, confirmed, goes back to the lobby, the seat kept for the round.
 		[Fact]
@@ -399,6 +422,27 @@ namespace Tests
 			Run("click " + TABLE + "HuanPaiTipsPanel/BuyPaiBtn", "wait 2");
 			Assert.Equal(s_arrbSeat1.Where(b => b != 11 && b != 12 && b != 21).Concat(new byte[] { 31, 32, 33 }).OrderBy(b => b), ClientHand(1));
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
+		}
+
+		// 57: down to 100 gold, the player cannot pay the 200 that seat 2's concealed gang (three 29s held, the fourth
+		// drawn) costs in a gold room; it owes the rest, declines the allowance offered and is bankrupt (the table is told).
+		[Fact]
+		public void BankruptWhenAGangCannotBePaid()
+		{
+			byte[] arrbSeat2 = { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 37 };
+			CUser pcUser = Dealt(s_listWall.Take(13).Concat(arrbSeat2).Concat(s_listWall.Skip(26).Take(26)).Concat(new byte[] { 39, 29, 38, 37, 36, 16 }).ToList());
+			pcUser.m_n64Gold = 100;
+			GameObject pcTile = HandTile(39);
+			Tap(pcTile);
+			Tap(pcTile);
+			Run("wait 2");
+			Assert.Equal(100, pcUser.Seat.m_n64Debt);
+			Assert.Equal(0L, pcUser.m_n64Gold);
+			Assert.Contains("2000豆", Shown());
+			Run("click .../Common_MsgBox/.../CancelBtn", "wait 2");
+			Assert.True(pcUser.Seat.m_bBankrupt);
+			Assert.Equal(0, pcUser.Seat.m_n64Debt);
+			Assert.True((bool)Member(ClientSeat(1), "IfBankrupt"));
 		}
 	}
 }

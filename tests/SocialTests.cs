@@ -1,6 +1,4 @@
 using System;
-using System.Net.Sockets;
-using System.Text;
 using Framework;
 using StandIn.Servers;
 using UnityEngine.EventSystems;
@@ -13,74 +11,7 @@ namespace Tests
 	public class SocialTests : ProgramTest
 	{
 		const string MAIL = "GamePlaza_MailPanel/", FRIEND = "GamePlaza_FriendPanel/.../";
-		const int ENTERHALL = (int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskCheckEnterGameHall;
-		// The mahjong game server's ids (TotalMJ.Logic.EMsgToGSSCMJFromGC / EMsgToGCMJFromGS, internal to Common).
-		const int GS_LOGIN = 100002, GS_ENTERROOM = 100004, GS_SPEEK = 100023, GS_CHATEXPRESSION = 100037, GS_CHATPHRASE = 100038;
-
-		// Another player's client on the same server: a bare socket speaking the client's framing (a process
-		// holds one program), logged in as that user.
-		sealed class COtherClient : IDisposable
-		{
-			readonly TcpClient m_pcTcp = new TcpClient("127.0.0.1", (int)Framework_GFConfig.s_un32ServerPort);
-
-			public COtherClient(CUser pcUser)
-			{
-				Send((int)Common.Logic.msg_define.EMsgDefineID_cs.eMsgDefineID_AskLogin, pcUser.m_strName, pcUser.m_strPwd, 0, 0);
-			}
-
-			public void Send(int n32ID, params object[] arrFields)
-			{
-				var pcMsg = new CMsg(256);
-				pcMsg.SetProtocalID(n32ID);
-				foreach (object pcField in arrFields)
-				{
-					switch (pcField)
-					{
-						case string sz: pcMsg.Add(sz, Encoding.UTF8, Encoding.UTF8); break;
-						case int n: pcMsg.Add(n); break;
-						case uint un: pcMsg.Add(un); break;
-						case ulong un64: pcMsg.Add(un64); break;
-						case byte b: pcMsg.Add(b); break;
-					}
-				}
-				m_pcTcp.GetStream().Write(pcMsg.GetMsgBuffer(), 0, pcMsg.GetSize());
-			}
-
-			/// <summary>The next message of that id sent to this client (the others are skipped), read after its header.</summary>
-			public CMsg Receive(int n32ID)
-			{
-				m_pcTcp.ReceiveTimeout = 5000;
-				var arrbHeader = new byte[CMsg.s_n32MsgHeaderSize];
-				while (true)
-				{
-					ReadFull(arrbHeader);
-					var arrbBody = new byte[BitConverter.ToInt32(arrbHeader, 0) - CMsg.s_n32MsgHeaderSize];
-					ReadFull(arrbBody);
-					if (BitConverter.ToInt32(arrbHeader, 4) == n32ID)
-					{
-						var pcMsg = new CMsg(arrbBody.Length + CMsg.s_n32MsgHeaderSize);
-						pcMsg.Add(arrbBody, 0, arrbBody.Length);
-						return pcMsg;
-					}
-				}
-			}
-
-			void ReadFull(byte[] arrb)
-			{
-				for (int n = 0, n32Read; n < arrb.Length; n += n32Read)
-				{
-					if ((n32Read = m_pcTcp.GetStream().Read(arrb, n, arrb.Length - n)) <= 0)
-					{
-						throw new System.IO.EndOfStreamException();
-					}
-				}
-			}
-
-			public void Dispose()
-			{
-				m_pcTcp.Close();
-			}
-		}
+		const int GS_SPEEK = 100023, GS_CHATEXPRESSION = 100037, GS_CHATPHRASE = 100038;
 
 		// 35: the mails are listed; viewing one reads it; claiming all credits the attachments (currencies to the
 		// purse, items to the bag); deleting all removes the read mails whose attachments are claimed.

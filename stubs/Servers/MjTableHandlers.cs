@@ -2,8 +2,10 @@
 // sits where, hands and discards): ready, a shuffled wall of the three suits (or the one a run lays), the deal, the
 // swap of three (XLCH; WZMJ may buy it) and the missing suit (XZDD/XLCH), turns, discards, the operations offered from
 // the hands' real contents (hu, gang, peng, eat for the next seat), pass, ting and bao jiao, auto-play, the dismiss
-// vote, GPS positions (the lobby's report too), the GM tile tools, round and room ends scored from what happened.
-// Stand-in players (and a player on auto-play) hu when they can, else discard what they drew and pass.
+// vote, GPS positions (the lobby's report too), the GM tile tools, round and room ends scored from what happened; a
+// gold room pays gangs at once, and a seat that cannot pay owes it until it pays or goes bankrupt.
+// Stand-in players (and a player on auto-play) hu when they can, gang four they hold, else discard what they drew and
+// pass.
 // Ids and layouts are TotalMJ_MainLogic's (EMsgToGSSCMJFromGC in, EMsgToGCMJFromGS out). Not a rules engine.
 using System;
 using System.Collections.Generic;
@@ -266,7 +268,8 @@ namespace StandIn.Servers
             if (pcTable.m_pcRoom.m_eRoomKindID == ERoomKindID.eRoomKindID_Gold && State.m_dictTemplates.TryGetValue(pcTable.m_pcRoom.m_un32TemplateID, out pcTier)
                 && pcSession.m_pcUser.m_n64Gold < pcTier.m_n64Low)
             {
-                Bankrupt(pcTable, pcSeat, pcTier.m_n64Low - pcSession.m_pcUser.m_n64Gold);
+                pcSeat.m_n64Debt = pcTier.m_n64Low - pcSession.m_pcUser.m_n64Gold;
+                Bankrupt(pcTable, pcSeat);
                 return;
             }
             SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_Ready);
@@ -281,30 +284,64 @@ namespace StandIn.Servers
         }
 
         // 100036 NotifyGameSeatBankrupt: the seat without the gold to play, each seat's debt.
-        static void Bankrupt(CMjTable pcTable, CSeat pcSeat, long n64Debt)
+        static void Bankrupt(CMjTable pcTable, CSeat pcSeat)
         {
-            pcSeat.m_bBankrupt = true;
             CMsg pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatBankrupt);
             pcMsg.Add((int)pcSeat.m_un32SeatID);
             pcMsg.Add(pcTable.m_pcRoom.m_arrSeats.Length);
             foreach (CSeat pcOther in pcTable.m_pcRoom.m_arrSeats)
             {
-                pcMsg.Add(pcOther == pcSeat ? n64Debt : 0L);
+                pcMsg.Add(pcOther.m_n64Debt);
             }
             SendToTable(pcTable.m_pcRoom, pcMsg);
         }
 
-        // AskBankrup: the player gives up (its debt is written off) and may play on once it has the gold again.
+        // AskBankrup: the player gives up what it owes; the table sees it bankrupt (its debt, then written off).
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBankrup)]
         static void OnMjAskBankrup(CSession pcSession, CMsg pcMsg)
         {
             CSeat pcSeat;
             CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
-            if (pcTable != null && pcSeat.m_bBankrupt)
+            if (pcTable != null && pcSeat.m_n64Debt > 0)
             {
-                pcSeat.m_bBankrupt = false;
-                Bankrupt(pcTable, pcSeat, 0);
-                pcSeat.m_bBankrupt = false;
+                pcSeat.m_bBankrupt = true;
+                Bankrupt(pcTable, pcSeat);
+                pcSeat.m_n64Debt = 0;
+            }
+        }
+
+        // 100050 NotifyGameSeatGoldChange: seat, gold before, gold now.
+        static void GoldChange(CMjTable pcTable, CSeat pcSeat, long n64Change)
+        {
+            CMsg pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatGoldChange);
+            pcMsg.Add(pcSeat.m_un32SeatID);
+            pcMsg.Add(pcSeat.m_pcUser.m_n64Gold);
+            pcSeat.m_pcUser.m_n64Gold += n64Change;
+            pcMsg.Add(pcSeat.m_pcUser.m_n64Gold);
+            SendToTable(pcTable.m_pcRoom, pcMsg);
+        }
+
+        // A gold room pays a gang at once: the discarder, or for a concealed gang each other seat, twice the base;
+        // what a payer lacks it owes.
+        static void GangPay(CMjTable pcTable, CSeat pcSeat, uint un32TarSeat)
+        {
+            CRoom pcRoom = pcTable.m_pcRoom;
+            if (pcRoom.m_eRoomKindID != ERoomKindID.eRoomKindID_Gold)
+            {
+                return;
+            }
+            long n64Pay = 2L * Math.Max(1, (int)pcRoom.m_un32BaseBet);
+            foreach (CSeat pcPayer in pcRoom.m_arrSeats.Where(s => s != pcSeat && (un32TarSeat == pcSeat.m_un32SeatID || s.m_un32SeatID == un32TarSeat)))
+            {
+                long n64Paid = Math.Min(n64Pay, pcPayer.m_pcUser.m_n64Gold);
+                GoldChange(pcTable, pcPayer, -n64Paid);
+                GoldChange(pcTable, pcSeat, n64Paid);
+                if (n64Paid < n64Pay)
+                {
+                    pcPayer.m_n64Debt += n64Pay - n64Paid;
+                    pcPayer.m_un32Creditor = pcSeat.m_un32SeatID;
+                    Bankrupt(pcTable, pcPayer);
+                }
             }
         }
 
@@ -333,7 +370,8 @@ namespace StandIn.Servers
             {
                 pcSeat.m_listHand.Clear();
                 pcSeat.m_listOut.Clear();
-                pcSeat.m_bHuPai = pcSeat.m_bTingPai = false;
+                pcSeat.m_bHuPai = pcSeat.m_bTingPai = pcSeat.m_bBankrupt = false;
+                pcSeat.m_n64Debt = 0;
             }
             pcTable.m_dictOffers.Clear();
             pcTable.m_pcOut = null;
@@ -521,6 +559,11 @@ namespace StandIn.Servers
                 {
                     Hu(pcTable, pcSeat, pcGot, pcSeat.m_un32SeatID);
                 }
+                else if (pcTar != null)
+                {
+                    Meld(pcTable, pcSeat, EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserGangMJPai, EMJState_TotalMJ.eMJPaiState_TotalMJ_AnGang, pcTar, pcSeat.m_un32SeatID,
+                        listStand.Where(t => t.m_bRealCardID == pcTar.m_bRealCardID && t != pcTar).ToList());
+                }
                 else
                 {
                     Discard(pcTable, pcSeat, pcGot != null && Standing(pcSeat).Contains(pcGot) ? pcGot : listStand.Last());
@@ -674,6 +717,7 @@ namespace StandIn.Servers
             SendToTable(pcTable.m_pcRoom, pcMsg);
             if (eMsg == EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameUserGangMJPai)
             {
+                GangPay(pcTable, pcSeat, un32TarSeat);
                 Draw(pcTable, pcSeat);
             }
             else

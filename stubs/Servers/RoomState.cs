@@ -34,6 +34,9 @@ namespace StandIn.Servers
         public CUser m_pcUser;
         public EGameSeatState_TotalMJ m_eState;
         public bool m_bTuoGuan, m_bHuPai, m_bTingPai, m_bBankrupt;
+        /// <summary>The gold the seat owes and has not paid (gold rooms), and the seat it owes it to (0: the table's minimum).</summary>
+        public long m_n64Debt;
+        public uint m_un32Creditor;
         public byte m_bQueCate;
         public readonly List<CTile> m_listHand = new List<CTile>(), m_listOut = new List<CTile>();
     }

@@ -25,7 +25,7 @@ namespace Common.Logic
         public const int eGameEvent_OnClickEscape = (int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape;
         public const int GameEvent_PushSuccNotifyInfo = (int)EGamePlazaEvent.eGamePlazaEvent_PushSuccInfo;
         public const int GameEvent_OnChangeSetPanelBtnClick = (int)EGamePlazaEvent.eGamePlazaEvent_ChangeSetPanelBtnClick;
-        public const int GE_BuyShopItemClose = (int)EGamePlazaEvent.eGamePlazaEvent_BuyShopItemClose;
+        public const int GE_BuyShopItemClose = (int)EGameEventDefine.eGamePlazaEvent_CancelGoldPay;
         public const int EGame_Lucky_Change_ShowWatchAd = (int)EGameEventDefine.eGameEventDefine_WatchADisOk;
         public const int eGameEvent_SC_MonthCardInfoRet = (int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskMonthCardInfoRet;
         public const int eGameEvent_GamePlaza_SignRecord = (int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskSignRecordRet;

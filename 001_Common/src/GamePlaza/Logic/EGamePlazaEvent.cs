@@ -371,7 +371,6 @@ namespace GamePlaza.Logic
         eGamePlazaEvent_CloseWheelBtn,
         eGamePlazaEvent_GamePlazaQuit,
         eGamePlazaEvent_NotifyAddOneFriend,
-        eGamePlazaEvent_BuyShopItemClose,
         eGamePlazaEvent_ChangeSetPanelBtnClick,
         eGamePlazaEvent_LuckyChangeShowWatchAd,
         eGamePlazaEvent_UpdateBankruptSubsidyTemplate,
