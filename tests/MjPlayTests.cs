@@ -424,10 +424,9 @@ namespace Tests
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
 		}
 
-		// 57: down to 100 gold, the player cannot pay the 200 that seat 2's concealed gang (three 29s held, the fourth
-		// drawn) costs in a gold room; it owes the rest, declines the allowance offered and is bankrupt (the table is told).
-		[Fact]
-		public void BankruptWhenAGangCannotBePaid()
+		// Down to 100 gold, the player cannot pay the 200 that seat 2's concealed gang (three 29s held, the fourth drawn)
+		// costs in a gold room: it owes the rest, and the allowance is offered.
+		CUser InDebt()
 		{
 			byte[] arrbSeat2 = { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 37 };
 			CUser pcUser = Dealt(s_listWall.Take(13).Concat(arrbSeat2).Concat(s_listWall.Skip(26).Take(26)).Concat(new byte[] { 39, 29, 38, 37, 36, 16 }).ToList());
@@ -439,10 +438,33 @@ namespace Tests
 			Assert.Equal(100, pcUser.Seat.m_n64Debt);
 			Assert.Equal(0L, pcUser.m_n64Gold);
 			Assert.Contains("2000豆", Shown());
+			return pcUser;
+		}
+
+		// 57: the player in debt declines the allowance and is bankrupt (the table is told).
+		[Fact]
+		public void BankruptWhenAGangCannotBePaid()
+		{
+			CUser pcUser = InDebt();
 			Run("click .../Common_MsgBox/.../CancelBtn", "wait 2");
 			Assert.True(pcUser.Seat.m_bBankrupt);
 			Assert.Equal(0, pcUser.Seat.m_n64Debt);
 			Assert.True((bool)Member(ClientSeat(1), "IfBankrupt"));
+		}
+
+		// 57 (repay): the allowance taken, its gold pays the debt to the seat owed; the player no longer waits to pay.
+		[Fact]
+		public void AllowancePaysTheDebt()
+		{
+			CUser pcUser = InDebt();
+			long n64Seat2 = pcUser.m_pcRoom.m_arrSeats[1].m_pcUser.m_n64Gold;
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 2");
+			Assert.Equal(0, pcUser.Seat.m_n64Debt);
+			Assert.Equal(1900L, pcUser.m_n64Gold);
+			Assert.Equal(n64Seat2 + 100, pcUser.m_pcRoom.m_arrSeats[1].m_pcUser.m_n64Gold);
+			Assert.False(pcUser.Seat.m_bBankrupt);
+			Assert.False((bool)Member(ClientSeat(1), "IfWaitPay"));
+			Assert.Equal(1900L, (long)Member(Member(ClientSeat(1), "GameUser"), "Gold"));
 		}
 	}
 }

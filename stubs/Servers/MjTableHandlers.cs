@@ -3,7 +3,7 @@
 // swap of three (XLCH; WZMJ may buy it) and the missing suit (XZDD/XLCH), turns, discards, the operations offered from
 // the hands' real contents (hu, gang, peng, eat for the next seat), pass, ting and bao jiao, auto-play, the dismiss
 // vote, GPS positions (the lobby's report too), the GM tile tools, round and room ends scored from what happened; a
-// gold room pays gangs at once, and a seat that cannot pay owes it until it pays or goes bankrupt.
+// gold room pays gangs at once, and a seat that cannot pay owes it until gold it gets pays it or it goes bankrupt.
 // Stand-in players (and a player on auto-play) hu when they can, gang four they hold, else discard what they drew and
 // pass.
 // Ids and layouts are TotalMJ_MainLogic's (EMsgToGSSCMJFromGC in, EMsgToGCMJFromGS out). Not a rules engine.
@@ -308,6 +308,33 @@ namespace StandIn.Servers
                 Bankrupt(pcTable, pcSeat);
                 pcSeat.m_n64Debt = 0;
             }
+        }
+
+        // Gold that reaches a seat which owes pays its debt: to the seat it owes (100043: seat, that seat, the sum, the
+        // two golds), or towards the table's minimum; the table sees what is left owing (100036).
+        static void RepayDebt(CUser pcUser)
+        {
+            CSeat pcSeat = pcUser.Seat;
+            if (pcSeat == null || pcSeat.m_n64Debt <= 0 || !State.m_dictMjTables.TryGetValue(pcUser.m_pcRoom.m_un64RoomID, out CMjTable pcTable))
+            {
+                return;
+            }
+            long n64Paid = Math.Min(pcSeat.m_n64Debt, pcUser.m_n64Gold);
+            pcSeat.m_n64Debt -= n64Paid;
+            if (pcSeat.m_un32Creditor != 0)
+            {
+                CSeat pcCreditor = pcTable.Seat(pcSeat.m_un32Creditor);
+                pcUser.m_n64Gold -= n64Paid;
+                pcCreditor.m_pcUser.m_n64Gold += n64Paid;
+                CMsg pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyRepayDebtInfo);
+                pcMsg.Add(pcSeat.m_un32SeatID);
+                pcMsg.Add(pcCreditor.m_un32SeatID);
+                pcMsg.Add(n64Paid);
+                pcMsg.Add(pcUser.m_n64Gold);
+                pcMsg.Add(pcCreditor.m_pcUser.m_n64Gold);
+                SendToTable(pcTable.m_pcRoom, pcMsg);
+            }
+            Bankrupt(pcTable, pcSeat);
         }
 
         // 100050 NotifyGameSeatGoldChange: seat, gold before, gold now.

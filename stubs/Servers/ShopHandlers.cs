@@ -167,6 +167,10 @@ namespace StandIn.Servers
         {
             pcUser.m_n64Gold += n64Change;
             SendChange(pcUser, EMsgToGCFromCS.eMsgToGCFromCS_NotifyGoldChange, n64Change, pcUser.m_n64Gold);
+            if (n64Change > 0)
+            {
+                RepayDebt(pcUser);
+            }
         }
 
         static void AddDiamond(CUser pcUser, long n64Change)
