@@ -330,7 +330,7 @@ namespace Tests
 		}
 	
 		// 53 (bao jiao): in the ShangRao play way (the only one whose jiao button acts), the player's bao jiao is
-		// told to the table and the seat is marked ready.
+		// told to the table with the hand's waits (16, 19), and the seat is marked ready.
 		[Fact]
 		public void BaoJiao()
 		{
@@ -339,6 +339,7 @@ namespace Tests
 			Run("click " + TABLE + "AddOperationTipsPanel/JiaoPaiBtn", "wait 1");
 			Assert.True(pcUser.Seat.m_bTingPai);
 			Assert.True((bool)Member(ClientSeat(1), "IfTingPai"));
+			Assert.Equal(new byte[] { 16, 19 }, ((IEnumerable)Member(ClientSeat(1), "CurJiaoPaiList")).Cast<object>().Select(h => (byte)Member(Member(h, "sTarMJPaiInfo"), "bRealCardID")));
 		}
 	
 		// 58 (location, GPS distance): in a friend room (gold rooms show no locate button), the device's fix is reported when the table loads and

@@ -1073,7 +1073,7 @@ namespace StandIn.Servers
             SendToTable(pcTable.m_pcRoom, pcMsg);
         }
 
-        // Bao jiao (报叫): a ready hand is declared (100030 with the seat's waits none listed, then its ting flag).
+        // Bao jiao (报叫): a ready hand is declared (100030 with the seat's waits, then its ting flag).
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskBaoJiao)]
         static void OnMjAskBaoJiao(CSession pcSession, CMsg pcMsg)
         {
@@ -1083,9 +1083,18 @@ namespace StandIn.Servers
             {
                 return;
             }
+            // The waits of the hand as it stands (without the tile just drawn): card, score, gang shang hua/pao, qiang gang.
+            List<CTile> listStand = Standing(pcSeat);
+            List<byte> listWaits = Waits(listStand.Where(t => listStand.Count % 3 != 2 || t.m_bState != (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_Got).Select(t => t.m_bRealCardID));
             CMsg pcRet = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatBaoJiao);
             pcRet.Add(pcSeat.m_un32SeatID);
-            pcRet.Add((byte)0);
+            pcRet.Add((byte)listWaits.Count);
+            foreach (byte c in listWaits)
+            {
+                pcRet.Add(c);
+                pcRet.Add((byte)1);
+                pcRet.Add(new byte[3], 0, 3);
+            }
             SendToTable(pcTable.m_pcRoom, pcRet);
             TingFlag(pcTable, pcSeat);
         }

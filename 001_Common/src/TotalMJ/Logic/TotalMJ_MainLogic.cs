@@ -3469,6 +3469,7 @@ namespace TotalMJ.Logic
             for (int i = 0; i < n8Count; i++)
             {
                 SMJHuPaiInfo_TotalMJ pcGameHuPaiInfo = new SMJHuPaiInfo_TotalMJ();
+                pcGameHuPaiInfo.sTarMJPaiInfo = new MJInfo_TotalMJ();
                 pcGameHuPaiInfo.sTarMJPaiInfo.bRealCardID = pcMsg.GetByte();
                 pcGameHuPaiInfo.n32FenShu = pcMsg.GetByte();
                 pcGameHuPaiInfo.bIfGangShangHua = pcMsg.GetBoolean();
