@@ -201,6 +201,11 @@ namespace Tests
 			ulong un64First = pcUser.m_pcRoom.m_un64RoomID;
 			StandInServer.State.m_listDdzDeck = s_listWeakDeck;
 			Run("click DDZ_GameRoundEnd/Top_Right_Btn/ChangeTableBtn", "wait 3");
+			// The match waits on the wall clock and the deal is animated: up to 10 s more for the 17 cards.
+			for (int i = 0; i < 10 && m_pcRunner.Find(HAND.TrimEnd('/'))?.transform.childCount != 17; i++)
+			{
+				Run("wait 1");
+			}
 			Assert.NotEqual(un64First, pcUser.m_pcRoom.m_un64RoomID);
 			Assert.Equal(pcUser.m_pcRoom.m_un64RoomID, ClientRoomID());
 			Assert.Null(m_pcRunner.Find("DDZ_GameRoundEnd"));

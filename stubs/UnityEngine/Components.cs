@@ -186,6 +186,12 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(new Ray(origin, direction), out RaycastHit hit);
         public static RaycastHit[] RaycastAll(Ray ray) => RaycastAll(ray, float.PositiveInfinity, -1);
 
+        static float OffRay(Ray ray, RaycastHit hit)
+        {
+            Vector3 v3 = hit.collider.bounds.center - ray.origin;
+            return (v3 - ray.direction.normalized * Vector3.Dot(v3, ray.direction.normalized)).sqrMagnitude;
+        }
+
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {
             List<RaycastHit> list = new List<RaycastHit>();
@@ -216,7 +222,9 @@ namespace UnityEngine
                     list.Add(new RaycastHit { collider = pcBox, distance = fNear, point = ray.GetPoint(fNear), normal = -d });
                 }
             }
-            list.Sort((a, c) => a.distance.CompareTo(c.distance));
+            // Placeholder colliders keep the default size, so neighbours may overlap: at the same distance the box whose
+            // centre lies nearest the ray is hit first.
+            list.Sort((a, c) => a.distance != c.distance ? a.distance.CompareTo(c.distance) : OffRay(ray, a).CompareTo(OffRay(ray, c)));
             return list.ToArray();
         }
     }
