@@ -467,5 +467,22 @@ namespace Tests
 			Assert.False((bool)Member(ClientSeat(1), "IfWaitPay"));
 			Assert.Equal(1900L, (long)Member(Member(ClientSeat(1), "GameUser"), "Gold"));
 		}
+
+		// 47 in the lobby's second play way (JLHHMJ, play way 10, tier 73): the table (whose base-score and float
+		// panels only other products have) deals and the player is to discard.
+		[Fact]
+		public void DealInTheSecondPlayWay()
+		{
+			CUser pcUser = Seed("mj", "pw");
+			pcUser.m_n64Gold = 10000;
+			LogInWithAccount("mj", "pw");
+			StandInServer.State.m_n32MatchDelayMs = 0;
+			StandInServer.State.m_listMjWall = s_listWall;
+			Run("click GamePlaza_MainPanel/PlayWay/GameBth2", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10",
+				"click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			Assert.Equal(73u, pcUser.m_pcRoom.m_un32TemplateID);
+			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
+			Assert.Equal("eGameSeatState_WaitingForGameUserOperation", Member(ClientSeat(1), "GameSeatState").ToString());
+		}
 	}
 }

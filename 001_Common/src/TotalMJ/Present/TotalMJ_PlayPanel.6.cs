@@ -72,7 +72,7 @@ namespace TotalMJ.Present
                     {
                         m_pcDiText.text = "X " + CurGameRoom.GameKindRule.n32DiFen;
                     }
-                    m_pcDiFenAndFengDindTra.Find("Feng").gameObject.SetActive(false);
+                    m_pcDiFenAndFengDindTra?.Find("Feng").gameObject.SetActive(false);
                 }
                 else
                 {
@@ -355,7 +355,7 @@ namespace TotalMJ.Present
                     }
                     else if (!bIfOnclickPiaoFenBtn)
                     {
-                        m_pcPiapFenPanel.gameObject.SetActive(false);
+                        m_pcPiapFenPanel?.gameObject.SetActive(false);
                     }
                 }
             }
