@@ -69,6 +69,17 @@ namespace Tests
 			return pcUser;
 		}
 
+		// Dealt in its own friend room (a gold room matched may ready by itself before the banker is set), seat 4 the
+		// banker: the first draw, the 53rd tile, is seat 4's and it discards it.
+		CUser DealtWithBanker4(List<byte> listWall)
+		{
+			CUser pcUser = Seed("mj", "pw");
+			StandInServer.State.m_listMjWall = listWall;
+			InFriendRoom(pcUser).m_un32BankerSeatID = 4;
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			return pcUser;
+		}
+
 		static CMjTable Table(CUser pcUser)
 		{
 			return StandInServer.State.m_dictMjTables[pcUser.m_pcRoom.m_un64RoomID];
@@ -106,9 +117,7 @@ namespace Tests
 		[Fact]
 		public void PengWhenOffered()
 		{
-			CUser pcUser = AtTable(s_listWall.Take(52).Append((byte)15).ToList());
-			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
-			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			CUser pcUser = DealtWithBanker4(s_listWall.Take(52).Append((byte)15).ToList());
 			Assert.Equal(8 | 1, Table(pcUser).m_dictOffers[1]);
 			Run("click " + TABLE + "OperationTipsPanel/PengPaiBtn", "wait 2");
 			Assert.Equal(3, pcUser.Seat.m_listHand.Count(t => t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_Peng));
@@ -163,9 +172,8 @@ namespace Tests
 		[Fact]
 		public void PassWhenOffered()
 		{
-			CUser pcUser = AtTable(s_listWall.Take(52).Append((byte)15).Append((byte)39).ToList());
-			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
-			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "OperationTipsPanel/PassBtn", "wait 2");
+			CUser pcUser = DealtWithBanker4(s_listWall.Take(52).Append((byte)15).Append((byte)39).ToList());
+			Run("click " + TABLE + "OperationTipsPanel/PassBtn", "wait 2");
 			Assert.Equal(1u, Table(pcUser).m_un32Turn);
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), pcUser.Seat.m_listHand.Select(t => t.m_bRealCardID).OrderBy(b => b));
@@ -176,9 +184,7 @@ namespace Tests
 		[Fact]
 		public void EatWhenOffered()
 		{
-			CUser pcUser = AtTable(s_listWall.Take(52).Append((byte)34).ToList());
-			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
-			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			CUser pcUser = DealtWithBanker4(s_listWall.Take(52).Append((byte)34).ToList());
 			Assert.Equal(4 | 1, Table(pcUser).m_dictOffers[1]);
 			Run("click " + TABLE + "OperationTipsPanel/EatBtn", "wait 2");
 			Assert.Equal(new byte[] { 32, 33, 34 }, pcUser.Seat.m_listHand.Where(t => t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_Eat).Select(t => t.m_bRealCardID).OrderBy(b => b));
@@ -191,9 +197,7 @@ namespace Tests
 		[Fact]
 		public void GangWhenOffered()
 		{
-			CUser pcUser = AtTable(new byte[] { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 15, 18 }.Concat(s_listWall.Skip(13).Take(39)).Append((byte)15).Append((byte)39).ToList());
-			pcUser.m_pcRoom.m_un32BankerSeatID = 4;
-			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
+			CUser pcUser = DealtWithBanker4(new byte[] { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 15, 18 }.Concat(s_listWall.Skip(13).Take(39)).Append((byte)15).Append((byte)39).ToList());
 			Assert.Equal(16 | 8 | 1, Table(pcUser).m_dictOffers[1]);
 			Run("click " + TABLE + "OperationTipsPanel/GangPaiBtn", "wait 2");
 			Assert.Equal(4, pcUser.Seat.m_listHand.Count(t => t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_MingGang));
