@@ -28,7 +28,8 @@ namespace Tests
 		static object Logic(string szMember)
 		{
 			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			return pcLogic.GetField(szMember)?.GetValue(null) ?? pcLogic.GetProperty(szMember).GetValue(null);
+			System.Reflection.FieldInfo pcField = pcLogic.GetField(szMember);
+			return pcField != null ? pcField.GetValue(null) : pcLogic.GetProperty(szMember).GetValue(null);
 		}
 
 		static object Member(object pcObj, string szMember)

@@ -23,12 +23,14 @@ namespace Tests
 		static object Logic(string szMember)
 		{
 			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			return pcLogic.GetField(szMember)?.GetValue(null) ?? pcLogic.GetProperty(szMember).GetValue(null);
+			System.Reflection.FieldInfo pcField = pcLogic.GetField(szMember);
+			return pcField != null ? pcField.GetValue(null) : pcLogic.GetProperty(szMember).GetValue(null);
 		}
 
 		static object Member(object pcObj, string szMember)
 		{
-			return pcObj.GetType().GetProperty(szMember)?.GetValue(pcObj) ?? pcObj.GetType().GetField(szMember).GetValue(pcObj);
+			System.Reflection.PropertyInfo pcProp = pcObj.GetType().GetProperty(szMember);
+			return pcProp != null ? pcProp.GetValue(pcObj) : pcObj.GetType().GetField(szMember).GetValue(pcObj);
 		}
 
 		// Pumps frames until the condition holds (a match waits on the server's wall clock) or 30 s of game time pass.
