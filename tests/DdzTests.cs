@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Common.Logic;
-using Framework;
-using ILRuntime.CLR.TypeSystem;
 using StandIn.Servers;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -56,9 +54,8 @@ namespace Tests
 		// The client's own room (Common_MainLogic.CurGameRoom) id, 0 when none.
 		static ulong ClientRoomID()
 		{
-			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			object pcRoom = pcLogic.GetField("CurGameRoom").GetValue(null);
-			return pcRoom == null ? 0 : (ulong)pcRoom.GetType().GetProperty("GameRoomID").GetValue(pcRoom);
+			object pcRoom = Logic("CurGameRoom");
+			return pcRoom == null ? 0 : (ulong)Member(pcRoom, "GameRoomID");
 		}
 
 		void Play(params int[] arrn32ClientCards)

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Logic;
 using Framework;
-using ILRuntime.CLR.TypeSystem;
 using StandIn.Servers;
 using UnityEngine;
 using Xunit;
@@ -24,26 +23,6 @@ namespace Tests
 		static readonly List<byte> s_listWall = s_arrbSeat1.Concat(new byte[] { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 35 })
 			.Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 25, 25, 31, 32, 33 }).Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 27, 27, 31, 32, 33 })
 			.Concat(new byte[] { 39, 38, 37, 36, 16 }).ToList();
-
-		static object Logic(string szMember)
-		{
-			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			System.Reflection.FieldInfo pcField = pcLogic.GetField(szMember);
-			return pcField != null ? pcField.GetValue(null) : pcLogic.GetProperty(szMember).GetValue(null);
-		}
-
-		static object Member(object pcObj, string szMember)
-		{
-			System.Reflection.PropertyInfo pcProp = pcObj.GetType().GetProperty(szMember);
-			return pcProp != null ? pcProp.GetValue(pcObj) : pcObj.GetType().GetField(szMember).GetValue(pcObj);
-		}
-
-		// The client's seat (TotalMJ_GameSeat) by id.
-		static object ClientSeat(uint un32SeatID)
-		{
-			object pcRoom = Logic("CurGameRoom");
-			return pcRoom.GetType().GetMethod("GetGameSeatByID").Invoke(pcRoom, new object[] { un32SeatID });
-		}
 
 		static List<byte> ClientHand(uint un32SeatID)
 		{

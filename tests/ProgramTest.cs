@@ -80,12 +80,32 @@ namespace Tests
 			return m_pcRunner.Show();
 		}
 
+		// A static member of the client's Common_MainLogic (CurGameRoom, SelfUser...), field or property.
+		protected static object Logic(string szMember)
+		{
+			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
+			FieldInfo pcField = pcLogic.GetField(szMember);
+			return pcField != null ? pcField.GetValue(null) : pcLogic.GetProperty(szMember).GetValue(null);
+		}
+
+		// A member of a client object, property or field.
+		protected static object Member(object pcObj, string szMember)
+		{
+			PropertyInfo pcProp = pcObj.GetType().GetProperty(szMember);
+			return pcProp != null ? pcProp.GetValue(pcObj) : pcObj.GetType().GetField(szMember).GetValue(pcObj);
+		}
+
+		// The client's mahjong seat (TotalMJ_GameSeat) by id.
+		protected static object ClientSeat(uint un32SeatID)
+		{
+			object pcRoom = Logic("CurGameRoom");
+			return pcRoom.GetType().GetMethod("GetGameSeatByID").Invoke(pcRoom, new object[] { un32SeatID });
+		}
+
 		// A property of the client's own user (Common_MainLogic.SelfUser), as text.
 		protected string Self(string szProperty)
 		{
-			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			object pcUser = pcLogic.GetProperty("SelfUser").GetValue(null);
-			return pcUser.GetType().GetProperty(szProperty).GetValue(pcUser).ToString().TrimEnd('\0');
+			return Member(Logic("SelfUser"), szProperty).ToString().TrimEnd('\0');
 		}
 
 		protected CUser Seed(string szName, string szPwd)

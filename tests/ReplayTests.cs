@@ -23,25 +23,7 @@ namespace Tests
 		static readonly List<byte> s_listWall = s_arrbSeat1.Concat(new byte[] { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 35 })
 			.Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 25, 25, 31, 32, 33 }).Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 27, 27, 31, 32, 33, 16 }).ToList();
 
-		static object Member(object pcObj, string szMember)
-		{
-			System.Reflection.PropertyInfo pcProp = pcObj.GetType().GetProperty(szMember);
-			return pcProp != null ? pcProp.GetValue(pcObj) : pcObj.GetType().GetField(szMember).GetValue(pcObj);
-		}
-
 		static Type Hot(string szType) => ((ILType)Framework_Entry.Instance.AppDomain.GetType(szType)).ReflectionType;
-
-		static object CurGameRoom()
-		{
-			Type pcLogic = Hot("Common.Logic.Common_MainLogic");
-			return pcLogic.GetField("CurGameRoom")?.GetValue(null) ?? pcLogic.GetProperty("CurGameRoom")?.GetValue(null);
-		}
-
-		static object ClientSeat(uint un32SeatID)
-		{
-			object pcRoom = CurGameRoom();
-			return pcRoom.GetType().GetMethod("GetGameSeatByID").Invoke(pcRoom, new object[] { un32SeatID });
-		}
 
 		// The user in a room of the kind at seat 1 (the banker), stand-in players at the others; logged in, back at
 		// the table, ready, hu on the first draw; then out of the room and the client started again (in the lobby).

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Common.Logic;
-using Framework;
-using ILRuntime.CLR.TypeSystem;
 using LitJson;
 using StandIn.Servers;
 using UnityEngine;
@@ -18,20 +16,6 @@ namespace Tests
 	{
 		const string GOLD = "GamePlaza_GoldRoomPanel/", FRIEND = "GamePlaza_FriendPlay/", TABLE = "TotalMJ_MainPanel/";
 		const string MSGBOX_OK = "click .../Common_MsgBox/.../ConfirmBtn";
-
-		// A static member of the client's Common_MainLogic (CurGameRoom, SelfUser...).
-		static object Logic(string szMember)
-		{
-			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			System.Reflection.FieldInfo pcField = pcLogic.GetField(szMember);
-			return pcField != null ? pcField.GetValue(null) : pcLogic.GetProperty(szMember).GetValue(null);
-		}
-
-		static object Member(object pcObj, string szMember)
-		{
-			System.Reflection.PropertyInfo pcProp = pcObj.GetType().GetProperty(szMember);
-			return pcProp != null ? pcProp.GetValue(pcObj) : pcObj.GetType().GetField(szMember).GetValue(pcObj);
-		}
 
 		// Pumps frames until the condition holds (a match waits on the server's wall clock) or 30 s of game time pass.
 		void WaitUntil(Func<bool> funcDone)

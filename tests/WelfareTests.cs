@@ -1,6 +1,5 @@
 using System;
 using Framework;
-using ILRuntime.CLR.TypeSystem;
 using StandIn.Servers;
 using Xunit;
 
@@ -24,8 +23,7 @@ namespace Tests
 		// A request as the client's own logic sends it (Common_MainLogic.GamePlazaInstance.OnUIAsk_*).
 		void Ask(string szMethod)
 		{
-			Type pcLogic = ((ILType)Framework_Entry.Instance.AppDomain.GetType("Common.Logic.Common_MainLogic")).ReflectionType;
-			object pcPlaza = pcLogic.GetProperty("GamePlazaInstance").GetValue(null);
+			object pcPlaza = Logic("GamePlazaInstance");
 			pcPlaza.GetType().GetMethod(szMethod, Type.EmptyTypes).Invoke(pcPlaza, null);
 		}
 
