@@ -73,21 +73,27 @@ namespace Tests
 			Assert.Empty(StandInServer.State.m_listUsers);
 		}
 
+		// Booted as the build of that identifier, the terms agreed, a login button tapped; the identifier is put back.
+		void TapLoginAs(string szIdentifier, string szButton)
+		{
+			string szOld = Application.identifier;
+			Application.identifier = szIdentifier;
+			try
+			{
+				Boot();
+				Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/" + szButton, "wait 2");
+			}
+			finally
+			{
+				Application.identifier = szOld;
+			}
+		}
+
 		// 5: QQ login (the Tencent YSDK build) goes to the native YSDK, which never answers here.
 		[Fact]
 		public void QQLoginReachesTheNativeSdk()
 		{
-			string szIdentifier = Application.identifier;
-			Application.identifier = "com.tencent.tmgp.dalnotix";
-			try
-			{
-				Boot();
-				Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/QQLoginBtn", "wait 2");
-			}
-			finally
-			{
-				Application.identifier = szIdentifier;
-			}
+			TapLoginAs("com.tencent.tmgp.dalnotix", "QQLoginBtn");
 			Assert.Contains("ysdkQQ_Login()", m_pcLog.ToString());
 			Assert.Equal(2, Framework_CUtils.ReadPlayerPrefs("LastLoginType", 0));
 			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
@@ -97,17 +103,7 @@ namespace Tests
 		[Fact]
 		public void ChannelLoginReachesTheNativeSdk()
 		{
-			string szIdentifier = Application.identifier;
-			Application.identifier = "com.norlanix.dalnotix.vivo";
-			try
-			{
-				Boot();
-				Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/QuicksdkBtn", "wait 2");
-			}
-			finally
-			{
-				Application.identifier = szIdentifier;
-			}
+			TapLoginAs("com.norlanix.dalnotix.vivo", "QuicksdkBtn");
 			Assert.Contains("qudao_Login()", m_pcLog.ToString());
 			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
 			Assert.Empty(StandInServer.State.m_listUsers);
