@@ -257,13 +257,20 @@ namespace Tests
 			Assert.Empty(Table(pcUser).m_dictVotes);
 		}
 
-		// 56: waiting for ready in a gold room, change table seats the player at another table of the tier (where the
-		// round begins); exit, confirmed, goes back to the lobby, the seat kept for the round.
+		// 56: waiting for ready in a gold room (after a won round: a matched gold room may ready by itself on arrival),
+		// change table seats the player at another table of the tier (where the round begins); exit, confirmed, goes
+		// back to the lobby, the seat kept for the round.
 		[Fact]
 		public void ChangeTableThenExit()
 		{
-			CUser pcUser = AtTable(null);
+			CUser pcUser = Dealt(s_listWall.Take(52).Append((byte)16).ToList());
+			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
 			CRoom pcOld = pcUser.m_pcRoom;
+			// Change table comes back in the last 5 s of the ready countdown (10 s).
+			for (int i = 0; i < 10 && m_pcRunner.Find(TABLE + "ReadyForGameBtnAndChangeTableBtn/ChangeTableBtn") == null; i++)
+			{
+				Run("wait 1");
+			}
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ChangeTableBtn", "wait 3");
 			CRoom pcNew = pcUser.m_pcRoom;
 			Assert.NotSame(pcOld, pcNew);
