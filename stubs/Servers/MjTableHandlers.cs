@@ -312,14 +312,14 @@ namespace StandIn.Servers
 
         // Gold that reaches a seat which owes pays its debt: to the seat it owes (100043: seat, that seat, the sum, the
         // two golds), or towards the table's minimum; the table sees what is left owing (100036).
-        static void RepayDebt(CUser pcUser)
+        static void RepayDebt(CUser pcUser, long n64Received)
         {
             CSeat pcSeat = pcUser.Seat;
             if (pcSeat == null || pcSeat.m_n64Debt <= 0 || !State.m_dictMjTables.TryGetValue(pcUser.m_pcRoom.m_un64RoomID, out CMjTable pcTable))
             {
                 return;
             }
-            long n64Paid = Math.Min(pcSeat.m_n64Debt, pcUser.m_n64Gold);
+            long n64Paid = Math.Min(pcSeat.m_n64Debt, n64Received);
             pcSeat.m_n64Debt -= n64Paid;
             if (pcSeat.m_un32Creditor != 0)
             {

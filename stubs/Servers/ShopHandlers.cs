@@ -169,7 +169,7 @@ namespace StandIn.Servers
             SendChange(pcUser, EMsgToGCFromCS.eMsgToGCFromCS_NotifyGoldChange, n64Change, pcUser.m_n64Gold);
             if (n64Change > 0)
             {
-                RepayDebt(pcUser);
+                RepayDebt(pcUser, n64Change);
             }
         }
 
