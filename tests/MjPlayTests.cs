@@ -19,8 +19,8 @@ namespace Tests
 		const int GS_DISMISSVOTE = 100018;
 		// Seat 1: 11 12 13 / 21 22 23 / 31 32 33 / 15 15 / 17 18 (waits on 16 or 19); seats 2-4 nothing that claims.
 		// Draws: 39 38 37 36 16 (tests lay their own draws after the first 52).
-		static readonly byte[] s_arrbSeat1 = { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 17, 18 };
-		static readonly List<byte> s_listWall = s_arrbSeat1.Concat(new byte[] { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 35 })
+		internal static readonly byte[] s_arrbSeat1 = { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 17, 18 };
+		internal static readonly List<byte> s_listWall = s_arrbSeat1.Concat(new byte[] { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 35 })
 			.Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 25, 25, 31, 32, 33 }).Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 27, 27, 31, 32, 33 })
 			.Concat(new byte[] { 39, 38, 37, 36, 16 }).ToList();
 

@@ -18,10 +18,8 @@ namespace Tests
 	{
 		const string TABLE = "TotalMJ_MainPanel/";
 		const string MSGBOX_OK = "click .../Common_MsgBox/.../ConfirmBtn";
-		// Seat 1 waits on 16 (MjPlayTests' wall); its first draw is 16.
-		static readonly byte[] s_arrbSeat1 = { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 17, 18 };
-		static readonly List<byte> s_listWall = s_arrbSeat1.Concat(new byte[] { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 35 })
-			.Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 25, 25, 31, 32, 33 }).Concat(new byte[] { 11, 12, 13, 14, 14, 21, 22, 23, 27, 27, 31, 32, 33, 16 }).ToList();
+		// MjPlayTests' wall, the first draw 16: seat 1 (waiting on 16) draws it.
+		static readonly List<byte> s_listWall = MjPlayTests.s_listWall.Take(52).Append((byte)16).ToList();
 
 		static Type Hot(string szType) => ((ILType)Framework_Entry.Instance.AppDomain.GetType(szType)).ReflectionType;
 
@@ -57,7 +55,7 @@ namespace Tests
 			Assert.Equal("X2", m_pcRunner.Find(TABLE + "KuanJinBtn/Text").GetComponent<UnityEngine.UI.Text>().text);
 			Run("wait 8");
 			Assert.Empty((ICollection)pcReviewMgr.GetProperty("ReviewEventQueue").GetValue(null));
-			Assert.Equal(s_arrbSeat1.OrderBy(b => b), ((IEnumerable)Member(ClientSeat(1), "EnableMJList")).Cast<object>()
+			Assert.Equal(MjPlayTests.s_arrbSeat1.OrderBy(b => b), ((IEnumerable)Member(ClientSeat(1), "EnableMJList")).Cast<object>()
 				.Select(m => (byte)Member(m, "bRealCardID")).OrderBy(b => b));
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}
