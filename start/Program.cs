@@ -3,6 +3,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using Framework;
+using LitJson;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -73,10 +74,20 @@ namespace Start
 		public void Boot(string pszPersistent, string pszStreaming)
 		{
 			Application.SetDataFolders(pszPersistent, pszStreaming);
+			ReadBuildSettings(pszStreaming);
 			GameObject.AutoPlaceholderRoots = true;
 			LoadSceneTable();
 			SceneManager.LoadScene("SplashScreen");
 			Frame();
+		}
+
+		/// <summary>
+		/// What Unity bakes into a build (its package identifier) comes from the shipped settings file.
+		/// </summary>
+		static void ReadBuildSettings(string pszStreaming)
+		{
+			JsonData cData = JsonMapper.ToObject(File.ReadAllText(Path.Combine(pszStreaming, Framework_GFConfig.SETTINGSNAME)));
+			Application.identifier = (string)cData["Identifier"];
 		}
 
 		/// <summary>

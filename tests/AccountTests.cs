@@ -33,7 +33,7 @@ namespace Tests
 		public void GuestLogin()
 		{
 			Boot();
-			Run("click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 1");
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle off", "click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 1");
 			Assert.Contains("您还没有同意协议", Shown());
 			Assert.Empty(StandInServer.State.m_listUsers);
 			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/GuestLoginBtn", "wait 5");
@@ -59,34 +59,27 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
-		// 4: WeChat login (kept as the last method) goes to the native WeChat SDK, which never answers here.
+		// 4: WeChat login (kept as the last method): the official build sends the kept WeChat code to the server,
+		// which refuses a code that WeChat did not give it.
 		[Fact]
-		public void WeChatLoginReachesTheNativeSdk()
+		public void WeChatAutoLoginSendsTheKeptCode()
 		{
 			Framework_CUtils.SavePlayerPrefs("LocalAgreementCheckMark", true);
 			Framework_CUtils.SavePlayerPrefs("LastLoginType", 1);
 			Framework_CUtils.SavePlayerPrefs("WeiXinCode", "code-from-an-earlier-run");
 			Boot();
 			Run("wait 3");
-			Assert.Contains("WeiXin_Login()", m_pcLog.ToString());
+			Assert.Contains("n32AskProtocolID:88", m_pcLog.ToString());
 			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
 			Assert.Empty(StandInServer.State.m_listUsers);
 		}
 
-		// Booted as the build of that identifier, the terms agreed, a login button tapped; the identifier is put back.
+		// Booted as the build of that identifier (the setting changed), the terms agreed, a login button tapped.
 		void TapLoginAs(string szIdentifier, string szButton)
 		{
-			string szOld = Application.identifier;
-			Application.identifier = szIdentifier;
-			try
-			{
-				Boot();
-				Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/" + szButton, "wait 2");
-			}
-			finally
-			{
-				Application.identifier = szOld;
-			}
+			Setting("Identifier", szIdentifier);
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/" + szButton, "wait 2");
 		}
 
 		// 5: QQ login (the Tencent YSDK build) goes to the native YSDK, which never answers here.
@@ -180,11 +173,12 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
-		// 11: Escape twice in the lobby asks whether to quit; yes quits.
+		// 11: Escape twice in the lobby asks whether to quit; yes quits (a verified user: no real-name box first).
 		[Fact]
 		public void QuitWithEscapeTwice()
 		{
-			LogInAsGuest();
+			Seed("dave", "pw").m_bRealName = true;
+			LogInWithAccount("dave", "pw");
 			Run("key Escape", "key Escape", "wait 1");
 			Assert.Contains("您是否要退出游戏？", Shown());
 			Run("click .../Common_MsgBox/.../ConfirmBtn");

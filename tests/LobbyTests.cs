@@ -187,30 +187,21 @@ namespace Tests
 		{
 			const string SM = "GamePlaza_ShimingPanel/BG/";
 			CUser pcUser = Seed("erin", "pw");
-			string szIdentifier = Application.identifier;
-			Application.identifier = "com.norlanix.dalnotix";
-			try
-			{
-				LogInWithAccount("erin", "pw");
-				Run("click " + MAIN + "Game_Head/ShiMingRenZheng", "wait 1", "click " + SM + "PutInBtn", "wait 0.5");
-				Assert.Contains("请输入完整信息", Shown());
-				Run("type " + SM + "PhoneText/InputField 1391234567", "click " + SM + "GainBtn", "wait 0.5");
-				Assert.Contains("手机号码格式不正确", Shown());
-				Assert.Empty(StandInServer.State.m_dictSmsCodes);
-				Run("type " + SM + "PhoneText/InputField 13912345678", "click " + SM + "GainBtn", "wait 1");
-				string szCode = StandInServer.State.m_dictSmsCodes["13912345678"];
-				Run("type " + SM + "NameText/InputField 张三", "type " + SM + "IdentityCardText/InputField 11010119900101123A", "type " + SM + "AuthCodeText/InputField " + szCode,
-					"click " + SM + "PutInBtn", "wait 0.5");
-				Assert.Contains("身份证格式不正确", Shown());
-				Run("type " + SM + "IdentityCardText/InputField 11010119900101123X", "type " + SM + "AuthCodeText/InputField 0000", "click " + SM + "PutInBtn", "wait 1");
-				Assert.Contains("验证码错误", Shown());
-				Assert.False(pcUser.m_bRealName);
-				Run("click .../Common_MsgBox/.../ConfirmBtn", "type " + SM + "AuthCodeText/InputField " + szCode, "click " + SM + "PutInBtn", "wait 2");
-			}
-			finally
-			{
-				Application.identifier = szIdentifier;
-			}
+			LogInWithAccount("erin", "pw");
+			Run("click " + MAIN + "Game_Head/ShiMingRenZheng", "wait 1", "click " + SM + "PutInBtn", "wait 0.5");
+			Assert.Contains("请输入完整信息", Shown());
+			Run("type " + SM + "PhoneText/InputField 1391234567", "click " + SM + "GainBtn", "wait 0.5");
+			Assert.Contains("手机号码格式不正确", Shown());
+			Assert.Empty(StandInServer.State.m_dictSmsCodes);
+			Run("type " + SM + "PhoneText/InputField 13912345678", "click " + SM + "GainBtn", "wait 1");
+			string szCode = StandInServer.State.m_dictSmsCodes["13912345678"];
+			Run("type " + SM + "NameText/InputField 张三", "type " + SM + "IdentityCardText/InputField 11010119900101123A", "type " + SM + "AuthCodeText/InputField " + szCode,
+				"click " + SM + "PutInBtn", "wait 0.5");
+			Assert.Contains("身份证格式不正确", Shown());
+			Run("type " + SM + "IdentityCardText/InputField 11010119900101123X", "type " + SM + "AuthCodeText/InputField 0000", "click " + SM + "PutInBtn", "wait 1");
+			Assert.Contains("验证码错误", Shown());
+			Assert.False(pcUser.m_bRealName);
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "type " + SM + "AuthCodeText/InputField " + szCode, "click " + SM + "PutInBtn", "wait 2");
 			Assert.True(pcUser.m_bRealName);
 			Assert.Equal("True", Self("IfRealNameAuthentication"));
 			Assert.Null(m_pcRunner.Find("GamePlaza_ShimingPanel"));

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using Framework;
 using ILRuntime.CLR.TypeSystem;
+using LitJson;
 using StandIn.Servers;
 using Start;
 using UnityEngine;
@@ -27,6 +28,7 @@ namespace Tests
 		protected readonly StringWriter m_pcLog = new StringWriter();
 		protected readonly TextWriter m_pcConsole = Console.Out;
 		protected Runner m_pcRunner;
+		string m_szSettings;
 
 		protected ProgramTest()
 		{
@@ -39,6 +41,10 @@ namespace Tests
 		public void Dispose()
 		{
 			StandInServer.Stop();
+			if (m_szSettings != null)
+			{
+				File.WriteAllText(SettingsPath, m_szSettings);
+			}
 			Console.SetOut(m_pcConsole);
 			FreshProgram();
 		}
@@ -58,6 +64,17 @@ namespace Tests
 				(pcField.GetValue(null) as IDictionary)?.Clear();
 			}
 			typeof(Application).GetProperty("quitRequested").SetValue(null, false);
+		}
+
+		string SettingsPath => Path.Combine(m_szStreaming, Framework_GFConfig.SETTINGSNAME);
+
+		// A setting of the shipped settings file changed, as a user edits it (put back after the test).
+		protected void Setting(string szKey, JsonData cValue)
+		{
+			m_szSettings = m_szSettings ?? File.ReadAllText(SettingsPath);
+			JsonData cData = JsonMapper.ToObject(File.ReadAllText(SettingsPath));
+			cData[szKey] = cValue;
+			File.WriteAllText(SettingsPath, cData.ToJson());
 		}
 
 		protected void Boot()

@@ -14,7 +14,6 @@ namespace Tests
 	{
 		const string MAIN = "GamePlaza_MainPanel/";
 		const string SHOP = "Common_ShopPanel/TransparentBg/";
-		const string OFFICIAL = "com.norlanix.dalnotix";
 
 		CUser LogIn(string szName, Action<CUser> actSeed)
 		{
@@ -36,44 +35,26 @@ namespace Tests
 			Assert.Contains(szText, bLog ? m_pcLog.ToString() : Shown());
 		}
 
-		// Runs a job as the official build, whose diamonds are paid by WeChat or Alipay.
-		void AsOfficialBuild(Action act)
-		{
-			string szIdentifier = Application.identifier;
-			Application.identifier = OFFICIAL;
-			try
-			{
-				act();
-			}
-			finally
-			{
-				Application.identifier = szIdentifier;
-			}
-		}
-
 		// 21: the shop lists the server's goods; gold bought with diamonds is credited and the diamonds debited;
 		// diamonds bought with money get a WeChat prepay order or an Alipay order for the SDK, which never pays.
 		[Fact]
 		public void ShopWithDiamondsAndMoney()
 		{
-			AsOfficialBuild(() =>
-			{
-				CUser pcUser = LogIn("dora", u => u.m_un32Diamond = 100);
-				Run("click " + MAIN + "GameHeadRight/DiaInfo/AddBtn", "wait 1");
-				Assert.Contains("Text \"60钻石\"", Shown());
-				Run("click " + SHOP + "DiaView/Mask/Layout/1", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
-				Run("click " + SHOP + "DiaView/Mask/Layout/2", "wait 1", "click Common_ShopPayTypePanel/Panel/AliPay");
-				WaitFor("AliPay Start()", true);
-				Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "WeiXin" && o.m_pcItem.m_n64Num == 10);
-				Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "AliPay" && o.m_pcItem.m_n64Num == 60);
-				Assert.All(StandInServer.State.m_dictOrders.Values, o => Assert.False(o.m_bPaid));
-				Assert.Equal(100u, pcUser.m_un32Diamond);
+			CUser pcUser = LogIn("dora", u => u.m_un32Diamond = 100);
+			Run("click " + MAIN + "GameHeadRight/DiaInfo/AddBtn", "wait 1");
+			Assert.Contains("Text \"60钻石\"", Shown());
+			Run("click " + SHOP + "DiaView/Mask/Layout/1", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
+			Run("click " + SHOP + "DiaView/Mask/Layout/2", "wait 1", "click Common_ShopPayTypePanel/Panel/AliPay");
+			WaitFor("AliPay Start()", true);
+			Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "WeiXin" && o.m_pcItem.m_n64Num == 10);
+			Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "AliPay" && o.m_pcItem.m_n64Num == 60);
+			Assert.All(StandInServer.State.m_dictOrders.Values, o => Assert.False(o.m_bPaid));
+			Assert.Equal(100u, pcUser.m_un32Diamond);
 
-				Run("toggle " + SHOP + "ToggleGroupNei/GoldToggle on", "click " + SHOP + "GoldView/Mask/Layout/1", "wait 1");
-				Assert.Equal(90u, pcUser.m_un32Diamond);
-				Assert.Equal(20000, pcUser.m_n64Gold);
-				Assert.Contains("Diamond\n              Text \"90\"\n            Gold\n              Text \"20000\"", Shown());
-			});
+			Run("toggle " + SHOP + "ToggleGroupNei/GoldToggle on", "click " + SHOP + "GoldView/Mask/Layout/1", "wait 1");
+			Assert.Equal(90u, pcUser.m_un32Diamond);
+			Assert.Equal(20000, pcUser.m_n64Gold);
+			Assert.Contains("Diamond\n              Text \"90\"\n            Gold\n              Text \"20000\"", Shown());
 		}
 
 		// 22: with the day's relief used up (the server's count), gold short of a gold room offers the quick
@@ -175,29 +156,26 @@ namespace Tests
 		[Fact]
 		public void FirstRechargeAndRechargeReward()
 		{
-			AsOfficialBuild(() =>
-			{
-				CUser pcUser = LogIn("dora", u => { });
-				Run("click " + MAIN + "Game_Head/XRZX", "wait 1", "click GamePlaza_XRZX/BG/GetBtn", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
-				Assert.Equal(0u, pcUser.m_un32Diamond);
-				Assert.True(StandInServer.NotifyPaid(StandInServer.State.m_dictOrders.Keys.Single()));
-				Run("wait 1");
-				Assert.Equal(10u, pcUser.m_un32Diamond);
-				Assert.Contains("感谢参与首充", Shown());
-				Assert.Null(m_pcRunner.Find(MAIN + "Game_Head/XRZX"));
+			CUser pcUser = LogIn("dora", u => { });
+			Run("click " + MAIN + "Game_Head/XRZX", "wait 1", "click GamePlaza_XRZX/BG/GetBtn", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
+			Assert.Equal(0u, pcUser.m_un32Diamond);
+			Assert.True(StandInServer.NotifyPaid(StandInServer.State.m_dictOrders.Keys.Single()));
+			Run("wait 1");
+			Assert.Equal(10u, pcUser.m_un32Diamond);
+			Assert.Contains("感谢参与首充", Shown());
+			Assert.Null(m_pcRunner.Find(MAIN + "Game_Head/XRZX"));
 
-				Run("click " + MAIN + "Game_Head/CZJL", "wait 1");
-				Assert.Contains("累计充值：<color=#ffd25f>10/3280</color>", Shown());
-				Run("click GamePlaza_CZJL/PayBtn", "wait 1", "click " + SHOP + "DiaView/Mask/Layout/7", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
-				Assert.True(StandInServer.NotifyPaid(StandInServer.State.m_dictOrders.Values.First(o => !o.m_bPaid && o.m_pcItem.m_n64Num == 3280).m_strOrderID));
-				// The reward window reads the total when it is made: it shows the claim next time the program runs.
-				FreshProgram();
-				Boot();
-				Run("click " + MAIN + "Game_Head/CZJL", "wait 1", "click GamePlaza_CZJL/GetBtn", "wait 1");
-				Assert.Contains("道具已经进入您的背包", Shown());
-				Assert.True(pcUser.m_bPaymentAward);
-				Assert.Equal(0, pcUser.m_dictCollections[5]);
-			});
+			Run("click " + MAIN + "Game_Head/CZJL", "wait 1");
+			Assert.Contains("累计充值：<color=#ffd25f>10/3280</color>", Shown());
+			Run("click GamePlaza_CZJL/PayBtn", "wait 1", "click " + SHOP + "DiaView/Mask/Layout/7", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
+			Assert.True(StandInServer.NotifyPaid(StandInServer.State.m_dictOrders.Values.First(o => !o.m_bPaid && o.m_pcItem.m_n64Num == 3280).m_strOrderID));
+			// The reward window reads the total when it is made: it shows the claim next time the program runs.
+			FreshProgram();
+			Boot();
+			Run("click " + MAIN + "Game_Head/CZJL", "wait 1", "click GamePlaza_CZJL/GetBtn", "wait 1");
+			Assert.Contains("道具已经进入您的背包", Shown());
+			Assert.True(pcUser.m_bPaymentAward);
+			Assert.Equal(0, pcUser.m_dictCollections[5]);
 		}
 
 		// 28: a user back after a long time gets the comeback window at once; its reward goes into the bag.
