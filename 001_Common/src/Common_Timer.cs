@@ -32,7 +32,6 @@ public enum ETimerEventState
 public class CTimerEvent
 {
     public ETimerType eTimerType;
-    public int n32ParaID;
     public float fWarningTime;
     public float fTimeOutTime;
     public float fPassTime;
@@ -65,7 +64,7 @@ public class Common_TimerMgr : MonoBehaviour
 
     public CTimerEvent StartTimerEvent(ETimerType eTimerType, int n32ParaID, float fWarningTime, float fTimeOutTime, Action<CTimerEvent> cWarningAct, Action<CTimerEvent> cTimeOutAct)
     {
-        CTimerEvent cTimerEvent = new CTimerEvent { eTimerType = eTimerType, n32ParaID = n32ParaID, fWarningTime = fWarningTime,
+        CTimerEvent cTimerEvent = new CTimerEvent { eTimerType = eTimerType, fWarningTime = fWarningTime,
             fTimeOutTime = fTimeOutTime, cWarningAct = cWarningAct, cTimeOutAct = cTimeOutAct };
         m_pcTimerEventList.Add(cTimerEvent);
         return cTimerEvent;

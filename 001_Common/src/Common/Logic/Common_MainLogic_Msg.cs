@@ -575,7 +575,7 @@ namespace Common.Logic
             mCGameEventData.AddGold = n64ChangeRoomCard;
             mCGameEventData.CurGold = n64CurGameRoomCard;
             // This goes through Common_GameEvent rather than CGameEvent, so listeners must
-            // subscribe there to see diamond changes.
+            // subscribe there to see room card changes.
             Common_GameEvent.BroadCast((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, mCGameEventData);
         }
 

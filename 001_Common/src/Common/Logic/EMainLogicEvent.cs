@@ -16,7 +16,6 @@ namespace Common.Logic
         public const int Event_RedPacket_GetSendRedPacketRet = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserSendRedPacketRet;
         public const int Event_Friend_GetApplicationNum = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendApplicationNum;
         public const int Event_Login_GCRegister = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyGCRegister;
-        public const int Event_Purse_DiamondChange = (int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange;
         public const int Event_Purse_CouponChange = (int)EGameEventDefine.eGamePlazaEvent_NotifyCouponChange;
         public const int Event_Shop_GetBagShopItemList = (int)EGamePlazaEvent.eGamePlazaEvent_NotifyShopItemList;
         public const int Event_WelfarePanel_GettelVerificationCodeRet = (int)EGamePlazaEvent.eGamePlazaEvent_NotifySendVerificationCode;

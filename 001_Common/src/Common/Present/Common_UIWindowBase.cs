@@ -119,7 +119,10 @@ namespace Common.Present
             Common_UIMgr.OnCallBacker_WindowDisable(this);
         }
 
-        public bool IsHide() { return m_eStatus == EWindowStatus.eWindowStatus_InActive; }
+        public bool IsHide()
+        {
+            return m_eStatus == EWindowStatus.eWindowStatus_InActive;
+        }
 
         public virtual void GrayPanel()
         {

@@ -369,10 +369,8 @@ namespace GamePlaza.Logic
         eGamePlazaEvent_CloseTeaeHousePanel,
         eGamePlazaEvent_NotifyAddAgent,
         eGamePlazaEvent_CloseWheelBtn,
-        eGamePlazaEvent_GamePlazaQuit,
         eGamePlazaEvent_NotifyAddOneFriend,
         eGamePlazaEvent_ChangeSetPanelBtnClick,
-        eGamePlazaEvent_LuckyChangeShowWatchAd,
         eGamePlazaEvent_UpdateBankruptSubsidyTemplate,
         // Other spellings of declared events (same value).
         eGamePlazaEvent_NotifyMailOP = eGamePlazaEvent_MailOP,

@@ -310,7 +310,7 @@ namespace TotalMJ.Present
                     SelfGameUser.LastPosInfo.un32GameRoomTempID != 0)
                 {
                     GamePlaza_MainLogic.Instance.OnUIAsk_AskQuickBeginGame(SelfGameUser.LastPosInfo.eGameKindID,
-                        SelfGameUser.LastPosInfo.un32GameRoomTempID, false);
+                        SelfGameUser.LastPosInfo.un32GameRoomTempID);
                 }
                 else
                 {
