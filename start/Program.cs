@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using Framework;
@@ -27,9 +29,10 @@ namespace Start
 	}
 
 	/// <summary>
-	/// The scene table, the frame pump and the typed commands (click, type, toggle, key, wait, show,
-	/// quit). A PATH names an object by its path of names, e.g. GamePlaza_LoginPanel/.../GuestLoginBtn;
-	/// "..." stands for any number of levels and "(Clone)" may be left out.
+	/// The scene table, the frame pump and the typed commands (click, hold, type, toggle, key, wait,
+	/// show, quit). A PATH names an object by its path of names, e.g. GamePlaza_LoginPanel/.../GuestLoginBtn;
+	/// "..." stands for any number of levels, "(Clone)" may be left out and a last "[N]" names the Nth
+	/// object that matches.
 	/// </summary>
 	public class Runner
 	{
@@ -126,7 +129,7 @@ namespace Start
 				Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arrszArgs[1], true));
 				Frame();
 			}
-			else if ((szCmd == "click" || szCmd == "type" || szCmd == "toggle") && arrszArgs.Length > 1)
+			else if ((szCmd == "click" || szCmd == "hold" || szCmd == "type" || szCmd == "toggle") && arrszArgs.Length > 1)
 			{
 				GameObject pcGO = Find(arrszArgs[1]);
 				if (pcGO == null)
@@ -137,6 +140,10 @@ namespace Start
 				if (szCmd == "click")
 				{
 					Click(pcGO);
+				}
+				else if (szCmd == "hold")
+				{
+					Click(pcGO, arrszArgs.Length > 2 ? float.Parse(arrszArgs[2], System.Globalization.CultureInfo.InvariantCulture) : 1f);
 				}
 				else if (szCmd == "type")
 				{
@@ -160,7 +167,7 @@ namespace Start
 			}
 			else
 			{
-				m_pcOut.WriteLine("commands: click PATH | type PATH TEXT | toggle PATH on|off | key NAME | wait SECONDS | show | quit");
+				m_pcOut.WriteLine("commands: click PATH | hold PATH SECONDS | type PATH TEXT | toggle PATH on|off | key NAME | wait SECONDS | show | quit");
 			}
 			return !Application.quitRequested;
 		}
@@ -172,13 +179,22 @@ namespace Start
 		}
 
 		/// <summary>
-		/// A tap: pointer down, up and click, each taken by the first object upwards that handles it.
+		/// A tap, or a press held some seconds: pointer down, up and click, each taken by the first
+		/// object upwards that handles it, while mouse button 0 goes down at the object's screen
+		/// position (the stand-in camera's screen is the world; over the UI when under a canvas), is
+		/// held and goes up the next frame.
 		/// </summary>
-		static void Click(GameObject pcGO)
+		void Click(GameObject pcGO, float fHeld = 0f)
 		{
 			PointerEventData pcData = new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left, pointerPress = pcGO, clickCount = 1 };
-			EventSystem.pointerOverUI = true;
+			int n32Frames = Math.Max(1, (int)Math.Round(fHeld / FRAMETIME));
+			EventSystem.pointerOverUI = pcGO.GetComponentInParent<Canvas>() != null;
 			ExecuteEvents.ExecuteHierarchy(pcGO, pcData, ExecuteEvents.pointerDownHandler);
+			Input.PressMouseButton(0, pcGO.transform.position, n32Frames);
+			for (int i = 0; i < n32Frames; i++)
+			{
+				Frame();
+			}
 			ExecuteEvents.ExecuteHierarchy(pcGO, pcData, ExecuteEvents.pointerUpHandler);
 			ExecuteEvents.ExecuteHierarchy(pcGO, pcData, ExecuteEvents.pointerClickHandler);
 			EventSystem.pointerOverUI = false;
@@ -190,40 +206,43 @@ namespace Start
 		}
 
 		/// <summary>
-		/// The first active object (in tree order) where the path matches.
+		/// The first active object (in tree order) where the path matches, or with a last "[N]" the Nth.
 		/// </summary>
 		public GameObject Find(string pszPath)
 		{
-			string[] arrszSegs = pszPath.Trim('/').Split('/');
-			foreach (GameObject pcRoot in EngineLoop.GetRootObjects())
+			int n32Nth = 1, n32At = pszPath.LastIndexOf('[');
+			if (n32At > 0 && pszPath.EndsWith("]") && int.TryParse(pszPath.Substring(n32At + 1, pszPath.Length - n32At - 2), out n32Nth))
 			{
-				GameObject pcFound = pcRoot.activeInHierarchy ? Match(pcRoot.transform, arrszSegs, 0, true) : null;
-				if (pcFound != null)
-				{
-					return pcFound;
-				}
+				pszPath = pszPath.Substring(0, n32At);
 			}
-			return null;
+			string[] arrszSegs = pszPath.Trim('/').Split('/');
+			return EngineLoop.GetRootObjects().Where(p => p.activeInHierarchy).SelectMany(p => Match(p.transform, arrszSegs, 0, true)).Distinct().Skip(n32Nth - 1).FirstOrDefault();
 		}
 
-		static GameObject Match(Transform pcTrans, string[] arrszSegs, int n32Seg, bool bAnyStart)
+		static IEnumerable<GameObject> Match(Transform pcTrans, string[] arrszSegs, int n32Seg, bool bAnyStart)
 		{
 			if (arrszSegs[n32Seg] == "..." && n32Seg + 1 < arrszSegs.Length)
 			{
-				return Match(pcTrans, arrszSegs, n32Seg + 1, true);
+				foreach (GameObject pcFound in Match(pcTrans, arrszSegs, n32Seg + 1, true))
+				{
+					yield return pcFound;
+				}
+				yield break;
 			}
 			if (NameOf(pcTrans) == arrszSegs[n32Seg] || arrszSegs[n32Seg] == "...")
 			{
 				if (n32Seg + 1 == arrszSegs.Length)
 				{
-					return pcTrans.gameObject;
+					yield return pcTrans.gameObject;
 				}
-				foreach (Transform pcChild in ActiveChildren(pcTrans))
+				else
 				{
-					GameObject pcFound = Match(pcChild, arrszSegs, n32Seg + 1, false);
-					if (pcFound != null)
+					foreach (Transform pcChild in ActiveChildren(pcTrans))
 					{
-						return pcFound;
+						foreach (GameObject pcFound in Match(pcChild, arrszSegs, n32Seg + 1, false))
+						{
+							yield return pcFound;
+						}
 					}
 				}
 			}
@@ -231,17 +250,15 @@ namespace Start
 			{
 				foreach (Transform pcChild in ActiveChildren(pcTrans))
 				{
-					GameObject pcFound = Match(pcChild, arrszSegs, n32Seg, true);
-					if (pcFound != null)
+					foreach (GameObject pcFound in Match(pcChild, arrszSegs, n32Seg, true))
 					{
-						return pcFound;
+						yield return pcFound;
 					}
 				}
 			}
-			return null;
 		}
 
-		static System.Collections.Generic.IEnumerable<Transform> ActiveChildren(Transform pcTrans)
+		static IEnumerable<Transform> ActiveChildren(Transform pcTrans)
 		{
 			for (int i = 0; i < pcTrans.childCount; i++)
 			{

@@ -118,17 +118,12 @@ namespace Tests
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}
 
-		// The 3D object of the player's hand tile of that card.
-		static GameObject HandTile(byte bCard)
+		// A tap on the player's hand tile of that card, the Nth of the tiles its path matches (the ray finds its collider).
+		void Tap(byte bCard)
 		{
-			return ((IEnumerable)Member(ClientSeat(1), "EnableMJList")).Cast<object>().Where(m => (byte)Member(m, "bRealCardID") == bCard).Select(m => (GameObject)Member(m, "pcMJPaiGO")).First();
-		}
-
-		// A tap on a 3D object: the button goes down over it (the ray finds its collider) and up.
-		void Tap(GameObject pcGO)
-		{
-			Input.PressMouseButton(0, pcGO.transform.position);
-			Run("wait 0.5");
+			GameObject pcGO = ((IEnumerable)Member(ClientSeat(1), "EnableMJList")).Cast<object>().Where(m => (byte)Member(m, "bRealCardID") == bCard).Select(m => (GameObject)Member(m, "pcMJPaiGO")).First();
+			string szPath = "MainWorld/GameSeat1/EnableMJList/Test_Majiang[";
+			Run("click " + szPath + Enumerable.Range(1, 14).First(n => m_pcRunner.Find(szPath + n + "]") == pcGO) + "]", "wait 0.5");
 		}
 
 		// 51: a tap selects the tile just drawn (its discard leaves a ready hand: the ting detail is asked and kept), a
@@ -137,10 +132,9 @@ namespace Tests
 		public void DiscardByTapping()
 		{
 			CUser pcUser = Dealt(s_listWall);
-			GameObject pcTile = HandTile(39);
-			Tap(pcTile);
+			Tap(39);
 			Assert.Equal(2, ((ICollection)Member(Member(ClientSeat(1), "CurTingPaiDetaiLinfo"), "Values")).Cast<IEnumerable>().First().Cast<object>().Count());
-			Tap(pcTile);
+			Tap(39);
 			Run("wait 2");
 			Assert.Equal(39, pcUser.Seat.m_listOut.Single().m_bRealCardID);
 			Assert.Equal(1u, Table(pcUser).m_un32Turn);
@@ -312,7 +306,7 @@ namespace Tests
 			Run("click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
 			Assert.Equal(28, Table(pcUser).m_listWall[0].m_bRealCardID);
 			Run("click " + TABLE + "ExchangeMJBtn");
-			Tap(HandTile(39));
+			Tap(39);
 			Type(TABLE + "ExchangeMJPanel", "28");
 			Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
 			Assert.Contains((byte)28, ClientHand(1));
@@ -392,7 +386,7 @@ namespace Tests
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang, pcUser.m_pcRoom.m_eState);
 			foreach (byte bCard in new byte[] { 11, 12, 13 })
 			{
-				Tap(HandTile(bCard));
+				Tap(bCard);
 			}
 			Run("click " + TABLE + "HuanPaiTipsPanel/Confirm", "wait 2");
 			List<byte> listHand = s_arrbSeat1.Skip(3).Concat(new byte[] { 31, 32, 33 }).OrderBy(b => b).ToList();
@@ -409,7 +403,7 @@ namespace Tests
 			CUser pcUser = Dealt(s_listWall);
 			foreach (byte bCard in new byte[] { 11, 12, 21 })
 			{
-				Tap(HandTile(bCard));
+				Tap(bCard);
 			}
 			Run("click " + TABLE + "HuanPaiTipsPanel/BuyPaiBtn", "wait 2");
 			Assert.Equal(s_arrbSeat1.Where(b => b != 11 && b != 12 && b != 21).Concat(new byte[] { 31, 32, 33 }).OrderBy(b => b), ClientHand(1));
@@ -423,9 +417,8 @@ namespace Tests
 			byte[] arrbSeat2 = { 19, 19, 29, 29, 29, 24, 24, 26, 26, 34, 34, 35, 37 };
 			CUser pcUser = Dealt(s_listWall.Take(13).Concat(arrbSeat2).Concat(s_listWall.Skip(26).Take(26)).Concat(new byte[] { 39, 29, 38, 37, 36, 16 }).ToList());
 			pcUser.m_n64Gold = 100;
-			GameObject pcTile = HandTile(39);
-			Tap(pcTile);
-			Tap(pcTile);
+			Tap(39);
+			Tap(39);
 			Run("wait 2");
 			Assert.Equal(100, pcUser.Seat.m_n64Debt);
 			Assert.Equal(0L, pcUser.m_n64Gold);

@@ -1,7 +1,6 @@
 using System;
 using Framework;
 using StandIn.Servers;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests
@@ -84,17 +83,6 @@ namespace Tests
 			return pcUser.m_pcRoom;
 		}
 
-		// A press held a moment: pointer down on the object with the mouse button going down, then up (the start's
-		// click is down and up at once; the voice button records only while held).
-		void PressAndHold(UnityEngine.GameObject pcGO)
-		{
-			var pcData = new PointerEventData(EventSystem.current);
-			ExecuteEvents.Execute(pcGO, pcData, ExecuteEvents.pointerDownHandler);
-			UnityEngine.Input.PressMouseButton(0, UnityEngine.Vector3.zero);
-			Run("wait 0.2");
-			ExecuteEvents.Execute(pcGO, pcData, ExecuteEvents.pointerUpHandler);
-		}
-
 		// 37: in her friend room the player invites an online friend (another client, who joins with the code it is
 		// sent); back in the lobby she accepts the friend's invite into the room.
 		[Fact]
@@ -131,7 +119,7 @@ namespace Tests
 
 		// 38: at the table with another client: an expression and a phrase reach the table; a magic expression on the
 		// other player spends the universal card (the player has no more than 500 gold), after which the panel
-		// refuses; held down, the voice button sends what the microphone heard.
+		// refuses; held down 2 seconds, the voice button sends what the microphone heard, 2 seconds long.
 		[Fact]
 		public void InRoomChatExpressionMagicExpressionAndVoice()
 		{
@@ -164,10 +152,10 @@ namespace Tests
 				Assert.Contains("抱歉，您的金豆不足哦", Shown());
 
 				UnityEngine.Microphone.Heard = new[] { 0.5f, -0.25f };
-				PressAndHold(m_pcRunner.Find("TotalMJ_MainPanel/SpeekBtn"));
+				Run("hold TotalMJ_MainPanel/SpeekBtn 2");
 				UnityEngine.Microphone.Heard = null;
 				pcMsg = pcBobClient.Receive(GS_SPEEK);
-				Assert.Equal((1u, 4 * (1 + 512u), 0.5f, -0.25f), (pcMsg.GetUInt32(), pcMsg.GetUInt32(), pcMsg.GetFloat(), pcMsg.GetFloat()));
+				Assert.Equal((1u, 4 * (2 * 8000 - 1 + 512u), 0.5f, -0.25f), (pcMsg.GetUInt32(), pcMsg.GetUInt32(), pcMsg.GetFloat(), pcMsg.GetFloat()));
 			}
 		}
 	}

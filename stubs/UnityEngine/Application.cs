@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine (the engine is not here): Application (a Linux player; data folders beside the current
 // directory, settable by the start), PlayerPrefs kept in a file, Screen, SystemInfo, Input (fed by the start),
-// Handheld, Microphone and the location service.
+// Handheld, a plain Microphone and the location service.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -198,25 +198,26 @@ namespace UnityEngine
     /// <summary>No device here: the start presses keys and mouse buttons through PressKey/PressMouseButton.</summary>
     public static class Input
     {
-        static readonly Dictionary<KeyCode, int> s_dictKeyFrames = new Dictionary<KeyCode, int>();
+        static readonly Dictionary<KeyCode, (int n32Down, int n32Up)> s_dictKeyFrames = new Dictionary<KeyCode, (int, int)>();
         public static Vector3 mousePosition { get; set; }
         public static LocationService location { get; } = new LocationService();
 
         /// <summary>The key is down (GetKeyDown and GetKey true) during the next frame only.</summary>
-        public static void PressKey(KeyCode key) => s_dictKeyFrames[key] = Time.frameCount + 1;
+        public static void PressKey(KeyCode key) => s_dictKeyFrames[key] = (Time.frameCount + 1, Time.frameCount + 2);
 
-        /// <summary>The button goes down at <paramref name="position"/> during the next frame and up the frame after.</summary>
-        public static void PressMouseButton(int button, Vector3 position)
+        /// <summary>The button goes down at <paramref name="position"/> during the next frame, is held
+        /// <paramref name="n32Frames"/> frames and goes up the frame after.</summary>
+        public static void PressMouseButton(int button, Vector3 position, int n32Frames = 1)
         {
             mousePosition = position;
-            s_dictKeyFrames[KeyCode.Mouse0 + button] = Time.frameCount + 1;
+            s_dictKeyFrames[KeyCode.Mouse0 + button] = (Time.frameCount + 1, Time.frameCount + 1 + n32Frames);
         }
 
-        public static bool GetKeyDown(KeyCode key) => s_dictKeyFrames.TryGetValue(key, out int n) && n == Time.frameCount;
-        public static bool GetKey(KeyCode key) => GetKeyDown(key);
-        public static bool GetKeyUp(KeyCode key) => s_dictKeyFrames.TryGetValue(key, out int n) && n == Time.frameCount - 1;
+        public static bool GetKeyDown(KeyCode key) => s_dictKeyFrames.TryGetValue(key, out var t) && t.n32Down == Time.frameCount;
+        public static bool GetKey(KeyCode key) => s_dictKeyFrames.TryGetValue(key, out var t) && t.n32Down <= Time.frameCount && Time.frameCount < t.n32Up;
+        public static bool GetKeyUp(KeyCode key) => s_dictKeyFrames.TryGetValue(key, out var t) && t.n32Up == Time.frameCount;
         public static bool GetMouseButtonDown(int button) => GetKeyDown(KeyCode.Mouse0 + button);
-        public static bool GetMouseButton(int button) => GetKeyDown(KeyCode.Mouse0 + button);
+        public static bool GetMouseButton(int button) => GetKey(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => GetKeyUp(KeyCode.Mouse0 + button);
     }
 
@@ -244,21 +245,32 @@ namespace UnityEngine
         public static void Vibrate() { }
     }
 
-    /// <summary>No microphone here: no devices, recording gives a silent clip, or the samples a run sets in Heard (what
-    /// is said into it).</summary>
+    /// <summary>A plain microphone, one device: a recording holds the seconds from Start to End (game time), the samples
+    /// a run sets in Heard (what is said into it) and then the faint hiss of a quiet room.</summary>
     public static class Microphone
     {
+        static AudioClip s_pcClip;
+        static float s_fStart;
         public static float[] Heard { get; set; }
-        public static string[] devices => new string[0];
+        public static string[] devices => new[] { "Microphone" };
 
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
         {
-            AudioClip pcClip = AudioClip.Create("Microphone", Math.Max(1, lengthSec * frequency), 1, frequency, false);
-            pcClip.SetData(Heard ?? new float[0], 0);
-            return pcClip;
+            s_fStart = Time.time;
+            return s_pcClip = AudioClip.Create("Microphone", Math.Max(1, lengthSec * frequency), 1, frequency, false);
         }
 
-        public static void End(string deviceName) { }
-        public static bool IsRecording(string deviceName) => false;
+        public static void End(string deviceName)
+        {
+            float[] arr = new float[Math.Min(s_pcClip.samples, (int)Math.Round((Time.time - s_fStart) * s_pcClip.frequency))];
+            for (int i = 0; i < arr.Length; i++)
+            {
+                arr[i] = Heard != null && i < Heard.Length ? Heard[i] : (i % 2 == 0 ? 0.001f : -0.001f);
+            }
+            s_pcClip.SetData(arr, 0);
+            s_pcClip = null;
+        }
+
+        public static bool IsRecording(string deviceName) => s_pcClip != null;
     }
 }
