@@ -245,24 +245,24 @@ namespace UnityEngine
         public static void Vibrate() { }
     }
 
-    /// <summary>A plain microphone, one device: a recording holds the seconds from Start to End (game time), the samples
+    /// <summary>A plain microphone, one device: a recording holds the seconds from Start to End (the frames' game time), the samples
     /// a run sets in Heard (what is said into it) and then the faint hiss of a quiet room.</summary>
     public static class Microphone
     {
         static AudioClip s_pcClip;
-        static float s_fStart;
+        static int s_n32StartFrame;
         public static float[] Heard { get; set; }
         public static string[] devices => new[] { "Microphone" };
 
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
         {
-            s_fStart = Time.time;
+            s_n32StartFrame = Time.frameCount;
             return s_pcClip = AudioClip.Create("Microphone", Math.Max(1, lengthSec * frequency), 1, frequency, false);
         }
 
         public static void End(string deviceName)
         {
-            float[] arr = new float[Math.Min(s_pcClip.samples, (int)Math.Round((Time.time - s_fStart) * s_pcClip.frequency))];
+            float[] arr = new float[Math.Min(s_pcClip.samples, (int)Math.Round((Time.frameCount - s_n32StartFrame) * Time.deltaTime * s_pcClip.frequency))];
             for (int i = 0; i < arr.Length; i++)
             {
                 arr[i] = Heard != null && i < Heard.Length ? Heard[i] : (i % 2 == 0 ? 0.001f : -0.001f);
