@@ -29,22 +29,21 @@ namespace Tests
 			return ((IEnumerable)Member(ClientSeat(un32SeatID), "EnableMJList")).Cast<object>().Select(m => (byte)Member(m, "bRealCardID")).OrderBy(b => b).ToList();
 		}
 
-		// Logged in, quick start into tier 65, at the table (not ready yet).
-		CUser AtTable(List<byte> listWall, EGameUserCate eCate = EGameUserCate.eGameUserCate_Player)
+		// Logged in, quick start into the first tier of the lobby's play way (the first: tier 65), at the table (not ready yet).
+		CUser AtTable(List<byte> listWall, string szPlayWayBtn = "GameBtn1")
 		{
 			CUser pcUser = Seed("mj", "pw");
 			pcUser.m_n64Gold = 10000;
-			pcUser.m_eCate = eCate;
 			LogInWithAccount("mj", "pw");
 			StandInServer.State.m_n32MatchDelayMs = 0;
 			StandInServer.State.m_listMjWall = listWall;
-			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			Run("click GamePlaza_MainPanel/PlayWay/" + szPlayWayBtn, "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
 			return pcUser;
 		}
 
-		CUser Dealt(List<byte> listWall, EGameUserCate eCate = EGameUserCate.eGameUserCate_Player)
+		CUser Dealt(List<byte> listWall, string szPlayWayBtn = "GameBtn1")
 		{
-			CUser pcUser = AtTable(listWall, eCate);
+			CUser pcUser = AtTable(listWall, szPlayWayBtn);
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
 			return pcUser;
 		}
@@ -301,12 +300,13 @@ namespace Tests
 			Run("type " + szPanel + "/IDInputField " + szText);
 		}
 
-		// 62: a tester's GM tools: deal-specified puts a tile of that card at the wall's front (the next draw);
-		// exchange, with a hand tile picked, swaps it for that card from the wall.
+		// 62: a tester's GM tools (the servers' settings name the account a tester): deal-specified puts a tile of that
+		// card at the wall's front (the next draw); exchange, with a hand tile picked, swaps it for that card from the wall.
 		[Fact]
 		public void GmDealAndExchange()
 		{
-			CUser pcUser = Dealt(s_listWall, EGameUserCate.eGameUserCate_Tester);
+			StandInServer.State.m_setTesters.Add("mj");
+			CUser pcUser = Dealt(s_listWall);
 			Run("click " + TABLE + "DealMJBtn");
 			Type(TABLE + "DealMJPanel", "28");
 			Run("click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");

@@ -200,11 +200,16 @@ namespace Tests
 			});
 		}
 
-		// 28: a user back after a long time gets the comeback window at once; its reward goes into the bag.
+		// 28: a user back after the servers' setting of days away (0 here) gets the comeback window at once on logging in
+		// again; its reward goes into the bag.
 		[Fact]
 		public void ComebackReward()
 		{
-			CUser pcUser = LogIn("dora", u => u.m_bReturnAward = true);
+			StandInServer.State.m_n32ReturnAwardDays = 0;
+			CUser pcUser = LogIn("dora", u => { });
+			Assert.Null(m_pcRunner.Find("GamePlaza_ReturnAward/GetBtn"));
+			FreshProgram();
+			Boot();
 			Run("click GamePlaza_ReturnAward/GetBtn", "wait 1");
 			Assert.Contains("道具已经进入您的背包", Shown());
 			Assert.False(pcUser.m_bReturnAward);

@@ -13,33 +13,28 @@ namespace Tests
 		const string MAIL = "GamePlaza_MailPanel/", FRIEND = "GamePlaza_FriendPanel/.../";
 		const int GS_SPEEK = 100023, GS_CHATEXPRESSION = 100037, GS_CHATPHRASE = 100038;
 
-		// 35: the mails are listed; viewing one reads it; claiming all credits the attachments (currencies to the
-		// purse, items to the bag); deleting all removes the read mails whose attachments are claimed.
+		// 35: a new user finds the operator's welcome mail; viewing it reads it; claiming all credits the attachments
+		// (currencies to the purse, items to the bag); deleting all removes the read mail whose attachments are claimed.
 		[Fact]
 		public void MailListReadClaimAllAndDeleteAll()
 		{
 			CUser pcUser = Seed("alice", "pw");
-			StandInServer.State.AddMail(pcUser, "欢迎", "欢迎来到游戏", 1, 500, 2, 10).m_n32SendTime -= 7200;
-			StandInServer.State.AddMail(pcUser, "礼物", "魔法表情两个", 16, 2).m_n32SendTime -= 3600;
-			CMail pcNotice = StandInServer.State.AddMail(pcUser, "公告", "今晚停服维护");
 			LogInWithAccount("alice", "pw");
 			Run("click GamePlaza_MainPanel/GameHeadRight/MailBtn", "wait 1");
-			Assert.Equal(3, Shown().Split("MailList(Clone)").Length - 1);
+			Assert.Equal(1, Shown().Split("MailList(Clone)").Length - 1);
 			Run("click " + MAIL + ".../MailList/View", "wait 1");
 			string szShown = Shown();
-			Assert.Contains("Des \"今晚停服维护", szShown.Substring(szShown.IndexOf("MailInfo")));
-			Assert.NotEqual(0, pcNotice.m_n32ReadTime);
+			Assert.Contains("Des \"欢迎来到游戏", szShown.Substring(szShown.IndexOf("MailInfo")));
+			Assert.NotEqual(0, pcUser.m_listMails[0].m_n32ReadTime);
 
 			Run("click " + MAIL + "MailInfo/CloseBtn", "click " + MAIL + ".../GetAll", "wait 1");
-			Assert.Equal(10500, pcUser.m_n64Gold);
-			Assert.Equal(10u, pcUser.m_un32Diamond);
+			Assert.Equal(12000, pcUser.m_n64Gold);
 			Assert.Equal(2, pcUser.m_dictItems[16]);
-			Assert.Equal("10500", Self("Gold"));
+			Assert.Equal("12000", Self("Gold"));
 			Assert.Contains("已领取道具，是否去背包看看？", Shown());
 			Run("click .../Common_MsgBox/.../CancelBtn", "click " + MAIL + ".../DeleteAll", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 1");
-			Assert.DoesNotContain(pcNotice, pcUser.m_listMails);
-			Assert.Equal(2, pcUser.m_listMails.Count);
-			Assert.DoesNotContain("今晚停服维护", Shown());
+			Assert.Empty(pcUser.m_listMails);
+			Assert.DoesNotContain("MailList(Clone)", Shown());
 		}
 
 		// 36: the friend list; search by ID (an unknown ID shows the empty result) and ask to add; the other

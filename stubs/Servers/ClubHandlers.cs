@@ -274,9 +274,17 @@ namespace StandIn.Servers
             }
         }
 
-        /// <summary>At login (AccountHandlers' LogIn): the time kept, and the user is in no teahouse.</summary>
+        /// <summary>At login (AccountHandlers' LogIn, before the user info): the operator's rules — a tester account of the
+        /// settings is told so, a login after the settings' days away earns the comeback reward, a new user gets the
+        /// operator's mail; the time kept, and the user is in no teahouse.</summary>
         static void ClubLogIn(CUser pcUser)
         {
+            pcUser.m_eCate = State.m_setTesters.Contains(pcUser.m_strName) ? EGameUserCate.eGameUserCate_Tester : EGameUserCate.eGameUserCate_Player;
+            pcUser.m_bReturnAward |= pcUser.m_n32LoginNum > 1 && Now() - pcUser.m_un32LoginTime >= State.m_n32ReturnAwardDays * 86400L;
+            if (pcUser.m_n32LoginNum == 1)
+            {
+                State.m_listWelcomeMails.ForEach(m => State.AddMail(pcUser, m.Item1, m.Item2, m.Item3));
+            }
             pcUser.m_un32LoginTime = (uint)Now();
             pcUser.m_pcInClub = null;
         }

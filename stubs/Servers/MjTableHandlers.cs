@@ -1198,12 +1198,12 @@ namespace StandIn.Servers
             }
         }
 
-        // GM: byte card id — the next tile drawn from the wall is one of that card.
+        // GM (a tester's only): byte card id — the next tile drawn from the wall is one of that card.
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDealSpecifiedMJPai)]
         static void OnMjAskDealSpecified(CSession pcSession, CMsg pcMsg)
         {
             CSeat pcSeat;
-            CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
+            CMjTable pcTable = GmTableOf(pcSession, out pcSeat);
             byte bCard = pcMsg.GetByte();
             CTile pcTile = pcTable?.m_listWall.Find(t => t.m_bRealCardID == bCard);
             if (pcTile != null)
@@ -1213,13 +1213,20 @@ namespace StandIn.Servers
             }
         }
 
-        // GM: byte hand tile no, byte card id — the hand tile takes that card from the wall (the wall tile the
-        // hand's old card); 100034 to the player.
+        // The table of a tester (an account the settings name): only testers get the GM tools.
+        static CMjTable GmTableOf(CSession pcSession, out CSeat pcSeat)
+        {
+            CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
+            return pcSession.m_pcUser?.m_eCate == EGameUserCate.eGameUserCate_Tester ? pcTable : null;
+        }
+
+        // GM (a tester's only): byte hand tile no, byte card id — the hand tile takes that card from the wall (the
+        // wall tile the hand's old card); 100034 to the player.
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskExchangeMJPai)]
         static void OnMjAskExchange(CSession pcSession, CMsg pcMsg)
         {
             CSeat pcSeat;
-            CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
+            CMjTable pcTable = GmTableOf(pcSession, out pcSeat);
             byte bNO = pcMsg.GetByte(), bCard = pcMsg.GetByte();
             CTile pcHand = pcTable == null ? null : Standing(pcSeat).Find(t => t.m_bNO == bNO);
             CTile pcWall = pcTable?.m_listWall.Find(t => t.m_bRealCardID == bCard);

@@ -38,6 +38,8 @@ namespace StandIn.Servers
     {
         public readonly List<CFriendApply> m_listFriendApplies = new List<CFriendApply>();
         long m_n64NextMailID = 1;
+        /// <summary>The operator's mail, as the marquee: each new user gets it at the first login (title, text, attachments).</summary>
+        public readonly List<(string, string, int[])> m_listWelcomeMails = new List<(string, string, int[])> { ("欢迎", "欢迎来到游戏，送上见面礼", new[] { 1, 2000, 16, 2 }) };
 
         /// <summary>A mail from the system; arrGifts are pairs of item id and count.</summary>
         public CMail AddMail(CUser pcTo, string strTitle, string strContent, params int[] arrGifts)

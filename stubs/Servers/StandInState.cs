@@ -2,7 +2,10 @@
 // the users (guest, account and password, phone, WeChat), SMS codes sent, channel tokens issued.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Common.Logic;
+using LitJson;
 
 namespace StandIn.Servers
 {
@@ -32,6 +35,11 @@ namespace StandIn.Servers
         /// <summary>Channel user id → the token its channel SDK issued (the SDKs are not here, so only a run adds them).</summary>
         public readonly Dictionary<string, string> m_dictChannelTokens = new Dictionary<string, string>();
         public readonly Random m_pcRandom = new Random();
+        /// <summary>The operator's settings (StandInSettings.json beside this program, read at each start): the accounts (names) that are
+        /// testers, whose user info says so and who may use the mahjong GM tools; the days away after which a login earns the
+        /// comeback reward.</summary>
+        public readonly HashSet<string> m_setTesters = new HashSet<string>(Settings()["Testers"].Cast<JsonData>().Select(j => (string)j));
+        public int m_n32ReturnAwardDays = (int)Settings()["ReturnAwardDays"];
         uint m_un32NextUserID = 100001;
 
         /// <summary>A null name gives the platform's own: guests are Guest_ID.</summary>
@@ -42,6 +50,11 @@ namespace StandIn.Servers
             pcUser.m_strNickName = pcUser.m_strName;
             m_listUsers.Add(pcUser);
             return pcUser;
+        }
+
+        static JsonData Settings()
+        {
+            return JsonMapper.ToObject(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StandInSettings.json")));
         }
 
         public CUser FindUser(string strName)
