@@ -382,13 +382,13 @@ namespace Tests
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
 		}
 	
-		// 48 (swap three): in an XLCH room the deal is followed by the swap; the player taps three wan tiles and confirms,
-		// gives them and takes seat 4's three (31 32 33), then the missing suit is declared.
+		// 48 (swap three): in the lobby's XLCH room (its third play way) the deal is followed by the swap; the player taps
+		// three wan tiles and confirms, gives them and takes seat 4's three (31 32 33), then the missing suit is declared:
+		// auto-play declares it for the player as for a stand-in player (the suit held fewest of, tiao).
 		[Fact]
 		public void SwapThree()
 		{
-			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XLCH;
-			CUser pcUser = Dealt(s_listWall);
+			CUser pcUser = Dealt(s_listWall, "GameBth3");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang, pcUser.m_pcRoom.m_eState);
 			foreach (byte bCard in new byte[] { 11, 12, 13 })
 			{
@@ -399,6 +399,19 @@ namespace Tests
 			Assert.Equal(listHand, ClientHand(1));
 			Assert.Equal(listHand, pcUser.Seat.m_listHand.Select(t => t.m_bRealCardID).OrderBy(b => b));
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
+			Run("click " + TABLE + "TuoguanBtn", "wait 2");
+			Assert.Equal(20, Table(pcUser).m_dictQue[1]);
+		}
+
+		// 48 (on auto-play): the player's seat on auto-play gives its three as a stand-in player does (its last three),
+		// and the round plays on.
+		[Fact]
+		public void SwapThreeOnAutoPlay()
+		{
+			CUser pcUser = Dealt(s_listWall, "GameBth3");
+			Run("click " + TABLE + "TuoguanBtn", "wait 2");
+			Assert.Equal(new byte[] { 15, 17, 18 }, Table(pcUser).m_dictSwap[1].Select(t => t.m_bRealCardID));
+			Assert.True(Table(pcUser).m_dictQue.ContainsKey(1));
 		}
 	
 		// 48 (buy tiles): in a WZMJ room the swap may be bought with any three tiles (11 12 21, two suits).

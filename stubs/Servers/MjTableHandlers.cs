@@ -512,9 +512,12 @@ namespace StandIn.Servers
             }
             foreach (CSeat pcSeat in pcRoom.m_arrSeats.Where(Auto))
             {
-                DingQue(pcTable, pcSeat, new[] { 10, 20, 30 }.OrderBy(c => pcSeat.m_listHand.Count(t => t.m_bRealCardID / 10 * 10 == c)).First());
+                DingQue(pcTable, pcSeat, Shortest(pcSeat));
             }
         }
+
+        // A stand-in's missing suit: the suit it holds fewest of.
+        static int Shortest(CSeat pcSeat) => new[] { 10, 20, 30 }.OrderBy(c => pcSeat.m_listHand.Count(t => t.m_bRealCardID / 10 * 10 == c)).First();
 
         // 100016 the seat's missing suit to the table; when every seat has one, the banker draws.
         static void DingQue(CMjTable pcTable, CSeat pcSeat, int n32Cate)
@@ -1020,7 +1023,8 @@ namespace StandIn.Servers
 
         static int Get(int[] arrn32, int i) => i < arrn32.Length ? arrn32[i] : 0;
 
-        // bool on: the server plays for the seat (100033 to the table); on its turn it plays at once.
+        // bool on: the server plays for the seat (100033 to the table) as for a stand-in player: it gives its three or
+        // declares its missing suit if the room waits for that, and on its turn it plays at once.
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskSetTuoGuan)]
         static void OnMjAskTuoGuan(CSession pcSession, CMsg pcMsg)
         {
@@ -1035,7 +1039,15 @@ namespace StandIn.Servers
             pcRet.Add(pcSeat.m_un32SeatID);
             pcRet.Add(pcSeat.m_bTuoGuan);
             SendToTable(pcTable.m_pcRoom, pcRet);
-            if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_Playing)
+            if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang && !pcTable.m_dictSwap.ContainsKey(pcSeat.m_un32SeatID))
+            {
+                SwapThree(pcTable, pcSeat, Standing(pcSeat).Skip(10).ToList());
+            }
+            else if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_DingQue && !pcTable.m_dictQue.ContainsKey(pcSeat.m_un32SeatID))
+            {
+                DingQue(pcTable, pcSeat, Shortest(pcSeat));
+            }
+            else if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_Playing)
             {
                 if (pcTable.m_un32Turn == pcSeat.m_un32SeatID)
                 {
