@@ -105,7 +105,8 @@ namespace Tests
 		}
 
 		// 52 (hu) and 59: the banker's first draw completes the hand; hu is offered and taken, the round ends, scored
-		// from the base score (each stand-in player pays 100), and the room waits for the next ready.
+		// from the base score (each stand-in player pays 100), and the room waits for the next ready; 34: the round
+		// counts for the gold-room task.
 		[Fact]
 		public void HuOnOwnDrawAndRoundEnd()
 		{
@@ -113,6 +114,7 @@ namespace Tests
 			Assert.Equal(2 | 32, (int)Member(ClientSeat(1), "CurOperationCateTip"));
 			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
 			Assert.Equal(10300, pcUser.m_n64Gold);
+			Assert.Equal(1, StandInState.TaskProgress(StandInServer.State.m_listTasks.Find(t => t.m_un32ID == 1003), pcUser));
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady, pcUser.m_pcRoom.m_eState);
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}

@@ -142,14 +142,15 @@ namespace Tests
 			Assert.Contains("秒后再来", m_pcRunner.Find(WELFARE + "WatchAD/Text").GetComponent<UnityEngine.UI.Text>().text);
 		}
 
-		// 34: the task list (three tabs) shows finished tasks with a claim button; claiming one pays it, claiming
-		// all pays the rest, and then nothing is left to claim.
+		// 34: the task list (three tabs) shows finished tasks (the second login's) with a claim button; claiming one
+		// pays it, claiming all pays the rest, and then nothing is left to claim.
 		[Fact]
 		public void TasksListClaimOneAndAll()
 		{
 			CUser pcUser = Seed("tasks", "pw");
-			pcUser.m_n32LoginNum = 1;
 			LogInWithAccount("tasks", "pw");
+			FreshProgram();
+			Boot();
 			OpenWelfare();
 			Run("click " + WELFARE + "Task", "wait 2");
 			string szShown = Shown();

@@ -961,6 +961,10 @@ namespace StandIn.Servers
                     pcUser.m_listRoundRecords.Add(pcRecord);
                 }
             }
+            else
+            {
+                pcRoom.Humans().ToList().ForEach(u => u.m_n32GoldRounds++);
+            }
             if (pcWinner != null && pcWinner.m_un32SeatID != pcRoom.m_un32BankerSeatID)
             {
                 pcRoom.m_un32BankerSeatID = pcTable.Next(pcRoom.m_un32BankerSeatID);

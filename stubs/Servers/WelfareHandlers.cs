@@ -23,8 +23,9 @@ namespace StandIn.Servers
         /// <summary>Ads: the day counted, ads paid that day, when the last was paid.</summary>
         public DateTime m_dtAdDay, m_dtAdPaid;
         public int m_n32AdsToday;
-        /// <summary>Task template ids whose award was taken.</summary>
+        /// <summary>Task template ids whose award was taken; mahjong gold-room rounds played to their end.</summary>
         public readonly HashSet<uint> m_setTaskAwards = new HashSet<uint>();
+        public int m_n32GoldRounds;
     }
 
     public partial class StandInState
@@ -67,11 +68,13 @@ namespace StandIn.Servers
             new CTask { m_un32ID = 3001, m_un32Kind = 3, m_strName = "老朋友", m_strText = "累计登录2次", m_eAward = ETaskAwardKind.eTaskAwardKind_Diamond, m_n64Award = 10, m_n64Target = 2, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_TotalLoginDays },
         };
 
-        /// <summary>A task's progress for a user: logins and sign-ins are counted; games are not played here.</summary>
+        /// <summary>A task's progress for a user: logins, sign-ins, gold-room rounds and friend-room rounds (their records).</summary>
         public static long TaskProgress(CTask pcTask, CUser pcUser)
         {
             long n64Done = pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_TotalLoginDays ? pcUser.m_n32LoginNum
-                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_SignTimes ? pcUser.m_n32SignTimes : 0;
+                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_SignTimes ? pcUser.m_n32SignTimes
+                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_GoldRoomGameRoundTimes ? pcUser.m_n32GoldRounds
+                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_FriendRoomGameRoundTimes ? pcUser.m_listRoundRecords.Count : 0;
             return Math.Min(n64Done, pcTask.m_n64Target);
         }
     }
