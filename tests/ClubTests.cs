@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using Common.Logic;
 using StandIn.Servers;
 using UnityEngine.SceneManagement;
@@ -315,6 +317,33 @@ namespace Tests
 			Assert.Equal(3, Players(pcClub.m_listFloors[0].m_arrRules[2]));
 			Assert.Equal(4, Players(pcClub.m_listFloors[0].m_arrRules[1]));
 			Assert.Contains("房间规则修改成功！", Shown());
+			Assert.Null(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_3/Seat_4"));
+			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));
+		}
+
+		// 77 and 82: a member comes into the teahouse while the owner (another client) changes a table's rule: the
+		// member's client gets the change in the order its code keeps (the floor's rules, asked on entering, first),
+		// with no fault (the engine logs one to the error stream), and its tables show the rule.
+		[Fact]
+		public void TableRuleChangedAsAMemberEnters()
+		{
+			CUser pcBoss = Seed("boss", "pw");
+			CClub pcClub = Club(pcBoss, Seed("amy", "pw"));
+			OpenClubs("amy");
+			TextWriter pcErr = Console.Error;
+			var pcFaults = new StringWriter();
+			using (var pcBossClient = new COtherClient(pcBoss))
+			{
+				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub, (uint)pcClub.m_n32ID, 1u);
+				Run("click " + CLUBS + "MyClubPanel/.../ClubDetails");
+				Thread.Sleep(500);
+				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskSetGameRule, new object[] { 1, 3u }.Concat(Rule(9, 3).Cast<object>()).ToArray());
+				Thread.Sleep(500);
+				Console.SetError(pcFaults);
+				Run("wait 2");
+				Console.SetError(pcErr);
+			}
+			Assert.DoesNotContain("Exception", pcFaults.ToString());
 			Assert.Null(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_3/Seat_4"));
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));
 		}

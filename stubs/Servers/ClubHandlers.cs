@@ -89,6 +89,9 @@ namespace StandIn.Servers
         /// <summary>The club whose teahouse the user is in, and the floor there.</summary>
         public CClub m_pcInClub;
         public int m_n32InFloor;
+        /// <summary>The club whose floor rules (120) the client holds since it came into the teahouse: it asks them on
+        /// entering and takes a table's rule change (119) only on top of them.</summary>
+        public CClub m_pcRulesClub;
         /// <summary>The last login, for the club's login status.</summary>
         public uint m_un32LoginTime = (uint)StandInServer.Now();
     }
@@ -351,6 +354,7 @@ namespace StandIn.Servers
                 Refuse(pcSession, (int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub, "您不是该亲友圈成员");
                 return;
             }
+            pcUser.m_pcRulesClub = pcUser.m_pcInClub == pcClub ? pcClub : null;
             pcUser.m_pcInClub = pcClub;
             pcUser.m_n32InFloor = un32Floor >= 1 && un32Floor <= pcClub.m_listFloors.Count ? (int)un32Floor : 1;
             SendClubView(pcUser);
@@ -434,6 +438,7 @@ namespace StandIn.Servers
                 pcRet.Add(arrbRule, 0, arrbRule.Length);
             }
             pcSession.Send(pcRet);
+            pcUser.m_pcRulesClub = pcClub;
         }
 
         // The owner opens the next floor (at most five) with its rule; NotfyClubOpenFloor (132): club id, floors.
@@ -800,7 +805,8 @@ namespace StandIn.Servers
         }
 
         // int count, uint room numbers, the rule: those tables take it; NotifyClubTalbeGameRule (119) to the
-        // teahouse: club id, count, then each table: room number and rule.
+        // teahouse (those who have the floor's rules; the others get the new rules when they ask them): club id,
+        // count, then each table: room number and rule.
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskSetGameRule)]
         static void OnAskSetGameRule(CSession pcSession, CMsg pcMsg)
         {
@@ -833,7 +839,10 @@ namespace StandIn.Servers
                 pcRet.Add(un32Room);
                 pcRet.Add(arrbRule, 0, arrbRule.Length);
             }
-            ToViewers(pcClub, pcRet);
+            foreach (CUser pcViewer in pcClub.Viewers.Where(u => u.m_pcRulesClub == pcClub))
+            {
+                pcViewer.m_pcSession.Send(pcRet);
+            }
         }
 
         // int corn: the owner moves corn into the club (or, negative, out of it); the user's corn change (52) and
