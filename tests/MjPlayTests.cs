@@ -29,22 +29,21 @@ namespace Tests
 			return ((IEnumerable)Member(ClientSeat(un32SeatID), "EnableMJList")).Cast<object>().Select(m => (byte)Member(m, "bRealCardID")).OrderBy(b => b).ToList();
 		}
 
-		// Logged in, quick start into tier 65, at the table (not ready yet).
-		CUser AtTable(List<byte> listWall, EGameUserCate eCate = EGameUserCate.eGameUserCate_Player)
+		// Logged in, quick start into the first tier of the lobby's play way (the first: tier 65), at the table (not ready yet).
+		CUser AtTable(List<byte> listWall, string szPlayWayBtn = "GameBtn1")
 		{
 			CUser pcUser = Seed("mj", "pw");
 			pcUser.m_n64Gold = 10000;
-			pcUser.m_eCate = eCate;
 			LogInWithAccount("mj", "pw");
 			StandInServer.State.m_n32MatchDelayMs = 0;
 			StandInServer.State.m_listMjWall = listWall;
-			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			Run("click GamePlaza_MainPanel/PlayWay/" + szPlayWayBtn, "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
 			return pcUser;
 		}
 
-		CUser Dealt(List<byte> listWall, EGameUserCate eCate = EGameUserCate.eGameUserCate_Player)
+		CUser Dealt(List<byte> listWall, string szPlayWayBtn = "GameBtn1")
 		{
-			CUser pcUser = AtTable(listWall, eCate);
+			CUser pcUser = AtTable(listWall, szPlayWayBtn);
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
 			return pcUser;
 		}
@@ -106,7 +105,8 @@ namespace Tests
 		}
 
 		// 52 (hu) and 59: the banker's first draw completes the hand; hu is offered and taken, the round ends, scored
-		// from the base score (each stand-in player pays 100), and the room waits for the next ready.
+		// from the base score (each stand-in player pays 100), and the room waits for the next ready; 34: the round
+		// counts for the gold-room task.
 		[Fact]
 		public void HuOnOwnDrawAndRoundEnd()
 		{
@@ -114,6 +114,7 @@ namespace Tests
 			Assert.Equal(2 | 32, (int)Member(ClientSeat(1), "CurOperationCateTip"));
 			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
 			Assert.Equal(10300, pcUser.m_n64Gold);
+			Assert.Equal(1, StandInState.TaskProgress(StandInServer.State.m_listTasks.Find(t => t.m_un32ID == 1003), pcUser));
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady, pcUser.m_pcRoom.m_eState);
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}
@@ -295,12 +296,13 @@ namespace Tests
 			Run("type " + szPanel + "/IDInputField " + szText);
 		}
 
-		// 62: a tester's GM tools: deal-specified puts a tile of that card at the wall's front (the next draw);
-		// exchange, with a hand tile picked, swaps it for that card from the wall.
+		// 62: a tester's GM tools (the servers' settings name the account a tester): deal-specified puts a tile of that
+		// card at the wall's front (the next draw); exchange, with a hand tile picked, swaps it for that card from the wall.
 		[Fact]
 		public void GmDealAndExchange()
 		{
-			CUser pcUser = Dealt(s_listWall, EGameUserCate.eGameUserCate_Tester);
+			StandInServer.State.m_setTesters.Add("mj");
+			CUser pcUser = Dealt(s_listWall);
 			Run("click " + TABLE + "DealMJBtn");
 			Type(TABLE + "DealMJPanel", "28");
 			Run("click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
@@ -376,13 +378,13 @@ namespace Tests
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
 		}
 	
-		// 48 (swap three): in an XLCH room the deal is followed by the swap; the player taps three wan tiles and confirms,
-		// gives them and takes seat 4's three (31 32 33), then the missing suit is declared.
+		// 48 (swap three): in the lobby's XLCH room (its third play way) the deal is followed by the swap; the player taps
+		// three wan tiles and confirms, gives them and takes seat 4's three (31 32 33), then the missing suit is declared:
+		// auto-play declares it for the player as for a stand-in player (the suit held fewest of, tiao).
 		[Fact]
 		public void SwapThree()
 		{
-			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XLCH;
-			CUser pcUser = Dealt(s_listWall);
+			CUser pcUser = Dealt(s_listWall, "GameBth3");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang, pcUser.m_pcRoom.m_eState);
 			foreach (byte bCard in new byte[] { 11, 12, 13 })
 			{
@@ -393,6 +395,19 @@ namespace Tests
 			Assert.Equal(listHand, ClientHand(1));
 			Assert.Equal(listHand, pcUser.Seat.m_listHand.Select(t => t.m_bRealCardID).OrderBy(b => b));
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
+			Run("click " + TABLE + "TuoguanBtn", "wait 2");
+			Assert.Equal(20, Table(pcUser).m_dictQue[1]);
+		}
+
+		// 48 (on auto-play): the player's seat on auto-play gives its three as a stand-in player does (its last three),
+		// and the round plays on.
+		[Fact]
+		public void SwapThreeOnAutoPlay()
+		{
+			CUser pcUser = Dealt(s_listWall, "GameBth3");
+			Run("click " + TABLE + "TuoguanBtn", "wait 2");
+			Assert.Equal(new byte[] { 15, 17, 18 }, Table(pcUser).m_dictSwap[1].Select(t => t.m_bRealCardID));
+			Assert.True(Table(pcUser).m_dictQue.ContainsKey(1));
 		}
 	
 		// 48 (buy tiles): in a WZMJ room the swap may be bought with any three tiles (11 12 21, two suits).

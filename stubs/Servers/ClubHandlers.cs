@@ -89,6 +89,9 @@ namespace StandIn.Servers
         /// <summary>The club whose teahouse the user is in, and the floor there.</summary>
         public CClub m_pcInClub;
         public int m_n32InFloor;
+        /// <summary>The club whose floor rules (120) the client holds since it came into the teahouse: it asks them on
+        /// entering and takes a table's rule change (119) only on top of them.</summary>
+        public CClub m_pcRulesClub;
         /// <summary>The last login, for the club's login status.</summary>
         public uint m_un32LoginTime = (uint)StandInServer.Now();
     }
@@ -274,9 +277,17 @@ namespace StandIn.Servers
             }
         }
 
-        /// <summary>At login (AccountHandlers' LogIn): the time kept, and the user is in no teahouse.</summary>
+        /// <summary>At login (AccountHandlers' LogIn, before the user info): the operator's rules — a tester account of the
+        /// settings is told so, a login after the settings' days away earns the comeback reward, a new user gets the
+        /// operator's mail; the time kept, and the user is in no teahouse.</summary>
         static void ClubLogIn(CUser pcUser)
         {
+            pcUser.m_eCate = State.m_setTesters.Contains(pcUser.m_strName) ? EGameUserCate.eGameUserCate_Tester : EGameUserCate.eGameUserCate_Player;
+            pcUser.m_bReturnAward |= pcUser.m_n32LoginNum > 1 && Now() - pcUser.m_un32LoginTime >= State.m_n32ReturnAwardDays * 86400L;
+            if (pcUser.m_n32LoginNum == 1)
+            {
+                State.m_listWelcomeMails.ForEach(m => State.AddMail(pcUser, m.Item1, m.Item2, m.Item3));
+            }
             pcUser.m_un32LoginTime = (uint)Now();
             pcUser.m_pcInClub = null;
         }
@@ -343,6 +354,7 @@ namespace StandIn.Servers
                 Refuse(pcSession, (int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub, "您不是该亲友圈成员");
                 return;
             }
+            pcUser.m_pcRulesClub = pcUser.m_pcInClub == pcClub ? pcClub : null;
             pcUser.m_pcInClub = pcClub;
             pcUser.m_n32InFloor = un32Floor >= 1 && un32Floor <= pcClub.m_listFloors.Count ? (int)un32Floor : 1;
             SendClubView(pcUser);
@@ -426,6 +438,7 @@ namespace StandIn.Servers
                 pcRet.Add(arrbRule, 0, arrbRule.Length);
             }
             pcSession.Send(pcRet);
+            pcUser.m_pcRulesClub = pcClub;
         }
 
         // The owner opens the next floor (at most five) with its rule; NotfyClubOpenFloor (132): club id, floors.
@@ -792,7 +805,8 @@ namespace StandIn.Servers
         }
 
         // int count, uint room numbers, the rule: those tables take it; NotifyClubTalbeGameRule (119) to the
-        // teahouse: club id, count, then each table: room number and rule.
+        // teahouse (those who have the floor's rules; the others get the new rules when they ask them): club id,
+        // count, then each table: room number and rule.
         [OnMsg((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskSetGameRule)]
         static void OnAskSetGameRule(CSession pcSession, CMsg pcMsg)
         {
@@ -825,7 +839,10 @@ namespace StandIn.Servers
                 pcRet.Add(un32Room);
                 pcRet.Add(arrbRule, 0, arrbRule.Length);
             }
-            ToViewers(pcClub, pcRet);
+            foreach (CUser pcViewer in pcClub.Viewers.Where(u => u.m_pcRulesClub == pcClub))
+            {
+                pcViewer.m_pcSession.Send(pcRet);
+            }
         }
 
         // int corn: the owner moves corn into the club (or, negative, out of it); the user's corn change (52) and
