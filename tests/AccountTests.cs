@@ -180,6 +180,24 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
+		// 1 and 10 as a guest: a new guest relogged after the server froze, and started again, is the same guest.
+		[Fact]
+		public void GuestComesBackAfterReloginAndRestart()
+		{
+			LogInAsGuest();
+			CUser pcGuest = Assert.Single(StandInServer.State.m_listUsers);
+			StandInServer.CutConnections(true);
+			Run("wait 20");
+			StandInServer.Listen();
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
+			Assert.Equal(2, pcGuest.m_n32LoginNum);
+			AssertInLobby(pcGuest);
+			FreshProgram();
+			Boot();
+			Assert.Equal(3, pcGuest.m_n32LoginNum);
+			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
+		}
+
 		// 11: Escape twice in the lobby asks whether to quit; yes quits.
 		[Fact]
 		public void QuitWithEscapeTwice()

@@ -141,7 +141,7 @@ namespace Common.Logic
             SelfUser.bIfReturnAward = pcMsg.GetBoolean();
             SelfUser.n32Payment = pcMsg.GetInt32();
             SelfUser.bifPaymentAward = (pcMsg.GetByte() == 1);
-            if (Framework.Framework_Entry.ProductID == EProductID.eProductID_LiuAn)
+            if (Framework.Framework_Entry.ProductID == EProductID.eProductID_LiuAn || EGameUserLoginPlatform.eGameUserLoginPlatform_Guest == SelfUser.GameUserLoginPlatform)
             {
                 if (Framework.Framework_CUtils.ReadPlayerPrefs("bIfSwitchAccount", true))
                 {
@@ -157,6 +157,10 @@ namespace Common.Logic
                     Framework.Framework_CUtils.SavePlayerPrefs("WeiXinID", "");
                     Framework.Framework_CUtils.SavePlayerPrefs("VerifyCode", "");
                 }
+            }
+            if (EGameUserLoginPlatform.eGameUserLoginPlatform_Guest == SelfUser.GameUserLoginPlatform)
+            {
+                m_cLoginData = null;
             }
             Debug.Log("OnMsg_NotifyCSUserInfo(CMsg pcMsg)         ->GameUserID          " + SelfUser.GameUserID + "NickName    +" + SelfUser.NickName + "    HeaderIconURL " + SelfUser.HeaderIconURL);
             Debug.Log("SelfUser--->LastGameKindID   ->" + SelfUser.LastPosInfo.eGameKindID + "游戏类型ID ");

@@ -460,17 +460,16 @@ namespace GamePlaza.Logic
                     Common_TipsMgr.Instance.CloseMsgBoxByType(MsgBoxType.NetWorkMsg);
                     // A successful open clears the retry counter and reconnection timer. If login
                     // data is cached it is re-sent; otherwise the user logs in again by platform,
-                    // and guests or users not yet logged in fall through to the out-of-flow
-                    // broadcast.
+                    // and users not yet logged in fall through to the out-of-flow broadcast.
                     Common_MainLogic.m_bConnectTimes = 0;
                     Common_TimerMgr.Instance.StopTimerEventFromEventType(ETimerType.eTimerType_SocketConnection);
                     if (null != Common_MainLogic.m_cLoginData)
                     {
                         PostMsgToServer(Common_MainLogic.m_cLoginData);
                     }
-                    else if (EGameUserLoginPlatform.eGameUserLoginPlatform_Guest != SelfUser.GameUserLoginPlatform && SelfUser.GameUserState >= EUserState.eUserState_Login_GetInfo)
+                    else if (SelfUser.GameUserState >= EUserState.eUserState_Login_GetInfo)
                     {
-                        if (EGameUserLoginPlatform.eGameUserLoginPlatform_UserName == SelfUser.GameUserLoginPlatform && SelfUser.GameUserName.Length > 0 && SelfUser.GameUserPwd.Length > 0)
+                        if ((EGameUserLoginPlatform.eGameUserLoginPlatform_UserName == SelfUser.GameUserLoginPlatform || EGameUserLoginPlatform.eGameUserLoginPlatform_Guest == SelfUser.GameUserLoginPlatform) && SelfUser.GameUserName.Length > 0 && SelfUser.GameUserPwd.Length > 0)
                         {
                             PostMsgToCS_AskLogin(SelfUser.GameUserName, SelfUser.GameUserPwd, PlayerPrefs.GetInt("MerchantID"), (int)Framework_Entry.ProductID);
                         }
