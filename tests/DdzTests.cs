@@ -140,6 +140,17 @@ namespace Tests
 			Assert.Equal("4", Text(PANEL + "GameSeat_1/3DUI/Bei/Text"));
 		}
 
+		// 69: the landlord about to lead with 20 cards shows them with the second button (x2).
+		[Fact]
+		public void ShowCardsBeforeLeading()
+		{
+			CUser pcUser = StartDdz(s_listStrongDeck);
+			Run("click " + OP + "Jiaodizhu_0", "wait 1", "click " + OP + "Jiabei_0", "wait 1", "click " + OP + "Mingpai2", "wait 1");
+			CDdzTable pcTable = Table(pcUser);
+			Assert.Equal(1, pcTable.m_arrSeats[1].m_bOpen);
+			Assert.Equal(2, pcTable.m_dictMultiple[enum_multiple_ddz.multiple_open]);
+		}
+
 		// 70: as a farmer: seat 2 leads a 3, seat 3 plays a 4; a 3 is refused by the client's own check (nothing is
 		// sent), the hint (a 5) is played; seat 2 plays a 10, seat 3 passes, and so does the player: seat 2 leads JJ.
 		[Fact]

@@ -931,7 +931,7 @@ namespace DDZ.Present
                     TempDDZ_GameSeatTra.SetPlayerChaojiJiabei(pcTempGameSeat.multiple == 4, pcTempGameSeat.GameUser);
                     TempDDZ_GameSeatTra.SetPlayerDizhu(pcTempGameSeat.role == enum_role_ddz.role_landlord, pcTempGameSeat.GameUser, realgameSeatId);
                     TempDDZ_GameSeatTra.SetUserOpration(CurGameRoom.operator_seat == u32GameSeatID, pcTempGameSeat.GameUser);
-                    m_pcMingpai2Btn.gameObject.SetActive(false);
+                    if (realgameSeatId == 1) { m_pcMingpai2Btn.gameObject.SetActive(false); }
                     // Operation
                     if (CurGameRoom.operator_seat == u32GameSeatID)
                     {
