@@ -241,5 +241,15 @@ namespace Tests
 			Assert.Equal("16400", Text(PANEL + "GameSeat_1/3DUI/Score/Text"));
 			Assert.Equal("6800", Text(PANEL + "GameSeat_2/3DUI/Score/Text"));
 		}
+
+		// 74: 继续 closes the round end back to the table, its top bars (exit) with it.
+		[Fact]
+		public void ContinueFromTheRoundEnd()
+		{
+			StartDdz(s_listWeakDeck);
+			Run("click " + PANEL + "Top_Right_Btn/TuoguanBtn", "wait 2", "click DDZ_GameRoundEnd/Btn/NextGameRoundBtn", "wait 1");
+			Assert.Null(m_pcRunner.Find("DDZ_GameRoundEnd"));
+			Assert.NotNull(m_pcRunner.Find(PANEL + "Top_Left_Btn/ExitBtn"));
+		}
 	}
 }

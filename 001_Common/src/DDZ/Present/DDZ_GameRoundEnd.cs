@@ -68,6 +68,7 @@ namespace DDZ.Present
                                                                     , 512, 512);
 
             m_pcJixuBtn = transform.Find("Btn/NextGameRoundBtn").GetComponent<Button>();
+            m_pcJixuBtn.onClick.AddListener(OnClick_BackBtn);
         }
 
         /// <summary>
