@@ -113,10 +113,7 @@ namespace Tests
 			for (int n32Tab = 1; n32Tab <= 4; n32Tab++)
 			{
 				FreshProgram();
-				if (Directory.Exists(m_szPersistent))
-				{
-					Directory.Delete(m_szPersistent, true);
-				}
+				PlayerPrefs.DeleteAll();
 				string szView = FRIEND + "CreatePanel/Tab" + n32Tab + "View/Mask/Concent/";
 				LogInAsGuest();
 				CUser pcUser = StandInServer.State.m_listUsers.Last();
