@@ -140,6 +140,17 @@ namespace Tests
 			Assert.Equal("4", Text(PANEL + "GameSeat_1/3DUI/Bei/Text"));
 		}
 
+		// 69: the landlord about to lead with 20 cards shows them with the second button (x2).
+		[Fact]
+		public void ShowCardsBeforeLeading()
+		{
+			CUser pcUser = StartDdz(s_listStrongDeck);
+			Run("click " + OP + "Jiaodizhu_0", "wait 1", "click " + OP + "Jiabei_0", "wait 1", "click " + OP + "Mingpai2", "wait 1");
+			CDdzTable pcTable = Table(pcUser);
+			Assert.Equal(1, pcTable.m_arrSeats[1].m_bOpen);
+			Assert.Equal(2, pcTable.m_dictMultiple[enum_multiple_ddz.multiple_open]);
+		}
+
 		// 70: as a farmer: seat 2 leads a 3, seat 3 plays a 4; a 3 is refused by the client's own check (nothing is
 		// sent), the hint (a 5) is played; seat 2 plays a 10, seat 3 passes, and so does the player: seat 2 leads JJ.
 		[Fact]
@@ -229,6 +240,16 @@ namespace Tests
 			Assert.Equal(16400, pcUser.m_n64Gold);
 			Assert.Equal("16400", Text(PANEL + "GameSeat_1/3DUI/Score/Text"));
 			Assert.Equal("6800", Text(PANEL + "GameSeat_2/3DUI/Score/Text"));
+		}
+
+		// 74: 继续 closes the round end back to the table, its top bars (exit) with it.
+		[Fact]
+		public void ContinueFromTheRoundEnd()
+		{
+			StartDdz(s_listWeakDeck);
+			Run("click " + PANEL + "Top_Right_Btn/TuoguanBtn", "wait 2", "click DDZ_GameRoundEnd/Btn/NextGameRoundBtn", "wait 1");
+			Assert.Null(m_pcRunner.Find("DDZ_GameRoundEnd"));
+			Assert.NotNull(m_pcRunner.Find(PANEL + "Top_Left_Btn/ExitBtn"));
 		}
 	}
 }
