@@ -82,12 +82,15 @@ namespace Start
 		}
 
 		/// <summary>
-		/// What Unity bakes into a build (its package identifier) comes from the shipped settings file.
+		/// What Unity bakes into a build (its package identifier, the platform it runs on) comes from the shipped
+		/// settings file; on Android the stand-in phone's apps reach their servers at the stand-in servers.
 		/// </summary>
 		static void ReadBuildSettings(string pszStreaming)
 		{
 			JsonData cData = JsonMapper.ToObject(File.ReadAllText(Path.Combine(pszStreaming, Framework_GFConfig.SETTINGSNAME)));
 			Application.identifier = (string)cData["Identifier"];
+			Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)cData["Platform"]);
+			StandInPhone.s_szServerURL = (string)cData["HttpServerURL"];
 		}
 
 		/// <summary>

@@ -59,19 +59,18 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
-		// 4: WeChat login (kept as the last method): the official build sends the kept WeChat code to the server,
-		// which refuses a code that WeChat did not give it.
+		// 4: as the Android build, WeChat login: the phone's WeChat gives an auth code, which the server swaps for that
+		// WeChat user's new account; the same WeChat user logging in again gets the same account.
 		[Fact]
-		public void WeChatAutoLoginSendsTheKeptCode()
+		public void WeChatLogin()
 		{
-			Framework_CUtils.SavePlayerPrefs("LocalAgreementCheckMark", true);
-			Framework_CUtils.SavePlayerPrefs("LastLoginType", 1);
-			Framework_CUtils.SavePlayerPrefs("WeiXinCode", "code-from-an-earlier-run");
-			Boot();
-			Run("wait 3");
-			Assert.Contains("n32AskProtocolID:88", m_pcLog.ToString());
-			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
-			Assert.Empty(StandInServer.State.m_listUsers);
+			LogInWithWeChat();
+			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
+			Assert.Equal(Common.Logic.EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin, pcUser.m_ePlatform);
+			AssertInLobby(pcUser);
+			FreshProgram();
+			LogInWithWeChat();
+			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 
 		// Booted as the build of that identifier (the setting changed), the terms agreed, a login button tapped.

@@ -319,18 +319,21 @@ namespace Tests
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));
 		}
 
-		// 83: the club shared to WeChat friends: the share, made with the club's name and number, reaches the native
-		// WeChat SDK (which only takes the call here).
+		// 83: as the Android build, the club shared to WeChat friends: the phone's WeChat gets the share, made with the
+		// club's name and number, and answers that it was shared.
 		[Fact]
 		public void ShareTheClub()
 		{
+			Setting("Platform", "Android");
 			CUser pcBoss = Seed("boss", "pw");
 			CClub pcClub = Club(pcBoss);
 			pcClub.m_strName = "快乐茶馆";
 			EnterClub("boss");
 			Run("click " + HOUSE + "FunctionBG/ShareBtn", "wait 2", "click GamePlaza_TeahouseSharePanel/BG/WeiXinBtn", "wait 1");
 			string szLog = m_pcLog.ToString();
-			Assert.Contains("WeiXin_Share() step1", szLog.Substring(szLog.IndexOf("> click GamePlaza_TeahouseSharePanel/BG/WeiXinBtn")));
+			szLog = szLog.Substring(szLog.IndexOf("> click GamePlaza_TeahouseSharePanel/BG/WeiXinBtn"));
+			Assert.Contains("StandInPhone.WeiXin_Share(0, 【快乐茶馆 ID：" + pcClub.m_n32Pwd.ToString("D6") + "】", szLog);
+			Assert.Contains("OnWeiXinShareRet()", szLog);
 		}
 	}
 }

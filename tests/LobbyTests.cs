@@ -39,11 +39,12 @@ namespace Tests
 		}
 
 		// 13: the profile from the server; a rename (an empty or unchanged name is refused by the panel itself)
-		// and a head image each spend their card; the sex toggles; the head picked in the album (the native
-		// picker answers only when the test does) is uploaded over HTTP and becomes the user's head.
+		// and a head image each spend their card; the sex toggles; as the Android build, the picture the phone's
+		// album gives is uploaded over HTTP and becomes the user's head.
 		[Fact]
 		public void ProfileNicknameSexAndHead()
 		{
+			Setting("Platform", "Android");
 			CUser pcUser = Seed("dora", "pw");
 			pcUser.m_dictItems[18] = 1;
 			pcUser.m_dictItems[19] = 1;
@@ -65,16 +66,7 @@ namespace Tests
 			Assert.Equal(0, pcUser.m_bSex);
 			Assert.Contains("Girl [Button]", Shown());
 
-			string szPicked = Path.Combine(m_szPersistent, "picked.png");
-			Texture2D pcTex = new Texture2D(100, 100);
-			pcTex.SetPixel(1, 1, Color.red);
-			File.WriteAllBytes(szPicked, pcTex.EncodeToPNG());
-			Run("click " + INFO + "PlayerBtn", "click GamePlaza_UserInfo/ChangeHead/FromAlbum");
-			Run("wait 2");
-			Assert.Contains("FromAlbum [Button]", Shown());
-			Assert.Equal("", pcUser.m_strHeadUrl);
-			Framework_Entry.Instance.gameObject.SendMessage("GetImage", szPicked);
-			Run("wait 2");
+			Run("click " + INFO + "PlayerBtn", "click GamePlaza_UserInfo/ChangeHead/FromAlbum", "wait 2");
 			Assert.StartsWith("file://", pcUser.m_strHeadUrl);
 			Assert.Equal(pcUser.m_strHeadUrl, Self("HeaderIconURL"));
 			Assert.Equal(0, pcUser.m_dictItems[19]);
@@ -108,23 +100,14 @@ namespace Tests
 			Assert.False(Framework_CUtils.ReadPlayerPrefs("YuYinToggle", true));
 		}
 
-		// 15: customer service, on a phone (the only platform where the lobby offers it), opens the web view on
+		// 15: customer service, as the Android build (a phone is where the lobby offers it), opens the web view on
 		// the service page with the user's id and phone.
 		[Fact]
 		public void CustomerServiceOpensTheWebView()
 		{
-			LogInAsGuest();
-			Application.platform = RuntimePlatform.IPhonePlayer;
-			try
-			{
-				Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/KefuBtn");
-			}
-			finally
-			{
-				Application.platform = RuntimePlatform.LinuxPlayer;
-			}
-			UniWebView pcWebView = Assert.Single(EngineLoop.GetRootObjects().Where(g => g.name == "UniWebView")).GetComponent<UniWebView>();
-			Assert.StartsWith(Framework_GFConfig.s_szServiceUrl + "?userid=" + Self("GameUserID") + "&phone=", pcWebView.Url);
+			LogInWithWeChat();
+			Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/KefuBtn");
+			Assert.Contains("UniWebView.Load " + Framework_GFConfig.s_szServiceUrl + "?userid=" + Self("GameUserID") + "&phone=", m_pcLog.ToString());
 		}
 
 		// 16: the activity list comes over HTTP: activities and announcements in their tabs, the selected one's
@@ -146,20 +129,19 @@ namespace Tests
 			Assert.Contains("NameText \"游戏公告\"", Shown());
 		}
 
-		// 17: WeChat is not installed here (the lobby's share button and share task stay hidden), so the share is the
-		// share activity's: the server counts it and the WeChat SDK stand-in gets the share, and answers nothing.
+		// 17: as the Android build, the lobby's share to the WeChat timeline: once the user is back from WeChat, the
+		// server is told of the share and pays the share task, once (a second share the same day pays nothing).
 		[Fact]
-		public void ShareFromTheShareActivity()
+		public void ShareTheGameForItsReward()
 		{
-			StandInServer.State.m_jdActivities.Clear();
-			StandInServer.State.m_jdActivities.Add(LitJson.JsonMapper.ToObject(@"{""Title"":""分享有礼"",""status"":""2"",""action"":""share"",""action_do"":"""",""content"":""分享给好友"",""type"":""huodong""}"));
-			LogInAsGuest();
-			CUser pcGuest = Assert.Single(StandInServer.State.m_listUsers);
-			Assert.Null(m_pcRunner.Find(MAIN + "CompositePanel/MoreBtn/MoreArea/ShareBtn"));
-			int n32LogStart = m_pcLog.ToString().Length;
-			Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ActivityBtn", "wait 1", "click GamePlaza_ActivityPanel/TransparentBg/Content/Button", "wait 1");
-			Assert.Equal(1, pcGuest.m_n32ShareCount);
-			Assert.Contains("WeiXin_Share()", m_pcLog.ToString().Substring(n32LogStart));
+			LogInWithWeChat();
+			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
+			for (int i = 0; i < 2; i++)
+			{
+				Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ShareBtn", "wait 1", "click GamePlaza_SharePanel/TransparentBg/WXCircleShareBtn", "wait 1");
+				Assert.Equal(1, pcUser.m_n32ShareCount);
+				Assert.Equal(11000, pcUser.m_n64Gold);
+			}
 		}
 
 		// 18: the promoter panel (WeChat is not installed, so not its mini-program) shows the contact from the

@@ -50,8 +50,8 @@ namespace Tests
 		}
 
 		// As a new process would have it: what ran before is destroyed, its bundles unloaded, the framework's
-		// PlayerPrefs mirror and the quit flag cleared (Unity's null then holds for the framework's singletons,
-		// and Common.dll is loaded anew at boot, so its statics start over).
+		// PlayerPrefs mirror, the quit flag and the native bridge's activity cleared (Unity's null then holds
+		// for the framework's singletons, and Common.dll is loaded anew at boot, so its statics start over).
 		public static void FreshProgram()
 		{
 			foreach (GameObject pcGO in EngineLoop.GetRootObjects())
@@ -64,6 +64,7 @@ namespace Tests
 				(pcField.GetValue(null) as IDictionary)?.Clear();
 			}
 			typeof(Application).GetProperty("quitRequested").SetValue(null, false);
+			typeof(GameFramework_ECCMgr).GetField("m_bInited", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		}
 
 		string SettingsPath => Path.Combine(m_szStreaming, Framework_GFConfig.SETTINGSNAME);
@@ -95,6 +96,14 @@ namespace Tests
 		protected string Shown()
 		{
 			return m_pcRunner.Show();
+		}
+
+		// Run as the Android build (the setting changed): the stand-in phone, WeChat installed, logs in through WeChat.
+		protected void LogInWithWeChat()
+		{
+			Setting("Platform", "Android");
+			Boot();
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/WeiXinLoginBtn", "wait 5");
 		}
 
 		// A static member of the client's Common_MainLogic (CurGameRoom, SelfUser...), field or property.

@@ -36,16 +36,19 @@ namespace Tests
 		}
 
 		// 21: the shop lists the server's goods; gold bought with diamonds is credited and the diamonds debited;
-		// diamonds bought with money get a WeChat prepay order or an Alipay order for the SDK, which never pays.
+		// diamonds bought with money get a WeChat prepay order or an Alipay order for the SDK (as the Android build,
+		// the phone's), which never pays.
 		[Fact]
 		public void ShopWithDiamondsAndMoney()
 		{
+			Setting("Platform", "Android");
 			CUser pcUser = LogIn("dora", u => u.m_un32Diamond = 100);
 			Run("click " + MAIN + "GameHeadRight/DiaInfo/AddBtn", "wait 1");
 			Assert.Contains("Text \"60钻石\"", Shown());
 			Run("click " + SHOP + "DiaView/Mask/Layout/1", "wait 1", "click Common_ShopPayTypePanel/Panel/Wechat", "wait 1");
 			Run("click " + SHOP + "DiaView/Mask/Layout/2", "wait 1", "click Common_ShopPayTypePanel/Panel/AliPay");
-			WaitFor("AliPay Start()", true);
+			WaitFor("StandInPhone.Alipay_Pay(", true);
+			Assert.Contains("StandInPhone.WeiXin_Pay(", m_pcLog.ToString());
 			Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "WeiXin" && o.m_pcItem.m_n64Num == 10);
 			Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "AliPay" && o.m_pcItem.m_n64Num == 60);
 			Assert.All(StandInServer.State.m_dictOrders.Values, o => Assert.False(o.m_bPaid));

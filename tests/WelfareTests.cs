@@ -28,13 +28,15 @@ namespace Tests
 		}
 
 		// 29: the lobby's welfare button and the hub's entries show red dots from the server's data: none for a
-		// player who signed, rolled and took the finished tasks' awards today; the next day sign-in and wheel have one.
+		// player who signed, rolled and took the finished tasks' awards today (ads off: the ad entry, when on, keeps
+		// a dot); the next day sign-in and wheel have one.
 		[Fact]
 		public void WelfareHubRedDots()
 		{
 			CUser pcUser = Seed("eve", "pw");
 			pcUser.m_dtSigned = pcUser.m_dtWheelRolled = DateTime.Today;
 			pcUser.m_n32SignTimes = 1;
+			StandInServer.State.m_jdShareInfo["allowad"] = "0";
 			pcUser.m_setTaskAwards.UnionWith(new uint[] { 1001, 1002 });
 			LogInWithAccount("eve", "pw");
 			Assert.False(IsShown("GamePlaza_MainPanel/CompositePanel/WelfareBtn/Image"));
@@ -116,14 +118,12 @@ namespace Tests
 			Assert.Equal(89000, pcUser.m_n64Gold);
 		}
 
-		// 33: with ads on (the server's switch), the ad entry offers 3 ads; tapping the first starts the ad SDK's
-		// video, which never plays by itself: no gold until the video finishes (here the test's own call, as the
-		// native SDK would make it); then the gold is paid and the next ad waits.
+		// 33: as the Android build, with ads on (the server's switch), the ad entry offers 3 ads; tapping the first
+		// plays the phone's ad video: no gold until it has played; then the gold is paid and the next ad waits.
 		[Fact]
 		public void WatchAnAdForGold()
 		{
-			StandInServer.State.m_jdShareInfo["allowad"] = "1";
-			LogInAsGuest();
+			LogInWithWeChat();
 			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
 			OpenWelfare();
 			Assert.True(IsShown(WELFARE + "WatchAD/Jiaobiao"));
@@ -133,8 +133,7 @@ namespace Tests
 			Assert.Contains("oppo_video()", m_pcLog.ToString());
 			Assert.False(IsShown("GamePlaza_WatchAd"));
 			Assert.Equal(10000, pcUser.m_n64Gold);
-			Framework_Entry.Instance.gameObject.SendMessage("OnOPPOVideoFinish", "1");
-			Run("wait 2");
+			Run("wait 12");
 			Assert.Equal(11000, pcUser.m_n64Gold);
 			Assert.Equal("11000", Self("Gold"));
 			Assert.Equal(1, pcUser.m_n32AdsToday);

@@ -48,17 +48,32 @@ namespace StandIn.Servers
             LogIn(pcSession, pcUser);
         }
 
-        // int32 product, string code, string WeChat id, int32 verify code. A code is WeChat's own grant, and WeChat
-        // is not here, so only the WeChat id with the verify code of the user's last session logs in.
+        // WeChat's own server (stand-in): an auth code for the phone's WeChat user, as WeChat gives the app at login.
+        [OnHttp(nameof(Framework_GFConfig.s_szHttpServerURL), "/weixin/code")]
+        static JsonData OnHttp_WeiXinCode(Dictionary<string, string> dictForm)
+        {
+            string strCode = State.NewCode(9);
+            State.m_dictWeiXinCodes[strCode] = dictForm["user"];
+            return Reply(1, "", strCode);
+        }
+
+        // int32 product, string code, string WeChat id, int32 verify code. A code WeChat issued is swapped, once, for
+        // its WeChat user's account (made at the first login); else the WeChat id with the verify code of the user's
+        // last session logs in.
         [OnMsg(s_n32AskWeiXinLogin)]
         static void OnAskThirdLogin_WeiXin(CSession pcSession, CMsg pcMsg)
         {
             pcMsg.GetInt32();
-            pcMsg.GetStr();
+            string strCode = pcMsg.GetStr(), strOpenID;
             string strWeiXinID = pcMsg.GetStr();
             int n32VerifyCode = pcMsg.GetInt32();
             CUser pcUser = State.m_listUsers.Find(u => u.m_ePlatform == EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin
                 && strWeiXinID != "" && u.m_strWeiXinID == strWeiXinID && n32VerifyCode != 0 && u.m_n32VerifyCode == n32VerifyCode);
+            if (State.m_dictWeiXinCodes.Remove(strCode, out strOpenID))
+            {
+                pcUser = State.m_listUsers.Find(u => u.m_strWeiXinID == strOpenID) ?? State.AddUser("wx_" + strOpenID, State.NewCode(8), EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin);
+                pcUser.m_strWeiXinID = strOpenID;
+            }
             if (pcUser == null)
             {
                 SendAskRet(pcSession, s_n32AskWeiXinLogin, (int)EErrorCode.eErrorCode_PreconditionFail, "微信授权失败，请重新登录");

@@ -32,7 +32,7 @@ namespace StandIn.Servers
         /// <summary>The app's share and switch config (every key the client reads; "0" switches a part off).</summary>
         public readonly JsonData m_jdShareInfo = JsonMapper.ToObject(@"{""wx_url"":""http://127.0.0.1/share"",""wx_title"":""欢乐游戏"",
             ""wx_desc"":""快来和我一起玩吧"",""wx_imgurl"":"""",""shareimgurl"":"""",""sharetype"":""0"",""kefu"":""kefu001"",""tgykf"":""tgy001"",
-            ""notice"":""1"",""allowad"":""0"",""qyqbtn"":""1"",""tgybtn"":""1"",""jiejiari"":""0""}");
+            ""notice"":""1"",""allowad"":""1"",""qyqbtn"":""1"",""tgybtn"":""1"",""jiejiari"":""0""}");
         /// <summary>What the promoter form received: user id and the contact text.</summary>
         public readonly List<KeyValuePair<uint, string>> m_listPromoterForms = new List<KeyValuePair<uint, string>>();
         /// <summary>Where uploaded head images are kept; their file:// URL is what the client is given.</summary>
@@ -164,6 +164,13 @@ namespace StandIn.Servers
             pcUser.m_strRealName = strName;
             pcUser.m_strIDCard = strIDCard;
             SendUserInfo(pcSession, pcUser);
+        }
+
+        // package → the WeChat app id the client registers with WeChat.
+        [OnHttp(nameof(Framework_GFConfig.s_szGetWXAppIDURl))]
+        static JsonData OnHttp_GetWxAppID(Dictionary<string, string> dictForm)
+        {
+            return Reply(1, "", JsonMapper.ToObject(@"{""appid"":""wx0standin""}"));
         }
 
         // package, code (version), platform → the share and switch config.

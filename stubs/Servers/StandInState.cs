@@ -1,5 +1,5 @@
 // Stand-in for the game server and the web back end (neither is here): what they know, in memory —
-// the users (guest, account and password, phone, WeChat), SMS codes sent, channel tokens issued.
+// the users (guest, account and password, phone, WeChat), SMS codes sent, WeChat codes and channel tokens issued.
 using System;
 using System.Collections.Generic;
 using Common.Logic;
@@ -29,6 +29,8 @@ namespace StandIn.Servers
         public readonly List<CUser> m_listUsers = new List<CUser>();
         /// <summary>Phone number → the code last sent to it by SMS.</summary>
         public readonly Dictionary<string, string> m_dictSmsCodes = new Dictionary<string, string>();
+        /// <summary>WeChat auth code → the WeChat user it was issued for (each is swapped once).</summary>
+        public readonly Dictionary<string, string> m_dictWeiXinCodes = new Dictionary<string, string>();
         /// <summary>Channel user id → the token its channel SDK issued (the SDKs are not here, so only a run adds them).</summary>
         public readonly Dictionary<string, string> m_dictChannelTokens = new Dictionary<string, string>();
         public readonly Random m_pcRandom = new Random();

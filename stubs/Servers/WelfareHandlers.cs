@@ -64,14 +64,16 @@ namespace StandIn.Servers
             new CTask { m_un32ID = 1002, m_un32Kind = 1, m_strName = "初次签到", m_strText = "完成1次签到", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 2000, m_n64Target = 1, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_SignTimes },
             new CTask { m_un32ID = 1003, m_un32Kind = 1, m_strName = "金豆场对局", m_strText = "在金豆场完成5局", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 3000, m_n64Target = 5, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_GoldRoomGameRoundTimes },
             new CTask { m_un32ID = 2001, m_un32Kind = 2, m_strName = "好友房对局", m_strText = "在好友房完成10局", m_eAward = ETaskAwardKind.eTaskAwardKind_Diamond, m_n64Award = 5, m_n64Target = 10, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_FriendRoomGameRoundTimes },
+            new CTask { m_un32ID = 10009001, m_un32Kind = 1, m_strName = "分享游戏", m_strText = "分享游戏1次", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 1000, m_n64Target = 1, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_ShareGame },
             new CTask { m_un32ID = 3001, m_un32Kind = 3, m_strName = "老朋友", m_strText = "累计登录2次", m_eAward = ETaskAwardKind.eTaskAwardKind_Diamond, m_n64Award = 10, m_n64Target = 2, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_TotalLoginDays },
         };
 
-        /// <summary>A task's progress for a user: logins and sign-ins are counted; games are not played here.</summary>
+        /// <summary>A task's progress for a user: logins, sign-ins and shares are counted; games are not played here.</summary>
         public static long TaskProgress(CTask pcTask, CUser pcUser)
         {
             long n64Done = pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_TotalLoginDays ? pcUser.m_n32LoginNum
-                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_SignTimes ? pcUser.m_n32SignTimes : 0;
+                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_SignTimes ? pcUser.m_n32SignTimes
+                : pcTask.m_eCounts == ETaskAccomplishKind.eTaskAccomplishKind_ShareGame ? pcUser.m_n32ShareCount : 0;
             return Math.Min(n64Done, pcTask.m_n64Target);
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for UniWebView 3 (the native web view is not here): the view keeps its frame and URL,
-// shows nothing and raises no events.
+// prints the address of the page it opens, shows nothing and raises no events.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,6 +29,7 @@ public class UniWebView : MonoBehaviour
     public void Load(string url, bool skipEncoding = false, string readAccessURL = null)
     {
         Url = url;
+        Debug.Log("UniWebView.Load " + url);
     }
 
     /// <summary>The real one also takes fade/edge/duration/handler; nothing is shown here.</summary>

@@ -42,8 +42,7 @@ namespace UnityEngine
             s_strData = dataPath ?? s_strData;
         }
 
-        /// <summary>A Linux player; a run may set a phone platform for code that acts only there (never Android: the
-        /// Android bridge is only declared).</summary>
+        /// <summary>A Linux player unless the start sets another (Android: the stand-in phone answers the bridge).</summary>
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isEditor => false;
 
