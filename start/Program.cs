@@ -52,7 +52,7 @@ namespace Start
 			SceneManager.RegisterScene("GameFramework_Init", () =>
 			{
 				Place<Framework_GameModelMgr>(c => c.RunningModel = EGameRunningModel.eGameRunningModel_Local);
-				Place<Framework_Entry>(c => c.m_bIfOpenChannel = false);
+				Place<Framework_Entry>(c => c.m_bIfOpenChannel = s_bOpenChannel);
 			});
 			foreach (string szScene in new[] { "GamePlaza_Init", "Common_Init", "TotalMJ_Init", "Poker_Init" })
 			{
@@ -81,9 +81,12 @@ namespace Start
 			Frame();
 		}
 
+		static bool s_bOpenChannel;
+
 		/// <summary>
-		/// What Unity bakes into a build (its package identifier, the platform it runs on) comes from the shipped
-		/// settings file; on Android the stand-in phone's apps reach their servers at the stand-in servers.
+		/// What Unity bakes into a build (its package identifier, the platform it runs on, Framework_Entry's
+		/// channel switch) comes from the shipped settings file; on Android the stand-in phone's apps and SDKs
+		/// reach their servers at the stand-in servers.
 		/// </summary>
 		static void ReadBuildSettings(string pszStreaming)
 		{
@@ -91,6 +94,7 @@ namespace Start
 			Application.identifier = (string)cData["Identifier"];
 			Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)cData["Platform"]);
 			StandInPhone.s_szServerURL = (string)cData["HttpServerURL"];
+			s_bOpenChannel = (bool)cData["OpenChannel"];
 		}
 
 		/// <summary>

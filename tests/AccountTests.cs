@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Framework;
+using LitJson;
 using ILRuntime.CLR.TypeSystem;
 using StandIn.Servers;
 using Start;
@@ -73,32 +74,36 @@ namespace Tests
 			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 
-		// Booted as the build of that identifier (the setting changed), the terms agreed, a login button tapped.
-		void TapLoginAs(string szIdentifier, string szButton)
+		// Booted as another build (its settings changed: the identifier, and Android or the channel switch), the terms
+		// agreed, its login button tapped.
+		void TapLoginAs(string szIdentifier, string szKey, JsonData jdValue, string szButton)
 		{
 			Setting("Identifier", szIdentifier);
+			Setting(szKey, jdValue);
 			Boot();
-			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/" + szButton, "wait 2");
+			Run("toggle " + LOGIN + "CautionPanel/AgreeToggle on", "click " + LOGIN + "Login/Layout/" + szButton, "wait 5");
 		}
 
-		// 5: QQ login (the Tencent YSDK build) goes to the native YSDK, which never answers here.
+		// 5: QQ login in the store build (YSDK, on Android): the phone's YSDK answers with its user's id and a token
+		// from the channel's server, which the server swaps for that user's game account.
 		[Fact]
-		public void QQLoginReachesTheNativeSdk()
+		public void QQLogin()
 		{
-			TapLoginAs("com.tencent.tmgp.dalnotix", "QQLoginBtn");
-			Assert.Contains("ysdkQQ_Login()", m_pcLog.ToString());
-			Assert.Equal(2, Framework_CUtils.ReadPlayerPrefs("LastLoginType", 0));
-			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
+			TapLoginAs("com.tencent.tmgp.dalnotix", "Platform", "Android", "QQLoginBtn");
+			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 
-		// 6: a channel build's login goes to the channel SDK (native bridge), which never answers here.
+		// 6: a QuickSDK channel build's login: the SDK answers with its user's id and a token from the channel's
+		// server, swapped once for that user's game account; the next start logs the same user in to the same account.
 		[Fact]
-		public void ChannelLoginReachesTheNativeSdk()
+		public void QuickSdkLogin()
 		{
-			TapLoginAs("com.norlanix.dalnotix.vivo", "QuicksdkBtn");
-			Assert.Contains("qudao_Login()", m_pcLog.ToString());
-			Assert.Equal("eUserState_WaitingForLogin", Self("GameUserState"));
-			Assert.Empty(StandInServer.State.m_listUsers);
+			TapLoginAs("com.norlanix.dalnotix.vivo", "OpenChannel", true, "QuicksdkBtn");
+			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
+			AssertInLobby(pcUser);
+			FreshProgram();
+			Boot();
+			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 
 		// 7: reset a password and register a phone, each with the SMS code the server sent (the send button

@@ -1,5 +1,6 @@
 // Stand-in for the QuickSDK channel SDK (namespace quicksdk; the native SDK is not here): calls are
-// recorded and nothing answers — no login and no payment ever succeeds by itself.
+// recorded; a login answers as after the phone's user signs in (OnQuickLoginRet with the user id and a token the
+// channel's stand-in server issued), exit ends the game; no payment ever succeeds by itself.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -41,7 +42,7 @@ namespace quicksdk
         public string extrasParams;
     }
 
-    /// <summary>Receives SDK callbacks in the real plugin; here none ever come.</summary>
+    /// <summary>Receives SDK callbacks: here the login's.</summary>
     public abstract class QuickSDKListener : MonoBehaviour
     {
     }
@@ -61,9 +62,14 @@ namespace quicksdk
         }
 
         public void setListener(QuickSDKListener listener) { m_pcListener = listener; }
-        public void login() { m_bLoginAsked = true; }
+        public void login()
+        {
+            m_bLoginAsked = true;
+            m_pcListener.StartCoroutine(StandInPhone.Send(m_pcListener.gameObject, "OnQuickLoginRet", StandInPhone.SignIn(StandInPhone.s_szChannelUser), 0));
+        }
+
         public void logout() { m_bLoginAsked = false; }
-        public void exit() { }
+        public void exit() { Application.Quit(); }
         public void createRole(GameRoleInfo gameRoleInfo) { m_pcRoleInfo = gameRoleInfo; }
         public void pay(OrderInfo orderInfo, GameRoleInfo roleInfo) { m_listOrders.Add(orderInfo); m_pcRoleInfo = roleInfo; }
         public int channelType() { return 0; }

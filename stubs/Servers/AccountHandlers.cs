@@ -216,24 +216,37 @@ namespace StandIn.Servers
             pcSession.Send(pcMsg);
         }
 
-        // Channel login: QuickSDK posts username, uid, token, msg, qudao; the native channel SDKs post one
-        // *data field. The token must be one the channel issued; the answer gives the game account to log in with.
+        // A channel's own server (stand-in, for QuickSDK, YSDK and the native channel SDKs): a token for its signed-in user.
+        [OnHttp(nameof(Framework_GFConfig.s_szHttpServerURL), "/channel/token")]
+        static JsonData OnHttp_ChannelToken(Dictionary<string, string> dictForm)
+        {
+            State.m_dictChannelTokens[dictForm["user"]] = State.NewCode(9);
+            return Reply(1, "", State.m_dictChannelTokens[dictForm["user"]]);
+        }
+
+        // Channel login: QuickSDK posts username, uid, token, msg, qudao; the native channel SDKs post one *data
+        // field, their login answer (JSON with uid and token). The token must be one the channel issued to that
+        // user, and is taken once; the answer gives the game account to log in with (made at the first login).
         [OnHttp(nameof(Framework_GFConfig.s_szHttpServerURL), "/quick/login")]
         static JsonData OnHttp_QuickLogin(Dictionary<string, string> dictForm)
         {
             string strUid, strToken, strIssued;
-            if (!dictForm.TryGetValue("uid", out strUid))
+            dictForm.TryGetValue("uid", out strUid);
+            dictForm.TryGetValue("token", out strToken);
+            foreach (KeyValuePair<string, string> kv in dictForm)
             {
-                foreach (KeyValuePair<string, string> kv in dictForm)
+                if (kv.Key.EndsWith("data") && kv.Value.StartsWith("{"))
                 {
-                    strUid = kv.Key.EndsWith("data") ? kv.Value : strUid;
+                    JsonData jdLogin = JsonMapper.ToObject(kv.Value);
+                    strUid = jdLogin.Keys.Contains("uid") ? jdLogin["uid"].ToString() : null;
+                    strToken = jdLogin.Keys.Contains("token") ? jdLogin["token"].ToString() : null;
                 }
             }
-            dictForm.TryGetValue("token", out strToken);
-            if (strUid == null || !State.m_dictChannelTokens.TryGetValue(strUid, out strIssued) || strIssued != (strToken ?? ""))
+            if (strUid == null || !State.m_dictChannelTokens.TryGetValue(strUid, out strIssued) || strIssued != strToken)
             {
                 return Reply(0, "渠道登录验证失败", null);
             }
+            State.m_dictChannelTokens.Remove(strUid);
             CUser pcUser = State.FindUser("qd_" + strUid) ?? State.AddUser("qd_" + strUid, State.NewCode(8), EGameUserLoginPlatform.eGameUserLoginPlatform_UserName);
             var jdData = new JsonData();
             jdData["szUserName"] = pcUser.m_strName;

@@ -31,7 +31,7 @@ namespace StandIn.Servers
         public readonly Dictionary<string, string> m_dictSmsCodes = new Dictionary<string, string>();
         /// <summary>WeChat auth code → the WeChat user it was issued for (each is swapped once).</summary>
         public readonly Dictionary<string, string> m_dictWeiXinCodes = new Dictionary<string, string>();
-        /// <summary>Channel user id → the token its channel SDK issued (the SDKs are not here, so only a run adds them).</summary>
+        /// <summary>Channel user id → the token its channel's server issued and no login has taken yet.</summary>
         public readonly Dictionary<string, string> m_dictChannelTokens = new Dictionary<string, string>();
         public readonly Random m_pcRandom = new Random();
         uint m_un32NextUserID = 100001;
