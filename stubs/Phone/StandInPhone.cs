@@ -17,7 +17,7 @@ namespace UnityEngine
 {
     public class StandInPhone : AndroidJavaObject
     {
-        /// <summary>Where WeChat's server stands in: the stand-in servers' HTTP address (a setting, read by the start).</summary>
+        /// <summary>Where WeChat's and the channels' servers stand in: the stand-in servers' HTTP address (a setting, read by the start).</summary>
         public static string s_szServerURL;
         public const string s_szWeiXinUser = "phone-weixin-user", s_szChannelUser = "phone-channel-user";
         /// <summary>Seconds the ad video plays; ms the user spends in WeChat sharing (the game in the background).</summary>
