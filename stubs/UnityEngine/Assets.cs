@@ -5,8 +5,10 @@
 //   * an ordinary bundle lists the names of the assets it holds, e.g. "GamePlaza_LoginPanel.prefab"; a prefab may
 //     name child objects it holds after a colon, e.g. "Panel.prefab: Keys/1 Keys/2" (children the code walks by
 //     index rather than finding them by name); "Badge/Text=0" also gives the Text there the text the art shows (a
-//     number the code reads back, say); a "!" among them: the prefab holds no other child (Find of another name on
-//     it gives null, as for a child the code adds itself later);
+//     number the code reads back, say); "-Panel" starts that child hidden (the art's inactive object); "+Tab" starts
+//     the Toggle there on; "Icon@Framework.FramesPlayer,Framework" puts there the project's own script of that
+//     type (an empty path: on the prefab itself), which a placeholder never gets by itself; a "!" among them: the
+//     prefab holds no other child (Find of another name on it gives null, as for a child the code adds itself later);
 //   * the manifest bundle (the one loaded with LoadAsset<AssetBundleManifest>) lists every bundle, one a line, as
 //     "bundlename.bundle" or "bundlename.bundle: dep1.bundle dep2.bundle" (dependencies after a colon).
 // LoadAsset gives a blank stand-in named after the asset, of the kind its extension tells (.prefab or none: a
@@ -381,11 +383,24 @@ namespace UnityEngine
                                 pcGO.isPlaceholder = false;
                                 continue;
                             }
-                            string[] arrPathText = strPath.Split('=');
-                            Transform pcChild = pcGO.transform.Find(arrPathText[0]);
+                            string[] arrPathText = strPath.TrimStart('-', '+').Split('=');
+                            string[] arrPathType = arrPathText[0].Split('@');
+                            Transform pcChild = pcGO.transform.Find(arrPathType[0]);
+                            if (arrPathType.Length > 1)
+                            {
+                                pcChild.gameObject.AddComponent(Type.GetType(arrPathType[1], true));
+                            }
                             if (arrPathText.Length > 1)
                             {
                                 pcChild.GetComponent<UI.Text>().text = arrPathText[1];
+                            }
+                            if (strPath[0] == '-')
+                            {
+                                pcChild.gameObject.SetActive(false);
+                            }
+                            else if (strPath[0] == '+')
+                            {
+                                pcChild.GetComponent<UI.Toggle>().isOn = true;
                             }
                         }
                     }

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine (the engine is not here): GameObject, Component, Behaviour and MonoBehaviour.
 // Placeholders for missing art: a GameObject made by GameObject.CreatePlaceholder (or found under one) is a
 // "placeholder"; Transform.Find on it gives a blank placeholder child of the asked name and GetComponent<T> on it
-// adds T. GameObject.AutoPlaceholderRoots makes GameObject.Find create a missing root as a placeholder too.
+// adds T when T is the engine's or a library's (the project's own scripts are never on a prefab here: the code adds
+// them). GameObject.AutoPlaceholderRoots makes GameObject.Find create a missing root as a placeholder too.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -134,7 +135,8 @@ namespace UnityEngine
 
         Component PlaceholderAdd(Type type)
         {
-            if (!m_bPlaceholder || m_bDestroyed || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type))
+            if (!m_bPlaceholder || m_bDestroyed || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type)
+                || type.Assembly != typeof(Component).Assembly)
             {
                 return null;
             }
