@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using StandIn.Servers;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
@@ -141,8 +140,6 @@ namespace Tests
 			CUser pcUser = LogIn("dora", u => u.m_n32Coupon = 500);
 			Run("click " + MAIN + "CompositePanel/LiquanBtn", "wait 1");
 			WaitFor("Title \"充电宝\"");
-			// The count the dialog starts from is the prefab's.
-			m_pcRunner.Find("GamePlaza_CouponPanel/DuihuanPanel").transform.Find("BackGround/DuihuanBG/Text").GetComponent<Text>().text = "1";
 			Run("click GamePlaza_CouponPanel/.../Content/ListItem/Click", "wait 1", "click " + DIALOG + "DuihuanBG/jia", "type " + DIALOG + "TipsBG/Form/Name 张三",
 				"type " + DIALOG + "TipsBG/Form/Tel 1380000", "type " + DIALOG + "TipsBG/Form/TelConfirm 1380000", "click " + DIALOG + "Submit", "wait 1");
 			Assert.Contains("手机号码格式不正确", Shown());
