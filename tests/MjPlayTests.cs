@@ -289,13 +289,6 @@ namespace Tests
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), ClientHand(1));
 		}
 	
-		// Types into a GM panel's IDInputField (the prefab's field, which the code looks up only on confirm).
-		void Type(string szPanel, string szText)
-		{
-			m_pcRunner.Find(szPanel).transform.Find("IDInputField").GetComponent<UnityEngine.UI.InputField>();
-			Run("type " + szPanel + "/IDInputField " + szText);
-		}
-
 		// 62: a tester's GM tools (the servers' settings name the account a tester): deal-specified puts a tile of that
 		// card at the wall's front (the next draw); exchange, with a hand tile picked, swaps it for that card from the wall.
 		[Fact]
@@ -304,12 +297,12 @@ namespace Tests
 			StandInServer.State.m_setTesters.Add("mj");
 			CUser pcUser = Dealt(s_listWall);
 			Run("click " + TABLE + "DealMJBtn");
-			Type(TABLE + "DealMJPanel", "28");
+			Run("type " + TABLE + "DealMJPanel/IDInputField 28");
 			Run("click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
 			Assert.Equal(28, Table(pcUser).m_listWall[0].m_bRealCardID);
 			Run("click " + TABLE + "ExchangeMJBtn");
 			Tap(39);
-			Type(TABLE + "ExchangeMJPanel", "28");
+			Run("type " + TABLE + "ExchangeMJPanel/IDInputField 28");
 			Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
 			Assert.Contains((byte)28, ClientHand(1));
 			Assert.DoesNotContain((byte)39, ClientHand(1));

@@ -6,8 +6,9 @@
 //     name child objects it holds after a colon, e.g. "Panel.prefab: Keys/1 Keys/2" (children the code walks by
 //     index rather than finding them by name); "Badge/Text=0" also gives the Text there the text the art shows (a
 //     number the code reads back, say); "-Panel" starts that child hidden (the art's inactive object); "+Tab" starts
-//     the Toggle there on; "Icon@Framework.FramesPlayer,Framework" puts there the project's own script of that
-//     type (an empty path: on the prefab itself), which a placeholder never gets by itself; a "!" among them: the
+//     the Toggle there on; "Icon@Framework.FramesPlayer,Framework" puts there a component of that type (an empty
+//     path: on the prefab itself): the project's own script, which a placeholder never gets by itself, or an engine
+//     one that the code looks up only later (a field a user types into first); a "!" among them: the
 //     prefab holds no other child (Find of another name on it gives null, as for a child the code adds itself later);
 //   * the manifest bundle (the one loaded with LoadAsset<AssetBundleManifest>) lists every bundle, one a line, as
 //     "bundlename.bundle" or "bundlename.bundle: dep1.bundle dep2.bundle" (dependencies after a colon).
