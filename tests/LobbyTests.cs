@@ -199,7 +199,9 @@ namespace Tests
 			const string RULE = "GamePlaza_GoldRoomPanel_Rule/20008/9/", FULL = "GamePlaza_RulePanel/TransparentBg/";
 			LogInAsGuest();
 			Run("click " + MAIN + "PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/QuestionBtn", "wait 1", "click " + RULE + "RightBtn");
-			Assert.Contains("1 [Toggle on]", Shown());
+			Assert.Contains("0 [Toggle off]\n              1 [Toggle on]", Shown());
+			Run("click " + RULE + "LeftBtn");
+			Assert.Contains("0 [Toggle on]\n              1 [Toggle off]", Shown());
 			Run("click " + RULE + "Bottom/GuizeBtn", "wait 1");
 			Assert.Contains("20008_9 [Toggle on]", Shown());
 			Assert.NotNull(m_pcRunner.Find(FULL + "20008_9/0"));

@@ -8,7 +8,8 @@
 //     number the code reads back, say); "-Panel" starts that child hidden (the art's inactive object); "+Tab" starts
 //     the Toggle there on; "Icon@Framework.FramesPlayer,Framework" puts there a component of that type (an empty
 //     path: on the prefab itself): the project's own script, which a placeholder never gets by itself, or an engine
-//     one that the code looks up only later (a field a user types into first); a "!" among them: the
+//     one that the code looks up only later (a field a user types into first); a ToggleGroup put so takes the
+//     Toggles of the children listed before it, as the art links them; a "!" among them: the
 //     prefab holds no other child (Find of another name on it gives null, as for a child the code adds itself later);
 //   * the manifest bundle (the one loaded with LoadAsset<AssetBundleManifest>) lists every bundle, one a line, as
 //     "bundlename.bundle" or "bundlename.bundle: dep1.bundle dep2.bundle" (dependencies after a colon).
@@ -387,9 +388,12 @@ namespace UnityEngine
                             string[] arrPathText = strPath.TrimStart('-', '+').Split('=');
                             string[] arrPathType = arrPathText[0].Split('@');
                             Transform pcChild = pcGO.transform.Find(arrPathType[0]);
-                            if (arrPathType.Length > 1)
+                            if (arrPathType.Length > 1 && pcChild.gameObject.AddComponent(Type.GetType(arrPathType[1], true)) is UI.ToggleGroup pcGroup)
                             {
-                                pcChild.gameObject.AddComponent(Type.GetType(arrPathType[1], true));
+                                foreach (Transform pcToggle in pcChild)
+                                {
+                                    pcToggle.GetComponent<UI.Toggle>().group = pcGroup;
+                                }
                             }
                             if (arrPathText.Length > 1)
                             {
