@@ -356,13 +356,12 @@ namespace Tests
 			Assert.Contains("UserNickName [InputField \"" + pcOther.m_strNickName, Shown());
 		}
 	
-		// 49: in a blood-battle room (XZDD) the deal is followed by declaring the missing suit (the stand-in players at
-		// once); the player's pick is told to the table and the banker (the player) draws.
+		// 49: in the lobby's blood-battle room (XZDD, its fourth play way) the deal is followed by declaring the missing
+		// suit (the stand-in players at once); the player's pick is told to the table and the banker (the player) draws.
 		[Fact]
 		public void DeclareMissingSuit()
 		{
-			StandInServer.State.m_dictTemplates[65].m_n32PlayWayID = (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XZDD;
-			CUser pcUser = Dealt(s_listWall);
+			CUser pcUser = Dealt(s_listWall, "GameBth4");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_DingQue, pcUser.m_pcRoom.m_eState);
 			Run("click " + TABLE + "DingQueTipsPanel/TongBtn", "wait 2");
 			Assert.Equal(20, Table(pcUser).m_dictQue[1]);

@@ -430,7 +430,7 @@ namespace StandIn.Servers
             }
             pcTable.m_dictQue.Clear();
             pcTable.m_dictSwap.Clear();
-            int n32PlayWay = State.m_dictTemplates.TryGetValue(pcRoom.m_un32TemplateID, out CGoldTemplate pcTier) ? pcTier.m_n32PlayWayID : 0;
+            int n32PlayWay = pcRoom.m_n32PlayWayID;
             if (n32PlayWay == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_XLCH || n32PlayWay == (int)EGamePlayWayID_TotalMJ.eGamePlayWayID_TotalMJ_WZMJ)
             {
                 // XLCH and WZMJ swap three first (stand-in players give their last three), then declare the missing suit.
