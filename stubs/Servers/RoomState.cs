@@ -123,7 +123,7 @@ namespace StandIn.Servers
         static Dictionary<uint, CGoldTemplate> Tiers()
         {
             var dict = new Dictionary<uint, CGoldTemplate>();
-            // play way: 9 幺九蛋 (ids 65..70), 10 点炮胡 (73..78), 2 血战 (9..15), 1 推倒胡 (1..7); tier i of six or seven.
+            // play way: 9 幺九蛋 (ids 65..70), 10 点炮胡 (73..78), 2 血流成河 (ids 9..15), 1 血战到底 (1..7); tier i of six or seven.
             AddTiers(dict, 9, 65, new long[] { 2000, 30000, 500000 }, new long[] { 50000, 500000, 0 }, new[] { 100, 600, 2000 }, 6);
             AddTiers(dict, 10, 73, new long[] { 2000, 20000, 100000 }, new long[] { 20000, 100000, 0 }, new[] { 100, 1000, 5000 }, 6);
             AddTiers(dict, 2, 9, new long[] { 2000, 20000, 100000, 500000 }, new long[] { 50000, 750000, 0, 0 }, new[] { 200, 800, 3000, 10000 }, 7);
