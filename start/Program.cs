@@ -247,7 +247,7 @@ namespace Start
 				}
 				yield break;
 			}
-			if (NameOf(pcTrans) == arrszSegs[n32Seg] || arrszSegs[n32Seg] == "...")
+			if (NameOf(pcTrans) == arrszSegs[n32Seg] || pcTrans.name == arrszSegs[n32Seg] || arrszSegs[n32Seg] == "...")
 			{
 				if (n32Seg + 1 == arrszSegs.Length)
 				{

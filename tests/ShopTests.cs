@@ -50,6 +50,7 @@ namespace Tests
 			Assert.Contains("StandInPhone.WeiXin_Pay(", m_pcLog.ToString());
 			Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "WeiXin" && o.m_pcItem.m_n64Num == 10);
 			Assert.Contains(StandInServer.State.m_dictOrders.Values, o => o.m_strChannel == "AliPay" && o.m_pcItem.m_n64Num == 60);
+			Assert.Equal(2, StandInServer.State.m_dictOrders.Count);
 			Assert.All(StandInServer.State.m_dictOrders.Values, o => Assert.False(o.m_bPaid));
 			Assert.Equal(100u, pcUser.m_un32Diamond);
 

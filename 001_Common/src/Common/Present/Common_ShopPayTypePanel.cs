@@ -15,10 +15,13 @@ namespace Common.Present
         public void initUI()
         {
             // Requires shopItemiInfo to be assigned first; both channel labels show the same
-            // n32MoneyRequire amount, and each call adds listeners again, so calling it twice
-            // makes one click buy twice.
+            // n32MoneyRequire amount. The window is kept between openings, so each call replaces
+            // the buttons' listeners.
             transform.Find("Panel/Wechat/Text").GetComponent<Text>().text = "金额：" + shopItemiInfo.n32MoneyRequire + "元";
             transform.Find("Panel/AliPay/Text").GetComponent<Text>().text = "金额：" + shopItemiInfo.n32MoneyRequire + "元";
+            transform.Find("Panel/Close").GetComponent<Button>().onClick.RemoveAllListeners();
+            transform.Find("Panel/Wechat").GetComponent<Button>().onClick.RemoveAllListeners();
+            transform.Find("Panel/AliPay").GetComponent<Button>().onClick.RemoveAllListeners();
             transform.Find("Panel/Close").GetComponent<Button>().onClick.AddListener(OnClick_BackBtn);
             transform.Find("Panel/Wechat").GetComponent<Button>().onClick.AddListener(() => 
             {
