@@ -39,15 +39,17 @@ namespace StandIn.Servers
         public readonly Random m_pcRandom = new Random();
         /// <summary>The operator's settings (StandInSettings.json beside this program, read at each start): the accounts (names) that are
         /// testers, whose user info says so and who may use the mahjong GM tools; the days away after which a login earns the
-        /// comeback reward.</summary>
+        /// comeback reward; the diamonds and club corn a new account starts with.</summary>
         public readonly HashSet<string> m_setTesters = new HashSet<string>(Settings()["Testers"].Cast<JsonData>().Select(j => (string)j));
         public int m_n32ReturnAwardDays = (int)Settings()["ReturnAwardDays"];
+        readonly int m_n32NewUserDiamond = (int)Settings()["NewUserDiamond"], m_n32NewUserRoomCard = (int)Settings()["NewUserRoomCard"];
         uint m_un32NextUserID = 100001;
 
         /// <summary>A null name gives the platform's own: guests are Guest_ID.</summary>
         public CUser AddUser(string strName, string strPwd, EGameUserLoginPlatform ePlatform)
         {
-            var pcUser = new CUser { m_un32UserID = m_un32NextUserID++, m_strPwd = strPwd, m_ePlatform = ePlatform };
+            var pcUser = new CUser { m_un32UserID = m_un32NextUserID++, m_strPwd = strPwd, m_ePlatform = ePlatform, m_un32Diamond = (uint)m_n32NewUserDiamond,
+                m_n32RoomCard = m_n32NewUserRoomCard };
             pcUser.m_strName = strName ?? "Guest_" + pcUser.m_un32UserID;
             pcUser.m_strNickName = pcUser.m_strName;
             m_listUsers.Add(pcUser);
