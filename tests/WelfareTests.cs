@@ -152,11 +152,12 @@ namespace Tests
 			Boot();
 			OpenWelfare();
 			Run("click " + WELFARE + "Task", "wait 2");
-			string szShown = Shown();
-			Assert.Contains("初次登录", szShown);
-			Assert.Contains("好友房对局", szShown);
-			Assert.Contains("老朋友", szShown);
-			Run("click GamePlaza_TaskPanel/TransparentBg/RenwuView1/.../GoBtn_GetAward", "wait 2");
+			Assert.Contains("初次登录", Shown());
+			Run("toggle GamePlaza_TaskPanel/TransparentBg/ToggleGroup/renwu2 on");
+			Assert.Contains("好友房对局", Shown());
+			Run("toggle GamePlaza_TaskPanel/TransparentBg/ToggleGroup/renwu3 on");
+			Assert.Contains("老朋友", Shown());
+			Run("toggle GamePlaza_TaskPanel/TransparentBg/ToggleGroup/renwu1 on", "click GamePlaza_TaskPanel/TransparentBg/RenwuView1/.../GoBtn_GetAward", "wait 2");
 			Assert.Equal(new uint[] { 1001 }, pcUser.m_setTaskAwards);
 			Assert.Equal(11000, pcUser.m_n64Gold);
 			Run("click GamePlaza_TaskPanel/TransparentBg/GetAllBtn", "wait 2");
