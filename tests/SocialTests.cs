@@ -130,11 +130,11 @@ namespace Tests
 				pcBobClient.Send(GS_LOGIN, pcRoom.m_un32GameServerID, pcBob.m_un32UserID, pcBob.m_n32VerifyCode);
 				pcBobClient.Send(GS_ENTERROOM, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
 				Run("wait 1", "click TotalMJ_MainPanel/ChatBtn", "click TotalMJ_MainPanel/ChatPanel/ExpressionArea/Image/Image/2", "wait 3",
-					"click TotalMJ_MainPanel/ChatPanel/PhraseArea/Image/Image/1", "wait 1");
+					"toggle TotalMJ_MainPanel/ChatPanel/PhraseBtn on", "click TotalMJ_MainPanel/ChatPanel/PhraseArea/Image/Image/1", "wait 1");
 				CMsg pcMsg = pcBobClient.Receive(GS_CHATEXPRESSION);
 				Assert.Equal((1u, 2), (pcMsg.GetUInt32(), pcMsg.GetInt32()));
 				pcMsg = pcBobClient.Receive(GS_CHATPHRASE);
-				Assert.Equal((1u, 1), (pcMsg.GetUInt32(), pcMsg.GetInt32()));
+				Assert.Equal((1u, 1, "快点出牌吧"), (pcMsg.GetUInt32(), pcMsg.GetInt32(), pcMsg.GetStr()));
 				Assert.NotNull(m_pcRunner.Find("TotalMJ_MainPanel/GameSeat_1/2DUI/ChatExpression"));
 				Assert.NotNull(m_pcRunner.Find("TotalMJ_MainPanel/GameSeat_1/2DUI/ChatPanel/ChatPhrase"));
 
