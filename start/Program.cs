@@ -88,7 +88,7 @@ namespace Start
 
 		/// <summary>
 		/// What Unity bakes into a build (its package identifier, the platform it runs on, Framework_Entry's
-		/// channel switch) comes from the shipped settings file; on Android the stand-in phone's apps and SDKs
+		/// channel switch) and, on Android, the phone's position come from the shipped settings file; on Android the stand-in phone's apps and SDKs
 		/// reach their servers at the stand-in servers.
 		/// </summary>
 		static void ReadBuildSettings(string pszStreaming)
@@ -96,6 +96,7 @@ namespace Start
 			JsonData cData = JsonMapper.ToObject(File.ReadAllText(Path.Combine(pszStreaming, Framework_GFConfig.SETTINGSNAME)));
 			Application.identifier = (string)cData["Identifier"];
 			Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), (string)cData["Platform"]);
+			LocationService.PhonePosition = new LocationInfo((float)(double)cData["Latitude"], (float)(double)cData["Longitude"]);
 			StandInPhone.s_szServerURL = (string)cData["HttpServerURL"];
 			s_bOpenChannel = (bool)cData["OpenChannel"];
 		}

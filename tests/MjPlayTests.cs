@@ -322,25 +322,21 @@ namespace Tests
 			Assert.Equal(new byte[] { 16, 19 }, ((IEnumerable)Member(ClientSeat(1), "CurJiaoPaiList")).Cast<object>().Select(h => (byte)Member(Member(h, "sTarMJPaiInfo"), "bRealCardID")));
 		}
 	
-		// 58 (location, GPS distance): in a friend room (gold rooms show no locate button), the device's fix is reported when the table loads and
-		// comes back with the stand-in players' (0.01° north per seat number) as the round starts; the locate panel shows the distances.
+		// 58 (location, GPS distance): as the Android build, at the phone's position the settings name, in a friend room (gold rooms
+		// show no locate button): the position is reported when the table loads and comes back with the stand-in players' (0.01°
+		// north per seat number) as the round starts; the locate panel shows the distances.
 		[Fact]
 		public void LocationAndDistances()
 		{
-			LocationService.Fix = new LocationInfo(30f, 104f);
-			try
-			{
-				CUser pcUser = Seed("mj", "pw");
-				InFriendRoom(pcUser);
-				Assert.Equal(new[] { 104d, 30d }, Table(pcUser).m_dictPos[pcUser.m_un32UserID]);
-				Assert.Equal("30", Self("Latitude"));
-				Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "LocateBtn", "wait 1");
-				Assert.Equal("2.23KM", m_pcRunner.Find(TABLE + "TotalMJ_LocatePanel/TransparentBg/RightDownDistanceText").GetComponent<UnityEngine.UI.Text>().text);
-			}
-			finally
-			{
-				LocationService.Fix = null;
-			}
+			Setting("Platform", "Android");
+			Setting("Latitude", 30.0);
+			Setting("Longitude", 104.0);
+			CUser pcUser = Seed("mj", "pw");
+			InFriendRoom(pcUser);
+			Assert.Equal(new[] { 104d, 30d }, Table(pcUser).m_dictPos[pcUser.m_un32UserID]);
+			Assert.Equal("30", Self("Latitude"));
+			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "LocateBtn", "wait 1");
+			Assert.Equal("2.23KM", m_pcRunner.Find(TABLE + "TotalMJ_LocatePanel/TransparentBg/RightDownDistanceText").GetComponent<UnityEngine.UI.Text>().text);
 		}
 
 		// 58 (player info): in the 2D seat view, tapping a seat's face asks the lobby for that user (a stand-in player

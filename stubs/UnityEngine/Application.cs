@@ -222,12 +222,15 @@ namespace UnityEngine
 
     /// <summary>No location here: the service never runs.</summary>
     /// <summary>No GPS here: stopped, unless a run sets Fix (the device's position; then running with it).</summary>
+    /// <summary>A phone's location service has a fix at the phone's position once started (the start sets it from the
+    /// settings); the desktop player's never has one.</summary>
     public class LocationService
     {
-        public static LocationInfo? Fix { get; set; }
-        public void Start() { }
-        public LocationServiceStatus status => Fix.HasValue ? LocationServiceStatus.Running : LocationServiceStatus.Stopped;
-        public LocationInfo lastData => Fix ?? default;
+        public static LocationInfo PhonePosition { get; set; }
+        bool m_bStarted;
+        public void Start() => m_bStarted = true;
+        public LocationServiceStatus status => m_bStarted && Application.platform == RuntimePlatform.Android ? LocationServiceStatus.Running : LocationServiceStatus.Stopped;
+        public LocationInfo lastData => status == LocationServiceStatus.Running ? PhonePosition : default;
     }
 
     public enum LocationServiceStatus { Stopped, Initializing, Running, Failed }
