@@ -37,12 +37,12 @@ namespace StandIn.Servers
         /// <summary>Channel user id → the token its channel's server issued and no login has taken yet.</summary>
         public readonly Dictionary<string, string> m_dictChannelTokens = new Dictionary<string, string>();
         public readonly Random m_pcRandom = new Random();
-        /// <summary>The operator's settings (StandInSettings.json beside this program, read at each start): the accounts (names) that are
+        /// <summary>The operator's settings (StandInSettings.json beside this program, read once when the program starts): the accounts (names) that are
         /// testers, whose user info says so and who may use the mahjong GM tools; the days away after which a login earns the
         /// comeback reward; the diamonds and club corn a new account starts with.</summary>
-        public readonly HashSet<string> m_setTesters = new HashSet<string>(Settings()["Testers"].Cast<JsonData>().Select(j => (string)j));
-        public int m_n32ReturnAwardDays = (int)Settings()["ReturnAwardDays"];
-        readonly int m_n32NewUserDiamond = (int)Settings()["NewUserDiamond"], m_n32NewUserRoomCard = (int)Settings()["NewUserRoomCard"];
+        public readonly HashSet<string> m_setTesters = new HashSet<string>(s_jdSettings["Testers"].Cast<JsonData>().Select(j => (string)j));
+        public int m_n32ReturnAwardDays = (int)s_jdSettings["ReturnAwardDays"];
+        readonly int m_n32NewUserDiamond = (int)s_jdSettings["NewUserDiamond"], m_n32NewUserRoomCard = (int)s_jdSettings["NewUserRoomCard"];
         uint m_un32NextUserID = 100001;
 
         /// <summary>A null name gives the platform's own: guests are Guest_ID.</summary>
@@ -56,10 +56,7 @@ namespace StandIn.Servers
             return pcUser;
         }
 
-        static JsonData Settings()
-        {
-            return JsonMapper.ToObject(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StandInSettings.json")));
-        }
+        static readonly JsonData s_jdSettings = JsonMapper.ToObject(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StandInSettings.json")));
 
         public CUser FindUser(string strName)
         {
