@@ -921,7 +921,6 @@ namespace Common.Logic
         eMJEvent_EscapeCurGame,
         eMJEvent_OutClickOutCard = 300071,
         eMJEvent_NextGameRound,
-        eMJEvent_UpdateHuanSanZhangMJ,
         eMJEvent_KongResultCancel,
         eMJEvent_ResetPaoMaDengGameSeat,
         eMJEvent_LoginGSFail,
@@ -931,5 +930,6 @@ namespace Common.Logic
         eMJEvent_ShowSelfMJOutInfo,
         eMJEvent_SpeekUpload,
         eMJEvent_GameRoundEndPanelEnabled,
+        eMJEvent_UpdateHuanSanZhangMJ = eMJEvent_SelectExchangeMJPai,
     }
 }
