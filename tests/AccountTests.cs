@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The account jobs (JOBS.md §3 A, 1-11), each through the start as the program joins it, against
+	// The account jobs, each through the start as the program joins it, against
 	// the stand-in server started in-process.
 	public class AccountTests : ProgramTest
 	{

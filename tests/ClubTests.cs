@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The club jobs (JOBS.md §3 J, 75-83), from the lobby's friend-play panel, against the stand-in server's clubs.
+	// The club jobs, from the lobby's friend-play panel, against the stand-in server's clubs.
 	public class ClubTests : ProgramTest
 	{
 		const string CLUBS = "GamePlaza_ClubPanel/", HOUSE = "GamePlaza_TeahousePanel/", MANAGE = "GamePlaza_TeahouseManagePanel/BG/";

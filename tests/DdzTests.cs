@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The Dou Di Zhu jobs (JOBS.md §3 I, 65-74): quick start from the lobby, then the table the stand-in game server
+	// The Dou Di Zhu jobs: quick start from the lobby, then the table the stand-in game server
 	// holds (the player at seat 1, stand-in players at 2 and 3), driven by the typed commands. Decks are laid in
 	// server card ids (A and 2 as 1x and 2x); the client shows them as 14x and 15x.
 	public class DdzTests : ProgramTest

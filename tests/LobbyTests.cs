@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The lobby and profile jobs (JOBS.md §3 B, 12-20), from the start, logged in, against the stand-in
+	// The lobby and profile jobs, from the start, logged in, against the stand-in
 	// server started in-process.
 	public class LobbyTests : ProgramTest
 	{

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The mahjong play jobs (JOBS.md §3 G, 46-62): a gold room of tier 65 from the lobby (the player at seat 1, the
+	// The mahjong play jobs: a gold room of tier 65 from the lobby (the player at seat 1, the
 	// banker, stand-in players at 2-4), then the table the stand-in game server holds, driven by the typed commands.
 	// Walls are laid in card ids (suit*10+rank): 13 for each seat from seat 1, then the draws.
 	public class MjPlayTests : ProgramTest

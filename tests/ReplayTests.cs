@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The records and replay jobs (JOBS.md §3 H, 63-64): a round is played at a table the stand-in server holds (the
+	// The records and replay jobs: a round is played at a table the stand-in server holds (the
 	// player at seat 1 with a laid wall, hu on the first draw), then, in the lobby again, its record is listed and
 	// replayed from what the server recorded of it.
 	public class ReplayTests : ProgramTest

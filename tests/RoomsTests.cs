@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The rooms and matchmaking jobs (JOBS.md §3 F, 39-45), from the lobby to the mahjong table the stand-in
+	// The rooms and matchmaking jobs, from the lobby to the mahjong table the stand-in
 	// servers hold.
 	public class RoomsTests : ProgramTest
 	{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The shop, payment and bag jobs (JOBS.md §3 C, 21-28), each through the start as the program joins it,
+	// The shop, payment and bag jobs, each through the start as the program joins it,
 	// against the stand-in server started in-process. Money is paid only by the pay platform's notice, which
 	// the tests give (StandInServer.NotifyPaid) where a job needs a payment to succeed.
 	public class ShopTests : ProgramTest

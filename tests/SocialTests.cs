@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The social jobs (JOBS.md §3 E, 35-38), each through the start as the program joins it, against the
+	// The social jobs, each through the start as the program joins it, against the
 	// stand-in server started in-process.
 	public class SocialTests : ProgramTest
 	{

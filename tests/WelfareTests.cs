@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The welfare jobs (JOBS.md §3 D, 29-34), from the lobby's welfare button, against the stand-in server.
+	// The welfare jobs, from the lobby's welfare button, against the stand-in server.
 	public class WelfareTests : ProgramTest
 	{
 		const string WELFARE = "GamePlaza_WelfarePanel/List/Viewport/Content/";
