@@ -225,11 +225,13 @@ namespace Tests
 		}
 
 		// 74: the landlord (called, doubled) plays a straight, a bomb, the rocket and a pair while the farmers never
-		// play: spring. The round-end panel shows the multiples, the gold moves by base 100 x 16 x 2 a farmer.
+		// play: spring. The round-end panel shows the multiples, the gold moves by base 100 x 16 x 2 a farmer, but
+		// seat 2 holding 1000 pays only that.
 		[Fact]
 		public void RoundEndPanel()
 		{
 			CUser pcUser = StartDdz(s_listStrongDeck);
+			Table(pcUser).m_arrSeats[2].m_pcUser.m_n64Gold = 1000;
 			Run("click " + OP + "Jiaodizhu_0", "wait 1", "click " + OP + "Jiabei_0", "wait 1");
 			Play(31, 41, 51, 61, 71, 81, 91, 101, 111, 121, 131, 141);
 			Play(151, 152, 153, 154);
@@ -237,19 +239,28 @@ namespace Tests
 			Play(32, 33);
 			Assert.Equal(new[] { "x2", "x4", "x2", "x16", "x16" }, new[] { "JiaofenBei", "ZhadanBei", "ChuntianBei", "GonggongBei", "AllBei" }
 				.Select(s => m_pcRunner.Find("DDZ_GameRoundEnd").transform.Find("BackGround/Item1/InfoPanel/" + s).GetComponent<UnityEngine.UI.Text>().text));
-			Assert.Equal(16400, pcUser.m_n64Gold);
-			Assert.Equal("16400", Text(PANEL + "GameSeat_1/3DUI/Score/Text"));
-			Assert.Equal("6800", Text(PANEL + "GameSeat_2/3DUI/Score/Text"));
+			Assert.Equal(14200, pcUser.m_n64Gold);
+			Assert.Equal("14200", Text(PANEL + "GameSeat_1/3DUI/Score/Text"));
+			Assert.Equal("0", Text(PANEL + "GameSeat_2/3DUI/Score/Text"));
 		}
 
-		// 74: 继续 closes the round end back to the table, its top bars (exit) with it.
+		// 74: 继续 closes the round end back to the table, its top bars (exit) with it; once the bill is over the next
+		// round is dealt and the player calls first.
 		[Fact]
 		public void ContinueFromTheRoundEnd()
 		{
-			StartDdz(s_listWeakDeck);
+			CUser pcUser = StartDdz(s_listWeakDeck);
 			Run("click " + PANEL + "Top_Right_Btn/TuoguanBtn", "wait 2", "click DDZ_GameRoundEnd/Btn/NextGameRoundBtn", "wait 1");
 			Assert.Null(m_pcRunner.Find("DDZ_GameRoundEnd"));
 			Assert.NotNull(m_pcRunner.Find(PANEL + "Top_Left_Btn/ExitBtn"));
+			// The bill lasts m_n32DdzBillMs on the wall clock, then the deal is animated.
+			for (DateTime dtEnd = DateTime.Now.AddSeconds(20); DateTime.Now < dtEnd && m_pcRunner.Find(HAND.TrimEnd('/')).transform.childCount != 17;)
+			{
+				Run("wait 1");
+			}
+			Assert.Equal(17, m_pcRunner.Find(HAND.TrimEnd('/')).transform.childCount);
+			Assert.Equal(EGameRoomState_DDZ.room_state_call, Table(pcUser).m_eState);
+			Assert.NotNull(m_pcRunner.Find(OP + "Jiaodizhu_0"));
 		}
 	}
 }

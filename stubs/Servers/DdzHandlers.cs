@@ -20,6 +20,8 @@ namespace StandIn.Servers
         public List<byte> m_listDdzDeck;
         /// <summary>How long the deal lasts before the bidding, in ms (showing cards then is x4; tests may change it).</summary>
         public int m_n32DdzDealMs = 2000;
+        /// <summary>How long the bill (the round-end panel) lasts before the next round, in ms.</summary>
+        public int m_n32DdzBillMs = 5000;
     }
 
     public class CDdzSeat
@@ -522,8 +524,9 @@ namespace StandIn.Servers
         }
 
         // Spring (the farmers never played) or reverse spring (the landlord played once) doubles; each farmer's stake
-        // is base score x the room's multiples x the landlord's and the farmer's doubling, capped at base x limit,
-        // paid to the winning side. The seats' gold (112013), then the bill state.
+        // is base score x the room's multiples x the landlord's and the farmer's doubling, capped at base x limit and
+        // at what its payer holds, paid to the winning side. The seats' gold (112013), then the bill state; when the
+        // bill is over the room's players get the table again (112011, a new one of the same seats) and its deal.
         static void DdzSettle(CDdzTable pcTable, CDdzSeat pcWinner)
         {
             CDdzSeat pcLandlord = pcTable.Seats.First(p => p.m_eRole == enum_role_ddz.role_landlord);
@@ -535,8 +538,8 @@ namespace StandIn.Servers
             long n64Common = pcTable.m_dictMultiple.Values.Aggregate(1L, (a, b) => a * b);
             foreach (CDdzSeat pcFarmer in pcTable.Seats.Where(p => p != pcLandlord))
             {
-                long n64Stake = Math.Min(pcTable.BaseScore * n64Common * Math.Max(1, (int)pcLandlord.m_bMultiple) * Math.Max(1, (int)pcFarmer.m_bMultiple),
-                    pcTable.BaseScore * CDdzTable.s_n32MultipleLimit) * (bLandlordWins ? 1 : -1);
+                long n64Stake = Math.Min(Math.Min(pcTable.BaseScore * n64Common * Math.Max(1, (int)pcLandlord.m_bMultiple) * Math.Max(1, (int)pcFarmer.m_bMultiple),
+                    pcTable.BaseScore * CDdzTable.s_n32MultipleLimit), (bLandlordWins ? pcFarmer : pcLandlord).m_pcUser.m_n64Gold) * (bLandlordWins ? 1 : -1);
                 pcFarmer.m_pcUser.m_n64Gold -= n64Stake;
                 pcLandlord.m_pcUser.m_n64Gold += n64Stake;
             }
@@ -545,6 +548,18 @@ namespace StandIn.Servers
                 DdzSeatChanged(pcTable, pcSeat);
             }
             DdzState(pcTable, EGameRoomState_DDZ.room_state_bill, 0);
+            StandInState pcState = State;
+            Task.Delay(State.m_n32DdzBillMs).ContinueWith(_ =>
+            {
+                lock (s_pcLock)
+                {
+                    if (pcState == State && State.m_dictDdzTables.ContainsValue(pcTable))
+                    {
+                        State.m_dictDdzTables.Remove(pcTable.m_pcRoom.m_un64RoomID);
+                        pcTable.m_pcRoom.Humans().ToList().ForEach(p => DdzEnter(p, pcTable.m_pcRoom));
+                    }
+                }
+            });
         }
 
         // bool on/off: the seat (112013) shows it; on auto-play the server acts for the player.
