@@ -60,8 +60,9 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
-		// 4: as the Android build, WeChat login: the phone's WeChat gives an auth code, which the server swaps for that
-		// WeChat user's new account; the same WeChat user logging in again gets the same account.
+		// 4, 10 and 1: as the Android build, WeChat login: the phone's WeChat gives an auth code, which the server swaps
+		// for that WeChat user's new account; relogged after the server froze, and started again, the program sends the
+		// code it kept and is that user again.
 		[Fact]
 		public void WeChatLogin()
 		{
@@ -69,8 +70,15 @@ namespace Tests
 			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
 			Assert.Equal(Common.Logic.EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin, pcUser.m_ePlatform);
 			AssertInLobby(pcUser);
+			StandInServer.CutConnections(true);
+			Run("wait 20");
+			StandInServer.Listen();
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
+			Assert.Equal(2, pcUser.m_n32LoginNum);
+			AssertInLobby(pcUser);
 			FreshProgram();
-			LogInWithWeChat();
+			Boot();
+			Assert.Equal(3, pcUser.m_n32LoginNum);
 			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 

@@ -321,28 +321,30 @@ namespace Tests
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));
 		}
 
-		// 77 and 82: a member comes into the teahouse while the owner (another client) changes a table's rule: the
-		// member's client gets the change in the order its code keeps (the floor's rules, asked on entering, first),
-		// with no fault (the engine logs one to the error stream), and its tables show the rule.
+		// 77 and 82: a member is in the teahouse while the owner (another client) deletes a floor and then changes a
+		// table's rule: the member's client gets the change in the order its code keeps (the club view drops the
+		// floor's rules, asked again, which come first), with no fault (the engine logs one to the error stream), and
+		// its tables show the rule.
 		[Fact]
-		public void TableRuleChangedAsAMemberEnters()
+		public void TableRuleChangedWhileAMemberIsInTheTeahouse()
 		{
 			CUser pcBoss = Seed("boss", "pw");
 			CClub pcClub = Club(pcBoss, Seed("amy", "pw"));
-			OpenClubs("amy");
+			pcClub.AddFloor(Rule(10, 3));
+			EnterClub("amy");
 			TextWriter pcErr = Console.Error;
 			var pcFaults = new StringWriter();
 			using (var pcBossClient = new COtherClient(pcBoss))
 			{
 				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub, (uint)pcClub.m_n32ID, 1u);
-				Run("click " + CLUBS + "MyClubPanel/.../ClubDetails");
-				Thread.Sleep(500);
+				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskDelClub);
 				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskSetGameRule, new object[] { 1, 3u }.Concat(Rule(9, 3).Cast<object>()).ToArray());
 				Thread.Sleep(500);
 				Console.SetError(pcFaults);
 				Run("wait 2");
 				Console.SetError(pcErr);
 			}
+			Assert.Single(pcClub.m_listFloors);
 			Assert.DoesNotContain("Exception", pcFaults.ToString());
 			Assert.Null(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_3/Seat_4"));
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));

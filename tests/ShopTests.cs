@@ -116,24 +116,27 @@ namespace Tests
 			Assert.Equal(0, pcUser.m_dictItems[18]);
 		}
 
-		// 25: coupon goods over HTTP; a wrong phone number is refused by the form, the exchange spends the
-		// coupons and shows in the records.
+		// 25: the first sign-in's task pays coupons; coupon goods over HTTP; a wrong phone number is refused by the
+		// form, the exchange spends the coupons and shows in the records.
 		[Fact]
 		public void CouponsExchangeAndRecords()
 		{
 			const string DIALOG = "GamePlaza_CouponPanel/DuihuanPanel/BackGround/";
-			CUser pcUser = LogIn("dora", u => u.m_n32Coupon = 500);
+			CUser pcUser = LogIn("dora", u => { });
+			Run("click GamePlaza_SignPanel/TransparentBg/SignBtn", "wait 1", "click " + MAIN + "CompositePanel/WelfareBtn", "wait 2",
+				"click GamePlaza_WelfarePanel/List/Viewport/Content/Task", "wait 2", "click GamePlaza_TaskPanel/TransparentBg/GetAllBtn", "wait 2");
+			Assert.Equal(100, pcUser.m_n32Coupon);
 			Run("click " + MAIN + "CompositePanel/LiquanBtn", "wait 1");
 			WaitFor("Title \"充电宝\"");
-			Run("click GamePlaza_CouponPanel/.../Content/ListItem/Click", "wait 1", "click " + DIALOG + "DuihuanBG/jia", "type " + DIALOG + "TipsBG/Form/Name 张三",
+			Run("click GamePlaza_CouponPanel/.../Content/ListItem/Click[2]", "wait 1", "click " + DIALOG + "DuihuanBG/jia", "type " + DIALOG + "TipsBG/Form/Name 张三",
 				"type " + DIALOG + "TipsBG/Form/Tel 1380000", "type " + DIALOG + "TipsBG/Form/TelConfirm 1380000", "click " + DIALOG + "Submit", "wait 1");
 			Assert.Contains("手机号码格式不正确", Shown());
 			Assert.Contains("DuihuanBG\n            Text \"1\"", Shown());
 			Run("type " + DIALOG + "TipsBG/Form/Tel 13800000000", "type " + DIALOG + "TipsBG/Form/TelConfirm 13800000000", "click " + DIALOG + "Submit");
 			WaitFor("兑换成功，我们将尽快为您处理");
-			Assert.Equal(200, pcUser.m_n32Coupon);
+			Assert.Equal(0, pcUser.m_n32Coupon);
 			Run("toggle GamePlaza_CouponPanel/ButtonBg/RecordBtn on");
-			WaitFor("Title \"充电宝 x1\"");
+			WaitFor("Title \"10元话费 x1\"");
 			Assert.Contains("申请中", Shown());
 		}
 

@@ -57,9 +57,9 @@ namespace StandIn.Servers
             return Reply(1, "", strCode);
         }
 
-        // int32 product, string code, string WeChat id, int32 verify code. A code WeChat issued is swapped, once, for
-        // its WeChat user's account (made at the first login); else the WeChat id with the verify code of the user's
-        // last session logs in.
+        // int32 product, string code, string WeChat id, int32 verify code. A code WeChat issued logs its WeChat user's
+        // account in (made at the first login; the client keeps the code and sends it again at its auto-login and
+        // reconnect); else the WeChat id with the verify code of the user's last session logs in.
         [OnMsg(s_n32AskWeiXinLogin)]
         static void OnAskThirdLogin_WeiXin(CSession pcSession, CMsg pcMsg)
         {
@@ -69,7 +69,7 @@ namespace StandIn.Servers
             int n32VerifyCode = pcMsg.GetInt32();
             CUser pcUser = State.m_listUsers.Find(u => u.m_ePlatform == EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin
                 && strWeiXinID != "" && u.m_strWeiXinID == strWeiXinID && n32VerifyCode != 0 && u.m_n32VerifyCode == n32VerifyCode);
-            if (State.m_dictWeiXinCodes.Remove(strCode, out strOpenID))
+            if (State.m_dictWeiXinCodes.TryGetValue(strCode, out strOpenID))
             {
                 pcUser = State.m_listUsers.Find(u => u.m_strWeiXinID == strOpenID) ?? State.AddUser("wx_" + strOpenID, State.NewCode(8), EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin);
                 pcUser.m_strWeiXinID = strOpenID;

@@ -89,8 +89,8 @@ namespace StandIn.Servers
         /// <summary>The club whose teahouse the user is in, and the floor there.</summary>
         public CClub m_pcInClub;
         public int m_n32InFloor;
-        /// <summary>The club whose floor rules (120) the client holds since it came into the teahouse: it asks them on
-        /// entering and takes a table's rule change (119) only on top of them.</summary>
+        /// <summary>The club whose floor rules (120) the client holds since its last club view (110), which drops them: it
+        /// asks them again and takes a table's rule change (119) only on top of them.</summary>
         public CClub m_pcRulesClub;
         /// <summary>The last login, for the club's login status.</summary>
         public uint m_un32LoginTime = (uint)StandInServer.Now();
@@ -217,6 +217,7 @@ namespace StandIn.Servers
                 pcMsg.Add(RuleField(pcFloor.m_arrRules[0], 1));
             }
             pcUser.m_pcSession?.Send(pcMsg);
+            pcUser.m_pcRulesClub = null;
 
             // 111: club id, floor, kind, play way, table count, then each table: room number, room id, password,
             // playing, seat count and the seats taken (seat id, name, sex, user id, and an unused int and string).
@@ -354,7 +355,6 @@ namespace StandIn.Servers
                 Refuse(pcSession, (int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub, "您不是该亲友圈成员");
                 return;
             }
-            pcUser.m_pcRulesClub = pcUser.m_pcInClub == pcClub ? pcClub : null;
             pcUser.m_pcInClub = pcClub;
             pcUser.m_n32InFloor = un32Floor >= 1 && un32Floor <= pcClub.m_listFloors.Count ? (int)un32Floor : 1;
             SendClubView(pcUser);

@@ -62,7 +62,7 @@ namespace StandIn.Servers
         public readonly List<CTask> m_listTasks = new List<CTask>
         {
             new CTask { m_un32ID = 1001, m_un32Kind = 1, m_strName = "初次登录", m_strText = "登录游戏1次", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 1000, m_n64Target = 1, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_TotalLoginDays },
-            new CTask { m_un32ID = 1002, m_un32Kind = 1, m_strName = "初次签到", m_strText = "完成1次签到", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 2000, m_n64Target = 1, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_SignTimes },
+            new CTask { m_un32ID = 1002, m_un32Kind = 1, m_strName = "初次签到", m_strText = "完成1次签到", m_eAward = ETaskAwardKind.eTaskAwardKind_Coupon, m_n64Award = 100, m_n64Target = 1, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_SignTimes },
             new CTask { m_un32ID = 1003, m_un32Kind = 1, m_strName = "金豆场对局", m_strText = "在金豆场完成5局", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 3000, m_n64Target = 5, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_GoldRoomGameRoundTimes },
             new CTask { m_un32ID = 2001, m_un32Kind = 2, m_strName = "好友房对局", m_strText = "在好友房完成10局", m_eAward = ETaskAwardKind.eTaskAwardKind_Diamond, m_n64Award = 5, m_n64Target = 10, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_FriendRoomGameRoundTimes },
             new CTask { m_un32ID = 10009001, m_un32Kind = 1, m_strName = "分享游戏", m_strText = "分享游戏1次", m_eAward = ETaskAwardKind.eTaskAwardKind_Gold, m_n64Award = 1000, m_n64Target = 1, m_eCounts = ETaskAccomplishKind.eTaskAccomplishKind_ShareGame },
@@ -276,7 +276,7 @@ namespace StandIn.Servers
             pcSession.Send(pcRet);
         }
 
-        // uint32 template id: a finished task's award, once (the client asks for the list after it).
+        // uint32 template id: a finished task's award, once (coupons with 135; the client asks for the list after it).
         [OnMsg(s_n32AskTaskAward)]
         static void OnAskGotTaskAward(CSession pcSession, CMsg pcMsg)
         {
@@ -286,6 +286,12 @@ namespace StandIn.Servers
             if (pcTask == null || StandInState.TaskProgress(pcTask, pcUser) < pcTask.m_n64Target || !pcUser.m_setTaskAwards.Add(un32ID))
             {
                 SendAskRet(pcSession, s_n32AskTaskAward, (int)EErrorCode.eErrorCode_PreconditionFail, pcTask == null ? "任务不存在" : "任务未完成或奖励已领取");
+                return;
+            }
+            if (pcTask.m_eAward == ETaskAwardKind.eTaskAwardKind_Coupon)
+            {
+                pcUser.m_n32Coupon += (int)pcTask.m_n64Award;
+                SendChange(pcUser, EMsgToGCFromCS.eMsgToGCFromCS_NotifyCouponChange, pcTask.m_n64Award, pcUser.m_n32Coupon);
                 return;
             }
             PayWelfare(pcUser, pcTask.m_eAward == ETaskAwardKind.eTaskAwardKind_Diamond, pcTask.m_n64Award);
