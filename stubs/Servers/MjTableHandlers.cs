@@ -1140,8 +1140,8 @@ namespace StandIn.Servers
             pcSession.Send(pcRet);
         }
 
-        // bool agree, bool apply: the vote (100028 to the table); all agreeing ends the room, one denial ends the
-        // vote (100029 result).
+        // bool agree, bool apply: the vote (100028 to the table, the seat that asked last); all agreeing ends the room,
+        // one denial ends the vote (100029 result).
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDismissVote)]
         static void OnMjAskDismissVote(CSession pcSession, CMsg pcMsg)
         {
@@ -1165,7 +1165,7 @@ namespace StandIn.Servers
                 pcRet.Add(kv.Key);
                 pcRet.Add((int)kv.Value);
             }
-            pcRet.Add(0u);
+            pcRet.Add(pcTable.m_dictVotes.Keys.First());
             SendToTable(pcTable.m_pcRoom, pcRet);
             bool bDenied = pcTable.m_dictVotes.ContainsValue(EDissmissVoteCate.eDissmissVoteCate_Deny);
             if (bDenied || pcTable.m_pcRoom.m_arrSeats.All(s => s.m_pcUser == null || pcTable.m_dictVotes.ContainsKey(s.m_un32SeatID)))
