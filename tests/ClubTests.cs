@@ -194,7 +194,7 @@ namespace Tests
 			Assert.True(pcClub.m_bViewMembers);
 			Assert.Equal("周末比赛", pcClub.m_strDescribe);
 			Assert.Contains("Text \"周末比赛", Shown().Split(HOUSE.TrimEnd('/'))[1]);
-			Run("toggle " + MANAGE + "HeadToggles/Toggle_4 off", "toggle " + MANAGE + "HeadToggles/Toggle_4 on", "click " + MANAGE + "ClubLayoutPanel/Pagoda/DelFloorBtn_2/Image", "wait 2");
+			Run("toggle " + MANAGE + "HeadToggles/Toggle_4 on", "click " + MANAGE + "ClubLayoutPanel/Pagoda/DelFloorBtn_2/Image", "wait 2");
 			Assert.Contains("当前楼层有人不能删除", Shown());
 			Assert.Equal(2, pcClub.m_listFloors.Count);
 			StandInServer.State.Stand(pcAmy);

@@ -106,7 +106,7 @@ namespace Tests
 		public void CustomerServiceOpensTheWebView()
 		{
 			LogInWithWeChat();
-			Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/KefuBtn");
+			Run("click " + MAIN + "CompositePanel/MoreBtn", "click " + MAIN + "CompositePanel/MoreBtn/MoreArea/KefuBtn");
 			Assert.Contains("UniWebView.Load " + Framework_GFConfig.s_szServiceUrl + "?userid=" + Self("GameUserID") + "&phone=", m_pcLog.ToString());
 		}
 
@@ -117,7 +117,7 @@ namespace Tests
 		{
 			const string ACT = "GamePlaza_ActivityPanel/TransparentBg/";
 			LogInAsGuest();
-			Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ActivityBtn", "wait 1");
+			Run("click " + MAIN + "CompositePanel/MoreBtn", "click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ActivityBtn", "wait 1");
 			string szShown = Shown();
 			Assert.Contains("NameText \"新手礼包\"", szShown);
 			Assert.DoesNotContain("游戏公告", szShown);
@@ -136,6 +136,7 @@ namespace Tests
 		{
 			LogInWithWeChat();
 			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
+			Run("click " + MAIN + "CompositePanel/MoreBtn");
 			for (int i = 0; i < 2; i++)
 			{
 				Run("click " + MAIN + "CompositePanel/MoreBtn/MoreArea/ShareBtn", "wait 1", "click GamePlaza_SharePanel/TransparentBg/WXCircleShareBtn", "wait 1");

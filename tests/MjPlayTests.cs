@@ -290,7 +290,8 @@ namespace Tests
 		}
 	
 		// 62: a tester's GM tools (the servers' settings name the account a tester): deal-specified puts a tile of that
-		// card at the wall's front (the next draw); exchange, with a hand tile picked, swaps it for that card from the wall.
+		// card at the wall's front (the next draw); exchange, with a hand tile picked, swaps it for that card from the wall,
+		// and a second tile picked right after is swapped the same way.
 		[Fact]
 		public void GmDealAndExchange()
 		{
@@ -307,6 +308,12 @@ namespace Tests
 			Assert.Contains((byte)28, ClientHand(1));
 			Assert.DoesNotContain((byte)39, ClientHand(1));
 			Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == 28);
+			Tap(11);
+			Run("type " + TABLE + "ExchangeMJPanel/IDInputField 27");
+			Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
+			Assert.Contains((byte)27, ClientHand(1));
+			Assert.DoesNotContain((byte)11, ClientHand(1));
+			Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == 27);
 		}
 	
 		// 53 (bao jiao): in the ShangRao play way (the only one whose jiao button acts), the player's bao jiao is

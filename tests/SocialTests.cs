@@ -49,7 +49,7 @@ namespace Tests
 				StandInServer.State.m_listFriendApplies.Add(new CFriendApply { m_pcApplicant = pcApplicant, m_pcAccepter = pcAlice, m_un32Time = (uint)StandInServer.Now() });
 			}
 			LogInWithAccount("alice", "pw");
-			Run("click GamePlaza_MainPanel/.../FriendBtn", "wait 1", "toggle " + FRIEND + "FriendListBtn on", "wait 1");
+			Run("click GamePlaza_MainPanel/.../MoreBtn", "click GamePlaza_MainPanel/.../FriendBtn", "wait 1", "toggle " + FRIEND + "FriendListBtn on", "wait 1");
 			Assert.Contains("NameText \"carol", Shown());
 
 			Run("toggle " + FRIEND + "FriendAddBtn on", "type " + FRIEND + "Searchkuang 999", "click " + FRIEND + "SearchBtn", "wait 1");
