@@ -47,7 +47,9 @@ namespace Start
 
 		/// <summary>
 		/// The scenes the build holds: SplashScreen and GameFramework_Init with their objects, the
-		/// module scenes empty (their code creates or finds what it needs).
+		/// module scenes empty (their code creates or finds what it needs) but TotalMJ_Init's standard
+		/// tile, which the layout measures: a placeholder's mesh is a unit cube, so its scale gives it a
+		/// tile's width (its hand tiles spaced a box apart).
 		/// </summary>
 		public static void LoadSceneTable()
 		{
@@ -57,10 +59,11 @@ namespace Start
 				Place<Framework_GameModelMgr>(c => c.RunningModel = EGameRunningModel.eGameRunningModel_Local);
 				Place<Framework_Entry>(c => c.m_bIfOpenChannel = s_bOpenChannel);
 			});
-			foreach (string szScene in new[] { "GamePlaza_Init", "Common_Init", "TotalMJ_Init", "Poker_Init" })
+			foreach (string szScene in new[] { "GamePlaza_Init", "Common_Init", "Poker_Init" })
 			{
 				SceneManager.RegisterScene(szScene, () => { });
 			}
+			SceneManager.RegisterScene("TotalMJ_Init", () => GameObject.CreatePlaceholder("MainWorld").transform.Find("StandardMJPai/MJ").localScale = new Vector3(2.2f, 1f, 1f));
 		}
 
 		/// <summary>
@@ -201,7 +204,8 @@ namespace Start
 		/// A tap, or a press held some seconds: pointer down, up and click, each taken by the first
 		/// object upwards that handles it, while mouse button 0 goes down at the object's screen
 		/// position (the stand-in camera's screen is the world; over the UI when under a canvas), is
-		/// held and goes up the next frame.
+		/// held and goes up the next frame. A tap on an object under a canvas reaches only that object,
+		/// not the 3D objects parked at the origin under the unplaced UI: no mouse button goes down.
 		/// </summary>
 		void Click(GameObject pcGO, float fHeld = 0f)
 		{
@@ -209,7 +213,10 @@ namespace Start
 			int n32Frames = Math.Max(1, (int)Math.Round(fHeld / FRAMETIME));
 			EventSystem.pointerOverUI = pcGO.GetComponentInParent<Canvas>() != null;
 			ExecuteEvents.ExecuteHierarchy(pcGO, pcData, ExecuteEvents.pointerDownHandler);
-			Input.PressMouseButton(0, pcGO.transform.position, n32Frames);
+			if (fHeld > 0f || !EventSystem.pointerOverUI)
+			{
+				Input.PressMouseButton(0, pcGO.transform.position, n32Frames);
+			}
 			for (int i = 0; i < n32Frames; i++)
 			{
 				Frame();

@@ -85,11 +85,15 @@ namespace Tests
 		}
 
 		// 5: QQ login in the store build (YSDK, on Android): the phone's YSDK answers with its user's id and a token
-		// from the channel's server, which the server swaps for that user's game account.
+		// from the channel's server, which the server swaps for that user's game account; the next start's YSDK
+		// auto-login logs the same user in again.
 		[Fact]
 		public void QQLogin()
 		{
 			TapLoginAs("com.tencent.tmgp.dalnotix", "Platform", "Android", "QQLoginBtn");
+			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
+			FreshProgram();
+			Boot();
 			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 

@@ -40,7 +40,8 @@ namespace Tests
 
 		// 13: the profile from the server; a rename (an empty or unchanged name is refused by the panel itself)
 		// and a head image each spend their card; the sex toggles; as the Android build, the picture the phone's
-		// album gives is uploaded over HTTP and becomes the user's head.
+		// album gives (cut to 80 pixels) is uploaded over HTTP and becomes the user's head, shown in the profile
+		// and the lobby.
 		[Fact]
 		public void ProfileNicknameSexAndHead()
 		{
@@ -70,6 +71,8 @@ namespace Tests
 			Assert.StartsWith("file://", pcUser.m_strHeadUrl);
 			Assert.Equal(pcUser.m_strHeadUrl, Self("HeaderIconURL"));
 			Assert.Equal(0, pcUser.m_dictItems[19]);
+			Assert.Equal(80, m_pcRunner.Find(INFO + "PlayerBtn/Image").GetComponent<UnityEngine.UI.Image>().sprite.texture.width);
+			Assert.Equal(80, m_pcRunner.Find(MAIN + "Game_Head/PlayerBg/PlayerBtn/Image").GetComponent<UnityEngine.UI.Image>().sprite.texture.width);
 		}
 
 		// 14: music and sound switched off in the settings are kept in PlayerPrefs and shown so after a restart

@@ -127,12 +127,12 @@ namespace Tests
 			Run("click " + szPath + Enumerable.Range(1, 14).First(n => m_pcRunner.Find(szPath + n + "]") == pcGO) + "]", "wait 0.5");
 		}
 
-		// 51: a tap selects the tile just drawn (its discard leaves a ready hand: the ting detail is asked and kept), a
-		// second tap discards it; the next seats draw and discard, and the turn comes back to the player.
+		// 51: a tap selects a tile in the row, 39 (18 drawn; its discard leaves a ready hand: the ting detail is asked and
+		// kept), a second tap discards it; the next seats draw and discard, and the turn comes back to the player.
 		[Fact]
 		public void DiscardByTapping()
 		{
-			CUser pcUser = Dealt(s_listWall);
+			CUser pcUser = Dealt(s_listWall.Select(b => b == 39 ? (byte)18 : b == 18 ? (byte)39 : b).ToList());
 			Tap(39);
 			Assert.Equal(2, ((ICollection)Member(Member(ClientSeat(1), "CurTingPaiDetaiLinfo"), "Values")).Cast<IEnumerable>().First().Cast<object>().Count());
 			Tap(39);
@@ -367,7 +367,8 @@ namespace Tests
 		}
 	
 		// 48 (swap three): in the lobby's XLCH room (its third play way) the deal is followed by the swap; the player taps
-		// three wan tiles and confirms, gives them and takes seat 4's three (31 32 33), then the missing suit is declared:
+		// three wan tiles (the last, tapped again, is unchosen: the confirm asks for three; a third tap chooses it again)
+		// and confirms, gives them and takes seat 4's three (31 32 33), then the missing suit is declared:
 		// auto-play declares it for the player as for a stand-in player (the suit held fewest of, tiao).
 		[Fact]
 		public void SwapThree()
@@ -378,6 +379,10 @@ namespace Tests
 			{
 				Tap(bCard);
 			}
+			Tap(13);
+			Run("click " + TABLE + "HuanPaiTipsPanel/Confirm", "wait 0.2");
+			Assert.Contains("请选择三张麻将!", Shown());
+			Tap(13);
 			Run("click " + TABLE + "HuanPaiTipsPanel/Confirm", "wait 2");
 			List<byte> listHand = s_arrbSeat1.Skip(3).Concat(new byte[] { 31, 32, 33 }).OrderBy(b => b).ToList();
 			Assert.Equal(listHand, ClientHand(1));

@@ -3,7 +3,7 @@
 // the object RegisteToUnityPlugin named, on a later frame) only where the code waits for an answer: WeChat login with
 // an auth code that WeChat's stand-in server (on the stand-in servers) issues for the phone's WeChat user, WeChat share
 // as shared (once the user is back from WeChat), the ad video once it has played, the album and the camera with a
-// picture (a blank PNG); the store build's YSDK (QQ or WeChat) and the channel builds' SDK login with the phone
+// picture (a blank PNG); the store build's YSDK (QQ or WeChat, and its auto-login) and the channel builds' SDK login with the phone
 // user's id and a token the channel's stand-in server issued; YSDK's logout with its logout notice, the channel
 // SDK's exit by ending the game. Pay calls only reach it: nothing here ever answers paid. The rest answer plain values.
 using System;
@@ -40,6 +40,7 @@ namespace UnityEngine
                     break;
                 case "QQ_Login":
                 case "WeiXin_LoginYSDK":
+                case "AutoYSDKLogin":
                     Answer("OnYybLoginRet", SignIn(s_szChannelUser), 0);
                     break;
                 case "letUserLogout":

@@ -24,6 +24,8 @@ namespace UnityEngine
         {
             try
             {
+                // The address ends at its first NUL, as the native loader reads it (a C string).
+                strUrl = strUrl.Split('\0')[0];
                 Uri uri;
                 if (!Uri.TryCreate(strUrl, UriKind.Absolute, out uri) || uri.IsFile)
                 {
