@@ -16,7 +16,7 @@ namespace Tests
 	public class MjPlayTests : ProgramTest
 	{
 		const string TABLE = "TotalMJ_MainPanel/";
-		const int GS_DISMISSVOTE = 100018;
+		const int GS_DISMISSVOTE = 100018, GS_READY = 100006;
 		// Seat 1: 11 12 13 / 21 22 23 / 31 32 33 / 15 15 / 17 18 (waits on 16 or 19); seats 2-4 nothing that claims.
 		// Draws: 39 38 37 36 16 (tests lay their own draws after the first 52).
 		internal static readonly byte[] s_arrbSeat1 = { 11, 12, 13, 21, 22, 23, 31, 32, 33, 15, 15, 17, 18 };
@@ -211,7 +211,7 @@ namespace Tests
 		}
 
 		// 55 and 60: in its own friend room of stand-in players (who agree), in a round, the player asks to dismiss
-		// and confirms; all agreeing ends the room.
+		// and confirms; the vote panel fills with the four agreeing, which ends the room.
 		[Fact]
 		public void DismissVote()
 		{
@@ -221,6 +221,9 @@ namespace Tests
 			Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcRoom.m_eState);
 			Run("click " + TABLE + "DismissVoteBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 3");
+			string szVotes = m_pcRunner.Find(TABLE).transform.Find("DismissVoteTipsPanel/Text").GetComponent<UnityEngine.UI.Text>().text;
+			Assert.StartsWith("mj 同意\n", szVotes);
+			Assert.Equal(4, szVotes.Split("同意").Length - 1);
 			Assert.Null(pcUser.m_pcRoom);
 			Assert.DoesNotContain(pcRoom, StandInServer.State.m_listRooms);
 			// 60: the room's end shows the total-score panel this product picks; its exit button goes to the lobby.
@@ -230,13 +233,19 @@ namespace Tests
 			AssertInLobby(pcUser);
 		}
 
-		// 55 (deny): another player at the table (its own client) asks to dismiss; the vote panel opens and the
-		// player's deny ends the vote: the room plays on.
+		// 55 (deny): another player at the table (its own client) asks to dismiss; the vote panel opens with his vote
+		// and the player's deny ends the vote: the room plays on. 60 (circles): a room of 2 circles in its second, seat 3
+		// the banker: the player hus on the banker's discard (16) twice; the banker moves to seat 4, then round to seat 1,
+		// and the room ends.
 		[Fact]
 		public void DismissVoteDenied()
 		{
 			CUser pcUser = Seed("mj", "pw"), pcBob = Seed("bob", "pw");
+			StandInServer.State.m_listMjWall = s_listWall.Take(52).Append((byte)16).ToList();
 			CRoom pcRoom = InFriendRoom(pcUser);
+			pcRoom.m_pcRule = new CGameKindRule_TotalMJ { un32CircleNum = 2 };
+			pcRoom.m_un32GameCircleNum = 1;
+			pcRoom.m_un32BankerSeatID = 3;
 			pcRoom.m_arrSeats[1].m_pcUser = null;
 			using (var pcBobClient = new COtherClient(pcBob))
 			{
@@ -245,16 +254,28 @@ namespace Tests
 				pcBobClient.Send(GS_ENTERROOM, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
 				Run("wait 2");
 				pcBobClient.Send(GS_DISMISSVOTE, true, true);
-				Run("wait 2", "click " + TABLE + "DismissVoteTipsPanel/Deny", "wait 2");
+				Run("wait 2");
+				Assert.Equal("eDissmissVoteCate_Agree", ((Array)Member(Logic("CurGameRoom"), "DismissVoteList")).GetValue(1).ToString());
+				Run("click " + TABLE + "DismissVoteTipsPanel/Deny", "wait 2");
+				Assert.Contains(pcRoom, StandInServer.State.m_listRooms);
+				Assert.Same(pcRoom, pcUser.m_pcRoom);
+				Assert.Empty(Table(pcUser).m_dictVotes);
+				for (int i = 0; i < 2; i++)
+				{
+					Assert.Contains(pcRoom, StandInServer.State.m_listRooms);
+					pcBobClient.Send(GS_READY);
+					Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
+				}
 			}
-			Assert.Contains(pcRoom, StandInServer.State.m_listRooms);
-			Assert.Same(pcRoom, pcUser.m_pcRoom);
-			Assert.Empty(Table(pcUser).m_dictVotes);
+			Assert.Equal(2u, pcRoom.m_un32GameCircleNum);
+			Assert.DoesNotContain(pcRoom, StandInServer.State.m_listRooms);
+			Assert.NotNull(m_pcRunner.Find(TABLE + "Common_LumpSumPanel/PuTongPanel/Btn/ExitRoonBtn"));
 		}
 
 		// 56: waiting for ready in a gold room (after a won round: a matched gold room may ready by itself on arrival),
 		// change table seats the player at another table of the tier (where the round begins); exit, confirmed, goes
-		// back to the lobby, the seat kept for the round.
+		// back to the lobby, the seat kept for the round; another game from the lobby has the round played out for the
+		// player first (it wins again on its draw), then seats it at a new table.
 		[Fact]
 		public void ChangeTableThenExit()
 		{
@@ -270,9 +291,15 @@ namespace Tests
 			CRoom pcNew = pcUser.m_pcRoom;
 			Assert.NotSame(pcOld, pcNew);
 			Assert.Equal(pcNew.m_un64RoomID, (ulong)Member(Logic("CurGameRoom"), "GameRoomID"));
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_Playing, pcNew.m_eState);
 			Run("click " + TABLE + "ExitBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
 			AssertInLobby(pcUser);
 			Assert.Same(pcNew, pcUser.m_pcRoom);
+			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady, pcNew.m_eState);
+			Assert.Equal(10600, pcUser.m_n64Gold);
+			Assert.NotSame(pcNew, pcUser.m_pcRoom);
+			Assert.Equal(pcUser.m_pcRoom.m_un64RoomID, (ulong)Member(Logic("CurGameRoom"), "GameRoomID"));
 		}
 
 		// 59 (next round): after the win the ready button is back (this product makes no round-end panel: only

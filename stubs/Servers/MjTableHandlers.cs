@@ -72,7 +72,7 @@ namespace StandIn.Servers
             return pcSeat == null || pcRoom.m_eGameKindID != EGameKindID.eGameKindID_TotalMJ ? null : MjTable(pcRoom);
         }
 
-        static bool Auto(CSeat pcSeat) => pcSeat.m_pcUser == null || pcSeat.m_pcUser.m_bRobot || pcSeat.m_bTuoGuan || !pcSeat.m_pcUser.Online;
+        static bool Auto(CSeat pcSeat) => pcSeat.m_pcUser == null || pcSeat.m_pcUser.m_bRobot || pcSeat.m_bTuoGuan || !pcSeat.m_pcUser.Online || !pcSeat.m_pcUser.m_bInGameServer;
         static List<CTile> Standing(CSeat pcSeat) => pcSeat.m_listHand.Where(t => t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_Stand || t.m_bState == (byte)EMJState_TotalMJ.eMJPaiState_TotalMJ_Got).ToList();
 
         /// <summary>Four melds (or fewer, after peng/gang/eat) and a pair, or seven pairs.</summary>
@@ -968,12 +968,15 @@ namespace StandIn.Servers
             if (pcWinner != null && pcWinner.m_un32SeatID != pcRoom.m_un32BankerSeatID)
             {
                 pcRoom.m_un32BankerSeatID = pcTable.Next(pcRoom.m_un32BankerSeatID);
+                // Back at seat 1, the first banker: the banker has gone round the table once more.
+                pcRoom.m_un32GameCircleNum += pcRoom.m_un32BankerSeatID == 1 ? 1u : 0u;
             }
             foreach (CSeat pcSeat in pcRoom.m_arrSeats)
             {
                 pcSeat.m_eState = EGameSeatState_TotalMJ.eGameSeatState_Free;
             }
-            if (!bGold && pcRoom.m_pcRule != null && pcRoom.m_un32GameRoundNum >= Math.Max(1, pcRoom.m_pcRule.un32RoundNum))
+            if (!bGold && pcRoom.m_pcRule != null && (pcRoom.m_pcRule.un32CircleNum > 0 ? pcRoom.m_un32GameCircleNum >= pcRoom.m_pcRule.un32CircleNum
+                : pcRoom.m_un32GameRoundNum >= Math.Max(1, pcRoom.m_pcRule.un32RoundNum)))
             {
                 EndMjRoom(pcTable);
                 return;
@@ -1043,15 +1046,25 @@ namespace StandIn.Servers
             pcRet.Add(pcSeat.m_un32SeatID);
             pcRet.Add(pcSeat.m_bTuoGuan);
             SendToTable(pcTable.m_pcRoom, pcRet);
-            if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang && !pcTable.m_dictSwap.ContainsKey(pcSeat.m_un32SeatID))
+            if (pcSeat.m_bTuoGuan)
+            {
+                PlayFor(pcTable, pcSeat);
+            }
+        }
+
+        // What the room waits for from the seat (auto-play turned on, or its user leaving the game server) is played
+        // for it as for a stand-in player.
+        static void PlayFor(CMjTable pcTable, CSeat pcSeat)
+        {
+            if (pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_HuanSanZhang && !pcTable.m_dictSwap.ContainsKey(pcSeat.m_un32SeatID))
             {
                 SwapThree(pcTable, pcSeat, Standing(pcSeat).Skip(10).ToList());
             }
-            else if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_DingQue && !pcTable.m_dictQue.ContainsKey(pcSeat.m_un32SeatID))
+            else if (pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_DingQue && !pcTable.m_dictQue.ContainsKey(pcSeat.m_un32SeatID))
             {
                 DingQue(pcTable, pcSeat, Shortest(pcSeat));
             }
-            else if (pcSeat.m_bTuoGuan && pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_Playing)
+            else if (pcTable.m_pcRoom.m_eState == EGameRoomState_TotalMJ.eGameRoomState_Playing)
             {
                 if (pcTable.m_un32Turn == pcSeat.m_un32SeatID)
                 {
@@ -1140,8 +1153,8 @@ namespace StandIn.Servers
             pcSession.Send(pcRet);
         }
 
-        // bool agree, bool apply: the vote (100028 to the table); all agreeing ends the room, one denial ends the
-        // vote (100029 result).
+        // bool agree, bool apply: the vote (100028 to the table, with the seat that asked: the first to vote); all
+        // agreeing ends the room, one denial ends the vote (100029 result).
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSMJFromGC_AskDismissVote)]
         static void OnMjAskDismissVote(CSession pcSession, CMsg pcMsg)
         {
@@ -1165,7 +1178,7 @@ namespace StandIn.Servers
                 pcRet.Add(kv.Key);
                 pcRet.Add((int)kv.Value);
             }
-            pcRet.Add(0u);
+            pcRet.Add(pcTable.m_dictVotes.Keys.First());
             SendToTable(pcTable.m_pcRoom, pcRet);
             bool bDenied = pcTable.m_dictVotes.ContainsValue(EDissmissVoteCate.eDissmissVoteCate_Deny);
             if (bDenied || pcTable.m_pcRoom.m_arrSeats.All(s => s.m_pcUser == null || pcTable.m_dictVotes.ContainsKey(s.m_un32SeatID)))

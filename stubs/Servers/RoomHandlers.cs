@@ -55,6 +55,9 @@ namespace StandIn.Servers
                 SendAskRet(pcSession, s_n32AskQuickBegin, (int)EErrorCode.eErrorCode_InvalidParam, "房间不存在");
                 return;
             }
+            // Asked once the client has left its table (leaving a round begun, it goes to the lobby without a word to
+            // the game server): the seat is played for it from now on, so a gold round it left ends first.
+            OnGSAskLogout(pcSession, pcMsg);
             if (pcUser.m_pcRoom != null && pcUser.m_pcRoom.m_eRoomKindID == ERoomKindID.eRoomKindID_Gold && !pcUser.m_pcRoom.Started)
             {
                 LeaveRoom(pcUser);
@@ -346,12 +349,19 @@ namespace StandIn.Servers
             pcSession.Send(pcRet);
         }
 
+        // A round begun goes on with the user's seat played for it (what the room waits for from it at once).
         [OnMsg((int)EMsgToGSSCMJFromGC.eMsgToGSFromGC_AskLogout)]
         static void OnGSAskLogout(CSession pcSession, CMsg pcMsg)
         {
+            CSeat pcSeat;
+            CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
             if (pcSession.m_pcUser != null)
             {
                 pcSession.m_pcUser.m_bInGameServer = false;
+            }
+            if (pcTable != null)
+            {
+                PlayFor(pcTable, pcSeat);
             }
         }
 
