@@ -70,16 +70,7 @@ namespace Tests
 			CUser pcUser = Assert.Single(StandInServer.State.m_listUsers);
 			Assert.Equal(Common.Logic.EGameUserLoginPlatform.eGameUserLoginPlatform_WeiXin, pcUser.m_ePlatform);
 			AssertInLobby(pcUser);
-			StandInServer.CutConnections(true);
-			Run("wait 20");
-			StandInServer.Listen();
-			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
-			Assert.Equal(2, pcUser.m_n32LoginNum);
-			AssertInLobby(pcUser);
-			FreshProgram();
-			Boot();
-			Assert.Equal(3, pcUser.m_n32LoginNum);
-			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
+			ReconnectThenRestart(pcUser);
 		}
 
 		// Booted as another build (its settings changed: the identifier, and Android or the channel switch), the terms
@@ -195,15 +186,22 @@ namespace Tests
 		{
 			LogInAsGuest();
 			CUser pcGuest = Assert.Single(StandInServer.State.m_listUsers);
+			ReconnectThenRestart(pcGuest);
+		}
+
+		// The server's network drops and comes back (the reconnect box's confirm logs in again), then a fresh start of
+		// the program logs the same user in by itself.
+		void ReconnectThenRestart(CUser pcUser)
+		{
 			StandInServer.CutConnections(true);
 			Run("wait 20");
 			StandInServer.Listen();
 			Run("click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
-			Assert.Equal(2, pcGuest.m_n32LoginNum);
-			AssertInLobby(pcGuest);
+			Assert.Equal(2, pcUser.m_n32LoginNum);
+			AssertInLobby(pcUser);
 			FreshProgram();
 			Boot();
-			Assert.Equal(3, pcGuest.m_n32LoginNum);
+			Assert.Equal(3, pcUser.m_n32LoginNum);
 			AssertInLobby(Assert.Single(StandInServer.State.m_listUsers));
 		}
 

@@ -329,18 +329,15 @@ namespace Tests
 			Run("click " + TABLE + "DealMJPanel/ConfirmBtn", "wait 1");
 			Assert.Equal(28, Table(pcUser).m_listWall[0].m_bRealCardID);
 			Run("click " + TABLE + "ExchangeMJBtn");
-			Tap(39);
-			Run("type " + TABLE + "ExchangeMJPanel/IDInputField 28");
-			Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
-			Assert.Contains((byte)28, ClientHand(1));
-			Assert.DoesNotContain((byte)39, ClientHand(1));
-			Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == 28);
-			Tap(11);
-			Run("type " + TABLE + "ExchangeMJPanel/IDInputField 27");
-			Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
-			Assert.Contains((byte)27, ClientHand(1));
-			Assert.DoesNotContain((byte)11, ClientHand(1));
-			Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == 27);
+			foreach ((byte bOut, byte bIn) in new (byte, byte)[] { (39, 28), (11, 27) })
+			{
+				Tap(bOut);
+				Run("type " + TABLE + "ExchangeMJPanel/IDInputField " + bIn);
+				Run("click " + TABLE + "ExchangeMJPanel/ConfirmBtn", "wait 1");
+				Assert.Contains(bIn, ClientHand(1));
+				Assert.DoesNotContain(bOut, ClientHand(1));
+				Assert.Contains(pcUser.Seat.m_listHand, t => t.m_bRealCardID == bIn);
+			}
 		}
 	
 		// 53 (bao jiao): in the ShangRao play way (the only one whose jiao button acts), the player's bao jiao is
