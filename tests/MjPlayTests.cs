@@ -274,8 +274,8 @@ namespace Tests
 
 		// 56: waiting for ready in a gold room (after a won round: a matched gold room may ready by itself on arrival),
 		// change table seats the player at another table of the tier (where the round begins); exit, confirmed, goes
-		// back to the lobby, the seat kept for the round; another game from the lobby has the round played out for the
-		// player first (it wins again on its draw), then seats it at a new table.
+		// back to the lobby, the seat kept for the round; creating a friend room from the lobby has the round played out
+		// for the player first (it wins again on its draw), then seats it in the new room.
 		[Fact]
 		public void ChangeTableThenExit()
 		{
@@ -295,10 +295,11 @@ namespace Tests
 			Run("click " + TABLE + "ExitBtn", "wait 1", "click .../Common_MsgBox/.../ConfirmBtn", "wait 5");
 			AssertInLobby(pcUser);
 			Assert.Same(pcNew, pcUser.m_pcRoom);
-			Run("click GamePlaza_MainPanel/PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			Run("click GamePlaza_MainPanel/PlayWay/FriendPlayBtn", "wait 1", "click GamePlaza_FriendPlay/InitPanel/bigBtns/CreateGameRoomBtn", "wait 1",
+				"click GamePlaza_FriendPlay/CreatePanel/CreateBtn", "wait 10");
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady, pcNew.m_eState);
 			Assert.Equal(10600, pcUser.m_n64Gold);
-			Assert.NotSame(pcNew, pcUser.m_pcRoom);
+			Assert.Equal(ERoomKindID.eRoomKindID_Friend, pcUser.m_pcRoom.m_eRoomKindID);
 			Assert.Equal(pcUser.m_pcRoom.m_un64RoomID, (ulong)Member(Logic("CurGameRoom"), "GameRoomID"));
 		}
 

@@ -55,13 +55,7 @@ namespace StandIn.Servers
                 SendAskRet(pcSession, s_n32AskQuickBegin, (int)EErrorCode.eErrorCode_InvalidParam, "房间不存在");
                 return;
             }
-            // Asked once the client has left its table (leaving a round begun, it goes to the lobby without a word to
-            // the game server): the seat is played for it from now on, so a gold round it left ends first.
-            OnGSAskLogout(pcSession, pcMsg);
-            if (pcUser.m_pcRoom != null && pcUser.m_pcRoom.m_eRoomKindID == ERoomKindID.eRoomKindID_Gold && !pcUser.m_pcRoom.Started)
-            {
-                LeaveRoom(pcUser);
-            }
+            LeaveLeftRound(pcSession, pcMsg);
             if (pcUser.m_pcRoom != null)
             {
                 SendAskRet(pcSession, s_n32AskQuickBegin, (int)EErrorCode.eErrorCode_PreconditionFail, "您当前已经在房间之中");
@@ -89,6 +83,18 @@ namespace StandIn.Servers
                     }
                 }
             }).ContinueWith(t => Log("match failed: " + t.Exception), TaskContinuationOptions.OnlyOnFaulted);
+        }
+
+        // Asked once the client has left its table (leaving a round begun, it goes to the lobby without a word to
+        // the game server): the seat is played for it from now on, so a gold round it left ends first and frees it.
+        static void LeaveLeftRound(CSession pcSession, CMsg pcMsg)
+        {
+            CUser pcUser = pcSession.m_pcUser;
+            OnGSAskLogout(pcSession, pcMsg);
+            if (pcUser.m_pcRoom != null && pcUser.m_pcRoom.m_eRoomKindID == ERoomKindID.eRoomKindID_Gold && !pcUser.m_pcRoom.Started)
+            {
+                LeaveRoom(pcUser);
+            }
         }
 
         // A match makes a new table of the tier, seats the user and fills the other seats with stand-in players.
@@ -165,6 +171,10 @@ namespace StandIn.Servers
                 SendAskRet(pcSession, s_n32AskCreateRoom, (int)EErrorCode.eErrorCode_InvalidParam, "该玩法暂未开放");
                 return;
             }
+            if (pcUser.m_pcRoom?.m_eRoomKindID == ERoomKindID.eRoomKindID_Gold)
+            {
+                LeaveLeftRound(pcSession, pcMsg);
+            }
             if (pcUser.m_pcRoom != null)
             {
                 SendAskRet(pcSession, s_n32AskCreateRoom, (int)EErrorCode.eErrorCode_PreconditionFail, "您当前已经在房间之中");
@@ -210,6 +220,10 @@ namespace StandIn.Servers
             {
                 SendAskRet(pcSession, s_n32AskEnterHall, (int)EErrorCode.eErrorCode_PreconditionFail, "找不到当前房间!");
                 return;
+            }
+            if (pcUser.m_pcRoom?.m_eRoomKindID == ERoomKindID.eRoomKindID_Gold && pcUser.m_pcRoom != pcRoom)
+            {
+                LeaveLeftRound(pcSession, pcMsg);
             }
             if (pcUser.m_pcRoom != null && pcUser.m_pcRoom != pcRoom)
             {
