@@ -104,9 +104,10 @@ namespace Tests
 				"wait 1", "toggle GamePlaza_EstablishClubRulePanel/.../Toggle_2 on", "click GamePlaza_EstablishClubRulePanel/Bg/Setpanel/QueDingBtn", "wait 3");
 			Assert.Equal(2, pcClub.m_listFloors.Count);
 			Assert.Equal(10, BitConverter.ToInt32(pcClub.m_listFloors[1].m_arrRules[0], 4));
-			Assert.Contains("Text \"吉林晃晃\"", Shown());
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "UpstairsBtn"));
 			Assert.NotNull(m_pcRunner.Find(MANAGE + "ClubLayoutPanel/Pagoda/OpenBtn_3"));
+			Run("click " + MANAGE + "EixtBtn", "wait 1", "click " + HOUSE + "QinYouDaoHangBtn");
+			Assert.Contains("Text \"吉林晃晃\"", Shown());
 		}
 
 		// 77: into a club, up to its second floor (three-player tables) and back out; in again, a seat at a table
@@ -152,7 +153,7 @@ namespace Tests
 			}
 			pcDan.m_un32LoginTime -= 2 * 86400;
 			EnterClub("boss");
-			Run("click " + HOUSE + "QinYouQuanGuanLiBtn", "wait 2", "toggle " + MANAGE + "HeadToggles/Toggle_1 on", "toggle " + MANAGE + ".../LeftToggles/Toggle_2 on", "wait 2");
+			Run("click " + HOUSE + "QinYouQuanGuanLiBtn", "wait 2", "toggle " + MANAGE + ".../LeftToggles/Toggle_2 on", "wait 2");
 			Assert.Contains("玩家：bob", Shown());
 			Assert.Contains("玩家：cat", Shown());
 			Run("click " + MANAGE + ".../ApprovalInfo/AgreeBtn", "wait 1", "click " + MANAGE + ".../ApprovalInfo/RefuseBtn", "wait 2");
@@ -168,7 +169,7 @@ namespace Tests
 			Assert.Equal(EClubMemberPosition.eClubMemberPosition_None, pcClub.PositionOf(pcAmy));
 			Assert.Equal(EClubMemberPosition.eClubMemberPosition_Manager, pcClub.PositionOf(pcBob));
 			Assert.Contains("Text \"管理员\"", Shown());
-			Run("toggle " + MANAGE + ".../LeftToggles/Toggle_4 on", "wait 2", "toggle " + MANAGE + ".../Toggles/ToggleGroup2 on", "wait 2");
+			Run("toggle " + MANAGE + ".../LeftToggles/Toggle_4 on", "wait 2", "click " + MANAGE + ".../QueryTimeBtn", "toggle " + MANAGE + ".../Toggles/ToggleGroup2 on", "wait 2");
 			string szLogins = Shown().Split("SignInPanel")[1];
 			Assert.Contains("PlayerNameText \"dan", szLogins);
 			Assert.DoesNotContain("PlayerNameText \"bob", szLogins);
@@ -249,7 +250,7 @@ namespace Tests
 			Assert.DoesNotContain("ClubDetails(Clone)", Shown());
 		}
 
-		// 80: the owner's corn into the club and back out, and the club's corn log.
+		// 80: the owner's corn into the club, back out and in again, and the club's corn log.
 		[Fact]
 		public void ClubRoomCardsAndTheirLog()
 		{
@@ -258,8 +259,7 @@ namespace Tests
 			CClub pcClub = Club(pcBoss);
 			EnterClub("boss");
 			const string CARDS = "GamePlaza_ClubGameRoomCardPanel/Bg/";
-			Run("click " + HOUSE + "YumiInfo/AddBtn", "wait 2", "toggle " + CARDS + "OperationPanel/OperationToggles/Toggle_1 on",
-				"type " + CARDS + ".../Number/InputField 300", "click " + CARDS + ".../ConfirmBtn", "wait 2");
+			Run("click " + HOUSE + "YumiInfo/AddBtn", "wait 2", "type " + CARDS + ".../Number/InputField 300", "click " + CARDS + ".../ConfirmBtn", "wait 2");
 			Assert.Equal(200, pcBoss.m_n32RoomCard);
 			Assert.Equal(300, pcClub.m_n32RoomCard);
 			Assert.Contains("转入成功", Shown());
@@ -267,6 +267,9 @@ namespace Tests
 			Run("toggle " + CARDS + "OperationPanel/OperationToggles/Toggle_2 on", "type " + CARDS + ".../Number/InputField 100", "click " + CARDS + ".../ConfirmBtn", "wait 2");
 			Assert.Equal(300, pcBoss.m_n32RoomCard);
 			Assert.Equal(200, pcClub.m_n32RoomCard);
+			Run("toggle " + CARDS + "OperationPanel/OperationToggles/Toggle_1 on", "type " + CARDS + ".../Number/InputField 50", "click " + CARDS + ".../ConfirmBtn", "wait 2");
+			Assert.Equal(250, pcBoss.m_n32RoomCard);
+			Assert.Equal(250, pcClub.m_n32RoomCard);
 			Run("toggle " + CARDS + "TopGroup/Toggle_2 on", "wait 2");
 			string szLog = Shown();
 			Assert.Contains("OperationText \"转入\"", szLog);
