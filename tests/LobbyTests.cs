@@ -14,11 +14,11 @@ namespace Tests
 	{
 		const string MAIN = "GamePlaza_MainPanel/", TABLE = "TotalMJ_MainPanel/";
 
-		// From the lobby into the first gold-room tier of Jilin mahjong: matched at once, at the table.
+		// From the lobby into the first gold-room tier of Jilin mahjong: matched at once, at the table, its settings opened.
 		void AtGoldTable()
 		{
 			StandInServer.State.m_n32MatchDelayMs = 0;
-			Run("click " + MAIN + "PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10");
+			Run("click " + MAIN + "PlayWay/GameBtn1", "wait 1", "click GamePlaza_GoldRoomPanel/Items/Viewport/Content/GamePlaza_GoldRoom_Item", "wait 10", "click " + TABLE + "SettingBtn");
 			Assert.NotNull(m_pcRunner.Find(TABLE + "GameSet"));
 		}
 

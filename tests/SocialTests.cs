@@ -62,10 +62,10 @@ namespace Tests
 			}
 			Assert.Contains("bob\0同意了你的好友申请", Shown());
 
-			Run("click .../Common_MsgBox/.../ConfirmBtn", "toggle " + FRIEND + "FriendInfoBtn off", "toggle " + FRIEND + "FriendInfoBtn on", "wait 1",
+			Run("click .../Common_MsgBox/.../ConfirmBtn", "toggle " + FRIEND + "FriendInfoBtn on", "wait 1",
 				"click " + FRIEND + "FrendInfoList/TongYiBtn", "wait 1", "click " + FRIEND + "FrendInfoList/JuJueBtn", "wait 1");
 			Assert.Equal(Common.Logic.EGameUseroperation.eGameUseroperation_Refuse, StandInServer.State.m_listFriendApplies.Find(a => a.m_pcApplicant == pcErin).m_eOp);
-			Run("toggle " + FRIEND + "FriendListBtn off", "toggle " + FRIEND + "FriendListBtn on", "wait 1");
+			Run("toggle " + FRIEND + "FriendListBtn on", "wait 1");
 			Assert.True(pcAlice.m_setFriends.SetEquals(new[] { pcCarol, pcBob, pcDave }));
 			Assert.Equal(3, Shown().Split("FriendList(Clone)").Length - 1);
 		}
