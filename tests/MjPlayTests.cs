@@ -105,8 +105,8 @@ namespace Tests
 		}
 
 		// 52 (hu) and 59: the banker's first draw completes the hand; hu is offered and taken, the round ends, scored
-		// from the base score (each stand-in player pays 100), and the room waits for the next ready; 34: the round
-		// counts for the gold-room task.
+		// from the base score (each stand-in player pays 100), and the room waits for the next ready; the table shows
+		// the seats' new gold, the offer is gone; 34: the round counts for the gold-room task.
 		[Fact]
 		public void HuOnOwnDrawAndRoundEnd()
 		{
@@ -114,6 +114,9 @@ namespace Tests
 			Assert.Equal(2 | 32, (int)Member(ClientSeat(1), "CurOperationCateTip"));
 			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
 			Assert.Equal(10300, pcUser.m_n64Gold);
+			Assert.Contains("Value \"10300\"", Shown());
+			Assert.Equal(pcUser.m_pcRoom.m_arrSeats[1].m_pcUser.m_n64Gold, (long)Member(Member(ClientSeat(2), "GameUser"), "Gold"));
+			Assert.Null(m_pcRunner.Find(TABLE + "OperationTipsPanel/HuPaiBtn"));
 			Assert.Equal(1, StandInState.TaskProgress(StandInServer.State.m_listTasks.Find(t => t.m_un32ID == 1003), pcUser));
 			Assert.Equal(EGameRoomState_TotalMJ.eGameRoomState_WaitingForGameUserReady, pcUser.m_pcRoom.m_eState);
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
@@ -235,8 +238,8 @@ namespace Tests
 
 		// 55 (deny): another player at the table (its own client) asks to dismiss; the vote panel opens with his vote
 		// and the player's deny ends the vote: the room plays on. 60 (circles): a room of 2 circles in its second, seat 3
-		// the banker: the player hus on the banker's discard (16) twice; the banker moves to seat 4, then round to seat 1,
-		// and the room ends.
+		// the banker: the player hus on the banker's discard (16) twice (the table shows winner's and payer's scores);
+		// the banker moves to seat 4, then round to seat 1, and the room ends.
 		[Fact]
 		public void DismissVoteDenied()
 		{
@@ -265,6 +268,11 @@ namespace Tests
 					Assert.Contains(pcRoom, StandInServer.State.m_listRooms);
 					pcBobClient.Send(GS_READY);
 					Run("click " + TABLE + "ReadyForGameBtnAndChangeTableBtn/ReadyForGameBtn", "wait 3", "click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 3");
+					if (i == 0)
+					{
+						Assert.Equal((long)pcUser.m_n32Score, (long)Member(Member(ClientSeat(1), "GameUser"), "Score"));
+						Assert.Equal((long)pcRoom.m_arrSeats[2].m_pcUser.m_n32Score, (long)Member(Member(ClientSeat(3), "GameUser"), "Score"));
+					}
 				}
 			}
 			Assert.Equal(2u, pcRoom.m_un32GameCircleNum);

@@ -886,13 +886,23 @@ namespace StandIn.Servers
             {
                 CUser pcUser = pcRoom.m_arrSeats[i].m_pcUser;
                 pcTable.m_arrn32Total[i] += arrn32Change[i];
+                if (arrn32Change[i] == 0)
+                {
+                    continue;
+                }
                 if (bGold)
                 {
-                    pcUser.m_n64Gold = Math.Max(0, pcUser.m_n64Gold + arrn32Change[i]);
+                    GoldChange(pcTable, pcRoom.m_arrSeats[i], Math.Max(-pcUser.m_n64Gold, arrn32Change[i]));
                 }
                 else
                 {
+                    // 100049 NotifyGameSeatScoreChange: seat, score before, score now.
+                    CMsg pcScore = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyGameSeatScoreChange);
+                    pcScore.Add(pcRoom.m_arrSeats[i].m_un32SeatID);
+                    pcScore.Add((long)pcUser.m_n32Score);
                     pcUser.m_n32Score += arrn32Change[i];
+                    pcScore.Add((long)pcUser.m_n32Score);
+                    SendToTable(pcRoom, pcScore);
                 }
             }
             if (pcWinner != null)
@@ -971,9 +981,10 @@ namespace StandIn.Servers
                 // Back at seat 1, the first banker: the banker has gone round the table once more.
                 pcRoom.m_un32GameCircleNum += pcRoom.m_un32BankerSeatID == 1 ? 1u : 0u;
             }
+            // The seats' states tell each client to redraw them (the new gold or score) and to drop any offer still shown.
             foreach (CSeat pcSeat in pcRoom.m_arrSeats)
             {
-                pcSeat.m_eState = EGameSeatState_TotalMJ.eGameSeatState_Free;
+                SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_Free);
             }
             if (!bGold && pcRoom.m_pcRule != null && (pcRoom.m_pcRule.un32CircleNum > 0 ? pcRoom.m_un32GameCircleNum >= pcRoom.m_pcRule.un32CircleNum
                 : pcRoom.m_un32GameRoundNum >= Math.Max(1, pcRoom.m_pcRule.un32RoundNum)))
