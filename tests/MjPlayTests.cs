@@ -157,6 +157,20 @@ namespace Tests
 			Assert.Equal(s_arrbSeat1.Append((byte)39).OrderBy(b => b), pcUser.Seat.m_listHand.Select(t => t.m_bRealCardID).OrderBy(b => b));
 		}
 
+		// 52 (pass of the own draw): the banker's self-drawn hu is passed; the offer is gone and the tile tapped is discarded.
+		[Fact]
+		public void PassOwnDrawHu()
+		{
+			CUser pcUser = Dealt(s_listWall.Take(52).Append((byte)16).ToList());
+			Run("click " + TABLE + "OperationTipsPanel/PassBtn", "wait 1");
+			Assert.Equal(2, (int)Member(ClientSeat(1), "CurOperationCateTip"));
+			Assert.Null(m_pcRunner.Find(TABLE + "OperationTipsPanel/HuPaiBtn"));
+			Tap(16);
+			Tap(16);
+			Run("wait 1");
+			Assert.Equal(16, pcUser.Seat.m_listOut.Single().m_bRealCardID);
+		}
+
 		// 52 (eat): seat 4 discards the 34 it drew; eat is offered to the player (32 33 held, the next seat), the button
 		// takes it with the one pair it can and the player is to discard.
 		[Fact]

@@ -600,6 +600,11 @@ namespace StandIn.Servers
                 }
                 return;
             }
+            if (n32Ops != s_n32Discard)
+            {
+                // A hu or gang of its own draw may be passed (the seat then discards).
+                pcTable.m_dictOffers[pcSeat.m_un32SeatID] = s_n32Pass;
+            }
             SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_WaitingForGameUserOperation, n32Ops, pcTar, pcSeat.m_un32SeatID);
             // The tiles whose discard leaves a ready hand (the client marks them).
             CMsg pcMsg = NewMsg(EMsgToGCMJFromGS.eMsgToGCMJFromGS_NotifyCanTingPaiList);
@@ -671,7 +676,7 @@ namespace StandIn.Servers
         }
 
         // The caller's seat when the operation is offered to it now (its turn for a discard/hu/gang of its own, or
-        // an open offer on a discard); else AskRet.
+        // an open offer: on a discard, or the pass of its own draw's hu/gang); else AskRet.
         static CMjTable Offered(CSession pcSession, CMsg pcMsg, int n32Op, out CSeat pcSeat)
         {
             CMjTable pcTable = MjTableOf(pcSession, out pcSeat);
@@ -709,6 +714,11 @@ namespace StandIn.Servers
             if (pcTable != null)
             {
                 pcTable.m_dictOffers.Remove(pcSeat.m_un32SeatID);
+                if (pcTable.m_un32Turn == pcSeat.m_un32SeatID)
+                {
+                    SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_WaitingForGameUserOperation, s_n32Discard);
+                    return;
+                }
                 SeatState(pcTable, pcSeat, EGameSeatState_TotalMJ.eGameSeatState_WaitingForGameLogicProcess);
                 if (pcTable.m_dictOffers.Count == 0)
                 {
