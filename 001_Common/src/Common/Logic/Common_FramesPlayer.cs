@@ -210,8 +210,7 @@ namespace Common.Logic
 
 
 
-            // When looping, the current index is reset to begin, and the step below then moves one
-            // frame past it.
+            // When looping, the begin frame is shown once a full interval has built up.
             if (m_n32EndFrameIdx == m_n32CurFrameIdx)
             {
                 if (!m_bIfLoop)
@@ -220,8 +219,12 @@ namespace Common.Logic
                 }
                 else
                 {
-                    m_n32CurFrameIdx = m_n32BeginFrameIdx;
-                    m_bIfComplete = false;
+                    if ((PlayCD / 1000.0f) > m_fPlayerTimeAcc)
+                    {
+                        return;
+                    }
+                    SetCurFrame(m_n32BeginFrameIdx);
+                    return;
                 }
             }
 
