@@ -407,8 +407,8 @@ namespace Common.Logic
 
             for (int i = 0; i < num / 2; i++)
             {
-                float x1 = centerPos.x - (size / 2) * (i * 2 + num % 2);
-                float x2 = centerPos.x + (size / 2) * (i * 2 + num % 2);
+                float x1 = centerPos.x - (size / 2) * (i * 2 + 1 + num % 2);
+                float x2 = centerPos.x + (size / 2) * (i * 2 + 1 + num % 2);
                 posList.Add(new Vector3(x1, centerPos.y, centerPos.z));
                 posList.Add(new Vector3(x2, centerPos.y, centerPos.z));
             }
