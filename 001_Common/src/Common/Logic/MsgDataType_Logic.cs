@@ -48,13 +48,13 @@ namespace Common.Logic
 		/// <param name="pcInfo"></param>
 		public void CloneTo( Common_UserPosInfo pcInfo )
 		{
-			// Copies every field except un32GameSeatID, so the target keeps whatever seat ID it
-			// already held.
+			// Copies every field, including un32GameSeatID, into the target.
 			pcInfo.eGameKindID = eGameKindID;
 			pcInfo.un32GameServerID = un32GameServerID;
 			pcInfo.un64GameRoomID = un64GameRoomID;
 			pcInfo.n32GameRoomPwd = n32GameRoomPwd;
 			pcInfo.un32GameRoomTempID = un32GameRoomTempID;
+			pcInfo.un32GameSeatID = un32GameSeatID;
 			pcInfo.eLoadingGameKindID = eLoadingGameKindID;
 		}
 
@@ -63,7 +63,7 @@ namespace Common.Logic
 		/// </summary>
 		public void Clean()
 		{
-			// Resets every field to its default, including the seat ID that CloneTo leaves alone.
+			// Resets every field to its default, including the seat ID.
 			eGameKindID = EGameKindID.eGameKindID_None;
 			un32GameServerID = 0;
 			un64GameRoomID = 0;
