@@ -446,12 +446,11 @@ namespace Common.Present
         public void CancelCodeTime()
         {
             Debug.LogError("CancelCodeTime()");
-            // Cancels every slot. onComplete is then invoked again here, so slots that were
-            // running get it twice.
+            // Cancels every slot. Slots that were running get onComplete once; idle slots are
+            // left alone.
             for (int j = 0; j < m_cCodeTimeStates.Length; j++)
             {
                 CancelCodeTime((EnumCodeTimeType)j);
-                m_cCodeTimeStates[j]?.onComplete?.Invoke();
             }
         }
 
