@@ -120,15 +120,20 @@ namespace Common.Present
                 GoldRoomInfo = Common_MainLogic.GamePlazaInstance.GoldRoomList[EGameKindID.eGameKindID_TotalMJ][9][0];
             }
             // Picks the smallest pack exceeding the shortfall; e.g. minimum 50000, holding 20000
-            // needs a pack above 30000. If none is large enough, checkedShopItem stays unset and
-            // the lines below throw.
+            // needs a pack above 30000. If none is large enough, the largest pack is offered.
+            bool found = false;
             for (int i = 0; i < m_pcshopItemInfo.Count; i++)
             {
                 if (m_pcshopItemInfo[i].eShopItemTypeID == EShopItemTypeID.eShopItemTypeID_Gold && GoldRoomInfo.GoldRoom_Low - Common_MainLogic.SelfUser.Gold < m_pcshopItemInfo[i].n64ItemNum)
                 {
                     checkedShopItem = m_pcshopItemInfo[i];
+                    found = true;
                     break;
                 }
+            }
+            if (!found && m_pcshopItemInfo.Count > 0)
+            {
+                checkedShopItem = m_pcshopItemInfo[m_pcshopItemInfo.Count - 1];
             }
             // Amounts shown in units of 10000 with integer division, so 35000 shows as 3.
             transform.Find("Text").GetComponent<Text>().text = "量身推荐" + (checkedShopItem.n64ItemNum / 10000) + "万豆礼包"; ;
