@@ -106,9 +106,9 @@ namespace Common.Present
 
             // With voice turned off, a held press asks once to enable it instead of recording;
             // m_bIfShowTips stays true until the box is answered, so holding does not stack boxes.
-            if (!bIfYuYinToggle && !m_bIfShowTips)
+            if (!bIfYuYinToggle && !m_bIfPressed)
             {
-                if (!m_bIfPressed && m_bIsDown)
+                if (!m_bIfShowTips && m_bIsDown)
                 {
                     m_bIfShowTips = true;
                     Common_TipsMgr.Instance.ShowMsgBox("提示", "您没有开启语音功能，是否要开启？", EMsgBoxStyle.eMsgBoxStyle_TwoBtn, (bool bIfConfirm) =>
