@@ -319,7 +319,7 @@ namespace Common.Present
             }
             for (int i = 0; i < cMsgBoxPanels.Count; i++)
             {
-                GameObject cGo = cMsgBoxPanels[i].gameObject;
+                GameObject cGo = cMsgBoxPanels[i] ? cMsgBoxPanels[i].gameObject : null;
                 // Unity's overloaded bool check skips boxes already destroyed by their own button.
                 if (cGo)
                 {
