@@ -273,9 +273,14 @@ namespace DDZ.Present
             GameObject pcCurRoleGO = null;
             if (pcGameRoleGO != null)
             {
-                // An existing avatar is kept as is. A new occupant on the same seat gets no new
-                // model until the old one is destroyed.
-                return;
+                // An existing avatar is kept when it belongs to the same occupant; an avatar of a
+                // different player is removed so the new occupant gets a model.
+                if (pcGameRoleGO.GetChild(1).name == "" + pcGameSeat.GameUser.GameUserID)
+                {
+                    return;
+                }
+                pcGameRoleGO.SetParent(null);
+                Destroy(pcGameRoleGO.gameObject);
             }
 
             // Role model 0 means the default model picked by Sex: 1 gets the boy model and every
