@@ -762,6 +762,7 @@ namespace DDZ.Present
 
         void OnEnable()
         {
+            checkCommon_Cards();
             ResetUIElement();
         }
 
@@ -1499,7 +1500,7 @@ namespace DDZ.Present
                 {
                     // Hints hold ranks, so a card matches on ID/10. Selection stops once as many
                     // cards as the hint needs are picked.
-                    if ((pcSelfGameSeat.EnablePKList[i].bRealCardID / 10) == n32Test[m_pcTishiTimes][j] && m_pcLastTishiList.Count < n32Test[m_pcTishiTimes].Count && !m_pcEnableCards.GetPaiState(pcSelfGameSeat.EnablePKList[i].bRealCardID))
+                    if ((pcSelfGameSeat.EnablePKList[i].bRealCardID / 10) == n32Test[m_pcTishiTimes][j] && m_pcLastTishiList.Count < n32Test[m_pcTishiTimes].Count && !m_pcLastTishiList.Contains(pcSelfGameSeat.EnablePKList[i].bRealCardID))
                     {
                         m_pcEnableCards.SetPaiState(pcSelfGameSeat.EnablePKList[i].bRealCardID, true);
                         m_pcLastTishiList.Add(pcSelfGameSeat.EnablePKList[i].bRealCardID);
@@ -2261,12 +2262,12 @@ namespace DDZ.Present
                 Obj.transform.localScale = Vector3.one;
                 Obj.transform.localPosition = Vector3.zero;
                 Obj.transform.localEulerAngles = Vector3.zero;
-                RectTransform From = this.transform.Find("GameSeat_" + destGameSeat + "/2DUI/PlayerBtn").GetComponent<RectTransform>();
-                RectTransform To = this.transform.Find("GameSeat_" + sourceGameSeat + "/2DUI/PlayerBtn").GetComponent<RectTransform>();
+                RectTransform From = this.transform.Find("GameSeat_" + sourceGameSeat + "/2DUI/PlayerBtn").GetComponent<RectTransform>();
+                RectTransform To = this.transform.Find("GameSeat_" + destGameSeat + "/2DUI/PlayerBtn").GetComponent<RectTransform>();
                 if (!Framework_CUtils.ReadPlayerPrefs("HeadToggle", false))
                 {
-                    From = this.transform.Find("GameRoleHead/GameSeat_" + destGameSeat).GetComponent<RectTransform>();
-                    To = this.transform.Find("GameRoleHead/GameSeat_" + sourceGameSeat).GetComponent<RectTransform>();
+                    From = this.transform.Find("GameRoleHead/GameSeat_" + sourceGameSeat).GetComponent<RectTransform>();
+                    To = this.transform.Find("GameRoleHead/GameSeat_" + destGameSeat).GetComponent<RectTransform>();
                 }
                 Obj.GetComponent<RectTransform>().position = From.position;
                 Obj.GetComponent<SkeletonGraphic>().AnimationState.GetCurrent(0);
