@@ -67,9 +67,13 @@ namespace Framework
         }
 
         /// <summary>
-        /// The listener is registered only in Awake, so after this panel is disabled and enabled
-        /// again it no longer receives event 200071.
+        /// The listener is registered again whenever this panel is enabled.
         /// </summary>
+        void OnEnable()
+        {
+            CheckAddGameEventListener();
+        }
+
         void OnDisable()
         {
             CheckRemoveGameEventListener();
