@@ -51,9 +51,9 @@ namespace GamePlaza.Present
             }
             var ratio = nDesignWidth / (float)nScreenWidth;
 
-            pcRectTrans.sizeDelta = new Vector2(nDesignWidth, nDesignHeight);
             pcRectTrans.offsetMax = Vector2.zero;
             pcRectTrans.offsetMin = Vector2.zero;
+            pcRectTrans.sizeDelta = new Vector2(nDesignWidth, nDesignHeight);
             // Position is reset after the offsets, because writing offsetMin and offsetMax also
             // moves anchoredPosition.
             pcRectTrans.anchoredPosition3D = Vector3.zero;
