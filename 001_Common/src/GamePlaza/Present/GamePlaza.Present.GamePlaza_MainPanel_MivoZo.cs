@@ -122,7 +122,7 @@ namespace GamePlaza.Present
 		private GameObject GameRloe;
 		private GameObject m_pcTempGameRloe;
 		private Button m_pcPackBtn;
-		private int m_pcGameRoleID;
+		private int m_pcGameRoleID = -1;
 		private Button m_pcCZJLBtn;
 		private Button m_pcXRZXBtn;
 		private void Awake()
@@ -363,7 +363,7 @@ namespace GamePlaza.Present
 				}
 				else
 				{
-					transform.Find("Game_Head/PlayerBg/PlayerBtn").GetComponent<Image>().sprite = Common_MainLogic.SelfUser.GameUserHaed;
+					transform.Find("Game_Head/PlayerBg/PlayerBtn/Image").GetComponent<Image>().sprite = Common_MainLogic.SelfUser.GameUserHaed;
 				}
 			}
 			m_pcShopItemiInfoList = new List<ShopItemiInfo>();
