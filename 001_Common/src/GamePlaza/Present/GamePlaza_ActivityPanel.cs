@@ -128,6 +128,10 @@ namespace GamePlaza.Present
             {
                 Destroy(tempObjList[i]);
             }
+            if (tempList == null)
+            {
+                return;
+            }
             if (tempList.Count == 0)
             {
                 Common_TipsMgr.Instance.ShowFloatTips("暂时没有公告信息");
