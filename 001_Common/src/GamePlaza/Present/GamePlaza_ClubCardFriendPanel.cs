@@ -104,6 +104,7 @@ namespace GamePlaza.Present
         public void initUI()
         {
             /// 查询成员
+            n32CurrentQueryPageIdx = 0;
             Common_MainLogic.GamePlazaInstance.OnUIAsk_AskViewClubMembers(0);
             
             /// 初始化俱乐部界面数据
