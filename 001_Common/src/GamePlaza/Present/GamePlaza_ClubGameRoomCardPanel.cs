@@ -172,12 +172,21 @@ namespace GamePlaza.Present
                 if (this.m_pcOperationTogglesHaedToggle_1.isOn && (this.m_pcInputGameCardNum.text != ""))
                 {
                     n32TransferGameRoomCard = int.Parse(this.m_pcInputGameCardNum.text);
+                    if (n32TransferGameRoomCard < 0)
+                    {
+                        return;
+                    }
                 }
                 if (this.m_pcOperationTogglesHaedToggle_2.isOn && (this.m_pcInputGameCardNum.text != ""))
                 {
                     // Transfer out of the club is sent as a negative amount and transfer in as a
                     // positive one; the same request carries both directions.
-                    n32TransferGameRoomCard = 0 - int.Parse(this.m_pcInputGameCardNum.text);
+                    int n32InputGameRoomCard = int.Parse(this.m_pcInputGameCardNum.text);
+                    if (n32InputGameRoomCard < 0)
+                    {
+                        return;
+                    }
+                    n32TransferGameRoomCard = 0 - n32InputGameRoomCard;
                 }
                 Debug.LogError("OnClick_ConfirmBtn()->n32TransferGameRoomCard:" + n32TransferGameRoomCard);
                 Common_MainLogic.GamePlazaInstance.OnUIAsk_AskTransferClubGameRoomCard(this.SlefGameUser.GameUserID, n32TransferGameRoomCard);
