@@ -722,6 +722,8 @@ namespace GamePlaza.Present
             
 
             // The floor card use tab is hidden for normal members.
+            m_pcDailyPerformanceTogge_3.gameObject.SetActive(true);
+            m_pcDailyPerformanceTogge_5.gameObject.SetActive(true);
             if (GamePlazaClubInfo.eMyCurrentIdentity == EClubMemberPosition.eClubMemberPosition_Normal)
             {
                 m_pcDailyPerformanceTogge_3.gameObject.SetActive(false);
@@ -1136,13 +1138,13 @@ namespace GamePlaza.Present
             // This count comes from the rows received, not from n32TotalNum, because the whole
             // day's list arrives in one reply and no further page is requested. For example, 13
             // floors gives 2 + 1 = 3 pages.
-            if ((m_pcThisFloorConsumeRoomCardInfoList.Count) % 6 > 0)
+            if ((m_pcThisFloorConsumeRoomCardInfoList.Count) % 5 > 0)
             {
-                n32YuMiXiaoHaoPanelPageNumber = (m_pcThisFloorConsumeRoomCardInfoList.Count / 6) + 1;
+                n32YuMiXiaoHaoPanelPageNumber = (m_pcThisFloorConsumeRoomCardInfoList.Count / 5) + 1;
             }
             else
             {
-                n32YuMiXiaoHaoPanelPageNumber = (m_pcThisFloorConsumeRoomCardInfoList.Count / 6);
+                n32YuMiXiaoHaoPanelPageNumber = (m_pcThisFloorConsumeRoomCardInfoList.Count / 5);
             }
 
             // A new list always starts on the first screen page.
@@ -1310,6 +1312,14 @@ namespace GamePlaza.Present
 
             m_pcPaiHangTongJiContent.localPosition = Vector3.zero;
 
+            m_pcPaiHangTongJiPanel.Find("ButtonDown/MyInfo/ScoreText").GetComponent<Text>().text = "";
+
+            m_pcPaiHangTongJiPanel.Find("ButtonDown/MyInfo/WinText").GetComponent<Text>().text = "";
+
+            m_pcPaiHangTongJiPanel.Find("ButtonDown/MyInfo/NegativeText").GetComponent<Text>().text = "";
+
+            m_pcPaiHangTongJiPanel.Find("ButtonDown/MyInfo/RankingText").GetComponent<Text>().text = "";
+
 
             for (int n32Count = 0; n32Count < m_pRankingListInfoList.Count; n32Count++)
             {
@@ -1367,7 +1377,7 @@ namespace GamePlaza.Present
                 }
 
                 // When the viewer's own row is in the list, its numbers fill the bar at the
-                // bottom. The bar keeps its earlier values if the viewer is not listed.
+                // bottom. The bar is left empty if the viewer is not listed.
                 if (m_pRankingListInfoList[n32Count].un32GameUserID == Common_MainLogic.SelfUser.GameUserID)//这是玩家自己的信息
                 {
                     
@@ -1591,10 +1601,13 @@ namespace GamePlaza.Present
             {
                 case EOpenPanelType.eOpenPanelType_QYQ:
                     // While a request for this list is pending, no second request is sent. The
-                    // scroll and the label above have already changed, but the stored location is
+                    // scroll and the label above are put back, and the stored location is
                     // left as it was.
                     if(m_bIfInquiryQinYouQuanZhanJi == true)
                     {
+                        WorldPos.y += n32OneYQ;
+                        RT_Content.localPosition = WorldPos;
+                        m_pcCurrentPage.text = n32QinYouQuanZhanJiPanelCurrentLocation + "/" + n32PageNumber;
                         Common_TipsMgr.Instance.ShowFloatTips("正在查询信息，请稍候！");
                         return;
                     }
@@ -1611,6 +1624,9 @@ namespace GamePlaza.Present
                 case EOpenPanelType.eOpenPanelType_DRZK:
                     if (m_bIfInquiryDangRiZhanKuang == true)
                     {
+                        WorldPos.y += n32OneYQ;
+                        RT_Content.localPosition = WorldPos;
+                        m_pcCurrentPage.text = n32DangRiZhanKuangPanelCurrentLocation + "/" + n32PageNumber;
                         Common_TipsMgr.Instance.ShowFloatTips("正在查询信息，请稍候！");
                         return;
                     }
@@ -1633,6 +1649,9 @@ namespace GamePlaza.Present
                 case EOpenPanelType.eOpenPanelType_MJDZ:
                     if (m_bIfInquiryMeiJuDuiZhan == true)
                     {
+                        WorldPos.y += n32OneYQ;
+                        RT_Content.localPosition = WorldPos;
+                        m_pcCurrentPage.text = n32MeiJuDuiZhanPanelCurrentLocation + "/" + n32PageNumber;
                         Common_TipsMgr.Instance.ShowFloatTips("正在查询信息，请稍候！");
                         return;
                     }
@@ -1739,9 +1758,12 @@ namespace GamePlaza.Present
             {
                 case EOpenPanelType.eOpenPanelType_QYQ:
                     // A pending request blocks a new one, and the tip asks the user to wait. The
-                    // stored location keeps its old value in that case.
+                    // scroll and the label are put back, and the stored location keeps its old value.
                     if(m_bIfInquiryQinYouQuanZhanJi == true)
                     {
+                        WorldPos.y -= n32OneYQ;
+                        RT_Content.localPosition = WorldPos;
+                        m_pcCurrentPage.text = n32QinYouQuanZhanJiPanelCurrentLocation + "/" + n32PageNumber;
                         Common_TipsMgr.Instance.ShowFloatTips("正在查询信息，请稍候！");
                         return;
                     }
@@ -1758,6 +1780,9 @@ namespace GamePlaza.Present
                 case EOpenPanelType.eOpenPanelType_DRZK:
                     if (m_bIfInquiryDangRiZhanKuang == true)
                     {
+                        WorldPos.y -= n32OneYQ;
+                        RT_Content.localPosition = WorldPos;
+                        m_pcCurrentPage.text = n32DangRiZhanKuangPanelCurrentLocation + "/" + n32PageNumber;
                         Common_TipsMgr.Instance.ShowFloatTips("正在查询信息，请稍候！");
                         return;
                     }
@@ -1781,6 +1806,9 @@ namespace GamePlaza.Present
 
                     if (m_bIfInquiryMeiJuDuiZhan == true)
                     {
+                        WorldPos.y -= n32OneYQ;
+                        RT_Content.localPosition = WorldPos;
+                        m_pcCurrentPage.text = n32MeiJuDuiZhanPanelCurrentLocation + "/" + n32PageNumber;
                         Common_TipsMgr.Instance.ShowFloatTips("正在查询信息，请稍候！");
                         return;
                     }
