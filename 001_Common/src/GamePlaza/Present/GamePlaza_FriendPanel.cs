@@ -35,6 +35,7 @@ namespace GamePlaza.Present
         private Transform RankItem; //搜索玩家item
         GameObject pcFriendListPrefab; //第一个页面item
         GameObject pcPrefab; //第三个页面的item
+        private Coroutine m_pcAddFriendListCoroutine;
 
         private bool m_bIfShowTip = false; //是否打开了提示
 
@@ -298,8 +299,8 @@ namespace GamePlaza.Present
                         Obj.transform.Find("NameText").GetComponent<Text>().text = friendApplicationRecords[i].ApplicantUserName.ToString();
                         Obj.transform.Find("IDText").GetComponent<Text>().text = "ID:" + friendApplicationRecords[i].un32Applicant.ToString();
                     }
-                    RankItem.transform.Find("Boy").gameObject.SetActive(friendApplicationRecords[i].nSex == 1);
-                    RankItem.transform.Find("Girl").gameObject.SetActive(friendApplicationRecords[i].nSex == 1 ? false : true);
+                    Obj.transform.Find("Boy").gameObject.SetActive(friendApplicationRecords[i].nSex == 1);
+                    Obj.transform.Find("Girl").gameObject.SetActive(friendApplicationRecords[i].nSex == 1 ? false : true);
                     Button JJsButton = Obj.transform.Find("JuJueBtn").GetComponent<Button>();
                     // Copied into a local inside the loop so each row's buttons reply for that
                     // row's applicant, not for whatever the loop index holds when the click
@@ -515,7 +516,11 @@ namespace GamePlaza.Present
             // Each row is given 230 units of height. For example, 4 friends make the content 920
             // tall, sized before any rows exist so the scroll range is already correct.
             m_FriendTra.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 230 * FriendInfoList.Count);
-            StartCoroutine(AddFriendList(FriendInfoList, m_FriendTra));
+            if (m_pcAddFriendListCoroutine != null)
+            {
+                StopCoroutine(m_pcAddFriendListCoroutine);
+            }
+            m_pcAddFriendListCoroutine = StartCoroutine(AddFriendList(FriendInfoList, m_FriendTra));
         }
         IEnumerator AddFriendList(List<FriendListInfo> FriendInfoList, Transform m_FriendTra)
         {
