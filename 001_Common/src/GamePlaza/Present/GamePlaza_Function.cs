@@ -227,11 +227,12 @@ namespace GamePlaza.Present
             // Opens or reuses the club window and attaches the given club info. The following
             // steps copy its fields and raise owner notices.
             GamePlaza_TeahousePanel gp = OpenClubPanel();
+            var pcOldClubInfo = gp.GamrPlazaClubInfo.ClubInfo.ClubID == m_pcClubInfo.ClubInfo.ClubID ? gp.GamrPlazaClubInfo : m_pcClubInfo;
             gp.GamrPlazaClubInfo = m_pcClubInfo;
 
             bool isModify = false;
 
-            if (gp.GamrPlazaClubInfo.ClubInfo.ClubDescribe != m_pcClubInfo.ClubInfo.ClubDescribe)
+            if (pcOldClubInfo.ClubInfo.ClubDescribe != m_pcClubInfo.ClubInfo.ClubDescribe)
             {
                 isModify = true;
             }
@@ -247,15 +248,15 @@ namespace GamePlaza.Present
             gp.GamrPlazaClubInfo.ClubInfo.EClubMemberPosition = m_pcClubInfo.ClubInfo.EClubMemberPosition;
             // Owner-only notice shown when the open floor count drops, reported as a floor
             // deletion.
-            if (gp.GamrPlazaClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner
-                && gp.GamrPlazaClubInfo.n32OpenFloors > m_pcClubInfo.n32OpenFloors)
+            if (pcOldClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner
+                && pcOldClubInfo.n32OpenFloors > m_pcClubInfo.n32OpenFloors)
             {
                 Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("楼层删除成功！"));
             }
             // Owner-only notice shown when the open floor count rises; event 200129 is raised as
             // well.
-            if (gp.GamrPlazaClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner
-                && gp.GamrPlazaClubInfo.n32OpenFloors < m_pcClubInfo.n32OpenFloors)
+            if (pcOldClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner
+                && pcOldClubInfo.n32OpenFloors < m_pcClubInfo.n32OpenFloors)
             {
                 Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("新的楼层开通成功！"));
                 Common.Logic.CGameEvent.Broadcast(200129);
@@ -265,23 +266,23 @@ namespace GamePlaza.Present
             gp.GamrPlazaClubInfo.n32GameRoomCard = m_pcClubInfo.n32GameRoomCard;
             gp.GamrPlazaClubInfo.ClubGameRoleNum = m_pcClubInfo.ClubGameRoleNum;
             gp.GamrPlazaClubInfo.IfShowRecommendClub = m_pcClubInfo.IfShowRecommendClub;
-            if (gp.GamrPlazaClubInfo.IfViewMembers != m_pcClubInfo.IfViewMembers)
+            if (pcOldClubInfo.IfViewMembers != m_pcClubInfo.IfViewMembers)
             {
                 isModify = true;
             }
             gp.GamrPlazaClubInfo.IfViewMembers = m_pcClubInfo.IfViewMembers;
-            if (gp.GamrPlazaClubInfo.IfViewRecord != m_pcClubInfo.IfViewRecord)
+            if (pcOldClubInfo.IfViewRecord != m_pcClubInfo.IfViewRecord)
             {
                 isModify = true;
             }
             gp.GamrPlazaClubInfo.IfViewRecord = m_pcClubInfo.IfViewRecord;
-            if (gp.GamrPlazaClubInfo.IfViewRankingList != m_pcClubInfo.IfViewRankingList)
+            if (pcOldClubInfo.IfViewRankingList != m_pcClubInfo.IfViewRankingList)
             {
                 isModify = true;
             }
             gp.GamrPlazaClubInfo.IfViewRankingList = m_pcClubInfo.IfViewRankingList;
             // Raised when the stored identity is owner and the incoming one is not.
-            if (gp.GamrPlazaClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner 
+            if (pcOldClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner 
                 && m_pcClubInfo.eMyCurrentIdentity != Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner)
             {
                 Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("转入亲友圈成功！"));
