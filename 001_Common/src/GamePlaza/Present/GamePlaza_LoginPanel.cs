@@ -225,8 +225,11 @@ namespace GamePlaza.Present
                 m_pcAgreeToggle.isOn = bIfAgree;
             }
 
-            pcUserNameInput.text = m_UserName;
-            pcUserPwdInput.text = m_UserPwd;
+            if (Framework_Entry.ProductID != Framework.EProductID.EProductID_LIPU28)
+            {
+                pcUserNameInput.text = m_UserName;
+                pcUserPwdInput.text = m_UserPwd;
+            }
         }
 
         void RegAgreeMent()
