@@ -178,6 +178,7 @@ namespace GamePlaza.Present
             {
                 return;
             }
+            NewShopGoodItem pcFoundItem = null;
             foreach (var item in m_pcShopItem)
             {
                 for (int i = 0; i < item.Value.Count; i++)
@@ -186,15 +187,15 @@ namespace GamePlaza.Present
                     // one category, so a match in a later category replaces an earlier one.
                     if (item.Value[i].ShopItem_ItemID[0] == itemid)
                     {
-                        m_pcCurShopItem = item.Value[i];
+                        pcFoundItem = item.Value[i];
                         break;
                     }
                 }
             }
-            // The current item from earlier is also kept when no match is found, so the dialog can
-            // open for that item.
-            if (m_pcCurShopItem != null)
+            // The current item from earlier is kept when no match is found, and no dialog opens.
+            if (pcFoundItem != null)
             {
+                m_pcCurShopItem = pcFoundItem;
                 OnClick_BuyBtn();
             }
         }
@@ -202,9 +203,6 @@ namespace GamePlaza.Present
         {
             CheckAddGameEventListener();
             initUserScore();
-            // Opening the screen starts with an empty item rather than null, so the buy button
-            // does not show the choose-an-item tip.
-            m_pcCurShopItem = new NewShopGoodItem();
             m_pcPlayBtn.interactable = true;
             bifdancing = false;
             m_pcMailBtn.transform.Find("Image").gameObject.SetActive(Common_MainLogic.GamePlazaInstance.bIfMailTips);
