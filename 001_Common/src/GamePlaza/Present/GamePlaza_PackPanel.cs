@@ -89,19 +89,33 @@ namespace GamePlaza.Present
 			m_pcResumeBtn.onClick.RemoveAllListeners();
 			m_pcResumeBtn.onClick.AddListener(delegate
 			{
-				// Returns to the equipped item by switching its toggle on. This throws if the
-				// equipped model id has no cell in the current list.
+				// Returns to the equipped item by switching its toggle on; a model value of 0 selects
+				// the default cell.
 				if (m_pcCurPackItem == null)
 				{
 					m_pcResumeBtn.gameObject.SetActive(false);
 				}
 				else if (m_pcCurShopItemTypeID == ShopItemTypeID.ShopItemTypeID_Juse)
 				{
-					m_pcPackToggleList[Common_MainLogic.SelfUser.RoleModel].isOn = true;
+					foreach (KeyValuePair<int, Toggle> kv in m_pcPackToggleList)
+					{
+						if (kv.Key == Common_MainLogic.SelfUser.RoleModel || (Common_MainLogic.SelfUser.RoleModel == 0 && kv.Key <= 2))
+						{
+							kv.Value.isOn = true;
+							break;
+						}
+					}
 				}
 				else if (m_pcCurShopItemTypeID == ShopItemTypeID.ShopItemTypeID_Table)
 				{
-					m_pcPackToggleList[Common_MainLogic.SelfUser.TableModel].isOn = true;
+					foreach (KeyValuePair<int, Toggle> kv in m_pcPackToggleList)
+					{
+						if (kv.Key == Common_MainLogic.SelfUser.TableModel || (Common_MainLogic.SelfUser.TableModel == 0 && kv.Key == 3))
+						{
+							kv.Value.isOn = true;
+							break;
+						}
+					}
 				}
 			});
 			m_pcPlayBtn.onClick.RemoveAllListeners();
@@ -430,12 +444,13 @@ namespace GamePlaza.Present
 						m_pcResumeBtn.gameObject.SetActive(false);
 					}
 				}
-				// Any existing model is destroyed, but Destroy is deferred to the end of the
-				// frame, so the Find below can still return it.
+				// Any existing model is detached and destroyed, so the Find below no longer
+				// returns it.
 				GameObject val = ((m_pc3DInfo.Find("GameRloePos/GameRloe") == null) ? null : m_pc3DInfo.Find("GameRloePos/GameRloe").gameObject);
 				GameRloe = val;
 				if (GameRloe != null)
 				{
+					GameRloe.transform.SetParent(null);
 					UnityEngine.Object.Destroy(GameRloe);
 				}
 				if (typeid == 1 || typeid == 2)
@@ -457,8 +472,8 @@ namespace GamePlaza.Present
 					m_pcPlayBtn.interactable = true;
 					m_pcPlayBtn.gameObject.SetActive(true);
 					m_pc3DInfo.Find("Table").gameObject.SetActive(false);
-					// If the deferred destroy has not yet removed the old model, Find returns it
-					// and no new model is built this time.
+					// The old model was detached above, so Find does not return it and a new
+					// model is built.
 					GameRloe = ((m_pc3DInfo.Find("GameRloePos/GameRloe") == null) ? null : m_pc3DInfo.Find("GameRloePos/GameRloe").gameObject);
 					if (GameRloe == null)
 					{
