@@ -48,8 +48,8 @@ namespace GamePlaza.Present
         /// </summary>
         private DateTime m_pcDateTime;                            //时间
         /// <summary>
-        /// Timestamp of the day being viewed, sent with each record request. Set once in Awake, so
-        /// reopening the window keeps the day last chosen while the period text is reset to today.
+        /// Timestamp of the day being viewed, sent with each record request. Reset to now each time
+        /// the window is enabled, so it matches the period text, which is reset to today.
         /// </summary>
         private uint un32NowUTCTime;
 
@@ -126,6 +126,7 @@ namespace GamePlaza.Present
             CGameFramework_Function.ToScaleView(this.transform);
 
             //初始日期时间
+            un32NowUTCTime = UTC.ConvertDateTimeInt(DateTime.Now);
             m_pcPeriodText.text = DateTime.Now.Year.ToString() + "-" + string.Format("{0:D2}", DateTime.Now.Month) + "-" + string.Format("{0:D2}", DateTime.Now.Day);
             //请求战绩记录
             Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubGameBattleRecord(un32NowUTCTime);
