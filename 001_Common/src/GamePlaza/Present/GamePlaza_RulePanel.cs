@@ -120,7 +120,10 @@ namespace GamePlaza.Present
                 // view stays hidden.
                 if (m_pcGameToggle[i].name == GameToggleName)
                 {
-                    m_pcGameToggle[i].isOn = true;
+                    if (m_pcGameToggle[i].isOn)
+                        OnToggleValueChanged(true, GameToggleName, ContentTypeID);
+                    else
+                        m_pcGameToggle[i].isOn = true;
                 }
 
             }
