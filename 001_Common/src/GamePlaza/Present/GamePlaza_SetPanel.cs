@@ -277,6 +277,7 @@ namespace GamePlaza.Present
                 else
                 {
                     GameFramework_ECCMgr.TPNSUnRegister();
+                    Framework_CUtils.SavePlayerPrefs("GetPushInfo", false);
                 }
             }
 
