@@ -119,8 +119,8 @@ namespace GamePlaza.Present
             m_pcXZDDPlaySetPanel.gameObject.SetActive(false);
 
             // Only the TotalMJ kind fills curTransForm; for any other kind it keeps its last value
-            // (null on first use), and the toggle loop below then touches that stale or null
-            // transform.
+            // (null on first use), and the toggle loop below then touches that stale transform or
+            // is skipped when it is null.
             if (pcGameKindRule.eGameKindID == EGameKindID.eGameKindID_TotalMJ)
             {
                 CGameKindRule_TotalMJ pcGameKindRule_TotalMJ = (CGameKindRule_TotalMJ)pcGameKindRule;
@@ -179,7 +179,7 @@ namespace GamePlaza.Present
 
             // Toggles are searched only two levels below the content transform; toggles nested
             // deeper keep their interactable state.
-            for (int j = 0; j < curTransForm.childCount; j++)
+            for (int j = 0; curTransForm != null && j < curTransForm.childCount; j++)
             {
                 for (int i = 0; i < curTransForm.GetChild(j).childCount; i++)
                 {
