@@ -306,6 +306,7 @@ namespace GamePlaza.Present
             // assigned here, because the text lines below read it directly and not through the
             // lazy getter.
             Common.Logic.Common_MainLogic.GamePlazaInstance.OnUIAsk_AskViewClubMembers(0);
+            n32CurrentQueryPageIdx = 0;
             m_bIfInquiryMember = true;
             Common.Present.Common_UIMgr.PaenlVibration(this.transform);
             m_pcClubLayoutPanelTeahouseNameText.text = "亲友圈名称：" + m_pcClubInfo.ClubInfo.ClubName;
@@ -813,9 +814,16 @@ namespace GamePlaza.Present
                 return;
             }
 
-            // Every reply restarts the visible-page counter at 1, including replies to requests
-            // for a later or earlier batch.
-            n32MemberManagementViewMembersConcentCurrentLocation = 1;
+            // The visible-page counter runs across batches, four pages a batch: a reply to a
+            // request for an earlier batch shows that batch's last page, any other its first.
+            if (n32PageIdx < n32CurrentQueryPageIdx)
+            {
+                n32MemberManagementViewMembersConcentCurrentLocation = n32PageIdx * 4 + 4;
+            }
+            else
+            {
+                n32MemberManagementViewMembersConcentCurrentLocation = n32PageIdx * 4 + 1;
+            }
 
             List<GameObject> pcList = new List<GameObject>();
 
@@ -1144,6 +1152,7 @@ namespace GamePlaza.Present
                 // Reopening the members tab reloads from query page 0 and blocks paging until the
                 // reply.
                 Common.Logic.Common_MainLogic.GamePlazaInstance.OnUIAsk_AskViewClubMembers(0);
+                n32CurrentQueryPageIdx = 0;
 
                 n32MemberManagementViewMembersConcentCurrentLocation = 1;
                 m_bIfInquiryMember = true;
@@ -1167,6 +1176,7 @@ namespace GamePlaza.Present
                 // filter.
                 Common.Logic.Common_MainLogic.GamePlazaInstance.OnUIAsk_AskMembersLoginStatus(ELoginTime.eLoginTime_All, 0);
                 m_eLoginTime = ELoginTime.eLoginTime_All;
+                n32SignInCurrentQueryPageIdx = 0;
                 n32MemberManagementSignInConcentPageNumberCurrentLocation = 1;
                 this.m_pcMemberManagementSignInConcent.transform.localPosition = UnityEngine.Vector3.zero;
 
@@ -1513,8 +1523,6 @@ namespace GamePlaza.Present
             }
 
             // The counter is advanced before the server reply arrives.
-            // OnGameEvent_NotifyViewClubMembers resets it to 1 on every reply, so after a batch
-            // request the display reads "1/total" again.
             n32MemberManagementViewMembersConcentCurrentLocation++;
 
             this.m_pcMemberManagementViewMembersPanelPageNum.text = this.n32MemberManagementViewMembersConcentCurrentLocation + "/" + this.n32MemberManagementViewMembersConcentPageNumber;
