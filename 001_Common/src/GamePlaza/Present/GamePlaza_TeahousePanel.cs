@@ -306,6 +306,7 @@ namespace GamePlaza.Present
         {
             // Floor slots are 0-based here, while the enter request takes floor numbers starting
             // at 1.
+            GamrPlazaClubInfo.n32CurrentFloor = Nun + 1;
             Common_MainLogic.GamePlazaInstance.OnUIAsk_AskEnterClub((uint)GamrPlazaClubInfo.ClubInfo.ClubID, (uint)(Nun+1));
         }
         //刷新亲友圈基本信息
@@ -839,7 +840,7 @@ namespace GamePlaza.Present
             }
             // The room is on the current floor only if it falls in ((floor-1)*8, floor*8]. For
             // room 16 on floor 2, 16/8+1 is 3, so the second test (16/8 == 2) is what keeps the
-            // last table of a floor. The other handlers use the same pair of tests.
+            // last table of a floor. The rule and seat handlers test (room-1)/8+1 instead.
             if ((un32ClubRoomNo / 8 + 1) != GamrPlazaClubInfo.n32CurrentFloor && (un32ClubRoomNo / 8) != GamrPlazaClubInfo.n32CurrentFloor)
             {
                 return;
@@ -888,7 +889,7 @@ namespace GamePlaza.Present
             for (int i = 0; i < un32GameRoomNOList.Count; i++)
             {
                 //此处判断是不是当前楼层的房间           
-                if ((un32GameRoomNOList[i] / 8 + 1) == GamrPlazaClubInfo.n32CurrentFloor || (un32GameRoomNOList[i] / 8) == GamrPlazaClubInfo.n32CurrentFloor)
+                if (((un32GameRoomNOList[i] - 1) / 8 + 1) == GamrPlazaClubInfo.n32CurrentFloor)
                 {
                     if (un32GameRoomNOList[i] % 8 == 0)
                     {
@@ -915,7 +916,7 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            if ((un32ClubRoomNo / 8 + 1) != GamrPlazaClubInfo.n32CurrentFloor && (un32ClubRoomNo / 8) != GamrPlazaClubInfo.n32CurrentFloor)
+            if (((un32ClubRoomNo - 1) / 8 + 1) != GamrPlazaClubInfo.n32CurrentFloor)
             {
                 return;
             }
@@ -948,7 +949,7 @@ namespace GamePlaza.Present
             {
                 return;
             }
-            if ((un32ClubRoomNo / 8 + 1) != GamrPlazaClubInfo.n32CurrentFloor && (un32ClubRoomNo / 8) != GamrPlazaClubInfo.n32CurrentFloor)
+            if (((un32ClubRoomNo - 1) / 8 + 1) != GamrPlazaClubInfo.n32CurrentFloor)
             {
                 return;
             }
