@@ -504,6 +504,10 @@ namespace GamePlaza.Present
             else
             {
                 Common_TipsMgr.Instance.ShowFloatTips("修改失败");
+                if (et == EChangGameUserInfoType.GameUserInfoType_HeadIcon)
+                {
+                    m_pcLoading.gameObject.SetActive(false);
+                }
             }
         }
 
