@@ -51,11 +51,16 @@ namespace GamePlaza.Present
         void OnGamePlazaEvent_WatchADisOk(CGameEventDataBase cData) {
             initUI();
         }
+        private static bool HasKey(JsonData jd, string key) {
+            return jd != null && jd.IsObject && ((IDictionary)jd).Contains(key);
+        }
         private void initUI() {
             JsonData m_jsonData_get = GamePlaza_MainLogic.Instance.WatchAdJsonData;
             // All three reward amounts must be present. Otherwise the whole redraw is skipped and
             // the window keeps whatever it showed before.
-            if (m_jsonData_get["data"]["GoldNums"]["one"] != null && m_jsonData_get["data"]["GoldNums"]["two"] != null && m_jsonData_get["data"]["GoldNums"]["three"] != null)
+            if (HasKey(m_jsonData_get, "data") && HasKey(m_jsonData_get["data"], "GoldNums")
+                && HasKey(m_jsonData_get["data"]["GoldNums"], "one") && HasKey(m_jsonData_get["data"]["GoldNums"], "two") && HasKey(m_jsonData_get["data"]["GoldNums"], "three")
+                && m_jsonData_get["data"]["GoldNums"]["one"] != null && m_jsonData_get["data"]["GoldNums"]["two"] != null && m_jsonData_get["data"]["GoldNums"]["three"] != null)
             {
                 string todayWatchs = m_jsonData_get["data"]["TodayWatch"].ToString();
                 string lastTimeWatchs = m_jsonData_get["data"]["lasttime"].ToString();
