@@ -1154,13 +1154,14 @@ namespace TotalMJ.Logic
 		/// </summary>
 		public List<MJInfo_TotalMJ> FindEnableMJList(SMJCanGangPaiInfo_TotalMJ sMJCanGangPaiInfo_TotalMJ,List<byte> bFindCardIDList,EGangPaiCate_TotalMJ eGangPaiCate_TotalMJ,byte MJCaedID)
 		{
-			// This flag is not reset inside the first pass, so once a duplicate sets it to false,
-			// no later tile in that pass is added.
+			// This flag is reset for each tile in both passes, so a refused duplicate does not
+			// block later tiles.
 			bool bInsertMJ = true;
 			List<MJInfo_TotalMJ> mjinfo=new List<MJInfo_TotalMJ>();
 			//加标记
 			for(int i=0;i<EnableMJList.Count;i++)
 			{
+				bInsertMJ = true;
 				MJInfo_TotalMJ pcMJInfo_TotalMJ=EnableMJList[i];
 
 				// In ting mode, or when the ting button is off, a tile matched by number is kept
