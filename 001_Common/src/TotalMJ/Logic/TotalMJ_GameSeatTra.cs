@@ -283,7 +283,7 @@ namespace TotalMJ.Logic
             if (GameSeat != null)
             {
                 // When the seat is already bound, name and avatar change only if a different user
-                // takes it. A user who already has GameUserHaed keeps the current face image.
+                // takes it. A user who already has GameUserHaed gets that image as the face.
                 if (pcGameSeat.GameUser != null && this.GameSeat.GameUser != null && pcGameSeat.GameUser.GameUserID != this.GameSeat.GameUser.GameUserID)
                 {
                     m_pcPlayerNaneText.text = pcGameSeat.GameUser.NickName;//玩家名字UI
@@ -300,6 +300,10 @@ namespace TotalMJ.Logic
                         {
                             this.m_pcFaceImage.sprite = Framework_GameModelMgr.Instance.LoadSprite("GamePlaza", "HeadImg_0");
                         }
+                    }
+                    else
+                    {
+                        this.m_pcFaceImage.sprite = pcGameSeat.GameUser.GameUserHaed;
                     }
                 }
             }
