@@ -58,6 +58,11 @@ namespace TotalMJ.Logic
             });
         }
 
+        private void OnEnable()
+        {
+            CheckAddGameEventListener();
+        }
+
         private void OnDisable()
         {
             CheckRemoveGameEventListener();
