@@ -1294,6 +1294,7 @@ namespace TotalMJ.Logic
                         break;
                 }
             }
+            pcRight.y = 0;
             int showMJNumMJtemp = 0;
             Vector3 pcMJPos = Vector3.zero;
             
@@ -1961,7 +1962,7 @@ namespace TotalMJ.Logic
                             pcThisMJPai.transform.localPosition = pcThisPos;
                             
                             // TempPos and the rotation are taken from the last discard that was
-                            // placed. With no discards they keep their previous static values.
+                            // placed. With no discards the rotation is left at its default.
                             TempPos = pcThisMJPai.transform.position;
                             sRotation = Vector3.zero;
                             sRotation.x = -90.0f;
@@ -1982,16 +1983,15 @@ namespace TotalMJ.Logic
                 }
             }
             // A partly filled row puts the next slot one width to the right of the last discard. A
-            // full row moves back to the row start, eight widths to the left for 9 per row. The y
-            // of the next slot is taken from the z minus one tile height.
+            // full row, or no discards, puts the next slot at the start of the next row, taken from
+            // the container's local layout.
             if (Queue != 0)
             {
                 TempPos.x = TempPos.x + sThisBoundSize.x;
             }
             else
             {
-                TempPos.x = TempPos.x - (OutMJNumInLine-1) * sThisBoundSize.x;
-                TempPos.y = TempPos.z - sThisBoundSize.y;
+                TempPos = pcOutMJTrans.TransformPoint(new Vector3(sThisBoundSize.x, 0, -sThisBoundSize.y * Line));
             }
             // The returned list is a shared static. It is cleared and refilled on every call, so
             // callers must read it before calling again. Item 0 is the world position and item 1
