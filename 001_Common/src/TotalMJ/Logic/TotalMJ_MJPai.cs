@@ -523,10 +523,12 @@ namespace TotalMJ.Logic
             }
 
             string SpriteName = "NewNum_" + MJNum;
-            // The lookup throws KeyNotFoundException for "NewNum_0" and "NewNum_1", because the
-            // table only holds keys for 2 to 4.
-            Sprite pcSprite = s_pcNumSpriteDic[SpriteName];
-            TempMJPai.MJBiaoJiMaterial.SetTexture("_MainTex", pcSprite.texture);
+            // The table only holds keys for 2 to 4, so "NewNum_0" and "NewNum_1" set no texture.
+            Sprite pcSprite;
+            if (s_pcNumSpriteDic.TryGetValue(SpriteName, out pcSprite))
+            {
+                TempMJPai.MJBiaoJiMaterial.SetTexture("_MainTex", pcSprite.texture);
+            }
             switch (un32LocalGameSeatID)
             {
                 case 1:
@@ -597,9 +599,9 @@ namespace TotalMJ.Logic
                     break;
             }
             TempMJPai.MJBiaoJi.gameObject.SetActive(true);
-            // A count of 1 ends with the badge hidden, after its texture and placement have been
+            // A count of 0 or 1 ends with the badge hidden, after its placement has been
             // set.
-            if (MJNum == 1)
+            if (MJNum <= 1)
             {
                 TempMJPai.MJBiaoJi.gameObject.SetActive(false);
             }
@@ -666,8 +668,7 @@ namespace TotalMJ.Logic
                     {
                         case 1:
                             {
-                                // Seat 1 leaves x unset, so the x left in m_pcTempVector3 by an
-                                // earlier call carries over into this position.
+                                m_pcTempVector3.x = 0.0f;
                                 m_pcTempVector3.y = -0.2f;
                                 m_pcTempVector3.z = 0.18f;
                                 TempMJPai.MJBiaoJi.localPosition = m_pcTempVector3;
