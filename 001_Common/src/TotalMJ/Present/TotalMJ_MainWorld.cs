@@ -835,10 +835,16 @@ namespace TotalMJ.Present
                 return;
             }
             GameObject pcGameRole = null;
-            // An existing avatar is kept, so repeated refreshes do not recreate or reset it.
+            // An existing avatar is kept when it belongs to the same occupant, so repeated refreshes
+            // do not recreate or reset it; an avatar of a different player is removed.
             if (pcLocalGameRole != null)
             {
-                return;
+                if (pcLocalGameRole.GetChild(1).name == pcTotalMJ_GameSeat.GameUser.GameUserID.ToString())
+                {
+                    return;
+                }
+                pcLocalGameRole.SetParent(null);
+                Destroy(pcLocalGameRole.gameObject);
             }
             if (pcTotalMJ_GameSeat.GameUser.RoleModel == 0)
             {
@@ -862,7 +868,7 @@ namespace TotalMJ.Present
             else
             {
                 pcGameRole = Instantiate(Framework_GameModelMgr.Instance.LoadAsset("GamePlaza",
-                Common_MainLogic.CollectionInfo[Common_MainLogic.SelfUser.RoleModel.ToString()]["STR_Model"]) as GameObject);
+                Common_MainLogic.CollectionInfo[pcTotalMJ_GameSeat.GameUser.RoleModel.ToString()]["STR_Model"]) as GameObject);
                 pcGameRole.transform.SetParent(pcGameRolePos);
                     pcGameRole.transform.localScale = Vector3.one * 0.9f;
                 pcGameRole.transform.localPosition = Vector3.zero;
@@ -3476,7 +3482,7 @@ namespace TotalMJ.Present
                 {
                     TotalMJ_GameSeat pcTotalMJ_GameSeat = CurGameRoom.GetGameSeatByID((UInt32)(i + 1));
                     //应该绑定到的节点
-                    UInt32 un32LocalGameSeatID = Function_TotalMJ.GetRelativeGameSeatID(SelfGameUser.CurPosInfo.un32GameSeatID, pcTotalMJ_GameSeat.GameSeatID, CurGameRoom.GameKindRule.un32PlayerNum);
+                    UInt32 un32LocalGameSeatID = Function_TotalMJ.GetRelativeGameSeatID(CurGameRoom.GameKindRule.un32PlayerNum, SelfGameUser.CurPosInfo.un32GameSeatID, pcTotalMJ_GameSeat.GameSeatID);
 
                     // A seat with no local position is skipped, since the cached nodes are indexed
                     // by local seat minus 1.
