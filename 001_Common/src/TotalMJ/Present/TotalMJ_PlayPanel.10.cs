@@ -235,9 +235,9 @@ namespace TotalMJ.Present
 
             GameObject pcSpecialEffect = null;
             float fHuDuration = 1f;
-            // This branch needs self-draw and kong-bloom together, without either treasure flag. A
-            // plain self-draw without kong-bloom falls through to the later checks.
-            if (pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfZhiMo && !pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfMoBao && !pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfTongBao && pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfGangShangHua)
+            // This branch needs self-draw without kong-bloom and without either treasure flag. A
+            // kong-bloom self-draw falls through to the later checks.
+            if (pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfZhiMo && !pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfMoBao && !pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfTongBao && !pcHuPaiRecord.sMJHuPaiInfo_TotalMJ.bIfGangShangHua)
             {
                 //自摸
                 pcSpecialEffect = m_pcSpecialEffectDic["Zimo"];
