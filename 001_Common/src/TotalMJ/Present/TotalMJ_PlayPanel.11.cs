@@ -374,7 +374,7 @@ namespace TotalMJ.Present
                 DingqueBG.gameObject.SetActive(false);
                 DingqueBG.GetComponent<RectTransform>().position = tempPos;
                 DingqueBG.GetComponent<RectTransform>().localScale = Vector3.one;
-                ResetUIElement_GameSeat(un32RelativeGameSeatID);
+                ResetUIElement_GameSeat(u32GameSeatID);
             });
         }
 
