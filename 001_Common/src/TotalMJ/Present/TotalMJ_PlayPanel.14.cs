@@ -149,11 +149,10 @@ namespace TotalMJ.Present
             }
             if (ShaoListCard.Count == 3)
             {
-                // In the ready-hand case only the first two tiles are sent and the third slot is
-                // sent as 0, while the kong request carries all three.
+                // Both the ready-hand request and the kong request carry all three tiles.
                 if (SelfGameSeat.IfTingPai == false && SelfGameSeat.CurTingPaiList.Count > 0 && SelfGameSeat.IfOnClickTingBtn == false)
                 {
-                    TotalMJ_MainLogic.Instance.OnUIAask_TingPai(ShaoListCard[0], ShaoListCard[1], 0, 0, eGangPaiCate_TotalMJ);
+                    TotalMJ_MainLogic.Instance.OnUIAask_TingPai(ShaoListCard[0], ShaoListCard[1], ShaoListCard[2], 0, eGangPaiCate_TotalMJ);
                 }
                 else
                 {
