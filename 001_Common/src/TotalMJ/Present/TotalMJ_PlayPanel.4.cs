@@ -64,17 +64,17 @@ namespace TotalMJ.Present
             Obj.transform.localScale = Vector3.one;
             Obj.transform.localPosition = Vector3.zero;
             Obj.transform.localEulerAngles = Vector3.zero;
-            // The effect starts at the anchor of the seat found from list[2] and moves to the
-            // anchor of the seat found from list[1].
-            var Src = transform.Find("GameSeat_" + DestGameSeatID.ToString() + "/2DUI/Face").GetComponent<RectTransform>();
-            var Dest = transform.Find("GameSeat_" + SrcGameSeatID.ToString() + "/2DUI/Face").GetComponent<RectTransform>();
+            // The effect starts at the anchor of the seat found from list[1] and moves to the
+            // anchor of the seat found from list[2].
+            var Src = transform.Find("GameSeat_" + SrcGameSeatID.ToString() + "/2DUI/Face").GetComponent<RectTransform>();
+            var Dest = transform.Find("GameSeat_" + DestGameSeatID.ToString() + "/2DUI/Face").GetComponent<RectTransform>();
 
             // When HeadToggle is off, the GameRoleHead anchors are used instead of the seat Face
             // anchors.
             if (!Framework_CUtils.ReadPlayerPrefs("HeadToggle", false))
             {
-                Src = transform.Find("GameRoleHead/GameSeat_" + DestGameSeatID.ToString()).GetComponent<RectTransform>();
-                Dest = transform.Find("GameRoleHead/GameSeat_" + SrcGameSeatID.ToString()).GetComponent<RectTransform>();
+                Src = transform.Find("GameRoleHead/GameSeat_" + SrcGameSeatID.ToString()).GetComponent<RectTransform>();
+                Dest = transform.Find("GameRoleHead/GameSeat_" + DestGameSeatID.ToString()).GetComponent<RectTransform>();
             }
 
             Obj.GetComponent<RectTransform>().position = Src.position;
