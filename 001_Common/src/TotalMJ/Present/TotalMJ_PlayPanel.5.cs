@@ -59,6 +59,10 @@ namespace TotalMJ.Present
                         }
                     }
                     TotalMJ_GameSeatTra pcGameSeatTra = this.TotalMJ_GameSeatTraDic[(uint)( i + 1)];
+                    if (pcGameSeat == null)
+                    {
+                        continue;
+                    }
                     // When a bankrupt seat is found, its waiting and debt marks are redrawn and
                     // the scan of the remaining seats stops for this tick.
                     if (pcGameSeat.IfBankrupt == true)
@@ -90,10 +94,10 @@ namespace TotalMJ.Present
                                 {
                                     Common_UIMgr.Instance.CloseWindow(EWindowType.ECommon_Common_QuickBuy);
                                 }
+                                // The timeout branch stops the seat scan once the own seat has
+                                // been handled.
+                                break;
                             }
-                            // The timeout branch stops the seat scan after the first counted seat
-                            // it reaches.
-                            break;
                         }
                         else
                         {
