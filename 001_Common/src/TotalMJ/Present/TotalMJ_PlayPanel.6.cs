@@ -130,6 +130,7 @@ namespace TotalMJ.Present
                     if (Framework_Entry.ProductID == EProductID.List_TotalMJ && GameFramework_ECCMgr.IfWeiXinInstalled())
                     {
                         m_pcInviteWXBtn.gameObject.SetActive(true);
+                        m_pcInviteWXBtn.onClick.RemoveAllListeners();
                         // This handler reads CurGameRoom when the button is clicked, not when it
                         // is added, so the shared room number and pay mode follow the room as it
                         // is then.
@@ -178,6 +179,7 @@ namespace TotalMJ.Present
                         string RoomPwd = SelfGameUser.ClubName + " ID:" + string.Format("{0:D6}", SelfGameUser.n32ClubPwd);
                         string s_GameName = Common.Logic.Common_Function.GetGameCNName(CurGameRoom.GameKindRule.eGameKindID, CurGameRoom.GamePlayWayID);
                         string Share = GetGameRoomRule();
+                        m_pcInviteWXBtn.onClick.RemoveAllListeners();
                         m_pcInviteWXBtn.onClick.AddListener(() =>
                         {
                             GameFramework_ECCMgr.WeiXin_Share(EShareType.WebPage, s_GameName + CurGameRoom.GameKindRule.un32PlayerNum + "人（缺" + (CurGameRoom.GameKindRule.un32PlayerNum - 1) + "人）" 
