@@ -140,12 +140,11 @@ namespace TotalMJ.Present
             }
             if (EGamePlayWay_TotalMJ_LaiPi.eGamePlayWay_TotalMJ_LaiPi_ShiWuPiShiLai == CurGameRoom.GameKindRule.eLaiPi)
             {
-                // Unlike the previous mode, this filter skips 41 and 42 but not 0. A 0 entry found
-                // after Piaizi1 is set therefore overwrites Piaizi2. A 0 entry found first leaves
-                // Piaizi1 at 0, so the next match takes the first slot again.
+                // Unlike the previous mode, this filter skips 41 and 42 as well as 0. The first
+                // match fills Piaizi1 and every later match overwrites Piaizi2.
                 for (int i = 0; i < CurGameRoom.PiZiCardIDList.Length; i++)
                 {
-                    if (41 != CurGameRoom.PiZiCardIDList[i] && 42 != CurGameRoom.PiZiCardIDList[i] )
+                    if (41 != CurGameRoom.PiZiCardIDList[i] && 42 != CurGameRoom.PiZiCardIDList[i] && 0 != CurGameRoom.PiZiCardIDList[i])
                     {
                         if (0 == Piaizi1)
                             Piaizi1 = CurGameRoom.PiZiCardIDList[i];
