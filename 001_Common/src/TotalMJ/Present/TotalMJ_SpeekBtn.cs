@@ -91,9 +91,9 @@ namespace TotalMJ.Present
 
             // With voice off, a press opens a confirmation instead of recording. The callback
             // clears m_bIfShowTips, so the prompt can open again after it is answered.
-            if (!Framework_CUtils.ReadPlayerPrefs("YuYinToggle", true) && !m_bIfShowTips)
+            if (!Framework_CUtils.ReadPlayerPrefs("YuYinToggle", true) && !m_bIfPressed)
             {
-                if (!m_bIfPressed && m_bIsDown)
+                if (!m_bIfShowTips && m_bIsDown)
                 {
                     m_bIfShowTips = true;
                     Common_TipsMgr.Instance.ShowMsgBox("提示", "您没有开启语音功能，是否要开启？", EMsgBoxStyle.eMsgBoxStyle_TwoBtn, (bIfConfirm) =>
