@@ -666,7 +666,7 @@ namespace Framework
                 return null;
             }
 
-            return System.Text.Encoding.Unicode.GetString(szArrValue);
+            return eTo.GetString(szArrValue);
         }
         #endregion
     }
