@@ -621,7 +621,7 @@ namespace Framework
 
 			if (pbStr != null)
 			{
-				return Encoding.Unicode.GetString(pbStr);
+				return eTo.GetString(pbStr);
 			}
 
 			return null;
