@@ -152,11 +152,11 @@ namespace Framework
                 List<ABInfo> bundlesInfo = GetAllDependenciesByBundleName(bundleName);
                 List<ABInfo> updateList = GetUpdateListByModelRes(bundlesInfo);
 
-                // After the bundle and its dependencies are downloaded and loaded, this calls
-                // itself again so that LoadAsset can now find the asset in a loaded bundle.
+                // After the bundle and its dependencies are downloaded and loaded, LoadAsset is
+                // tried once more, and its result, which may be null, is passed to onComplete.
                 DownAndLoadBundles(updateList, bundlesInfo, success =>
                 {
-                    LoadAssetAsyn(pszModelName, pszResourceName, onComplete);
+                    onComplete?.Invoke(LoadAsset(pszModelName, pszResourceName));
                 });
             }
         }
@@ -271,7 +271,8 @@ namespace Framework
             string themeName = Framework_GFConfig.GetModelThemeName(pszModelName);
 
             // Only the model name is lowered here. Each Try* method lowers the full bundle name
-            // itself, and their caches are keyed by the resource name.
+            // itself, and their caches are keyed by the resource name, with the model name added
+            // for prefabs and textures.
             pszModelName = pszModelName.ToLower();
 
             //从编辑器加载
@@ -541,8 +542,8 @@ namespace Framework
                         // The entry now points at the local copy, so later loads read it from the
                         // local folder rather than the package.
                         pair.Value.isStream = false;
-                        number--;
                     }
+                    number--;
                 }));
 
             }
@@ -658,6 +659,7 @@ namespace Framework
                 else
                 {
                     Debug.LogError("AssetBundle Load Fail:" + info.name + "  path = " + abPath);
+                    totalCount--;
                 }
             }
 
@@ -809,6 +811,11 @@ namespace Framework
             if (RunningModel != EGameRunningModel.eGameRunningModel_Remote)
             {
                 return null;
+            }
+
+            if (modelRes == null)
+            {
+                return updaeList;
             }
 
             foreach (var item in modelRes)
@@ -970,9 +977,10 @@ namespace Framework
         /// <returns></returns>
         internal GameObject TryGetPrefab(string modeName, string themeName, string prefabName)
         {
-            // The prefab cache is keyed by file name only, so prefabs of the same name in
-            // different models share one entry.
-            if (m_prafabsDic.TryGetValue(prefabName, out var obj))
+            // The prefab cache key includes the model name, so prefabs of the same name in
+            // different models are kept apart.
+            string key = modeName + "/" + prefabName;
+            if (m_prafabsDic.TryGetValue(key, out var obj))
             {
                 return obj;
             }
@@ -987,7 +995,10 @@ namespace Framework
             }
 
             obj = ab.bundle.LoadAsset(prefabName) as GameObject;
-            m_prafabsDic.Add(prefabName, obj);
+            if (obj != null)
+            {
+                m_prafabsDic.Add(key, obj);
+            }
             return obj;
         }
 
@@ -1578,7 +1589,7 @@ namespace Framework
 
         /// <summary>
         /// Loads up to five bundles at a time. Bundles already marked Loaded count at once. Bundles
-        /// being loaded by another caller are waited on until their state turns Loaded.
+        /// being loaded by another caller are waited on until their state is no longer Loading.
         /// </summary>
         internal IEnumerator LoadBundles(List<ABInfo> bundlesInfo, System.Action finished, System.Action<float> progress)
         {
@@ -1610,23 +1621,24 @@ namespace Framework
                         }
                         else
                         {
+                            var ePrevState = cABInfo.state;
                             cABInfo.state = EModelResourceState.eModelResourceState_Loading;
-                            Framework_Entry.Instance.StartCoroutine(LoadAssetBundleAsync(cABInfo.name, cABInfo.isStream, bundle =>
+                            Framework_Entry.Instance.StartCoroutine(LoadBundleAndReport(cABInfo, bLoaded =>
                             {
-                                cABInfo.state = EModelResourceState.eModelResourceState_Loaded;
+                                cABInfo.state = bLoaded ? EModelResourceState.eModelResourceState_Loaded : ePrevState;
                                 loadedCount++;
                                 progress?.Invoke((float)loadedCount / totalCount);
                                 curTask--;
                             }));
+                            curTask++;
                         }
-                        curTask++;
                     }
                 }
                 while (loadedCount < totalCount)
                 {
                     for (int i = cWaitLoadEndList.Count - 1; i >= 0; i--)
                     {
-                        if (cWaitLoadEndList[i].state == EModelResourceState.eModelResourceState_Loaded)
+                        if (cWaitLoadEndList[i].state != EModelResourceState.eModelResourceState_Loading)
                         {
                             loadedCount++;
                             cWaitLoadEndList.RemoveAt(i);
@@ -1641,6 +1653,19 @@ namespace Framework
             {
                 finished?.Invoke();
             }
+        }
+
+        /// <summary>
+        /// Runs LoadAssetBundleAsync for the bundle and then reports whether it was loaded.
+        /// </summary>
+        private IEnumerator LoadBundleAndReport(ABInfo cABInfo, System.Action<bool> finished)
+        {
+            bool bLoaded = false;
+            yield return LoadAssetBundleAsync(cABInfo.name, cABInfo.isStream, bundle =>
+            {
+                bLoaded = true;
+            });
+            finished?.Invoke(bLoaded);
         }
 
         /// <summary>
