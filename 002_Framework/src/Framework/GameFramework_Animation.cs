@@ -89,7 +89,7 @@ namespace Framework
         {
             if (step >= vecList.Count)
             {
-                if (loop)
+                if (loop && vecList.Count > 0)
                     StartPlay();
             }
             else
