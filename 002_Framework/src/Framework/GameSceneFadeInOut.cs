@@ -115,7 +115,7 @@ namespace Framework
 
         private void OnGUI()
         {
-            if (IsOpen == false)
+            if (IsOpen == false || m_bSceneStarting)
             {
                 GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, Mathf.Clamp01(m_GUIColorAlpha));
                 GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), fadeImage);
