@@ -206,7 +206,7 @@ namespace Framework.Network
             if (!pcNetConnectorThis.m_pcTcpClient.Connected)
             {
                 Debug.Log("Connect Server fail!");
-                pcNetConnectorThis.NetState = ENetWrokStatus.ENetWrokStatus_Disconnect;
+                pcNetConnectorThis.NetState = ENetWrokStatus.ENetWrokStatus_Closing;
                 pcNetConnectorThis.Close(true);
                 return;
             }
