@@ -35,13 +35,16 @@ namespace ILRuntime.Runtime.Generated
         public class Adaptor : UnityEngine.UI.Image, CrossBindingAdaptorType
         {
             /// <summary>
-            /// Static, so every Adaptor shares one script type. Each constructor call overwrites it
-            /// with its own instance's type, so all later method lookups on every Adaptor resolve
-            /// against the type constructed most recently.
+            /// Per Adaptor, so each one looks up methods on the type of its own script object.
             /// </summary>
-            static ILType s_Type;
+            ILType s_Type;
             /// <summary>
-            /// Static like s_Type and overwritten by each constructor. It is also reachable through
+            /// The type constructed most recently, used only by the static member, which has no
+            /// instance of its own.
+            /// </summary>
+            static ILType s_LastType;
+            /// <summary>
+            /// Static and overwritten by each constructor. It is also reachable through
             /// the AppDomain property setter, which changes it for every Adaptor at once.
             /// </summary>
             static ILRuntime.Runtime.Enviorment.AppDomain appdomain;
@@ -359,6 +362,7 @@ namespace ILRuntime.Runtime.Generated
             public Adaptor(ILRuntime.Runtime.Enviorment.AppDomain pcAppdomain, ILRuntime.Runtime.Intepreter.ILTypeInstance pcInstance)
             {
                 s_Type = pcInstance.Type;
+                s_LastType = s_Type;
                 appdomain = pcAppdomain;
                 instance = pcInstance;
                 // This reads instance.Type, which is the same value just stored in s_Type. A null
@@ -373,7 +377,7 @@ namespace ILRuntime.Runtime.Generated
             public ILRuntime.Runtime.Intepreter.ILTypeInstance ILInstance
             {
                 get { return instance; }
-                set { instance = value; }
+                set { instance = value; if (value != null) s_Type = value.Type; }
             }
             /// <summary>
             /// The backing field is static, so setting this on one Adaptor changes the domain used
@@ -821,8 +825,8 @@ namespace ILRuntime.Runtime.Generated
 
             /// <summary>
             /// Static member: it has no instance guard and invokes with a null target. It depends
-            /// on s_Type and appdomain having been set by at least one constructed Adaptor, and
-            /// reads null s_Type otherwise.
+            /// on s_LastType and appdomain having been set by at least one constructed Adaptor, and
+            /// reads null s_LastType otherwise.
             /// </summary>
             public static new UnityEngine.Material defaultETC1GraphicMaterial
             {
@@ -830,7 +834,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_get_defaultETC1GraphicMaterial)
                     {
-                        m_Method_get_defaultETC1GraphicMaterial = s_Type.GetMethod("get_defaultETC1GraphicMaterial", 0);
+                        m_Method_get_defaultETC1GraphicMaterial = s_LastType.GetMethod("get_defaultETC1GraphicMaterial", 0);
                         m_bIfGotMethod_get_defaultETC1GraphicMaterial = true;
                     }
                     if (m_bIfGotMethod_get_defaultETC1GraphicMaterial)
@@ -909,7 +913,7 @@ namespace ILRuntime.Runtime.Generated
 
             /// <summary>
             /// As an override, Unity's rendering path reads this. With no script object attached it
-            /// returns null, not the base Image's material.
+            /// returns the base Image's material.
             /// </summary>
             public override UnityEngine.Material material
             {
@@ -927,7 +931,7 @@ namespace ILRuntime.Runtime.Generated
                             return (UnityEngine.Material)appdomain.Invoke(m_Method_get_material, instance);
                         }
                     }
-                    return null;
+                    return base.material;
                 }
                 set
                 {
@@ -1288,8 +1292,8 @@ namespace ILRuntime.Runtime.Generated
             }
 
             /// <summary>
-            /// The fallback returns null, not the incoming material, so callers in the rendering
-            /// path get no material while no script object is attached.
+            /// The fallback defers to the base Image, which works from the incoming material while
+            /// no script object is attached.
             /// </summary>
             public override UnityEngine.Material GetModifiedMaterial(UnityEngine.Material arg0)
             {
@@ -1305,7 +1309,7 @@ namespace ILRuntime.Runtime.Generated
                         return (UnityEngine.Material)appdomain.Invoke(m_Method_GetModifiedMaterial, instance, arg0);
                     }
                 }
-                return null;
+                return base.GetModifiedMaterial(arg0);
             }
 
             /// <summary>
@@ -1476,7 +1480,7 @@ namespace ILRuntime.Runtime.Generated
 
             /// <summary>
             /// The dirty markers are overrides, so the base Image's own setters also route through
-            /// here. With no script object attached, nothing is ever marked for rebuild.
+            /// here. With no script object or script method, the base Image marks the rebuild.
             /// </summary>
             public override void SetAllDirty()
             {
@@ -1487,12 +1491,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_SetAllDirty = s_Type.GetMethod("SetAllDirty", 0);
                         m_bIfGotMethod_SetAllDirty = true;
                     }
-                    if (m_bIfGotMethod_SetAllDirty)
+                    if (m_Method_SetAllDirty != null)
                     {
                         appdomain.Invoke(m_Method_SetAllDirty, instance);
                         return;
                     }
                 }
+                base.SetAllDirty();
             }
 
             public override void SetLayoutDirty()
@@ -1956,8 +1961,8 @@ namespace ILRuntime.Runtime.Generated
             }
 
             /// <summary>
-            /// Unity's UI checks this before drawing and raycasting. The fallback false treats the
-            /// graphic as inactive.
+            /// Unity's UI checks this before drawing and raycasting. The fallback defers to the
+            /// base Image's check.
             /// </summary>
             public override bool IsActive()
             {
@@ -1973,7 +1978,7 @@ namespace ILRuntime.Runtime.Generated
                         return (bool)appdomain.Invoke(m_Method_IsActive, instance);
                     }
                 }
-                return false;
+                return base.IsActive();
             }
 
             public new bool IsDestroyed()
