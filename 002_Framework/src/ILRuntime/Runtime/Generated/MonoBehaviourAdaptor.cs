@@ -46,8 +46,8 @@ namespace ILRuntime.Runtime.Generated
         {
             /// <summary>
             /// Static, so it is shared by every Adaptor rather than held per object. The
-            /// constructor taking an appdomain and instance sets it, and the member forwards below
-            /// resolve their methods against it.
+            /// constructor taking an appdomain and instance sets it, and the static print forward
+            /// resolves its method against it.
             /// </summary>
             static ILRuntime.CLR.TypeSystem.ILType s_Type;
             /// <summary>
@@ -334,8 +334,8 @@ namespace ILRuntime.Runtime.Generated
             
             /// <summary>
             /// Binds this adaptor to the interpreted object. The shared static type and appdomain
-            /// are set before the instance, so forwards resolve through them once instance is
-            /// non-null.
+            /// are set before the instance, so forwards resolve through the instance's own type and
+            /// the appdomain once instance is non-null.
             /// </summary>
             public Adaptor(ILRuntime.Runtime.Enviorment.AppDomain pcAppdomain, ILRuntime.Runtime.Intepreter.ILTypeInstance pcInstance)
             {
@@ -394,7 +394,7 @@ namespace ILRuntime.Runtime.Generated
                         // The lookup matches by name and argument count only. Here that is zero
                         // arguments, so a different overload with the same count could be the one
                         // that is picked.
-                        m_Method_IsInvoking = s_Type.GetMethod("IsInvoking", 0, false);    
+                        m_Method_IsInvoking = instance.Type.GetMethod("IsInvoking", 0, false);    
                         m_bIfGotMethod_IsInvoking = true;
                     }
                     
@@ -417,7 +417,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_CancelInvoke)
                     {
-                        m_Method_CancelInvoke = s_Type.GetMethod("CancelInvoke", 0, false);    
+                        m_Method_CancelInvoke = instance.Type.GetMethod("CancelInvoke", 0, false);    
                         m_bIfGotMethod_CancelInvoke = true;
                     }
                     
@@ -441,7 +441,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         // Two arguments, a method name and a delay in seconds, are passed straight
                         // on as given.
-                        m_Method_Invoke = s_Type.GetMethod("Invoke", 2, false);    
+                        m_Method_Invoke = instance.Type.GetMethod("Invoke", 2, false);    
                         m_bIfGotMethod_Invoke = true;
                     }
                     
@@ -460,7 +460,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         // Three arguments: a method name, a first delay, and a repeat interval in
                         // seconds.
-                        m_Method_InvokeRepeating = s_Type.GetMethod("InvokeRepeating", 3, false);    
+                        m_Method_InvokeRepeating = instance.Type.GetMethod("InvokeRepeating", 3, false);    
                         m_bIfGotMethod_InvokeRepeating = true;
                     }
                     
@@ -480,7 +480,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_StartCoroutine)
                     {
-                        m_Method_StartCoroutine = s_Type.GetMethod("StartCoroutine", 1, false);    
+                        m_Method_StartCoroutine = instance.Type.GetMethod("StartCoroutine", 1, false);    
                         m_bIfGotMethod_StartCoroutine = true;
                     }
                     
@@ -503,7 +503,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_StartCoroutine_Auto)
                     {
-                        m_Method_StartCoroutine_Auto = s_Type.GetMethod("StartCoroutine_Auto", 1, false);    
+                        m_Method_StartCoroutine_Auto = instance.Type.GetMethod("StartCoroutine_Auto", 1, false);    
                         m_bIfGotMethod_StartCoroutine_Auto = true;
                     }
                     
@@ -522,7 +522,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_StopCoroutine)
                     {
-                        m_Method_StopCoroutine = s_Type.GetMethod("StopCoroutine", 1, false);    
+                        m_Method_StopCoroutine = instance.Type.GetMethod("StopCoroutine", 1, false);    
                         m_bIfGotMethod_StopCoroutine = true;
                     }
                     
@@ -539,7 +539,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_StopAllCoroutines)
                     {
-                        m_Method_StopAllCoroutines = s_Type.GetMethod("StopAllCoroutines", 0, false);    
+                        m_Method_StopAllCoroutines = instance.Type.GetMethod("StopAllCoroutines", 0, false);    
                         m_bIfGotMethod_StopAllCoroutines = true;
                     }
                     
@@ -564,7 +564,7 @@ namespace ILRuntime.Runtime.Generated
                         {
                             // Property getters are looked up by their compiled accessor name, get_
                             // followed by the property name, with no arguments.
-                            m_Method_get_useGUILayout = s_Type.GetMethod("get_useGUILayout", 0, false);    
+                            m_Method_get_useGUILayout = instance.Type.GetMethod("get_useGUILayout", 0, false);    
                             m_bIfGotMethod_get_useGUILayout = true;
                         }
                         
@@ -584,7 +584,7 @@ namespace ILRuntime.Runtime.Generated
                         {
                             // Setters are looked up as set_ followed by the property name, taking
                             // one argument, and the incoming value is passed as that argument.
-                            m_Method_set_useGUILayout = s_Type.GetMethod("set_useGUILayout", 1, false);    
+                            m_Method_set_useGUILayout = instance.Type.GetMethod("set_useGUILayout", 1, false);    
                             m_bIfGotMethod_set_useGUILayout = true;
                         }
                         
@@ -604,7 +604,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_runInEditMode)
                         {
-                            m_Method_get_runInEditMode = s_Type.GetMethod("get_runInEditMode", 0, false);    
+                            m_Method_get_runInEditMode = instance.Type.GetMethod("get_runInEditMode", 0, false);    
                             m_bIfGotMethod_get_runInEditMode = true;
                         }
                         
@@ -622,7 +622,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_set_runInEditMode)
                         {
-                            m_Method_set_runInEditMode = s_Type.GetMethod("set_runInEditMode", 1, false);    
+                            m_Method_set_runInEditMode = instance.Type.GetMethod("set_runInEditMode", 1, false);    
                             m_bIfGotMethod_set_runInEditMode = true;
                         }
                         
@@ -667,7 +667,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_enabled)
                         {
-                            m_Method_get_enabled = s_Type.GetMethod("get_enabled", 0, false);    
+                            m_Method_get_enabled = instance.Type.GetMethod("get_enabled", 0, false);    
                             m_bIfGotMethod_get_enabled = true;
                         }
                         
@@ -687,7 +687,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_set_enabled)
                         {
-                            m_Method_set_enabled = s_Type.GetMethod("set_enabled", 1, false);    
+                            m_Method_set_enabled = instance.Type.GetMethod("set_enabled", 1, false);    
                             m_bIfGotMethod_set_enabled = true;
                         }
                         
@@ -707,7 +707,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_isActiveAndEnabled)
                         {
-                            m_Method_get_isActiveAndEnabled = s_Type.GetMethod("get_isActiveAndEnabled", 0, false);    
+                            m_Method_get_isActiveAndEnabled = instance.Type.GetMethod("get_isActiveAndEnabled", 0, false);    
                             m_bIfGotMethod_get_isActiveAndEnabled = true;
                         }
                         
@@ -733,7 +733,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_transform)
                         {
-                            m_Method_get_transform = s_Type.GetMethod("get_transform", 0, false);    
+                            m_Method_get_transform = instance.Type.GetMethod("get_transform", 0, false);    
                             m_bIfGotMethod_get_transform = true;
                         }
                         
@@ -757,7 +757,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_gameObject)
                         {
-                            m_Method_get_gameObject = s_Type.GetMethod("get_gameObject", 0, false);    
+                            m_Method_get_gameObject = instance.Type.GetMethod("get_gameObject", 0, false);    
                             m_bIfGotMethod_get_gameObject = true;
                         }
                         
@@ -781,7 +781,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetComponent)
                     {
-                        m_Method_GetComponent = s_Type.GetMethod("GetComponent", 1, false);    
+                        m_Method_GetComponent = instance.Type.GetMethod("GetComponent", 1, false);    
                         m_bIfGotMethod_GetComponent = true;
                     }
                     
@@ -803,7 +803,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetComponentInChildren)
                     {
-                        m_Method_GetComponentInChildren = s_Type.GetMethod("GetComponentInChildren", 2, false);    
+                        m_Method_GetComponentInChildren = instance.Type.GetMethod("GetComponentInChildren", 2, false);    
                         m_bIfGotMethod_GetComponentInChildren = true;
                     }
                     
@@ -826,7 +826,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetComponentsInChildren)
                     {
-                        m_Method_GetComponentsInChildren = s_Type.GetMethod("GetComponentsInChildren", 2, false);    
+                        m_Method_GetComponentsInChildren = instance.Type.GetMethod("GetComponentsInChildren", 2, false);    
                         m_bIfGotMethod_GetComponentsInChildren = true;
                     }
                     
@@ -845,7 +845,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetComponentInParent)
                     {
-                        m_Method_GetComponentInParent = s_Type.GetMethod("GetComponentInParent", 1, false);    
+                        m_Method_GetComponentInParent = instance.Type.GetMethod("GetComponentInParent", 1, false);    
                         m_bIfGotMethod_GetComponentInParent = true;
                     }
                     
@@ -864,7 +864,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetComponentsInParent)
                     {
-                        m_Method_GetComponentsInParent = s_Type.GetMethod("GetComponentsInParent", 2, false);    
+                        m_Method_GetComponentsInParent = instance.Type.GetMethod("GetComponentsInParent", 2, false);    
                         m_bIfGotMethod_GetComponentsInParent = true;
                     }
                     
@@ -883,7 +883,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetComponents)
                     {
-                        m_Method_GetComponents = s_Type.GetMethod("GetComponents", 1, false);    
+                        m_Method_GetComponents = instance.Type.GetMethod("GetComponents", 1, false);    
                         m_bIfGotMethod_GetComponents = true;
                     }
                     
@@ -908,7 +908,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_tag)
                         {
-                            m_Method_get_tag = s_Type.GetMethod("get_tag", 0, false);    
+                            m_Method_get_tag = instance.Type.GetMethod("get_tag", 0, false);    
                             m_bIfGotMethod_get_tag = true;
                         }
                         
@@ -926,7 +926,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_set_tag)
                         {
-                            m_Method_set_tag = s_Type.GetMethod("set_tag", 1, false);    
+                            m_Method_set_tag = instance.Type.GetMethod("set_tag", 1, false);    
                             m_bIfGotMethod_set_tag = true;
                         }
                         
@@ -944,7 +944,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_CompareTag)
                     {
-                        m_Method_CompareTag = s_Type.GetMethod("CompareTag", 1, false);    
+                        m_Method_CompareTag = instance.Type.GetMethod("CompareTag", 1, false);    
                         m_bIfGotMethod_CompareTag = true;
                     }
                     
@@ -967,7 +967,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_SendMessageUpwards)
                     {
-                        m_Method_SendMessageUpwards = s_Type.GetMethod("SendMessageUpwards", 3, false);    
+                        m_Method_SendMessageUpwards = instance.Type.GetMethod("SendMessageUpwards", 3, false);    
                         m_bIfGotMethod_SendMessageUpwards = true;
                     }
                     
@@ -984,7 +984,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_SendMessage)
                     {
-                        m_Method_SendMessage = s_Type.GetMethod("SendMessage", 2, false);    
+                        m_Method_SendMessage = instance.Type.GetMethod("SendMessage", 2, false);    
                         m_bIfGotMethod_SendMessage = true;
                     }
                     
@@ -1001,7 +1001,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_BroadcastMessage)
                     {
-                        m_Method_BroadcastMessage = s_Type.GetMethod("BroadcastMessage", 3, false);    
+                        m_Method_BroadcastMessage = instance.Type.GetMethod("BroadcastMessage", 3, false);    
                         m_bIfGotMethod_BroadcastMessage = true;
                     }
                     
@@ -1024,7 +1024,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_rigidbody)
                         {
-                            m_Method_get_rigidbody = s_Type.GetMethod("get_rigidbody", 0, false);    
+                            m_Method_get_rigidbody = instance.Type.GetMethod("get_rigidbody", 0, false);    
                             m_bIfGotMethod_get_rigidbody = true;
                         }
                         
@@ -1046,7 +1046,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_rigidbody2D)
                         {
-                            m_Method_get_rigidbody2D = s_Type.GetMethod("get_rigidbody2D", 0, false);    
+                            m_Method_get_rigidbody2D = instance.Type.GetMethod("get_rigidbody2D", 0, false);    
                             m_bIfGotMethod_get_rigidbody2D = true;
                         }
                         
@@ -1068,7 +1068,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_camera)
                         {
-                            m_Method_get_camera = s_Type.GetMethod("get_camera", 0, false);    
+                            m_Method_get_camera = instance.Type.GetMethod("get_camera", 0, false);    
                             m_bIfGotMethod_get_camera = true;
                         }
                         
@@ -1090,7 +1090,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_light)
                         {
-                            m_Method_get_light = s_Type.GetMethod("get_light", 0, false);    
+                            m_Method_get_light = instance.Type.GetMethod("get_light", 0, false);    
                             m_bIfGotMethod_get_light = true;
                         }
                         
@@ -1112,7 +1112,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_animation)
                         {
-                            m_Method_get_animation = s_Type.GetMethod("get_animation", 0, false);    
+                            m_Method_get_animation = instance.Type.GetMethod("get_animation", 0, false);    
                             m_bIfGotMethod_get_animation = true;
                         }
                         
@@ -1134,7 +1134,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_constantForce)
                         {
-                            m_Method_get_constantForce = s_Type.GetMethod("get_constantForce", 0, false);    
+                            m_Method_get_constantForce = instance.Type.GetMethod("get_constantForce", 0, false);    
                             m_bIfGotMethod_get_constantForce = true;
                         }
                         
@@ -1156,7 +1156,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_renderer)
                         {
-                            m_Method_get_renderer = s_Type.GetMethod("get_renderer", 0, false);    
+                            m_Method_get_renderer = instance.Type.GetMethod("get_renderer", 0, false);    
                             m_bIfGotMethod_get_renderer = true;
                         }
                         
@@ -1178,7 +1178,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_audio)
                         {
-                            m_Method_get_audio = s_Type.GetMethod("get_audio", 0, false);    
+                            m_Method_get_audio = instance.Type.GetMethod("get_audio", 0, false);    
                             m_bIfGotMethod_get_audio = true;
                         }
                         
@@ -1200,7 +1200,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_guiText)
                         {
-                            m_Method_get_guiText = s_Type.GetMethod("get_guiText", 0, false);    
+                            m_Method_get_guiText = instance.Type.GetMethod("get_guiText", 0, false);    
                             m_bIfGotMethod_get_guiText = true;
                         }
                         
@@ -1222,7 +1222,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_networkView)
                         {
-                            m_Method_get_networkView = s_Type.GetMethod("get_networkView", 0, false);    
+                            m_Method_get_networkView = instance.Type.GetMethod("get_networkView", 0, false);    
                             m_bIfGotMethod_get_networkView = true;
                         }
                         
@@ -1244,7 +1244,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_guiElement)
                         {
-                            m_Method_get_guiElement = s_Type.GetMethod("get_guiElement", 0, false);    
+                            m_Method_get_guiElement = instance.Type.GetMethod("get_guiElement", 0, false);    
                             m_bIfGotMethod_get_guiElement = true;
                         }
                         
@@ -1266,7 +1266,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_guiTexture)
                         {
-                            m_Method_get_guiTexture = s_Type.GetMethod("get_guiTexture", 0, false);    
+                            m_Method_get_guiTexture = instance.Type.GetMethod("get_guiTexture", 0, false);    
                             m_bIfGotMethod_get_guiTexture = true;
                         }
                         
@@ -1288,7 +1288,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_collider)
                         {
-                            m_Method_get_collider = s_Type.GetMethod("get_collider", 0, false);    
+                            m_Method_get_collider = instance.Type.GetMethod("get_collider", 0, false);    
                             m_bIfGotMethod_get_collider = true;
                         }
                         
@@ -1310,7 +1310,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_collider2D)
                         {
-                            m_Method_get_collider2D = s_Type.GetMethod("get_collider2D", 0, false);    
+                            m_Method_get_collider2D = instance.Type.GetMethod("get_collider2D", 0, false);    
                             m_bIfGotMethod_get_collider2D = true;
                         }
                         
@@ -1332,7 +1332,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_hingeJoint)
                         {
-                            m_Method_get_hingeJoint = s_Type.GetMethod("get_hingeJoint", 0, false);    
+                            m_Method_get_hingeJoint = instance.Type.GetMethod("get_hingeJoint", 0, false);    
                             m_bIfGotMethod_get_hingeJoint = true;
                         }
                         
@@ -1354,7 +1354,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_particleSystem)
                         {
-                            m_Method_get_particleSystem = s_Type.GetMethod("get_particleSystem", 0, false);    
+                            m_Method_get_particleSystem = instance.Type.GetMethod("get_particleSystem", 0, false);    
                             m_bIfGotMethod_get_particleSystem = true;
                         }
                         
@@ -1378,7 +1378,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetInstanceID)
                     {
-                        m_Method_GetInstanceID = s_Type.GetMethod("GetInstanceID", 0, false);    
+                        m_Method_GetInstanceID = instance.Type.GetMethod("GetInstanceID", 0, false);    
                         m_bIfGotMethod_GetInstanceID = true;
                     }
                     
@@ -1401,7 +1401,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetHashCode)
                     {
-                        m_Method_GetHashCode = s_Type.GetMethod("GetHashCode", 0, false);    
+                        m_Method_GetHashCode = instance.Type.GetMethod("GetHashCode", 0, false);    
                         m_bIfGotMethod_GetHashCode = true;
                     }
                     
@@ -1424,7 +1424,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_Equals)
                     {
-                        m_Method_Equals = s_Type.GetMethod("Equals", 1, false);    
+                        m_Method_Equals = instance.Type.GetMethod("Equals", 1, false);    
                         m_bIfGotMethod_Equals = true;
                     }
                     
@@ -1450,7 +1450,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_name)
                         {
-                            m_Method_get_name = s_Type.GetMethod("get_name", 0, false);    
+                            m_Method_get_name = instance.Type.GetMethod("get_name", 0, false);    
                             m_bIfGotMethod_get_name = true;
                         }
                         
@@ -1468,7 +1468,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_set_name)
                         {
-                            m_Method_set_name = s_Type.GetMethod("set_name", 1, false);    
+                            m_Method_set_name = instance.Type.GetMethod("set_name", 1, false);    
                             m_bIfGotMethod_set_name = true;
                         }
                         
@@ -1488,7 +1488,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_get_hideFlags)
                         {
-                            m_Method_get_hideFlags = s_Type.GetMethod("get_hideFlags", 0, false);    
+                            m_Method_get_hideFlags = instance.Type.GetMethod("get_hideFlags", 0, false);    
                             m_bIfGotMethod_get_hideFlags = true;
                         }
                         
@@ -1508,7 +1508,7 @@ namespace ILRuntime.Runtime.Generated
                     {
                         if (!m_bIfGotMethod_set_hideFlags)
                         {
-                            m_Method_set_hideFlags = s_Type.GetMethod("set_hideFlags", 1, false);    
+                            m_Method_set_hideFlags = instance.Type.GetMethod("set_hideFlags", 1, false);    
                             m_bIfGotMethod_set_hideFlags = true;
                         }
                         
@@ -1530,7 +1530,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_ToString)
                     {
-                        m_Method_ToString = s_Type.GetMethod("ToString", 0, false);    
+                        m_Method_ToString = instance.Type.GetMethod("ToString", 0, false);    
                         m_bIfGotMethod_ToString = true;
                     }
                     
@@ -1554,7 +1554,7 @@ namespace ILRuntime.Runtime.Generated
                 {
                     if (!m_bIfGotMethod_GetType)
                     {
-                        m_Method_GetType = s_Type.GetMethod("GetType", 0, false);    
+                        m_Method_GetType = instance.Type.GetMethod("GetType", 0, false);    
                         m_bIfGotMethod_GetType = true;
                     }
                     
