@@ -44,11 +44,11 @@ namespace ILRuntime.Runtime.Generated
         public class Adaptor : UnityEngine.UI.ScrollRect, ILRuntime.Runtime.Enviorment.CrossBindingAdaptorType
         {
             /// <summary>
-            /// Shared by every Adaptor. Each constructor overwrites it, so all adaptors resolve
-            /// method names on the type of the instance constructed most recently. Cached handles
-            /// are kept per object, so an adaptor keeps whatever it looked up first.
+            /// The script type this adaptor resolves method names on. It is set by the constructor
+            /// and by the ILInstance setter. Cached handles are kept per object, so an adaptor
+            /// keeps whatever it looked up first.
             /// </summary>
-            static ILType s_Type;
+            ILType s_Type;
             /// <summary>
             /// Also shared by every Adaptor and overwritten by each constructor and by the
             /// AppDomain setter.
@@ -310,8 +310,8 @@ namespace ILRuntime.Runtime.Generated
             /// <summary>
             /// Parameterless constructor for engine-driven creation, such as AddComponent or
             /// deserialization. It leaves instance null, so every forwarded member returns default
-            /// until ILInstance is assigned. It also leaves the static s_Type and appdomain as they
-            /// were.
+            /// until ILInstance is assigned. It also leaves s_Type unset and the static appdomain as
+            /// it was.
             /// </summary>
             public Adaptor()
             {
@@ -323,7 +323,7 @@ namespace ILRuntime.Runtime.Generated
             /// </summary>
             public Adaptor(ILRuntime.Runtime.Enviorment.AppDomain pcAppdomain, ILRuntime.Runtime.Intepreter.ILTypeInstance pcInstance)
             {
-                // This overwrites the type shared by all adaptors, as described at s_Type.
+                // The script type used for this adaptor's method lookups.
                 s_Type = pcInstance.Type;
                 appdomain = pcAppdomain;
                 instance = pcInstance;
@@ -346,6 +346,7 @@ namespace ILRuntime.Runtime.Generated
                 set
                 {
                     instance = value;
+                    if (value != null) s_Type = value.Type;
                 }
             }
 
@@ -1103,8 +1104,8 @@ namespace ILRuntime.Runtime.Generated
 
             /// <summary>
             /// Override of the canvas rebuild callback. The engine calls it during canvas updates,
-            /// so the script's Rebuild replaces the base work entirely. The base implementation is
-            /// never called from here. With no instance, nothing happens.
+            /// so the script's Rebuild, when it has one, replaces the base work entirely. Otherwise
+            /// the base implementation runs. With no instance, nothing happens.
             /// </summary>
             public override void Rebuild(UnityEngine.UI.CanvasUpdate arg0)
             {
@@ -1116,10 +1117,14 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_Rebuild = true;
                     }
 
-                    if (m_bIfGotMethod_Rebuild)
+                    if (m_Method_Rebuild != null)
                     {
                         // arg0 is boxed once here to be passed through.
                         appdomain.Invoke(m_Method_Rebuild, instance, arg0);
+                    }
+                    else
+                    {
+                        base.Rebuild(arg0);
                     }
                 }
             }
@@ -1178,10 +1183,12 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_IsActive = true;
                     }
 
-                    if (m_bIfGotMethod_IsActive)
+                    if (m_Method_IsActive != null)
                     {
                         return (bool)appdomain.Invoke(m_Method_IsActive, instance);
                     }
+
+                    return base.IsActive();
                 }
 
                 return default(bool);
@@ -1208,7 +1215,7 @@ namespace ILRuntime.Runtime.Generated
             }
 
             /// <summary>
-            /// The pointer scroll event goes only to the script. Base scrolling does not run.
+            /// The pointer scroll event goes to the script, or to the base when the script has none.
             /// </summary>
             public override void OnScroll(UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -1220,15 +1227,19 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_OnScroll = true;
                     }
 
-                    if (m_bIfGotMethod_OnScroll)
+                    if (m_Method_OnScroll != null)
                     {
                         appdomain.Invoke(m_Method_OnScroll, instance, arg0);
+                    }
+                    else
+                    {
+                        base.OnScroll(arg0);
                     }
                 }
             }
 
             /// <summary>
-            /// Drag-start preparation goes only to the script.
+            /// Drag-start preparation goes to the script, or to the base when the script has none.
             /// </summary>
             public override void OnInitializePotentialDrag(UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -1240,16 +1251,20 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_OnInitializePotentialDrag = true;
                     }
 
-                    if (m_bIfGotMethod_OnInitializePotentialDrag)
+                    if (m_Method_OnInitializePotentialDrag != null)
                     {
                         appdomain.Invoke(m_Method_OnInitializePotentialDrag, instance, arg0);
+                    }
+                    else
+                    {
+                        base.OnInitializePotentialDrag(arg0);
                     }
                 }
             }
 
             /// <summary>
-            /// The drag lifecycle events below all bypass the base handlers. The script has to do
-            /// every drag step itself.
+            /// The drag lifecycle events below go to the base handlers when the script does not
+            /// define them.
             /// </summary>
             public override void OnBeginDrag(UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -1261,15 +1276,19 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_OnBeginDrag = true;
                     }
 
-                    if (m_bIfGotMethod_OnBeginDrag)
+                    if (m_Method_OnBeginDrag != null)
                     {
                         appdomain.Invoke(m_Method_OnBeginDrag, instance, arg0);
+                    }
+                    else
+                    {
+                        base.OnBeginDrag(arg0);
                     }
                 }
             }
 
             /// <summary>
-            /// End-of-drag handler. It runs only the script, just as begin and drag do.
+            /// End-of-drag handler. It follows the same rule as begin and drag.
             /// </summary>
             public override void OnEndDrag(UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -1281,9 +1300,13 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_OnEndDrag = true;
                     }
 
-                    if (m_bIfGotMethod_OnEndDrag)
+                    if (m_Method_OnEndDrag != null)
                     {
                         appdomain.Invoke(m_Method_OnEndDrag, instance, arg0);
+                    }
+                    else
+                    {
+                        base.OnEndDrag(arg0);
                     }
                 }
             }
@@ -1302,9 +1325,13 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_OnDrag = true;
                     }
 
-                    if (m_bIfGotMethod_OnDrag)
+                    if (m_Method_OnDrag != null)
                     {
                         appdomain.Invoke(m_Method_OnDrag, instance, arg0);
+                    }
+                    else
+                    {
+                        base.OnDrag(arg0);
                     }
                 }
             }
@@ -1439,8 +1466,8 @@ namespace ILRuntime.Runtime.Generated
             }
 
             /// <summary>
-            /// Layout-system callback, overridden so that only the script computes the horizontal
-            /// inputs.
+            /// Layout-system callback. The script computes the horizontal inputs when it defines
+            /// it, else the base does.
             /// </summary>
             public override void CalculateLayoutInputHorizontal()
             {
@@ -1452,16 +1479,20 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_CalculateLayoutInputHorizontal = true;
                     }
 
-                    if (m_bIfGotMethod_CalculateLayoutInputHorizontal)
+                    if (m_Method_CalculateLayoutInputHorizontal != null)
                     {
                         appdomain.Invoke(m_Method_CalculateLayoutInputHorizontal, instance);
+                    }
+                    else
+                    {
+                        base.CalculateLayoutInputHorizontal();
                     }
                 }
             }
 
             /// <summary>
-            /// Layout-system callback, overridden so that only the script computes the vertical
-            /// inputs.
+            /// Layout-system callback. The script computes the vertical inputs when it defines it,
+            /// else the base does.
             /// </summary>
             public override void CalculateLayoutInputVertical()
             {
@@ -1473,9 +1504,13 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_CalculateLayoutInputVertical = true;
                     }
 
-                    if (m_bIfGotMethod_CalculateLayoutInputVertical)
+                    if (m_Method_CalculateLayoutInputVertical != null)
                     {
                         appdomain.Invoke(m_Method_CalculateLayoutInputVertical, instance);
+                    }
+                    else
+                    {
+                        base.CalculateLayoutInputVertical();
                     }
                 }
             }
@@ -1496,10 +1531,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_minWidth = true;
                         }
 
-                        if (m_bIfGotMethod_get_minWidth)
+                        if (m_Method_get_minWidth != null)
                         {
                             return (float)appdomain.Invoke(m_Method_get_minWidth, instance);
                         }
+
+                        return base.minWidth;
                     }
 
                     return default(float);
@@ -1521,10 +1558,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_preferredWidth = true;
                         }
 
-                        if (m_bIfGotMethod_get_preferredWidth)
+                        if (m_Method_get_preferredWidth != null)
                         {
                             return (float)appdomain.Invoke(m_Method_get_preferredWidth, instance);
                         }
+
+                        return base.preferredWidth;
                     }
 
                     return default(float);
@@ -1546,10 +1585,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_flexibleWidth = true;
                         }
 
-                        if (m_bIfGotMethod_get_flexibleWidth)
+                        if (m_Method_get_flexibleWidth != null)
                         {
                             return (float)appdomain.Invoke(m_Method_get_flexibleWidth, instance);
                         }
+
+                        return base.flexibleWidth;
                     }
 
                     return default(float);
@@ -1571,10 +1612,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_minHeight = true;
                         }
 
-                        if (m_bIfGotMethod_get_minHeight)
+                        if (m_Method_get_minHeight != null)
                         {
                             return (float)appdomain.Invoke(m_Method_get_minHeight, instance);
                         }
+
+                        return base.minHeight;
                     }
 
                     return default(float);
@@ -1596,10 +1639,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_preferredHeight = true;
                         }
 
-                        if (m_bIfGotMethod_get_preferredHeight)
+                        if (m_Method_get_preferredHeight != null)
                         {
                             return (float)appdomain.Invoke(m_Method_get_preferredHeight, instance);
                         }
+
+                        return base.preferredHeight;
                     }
 
                     return default(float);
@@ -1621,10 +1666,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_flexibleHeight = true;
                         }
 
-                        if (m_bIfGotMethod_get_flexibleHeight)
+                        if (m_Method_get_flexibleHeight != null)
                         {
                             return (float)appdomain.Invoke(m_Method_get_flexibleHeight, instance);
                         }
+
+                        return base.flexibleHeight;
                     }
 
                     return default(float);
@@ -1647,10 +1694,12 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_layoutPriority = true;
                         }
 
-                        if (m_bIfGotMethod_get_layoutPriority)
+                        if (m_Method_get_layoutPriority != null)
                         {
                             return (int)appdomain.Invoke(m_Method_get_layoutPriority, instance);
                         }
+
+                        return base.layoutPriority;
                     }
 
                     return default(int);
@@ -1658,7 +1707,7 @@ namespace ILRuntime.Runtime.Generated
             }
 
             /// <summary>
-            /// Layout callbacks. Only the script applies the layout.
+            /// Layout callbacks. The script applies the layout when it defines them, else the base does.
             /// </summary>
             public override void SetLayoutHorizontal()
             {
@@ -1670,9 +1719,13 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_SetLayoutHorizontal = true;
                     }
 
-                    if (m_bIfGotMethod_SetLayoutHorizontal)
+                    if (m_Method_SetLayoutHorizontal != null)
                     {
                         appdomain.Invoke(m_Method_SetLayoutHorizontal, instance);
+                    }
+                    else
+                    {
+                        base.SetLayoutHorizontal();
                     }
                 }
             }
@@ -1690,9 +1743,13 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_SetLayoutVertical = true;
                     }
 
-                    if (m_bIfGotMethod_SetLayoutVertical)
+                    if (m_Method_SetLayoutVertical != null)
                     {
                         appdomain.Invoke(m_Method_SetLayoutVertical, instance);
+                    }
+                    else
+                    {
+                        base.SetLayoutVertical();
                     }
                 }
             }
@@ -2737,10 +2794,12 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetHashCode = true;
                     }
 
-                    if (m_bIfGotMethod_GetHashCode)
+                    if (m_Method_GetHashCode != null)
                     {
                         return (int)appdomain.Invoke(m_Method_GetHashCode, instance);
                     }
+
+                    return base.GetHashCode();
                 }
 
                 return default(int);
