@@ -44,10 +44,10 @@ namespace ILRuntime.Runtime.Generated
         public class Adaptor : Toggle, CrossBindingAdaptorType
         {
             /// <summary>
-            /// s_Type and appdomain are static, so every Adaptor resolves methods against the type
-            /// and domain set by the most recently constructed instance, not by its own instance.
+            /// appdomain is static and shared by every Adaptor; s_Type belongs to each adaptor and
+            /// holds the type of its own script instance.
             /// </summary>
-            static private ILType s_Type;
+            private ILType s_Type;
             static private AppDomain appdomain;
             ILTypeInstance instance;
             public string m_pszClassName;
@@ -64,8 +64,7 @@ namespace ILRuntime.Runtime.Generated
 
             public Adaptor(AppDomain pcAppdomain, ILTypeInstance pcInstance)
             {
-                // Overwrites the shared static type for all adaptors, including those created
-                // earlier.
+                // Records this adaptor's own script type.
                 s_Type = pcInstance.Type;
                 appdomain = pcAppdomain;
                 instance = pcInstance;
@@ -80,7 +79,7 @@ namespace ILRuntime.Runtime.Generated
             /// </summary>
             public ILTypeInstance ILInstance { 
                 get { return instance; } 
-                set { instance = value;} 
+                set { instance = value; s_Type = value == null ? null : value.Type; } 
             }
 
             /// <summary>
@@ -1091,8 +1090,8 @@ namespace ILRuntime.Runtime.Generated
             bool m_bIfGotMethod_IsActive = false;
             IMethod m_Method_IsActive;     
             /// <summary>
-            /// Override used by UI components to decide whether to draw and react. A false fallback
-            /// makes an unattached adaptor count as inactive.
+            /// Override used by UI components to decide whether to draw and react. An unattached
+            /// adaptor defers to the base Toggle's check.
             /// </summary>
             public override bool IsActive()
             
@@ -1109,7 +1108,7 @@ namespace ILRuntime.Runtime.Generated
                         return (bool)appdomain.Invoke(m_Method_IsActive,instance);
                     }
                 }
-                return false;
+                return base.IsActive();
             }
 
 
