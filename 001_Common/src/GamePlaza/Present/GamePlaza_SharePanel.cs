@@ -93,6 +93,11 @@ namespace GamePlaza.Present
             StartCoroutine(ThumbnailToString());
         }
 
+        private void OnEnable()
+        {
+            CheckAddGameEventListener();
+        }
+
         private void OnDisable()
         {
             CheckRemoveGameEventListener();
