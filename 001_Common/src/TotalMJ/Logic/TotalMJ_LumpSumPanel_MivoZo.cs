@@ -152,6 +152,11 @@ namespace TotalMJ.Logic
             Debug.Log("获取到二维码的时间：" + System.DateTime.Now.ToString("HH:mm:ss:fff"));
         }
 
+        void OnEnable()
+        {
+			CheckAddGameEventListener();
+        }
+
         void OnDisable()
         {
 			// OnDisable and OnDestroy both call this. The flag turns the second call into a no-op.
