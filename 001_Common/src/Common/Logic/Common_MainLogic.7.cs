@@ -37,9 +37,9 @@ namespace Common.Logic
                     }
                 }
 
+                data.list.Add(un32MagicExpressionTempID);
                 data.list.Add(un32SenderID);
                 data.list.Add(un32ReceiverID);
-                data.list.Add(un32MagicExpressionTempID);
             }
             else if (n8ChatType == EGameChatType.eGameChatType_Expression)
             {
