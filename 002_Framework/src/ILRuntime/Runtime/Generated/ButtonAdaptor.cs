@@ -67,15 +67,13 @@ namespace ILRuntime.Runtime.Generated
             /// </summary>
             public string m_pszClassName;
             /// <summary>
-            /// Static, so one value is shared by every Adaptor. Each construction with an instance
-            /// overwrites it, and all later lookups on any Adaptor use the most recently assigned
-            /// type.
+            /// Per Adaptor: the type of its own script instance, set by the constructor and by the
+            /// ILInstance setter.
             /// </summary>
-            private static ILType s_Type;
+            private ILType s_Type;
             /// <summary>
-            /// Static like s_Type. It is shared by all Adaptors and overwritten on each
-            /// construction, and the AppDomain setter on any one Adaptor also replaces it for all
-            /// of them.
+            /// Static, so it is shared by all Adaptors and overwritten on each construction, and
+            /// the AppDomain setter on any one Adaptor also replaces it for all of them.
             /// </summary>
             private static ILRuntime.Runtime.Enviorment.AppDomain appdomain;
             /// <summary>
@@ -108,7 +106,7 @@ namespace ILRuntime.Runtime.Generated
             /// Setting this replaces the target of later calls. Method caches already filled are
             /// not cleared, so they keep the methods found on the earlier lookup.
             /// </summary>
-            public ILRuntime.Runtime.Intepreter.ILTypeInstance ILInstance { get { return instance; } set { instance = value; } }
+            public ILRuntime.Runtime.Intepreter.ILTypeInstance ILInstance { get { return instance; } set { instance = value; if (value != null) s_Type = value.Type; } }
             /// <summary>
             /// Writes to the static field, so this change is seen by every Adaptor, not just this
             /// one.
@@ -946,7 +944,7 @@ namespace ILRuntime.Runtime.Generated
 
             /// <summary>
             /// Overrides the check Unity UI uses to decide whether the component is active. With no
-            /// instance it returns false.
+            /// instance it defers to the base Button's check.
             /// </summary>
             public override  bool IsActive()
             {
@@ -963,7 +961,7 @@ namespace ILRuntime.Runtime.Generated
                     }
 
                 }
-                return false;
+                return base.IsActive();
             }
 
             bool m_bIfGotMethod_IsDestroyed = false;
