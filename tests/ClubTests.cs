@@ -353,6 +353,27 @@ namespace Tests
 			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_2/Seat_4"));
 		}
 
+		// A rule change of the first floor's last table leaves table 8 of the second floor, where the member is, as it was.
+		[Fact]
+		public void RuleOfTheFloorBelowLeavesTheViewedFloorAlone()
+		{
+			CUser pcBoss = Seed("boss", "pw");
+			CClub pcClub = Club(pcBoss, Seed("amy", "pw"));
+			pcClub.AddFloor(Rule(10, 4));
+			EnterClub("amy");
+			Run("click " + HOUSE + "UpstairsBtn", "wait 2");
+			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_8/Seat_4"));
+			using (var pcBossClient = new COtherClient(pcBoss))
+			{
+				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskEnterClub, (uint)pcClub.m_n32ID, 1u);
+				pcBossClient.Send((int)EMsgToSHOPFromGC.eMsgToSHOPFromGC_AskSetGameRule, new object[] { 1, 8u }.Concat(Rule(9, 3).Cast<object>()).ToArray());
+				Thread.Sleep(500);
+				Run("wait 2");
+			}
+			Assert.Equal(3, Players(pcClub.m_listFloors[0].m_arrRules[7]));
+			Assert.NotNull(m_pcRunner.Find(HOUSE + "TablePanel/GameTable_8/Seat_4"));
+		}
+
 		// 83: as the Android build, the club shared to WeChat friends: the phone's WeChat gets the share, made with the
 		// club's name and number, and answers that it was shared.
 		[Fact]

@@ -173,6 +173,20 @@ namespace Tests
 			Assert.Equal(16, pcTable.m_arrSeats[1].m_listHand.Count);
 		}
 
+		// A hint on cards the player has already picked still picks one of them, and it is played.
+		[Fact]
+		public void HintOnACardAlreadyPicked()
+		{
+			CUser pcUser = StartDdz(s_listWeakDeck);
+			Run("click " + OP + "Jiaodizhu_1", "wait 1", "click " + OP + "Jiabei_2", "wait 1");
+			CDdzTable pcTable = Table(pcUser);
+			// A 4 to beat, the first hint (a 5) already shown: the player picks both 6s, then asks for the next hint (a 6).
+			Run("click " + HAND + "61", "click " + HAND + "62", "click " + OP + "Chupai_1", "click " + OP + "Chupai_2", "wait 1");
+			Assert.Equal(16, pcTable.m_arrSeats[1].m_listHand.Count);
+			Assert.Contains((byte)51, pcTable.m_arrSeats[1].m_listHand);
+			Assert.Single(pcTable.m_arrSeats[1].m_listHand, b => b / 10 == 6);
+		}
+
 		// 71: auto-play: the server plays the round out for the player; cancelling hands it back.
 		[Fact]
 		public void AutoPlay()

@@ -122,6 +122,16 @@ namespace Tests
 			Assert.True((bool)Member(ClientSeat(1), "IfHuPai"));
 		}
 
+		// A self-drawn hu (no kong bloom) shows the self-draw effect at the winner's seat, not the plain hu effect.
+		[Fact]
+		public void SelfDrawnHuShowsTheSelfDrawEffect()
+		{
+			Dealt(s_listWall.Take(52).Append((byte)16).ToList());
+			Run("click " + TABLE + "OperationTipsPanel/HuPaiBtn", "wait 0.3");
+			Assert.NotNull(m_pcRunner.Find(TABLE + "GameSeatFocus_1/TotalMJ_Zimo(New)"));
+			Assert.Null(m_pcRunner.Find(TABLE + "GameSeatFocus_1/TotalMJ_Hu(New)"));
+		}
+
 		// A tap on the player's hand tile of that card, the Nth of the tiles its path matches (the ray finds its collider).
 		void Tap(byte bCard)
 		{

@@ -64,5 +64,21 @@ namespace Tests
 			pcConnector.Close();
 			pcListener.Stop();
 		}
+
+		// A connect the server refuses is reported through the error callback, and the connector ends disconnected.
+		[Fact]
+		public void RefusedConnectIsReportedAsAnError()
+		{
+			var pcListener = new TcpListener(IPAddress.Loopback, 0);
+			pcListener.Start();
+			int n32Port = ((IPEndPoint)pcListener.LocalEndpoint).Port;
+			pcListener.Stop();
+			var pcError = new ManualResetEventSlim();
+			var pcConnector = new NetConnector(64 * 1024, 64 * 1024);
+			pcConnector.WebSocketErrorCallback = () => pcError.Set();
+			Assert.Equal(0, pcConnector.AsynConnectServer("127.0.0.1", (uint)n32Port));
+			Assert.True(pcError.Wait(5000));
+			Assert.Equal(ENetWrokStatus.ENetWrokStatus_Disconnect, pcConnector.NetState);
+		}
 	}
 }

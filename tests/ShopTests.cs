@@ -102,6 +102,17 @@ namespace Tests
 			Assert.Equal(0, pcUser.m_dictCollections[5]);
 		}
 
+		// An item picked in the new shop is still bought after the shop is closed and opened again: buy opens its dialog.
+		[Fact]
+		public void NewShopBuysThePickedItemAfterReopening()
+		{
+			LogIn("dora", u => u.m_un32Diamond = 600);
+			Run("click " + MAIN + "CompositePanel/ShopBtn", "wait 1", "toggle GamePlaza_NewShopPanel/LeftButtons/Togge_1 on", "wait 1",
+				"toggle GamePlaza_NewShopPanel/.../Content/GamePlaza_ShopPokey_Item on", "wait 1", "click GamePlaza_NewShopPanel/ExitBtn", "wait 1",
+				"click " + MAIN + "CompositePanel/ShopBtn", "wait 1", "click GamePlaza_NewShopPanel/BuyBtn", "wait 1");
+			Assert.Contains("AllPrice \"500\"", Shown());
+		}
+
 		// 24: in the bag a role owned is worn (it becomes the user's role), and the rename card is used from the bag.
 		[Fact]
 		public void BagWearsARoleAndUsesAnItem()
@@ -114,6 +125,18 @@ namespace Tests
 			Run("type GamePlaza_UserInfo/TransparentBg/UserNickName dora2", "click GamePlaza_UserInfo/TransparentBg/UserNickName/Edit", "click .../Common_MsgBox/.../ConfirmBtn", "wait 1");
 			Assert.Equal("dora2", pcUser.m_strNickName);
 			Assert.Equal(0, pcUser.m_dictItems[18]);
+		}
+
+		// In the bag a second role picked shows its model, and resume after a bought table goes back to the default table.
+		[Fact]
+		public void BagShowsThePickedRoleAndResumesTheDefaultTable()
+		{
+			LogIn("dora", u => { u.m_dictCollections[5] = 0; u.m_dictCollections[6] = 0; });
+			Run("click " + MAIN + "CompositePanel/BeibaoBtn", "wait 1", "toggle GamePlaza_PackPanel/.../Content/5 on", "wait 1");
+			Assert.NotNull(m_pcRunner.Find("GamePlaza_PackPanel/3DInfo/GameRloePos/GameRloe"));
+			Run("toggle GamePlaza_PackPanel/LeftButtons/Togge_2 on", "wait 1", "toggle GamePlaza_PackPanel/.../Content/6 on", "wait 1",
+				"click GamePlaza_PackPanel/3DInfo/Resume", "wait 1");
+			Assert.True(m_pcRunner.Find("GamePlaza_PackPanel/.../Content/3").GetComponent<UnityEngine.UI.Toggle>().isOn);
 		}
 
 		// 25: the first sign-in's task pays coupons; coupon goods over HTTP; a wrong phone number is refused by the

@@ -1,6 +1,7 @@
 using System;
 using Framework;
 using StandIn.Servers;
+using UnityEngine;
 using Xunit;
 
 namespace Tests
@@ -110,6 +111,38 @@ namespace Tests
 			Assert.Same(pcRoom, pcAlice.m_pcRoom);
 			Assert.Equal("eUserState_Competiting", Self("GameUserState"));
 			Assert.Contains("Name \"bob", Shown());
+		}
+
+		// A magic expression shows its effect, which starts at the sender's seat and flies to the target's.
+		[Fact]
+		public void MagicExpressionFliesFromSenderToTarget()
+		{
+			CUser pcAlice = Seed("alice", "pw"), pcBob = Seed("bob", "pw");
+			pcAlice.m_dictItems[16] = 1;
+			Framework_CUtils.SavePlayerPrefs("HeadToggle", true);
+			LogInWithAccount("alice", "pw");
+			using (var pcBobClient = new COtherClient(pcBob))
+			{
+				CRoom pcRoom = CreateFriendRoom(pcAlice);
+				pcBobClient.Send(ENTERHALL, 0, 0u, 0ul, pcRoom.m_n32Pwd, 0u);
+				pcBobClient.Send(GS_LOGIN, pcRoom.m_un32GameServerID, pcBob.m_un32UserID, pcBob.m_n32VerifyCode);
+				pcBobClient.Send(GS_ENTERROOM, pcRoom.m_un64RoomID, pcRoom.m_n32Pwd, 0u);
+				Run("wait 1", "click TotalMJ_MainPanel/GameSeat_2/2DUI/Face", "wait 1");
+				// The blank art lays every seat's anchor at one spot: the two seats' are moved apart.
+				Vector3 vSender = new Vector3(-300, 0, 0), vTarget = new Vector3(300, 0, 0);
+				m_pcRunner.Find("TotalMJ_MainPanel/GameSeat_1/2DUI/Face").transform.position = vSender;
+				m_pcRunner.Find("TotalMJ_MainPanel/GameSeat_2/2DUI/Face").transform.position = vTarget;
+				Run("click GamePlaza_UserInfo/TransparentBg/Gaming/MagicList/Viewport/Content/3");
+				GameObject pcMagic = null;
+				for (int i = 0; i < 60 && (pcMagic = m_pcRunner.Find("TotalMJ_MainPanel/Magic_3")) == null; i++)
+				{
+					m_pcRunner.Frame();
+				}
+				Assert.NotNull(pcMagic);
+				Assert.True(Vector3.Distance(pcMagic.transform.position, vSender) < Vector3.Distance(pcMagic.transform.position, vTarget));
+				Run("wait 0.6");
+				Assert.Equal(vTarget, pcMagic.transform.position);
+			}
 		}
 
 		// 38: at the table with another client: an expression and a phrase reach the table; a magic expression on the

@@ -1,3 +1,5 @@
+using System.IO;
+using Start;
 using Xunit;
 
 namespace Tests
@@ -18,6 +20,24 @@ namespace Tests
 				Assert.Contains(szButton, szShown);
 			}
 			Assert.NotNull(m_pcRunner.Find(LOGIN + ".../GuestLoginBtn"));
+		}
+
+		// The start still reaches the login panel when a bundle listed in ABList.txt is missing on disk.
+		[Fact]
+		public void BootWithAListedBundleMissing()
+		{
+			string szStreaming = m_szPersistent + "-streaming";
+			foreach (string szFile in Directory.GetFiles(m_szStreaming, "*", SearchOption.AllDirectories))
+			{
+				string szTo = Path.Combine(szStreaming, Path.GetRelativePath(m_szStreaming, szFile));
+				Directory.CreateDirectory(Path.GetDirectoryName(szTo));
+				File.Copy(szFile, szTo);
+			}
+			File.Delete(Path.Combine(szStreaming, "Res", "common_default_zh_common_gotgold_prefab.bundle"));
+			m_pcRunner = new Runner(m_pcLog);
+			m_pcRunner.Boot(m_szPersistent, szStreaming);
+			Run("wait 5");
+			Assert.Contains("GamePlaza_LoginPanel", Shown());
 		}
 	}
 }
