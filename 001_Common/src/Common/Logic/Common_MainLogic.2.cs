@@ -1069,7 +1069,8 @@ namespace Common.Logic
         }
 
         /// <summary>
-        /// A reply only restarts the 5-second wait. It does not lower the sent count.
+        /// A reply restarts the 5-second wait. The sent count is cleared by SocketHandler_Msg, as
+        /// for every message received.
         /// </summary>
         protected void OnGameMsg_HeartBeatResponse(CMsg pcThisMsg)
         {
@@ -1122,9 +1123,9 @@ namespace Common.Logic
                 m_fHeartBeatTimeAcc += UnityEngine.Time.deltaTime;
                 if (m_fHeartBeatTimeAcc >= 5.0f)
                 {
-                    // m_n32HeartBeatPostNum is reset only by StartHeartBeat, not by a heartbeat
-                    // response. So the "fewer than two" limit counts every send since the timer
-                    // started, not only the ones still unanswered.
+                    // m_n32HeartBeatPostNum is reset by StartHeartBeat and by every message
+                    // received (SocketHandler_Msg). So the "fewer than two" limit counts the sends
+                    // since the server was last heard.
                     if (m_n32HeartBeatPostNum < 2)
                     {
                         int n32Ret = PostMsg_SendHeart();

@@ -282,8 +282,8 @@ namespace Common.Logic
 		}
 
 		/// <summary>
-		/// Reads the field directly rather than through MsgIDRelationMap, so calling this before
-		/// any relation is added throws on the null map. Returns 0 when no relation exists.
+		/// Reads the field directly rather than through MsgIDRelationMap; the field is created
+		/// where it is declared. Returns 0 when no relation exists.
 		/// </summary>
 		public static int GetMsgIDRelationID( int n32MsgID )
 		{
