@@ -17,7 +17,7 @@ namespace StandIn.Servers
         const int s_n32AskQuickBegin = (int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskQuickBeginGame;
         const int s_n32AskCreateRoom = (int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskCreateGameRoom;
         const int s_n32AskEnterHall = (int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskCheckEnterGameHall;
-        /// <summary>The error code the lobby answers with its gold-not-enough offer (Common_MainLogic.5 OnMsg_NotifyAskFail).</summary>
+        /// <summary>The error code the lobby answers with its gold-not-enough offer (Common_MainLogic_FriendTaskMsg OnMsg_NotifyAskFail).</summary>
         public const int s_n32GoldNotEnough = -2097112;
         /// <summary>SMJHuPaiInfo_TotalMJ.FromMsg reads 88 bytes: a tile (5), four ids (16), the score (4), 26 flags,
         /// 3 counts, 16 flags, 4 counts, 2 ids (8), 3 flags and 3 kinds.</summary>
@@ -158,7 +158,7 @@ namespace StandIn.Servers
             }
         }
 
-        // The rule dump (kind, play way, pay way, players, ...; Common_MainLogic.7 PostMsgToCS_AskCreateGameRoom). The room
+        // The rule dump (kind, play way, pay way, players, ...; Common_MainLogic_PlazaPostMsg PostMsgToCS_AskCreateGameRoom). The room
         // holds it as sent; AskCreateRoomRet gives its code, which the client then enters with AskCheckEnterGameHall.
         [OnMsg(s_n32AskCreateRoom)]
         static void OnAskCreateGameRoom(CSession pcSession, CMsg pcMsg)

@@ -2,7 +2,7 @@ namespace Common.Logic
 {
     // Client-to-central-server request ids. The lobby sends all of these on its one socket, so
     // they share one id space below 100000 (the game servers use 100000 on) and none may repeat.
-    // Fixed by the code: 2 AskLogin and 88 WeChat login (Common_MainLogic.5 OnMsg_NotifyAskFail),
+    // Fixed by the code: 2 AskLogin and 88 WeChat login (Common_MainLogic_FriendTaskMsg OnMsg_NotifyAskFail),
     // 6 back to the plaza, 96 join club, 113 delete floor, 115/123 club table/leave, 132 buy
     // commodity, 136 use item, 137 return award, 138 pay award. The rest are numbered per enum.
 

@@ -11,8 +11,8 @@ namespace GamePlaza.Logic
 
     /// <summary>
     /// Special item ids (inner key of PackListItem[4]): 16 is the universal card spent on a magic
-    /// expression (Common_MainLogic.7), 18 the rename card and 19 the head-icon card, spent on a
-    /// name or head change (Common_MainLogic.5).
+    /// expression (Common_MainLogic_PlazaPostMsg), 18 the rename card and 19 the head-icon card, spent on a
+    /// name or head change (Common_MainLogic_FriendTaskMsg).
     /// </summary>
     public enum EMagicketItemID
     {
