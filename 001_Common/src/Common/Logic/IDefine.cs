@@ -789,7 +789,7 @@ namespace Common.Logic
         eMJEvent_GameSeatExchangeMJPai,
 
         /// <summary>
-        /// 查听显示 (300031: TotalMJ_PlayPanel_UserOperationEvents broadcasts the literal 300031 with the
+        /// 查听显示 (300031, EGameEvent.eGameEvent_TingPaiInfoUpdate: broadcast with the
         /// (byte, List&lt;SMJHuPaiInfo_TotalMJ&gt;) of this event, so it comes before TingPaiFlag)
         /// </summary>
         eMJEvent_TingPaiDetailInfo,

@@ -351,9 +351,9 @@ namespace TotalMJ.Present
             //如果是自己胡牌
             if (un32RelativeGameSeatID == 1)
             {
-                // Event 300031 is broadcast with card 0 and the stored win-on list. This is the
+                // The win-on event is broadcast with card 0 and the stored win-on list. This is the
                 // same signature as the strip builder above.
-                CGameEvent.Broadcast<byte, List<SMJHuPaiInfo_TotalMJ>>(300031, 0, m_pcDetailHuPaiInfoList);
+                CGameEvent.Broadcast<byte, List<SMJHuPaiInfo_TotalMJ>>(EGameEvent.eGameEvent_TingPaiInfoUpdate, 0, m_pcDetailHuPaiInfoList);
                 // Play mode 1 keeps the round going after a win, so the winner gets the
                 // change-table button instead of the win-on panel.
                 if (SelfGameSeat.IfHuPai && CurGameRoom.GamePlayWayID == 1)
