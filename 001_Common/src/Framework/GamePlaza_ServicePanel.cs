@@ -92,7 +92,7 @@ namespace Framework
             {
                 return;
             }
-            CGameEvent.AddListener<bool>(200071, this.OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, this.OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = true;
         }
@@ -103,7 +103,7 @@ namespace Framework
             {
                 return;
             }
-            CGameEvent.RemoveListener<bool>(200071, this.OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, this.OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = false;
         }

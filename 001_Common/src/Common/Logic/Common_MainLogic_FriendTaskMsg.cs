@@ -85,7 +85,7 @@ namespace Common.Logic
 
             }
 
-            CGameEvent.Broadcast(200047, lstAccess_bank, n64TotalBankCarryGold, n64TotalGameUserGold, bIfChangedBankPwd);
+            CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyBankRecord, lstAccess_bank, n64TotalBankCarryGold, n64TotalGameUserGold, bIfChangedBankPwd);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Common.Logic
                         PackListItem[4][19].num -= 1;
                     }
 
-                    Common_GameEvent.BroadCast(200136, null);
+                    Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_PackItemChange, null);
 
                     break;
                 case GamePlaza.Logic.EChangGameUserInfoType.GameUserInfoType_UserPwd:
@@ -148,14 +148,14 @@ namespace Common.Logic
                         PackListItem[4][18].num -= 1;
                     }
 
-                    Common_GameEvent.BroadCast(200136, null);
+                    Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_PackItemChange, null);
                     break;
             }
 
 
             // The result is broadcast for every type, and the success flag is passed on. Local
             // fields above are updated no matter what that flag says.
-            CGameEvent.Broadcast<bool, uint, string>(200046, bIfSuccess, un32ModifyType, pszModifyValue);
+            CGameEvent.Broadcast<bool, uint, string>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyChangGameUserInfo, bIfSuccess, un32ModifyType, pszModifyValue);
 
         }
 
@@ -167,14 +167,14 @@ namespace Common.Logic
         {
             Debug.LogError("OnMsg_NotifyConnectClose   IsNetCollide is  False !!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!! ");
 
-            CGameEvent.Broadcast(200045);
+            CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyConnectClose);
         }
 
         private void OnMsg_NotifyReviewInfo(CMsg pcMsg)
         {
             GamePlaza.Logic.CReviewMgr.ParseReviewEvent(pcMsg);
 
-            CGameEvent.Broadcast(200044);
+            CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyReviewInfo);
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace Common.Logic
 
             string pszUserName = pcMsg.GetString(un32UserIDLen, System.Text.Encoding.UTF8, System.Text.Encoding.Unicode);
 
-            CGameEvent.Broadcast<string,ulong>(200043, pszUserName, un32GameRoomID);
+            CGameEvent.Broadcast<string,ulong>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_InviteForFriendsRoom, pszUserName, un32GameRoomID);
 
         }
 
@@ -305,7 +305,7 @@ namespace Common.Logic
         /// <param name="pcMsg">Pc message.</param>
         private void OnMsg_eMsgToGCFromCS_NotifyGameUserAlms(CMsg pcMsg)
         {
-            CGameEvent.Broadcast(200039);
+            CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlms);
         }
         /// <summary>
         /// 收到玩家的金基本信息
@@ -335,7 +335,7 @@ namespace Common.Logic
 
             TodayJiujijinInfo = info;
 
-            CGameEvent.Broadcast<JiuJiJInBaseInfo>(200038, info);
+            CGameEvent.Broadcast<JiuJiJInBaseInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, info);
         }
         /// <summary>
         /// 好友榜玩家战绩
@@ -661,7 +661,7 @@ namespace Common.Logic
 
             CGameEventDataList<BroadCastInfo> pcList = new CGameEventDataList<BroadCastInfo>();
             pcList.list = m_pcBroadCastInfoList;
-            Common_GameEvent.BroadCast(200087, pcList);
+            Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyBroadcastInfo, pcList);
         }
         /// <summary>
         /// Returns the first task in the given kind whose record ID matches, or null when the kind
@@ -794,7 +794,7 @@ namespace Common.Logic
         /// <param name="pcMsg">Pc message.</param>
         private int OnMsg_NotifyBackToGamePlazaBeacuseOfGSFail(CMsg pcMsg)
         {
-            CGameEvent.Broadcast(200028);
+            CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyBackToGamePlazaBeacuseOfGSFail);
 
             return 0;
         }
@@ -835,7 +835,7 @@ namespace Common.Logic
 
       
 
-            CGameEvent.Broadcast<RankingInfo>(200006, info);
+            CGameEvent.Broadcast<RankingInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskRankingRet, info);
 
             return 0;
         }
@@ -962,7 +962,7 @@ namespace Common.Logic
             // Some error codes end handling here, before the request-specific branches below.
             if (n32ErrorCode == -2097112)
             {//测试关闭
-                CGameEvent.Broadcast(2008);
+                CGameEvent.Broadcast((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough);
                 return 0;
             }
 
@@ -978,14 +978,14 @@ namespace Common.Logic
                 m_bPendingLogin = false; Debug.Log(" OnMsg_NotifyAskFail()m_bPendingLogin" + m_bPendingLogin.ToString());
 
 
-                CGameEvent.Broadcast<int>(200088, n32AskID);
+                CGameEvent.Broadcast<int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyAskRet, n32AskID);
             }
             else if (6 == n32AskID)
             {//退出大厅
                 if (SelfUser != null)
                 {
                     SetSelfUserState(EUserState.eUserState_GamePlaza);
-                    CGameEvent.Broadcast(200097);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_CloseLoading1Panel);
                 }
 
             }
@@ -1018,7 +1018,7 @@ namespace Common.Logic
             // raises the success event and returns without showing an error.
             if(137 == n32AskID && n32ErrorCode ==0)
             {
-                Common_GameEvent.BroadCast(200144, null);
+                Common_GameEvent.BroadCast(EGameEvent.EGameEvent_ReturnAwardSucc, null);
                 SelfUser.bIfReturnAward = false;
                 return 0;
             }
@@ -1027,7 +1027,7 @@ namespace Common.Logic
             if (138 == n32AskID && n32ErrorCode == 0)
             {
                 SelfUser.bifPaymentAward = true;
-                Common_GameEvent.BroadCast(200146, null);
+                Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyAwardSucc, null);
                 return 0;
             }
 
@@ -1045,7 +1045,7 @@ namespace Common.Logic
 
                 Common_UIMgr.Instance.Clear();
                 SetSelfUserState(EUserState.eUserState_WaitingForLogin);
-                CGameEvent.Broadcast<int>(200088, n32AskID);
+                CGameEvent.Broadcast<int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyAskRet, n32AskID);
                 return 0;
             }
 
@@ -1073,7 +1073,7 @@ namespace Common.Logic
 
             if(132 == n32AskID && n32ErrorCode == 0)
             {
-                Common_GameEvent.BroadCast(200135, null);
+                Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, null);
                 return 0;
             }
 

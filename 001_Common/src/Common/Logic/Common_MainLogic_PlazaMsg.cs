@@ -219,10 +219,10 @@ namespace Common.Logic
 
             if (SelfUser.GameUserState == EUserState.eUserState_GamePlaza)
             {
-                Common_GameEvent.BroadCast(200134, null);
+                Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameStatePlaza, null);
             }
 
-            CGameEvent.Broadcast<bool>(200102, SelfUser.IfRealNameAuthentication);
+            CGameEvent.Broadcast<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_RealNameAuthentication, SelfUser.IfRealNameAuthentication);
             return 0;
         }
 
@@ -269,7 +269,7 @@ namespace Common.Logic
 
                 rankingInfo.lERankPlayerInfo.Insert(0, rankingPlayer);
             }
-            CGameEvent.Broadcast<RankingInfo>(200006, rankingInfo);
+            CGameEvent.Broadcast<RankingInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskRankingRet, rankingInfo);
             return 0;
         }
 
@@ -307,7 +307,7 @@ namespace Common.Logic
             userInfo.pszHeadUrl = pcMsg.GetString(un32Length,
                              System.Text.Encoding.UTF8, System.Text.Encoding.Unicode);
 
-            CGameEvent.Broadcast<UserInfo>(200141, userInfo);
+            CGameEvent.Broadcast<UserInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameUserInfoRet, userInfo);
             return 0;
         }
 
@@ -335,7 +335,7 @@ namespace Common.Logic
                 }
             }
             CGameEventData<SignRecord> pcGameEventData = new CGameEventData<SignRecord>(stSignRecord);
-            Common_GameEvent.BroadCast(200008, pcGameEventData);
+            Common_GameEvent.BroadCast(EGameEvent.eGameEvent_GamePlaza_SignRecord, pcGameEventData);
             bIfShowWheel[eWelfareType.eWelfareType_Sign] = stSignRecord.bIsTodaySign;
             return 0;
         }
@@ -345,7 +345,7 @@ namespace Common.Logic
             int n32Type = pcMsg.GetInt32();
             long n64SignGold = pcMsg.GetInt64();
             long n64SpecialGold = pcMsg.GetInt64();
-            Common_GameEvent.BroadCast(200009, null);
+            Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskSignRet, null);
             return 0;
         }
 
@@ -359,7 +359,7 @@ namespace Common.Logic
                 bIfShowWheel[eWelfareType.eWelfareType_Wheel] = true;
             }
             CGameEventData<WheelOfFortuneInfo> pcGameEventData = new CGameEventData<WheelOfFortuneInfo>(stWheelOfFortuneInfo);
-            Common_GameEvent.BroadCast(200010, pcGameEventData);
+            Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskWheelOfFortuneInfoRet, pcGameEventData);
             return 0;
         }
 
@@ -369,7 +369,7 @@ namespace Common.Logic
             stWheelOfFortuneInfoRetInfo.n32RandIndex = pcMsg.GetInt32();
             stWheelOfFortuneInfoRetInfo.Num = pcMsg.GetInt32();
             stWheelOfFortuneInfoRetInfo.m_eWheelOfFortuneAwardType = (ETypesOfPrizese)pcMsg.GetInt32();
-            CGameEvent.Broadcast<WheelOfFortuneInfoRetInfo>(200011, stWheelOfFortuneInfoRetInfo);
+            CGameEvent.Broadcast<WheelOfFortuneInfoRetInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskRollWheelOfFortuneRet, stWheelOfFortuneInfoRetInfo);
             return 0;
         }
 
@@ -383,21 +383,21 @@ namespace Common.Logic
             {
                 bIfShowWheel[eWelfareType.eWelfareType_Yaoqianshu] = true;
             }
-            CGameEvent.Broadcast<TreasureInfo>(200012, stTreasureInfo);
+            CGameEvent.Broadcast<TreasureInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureInfoRet, stTreasureInfo);
             return 0;
         }
 
         private int OnMsg_AskTreasureSaveGoldRet(CMsg pcMsg)
         {
             int n32Result = pcMsg.GetInt32();
-            CGameEvent.Broadcast<int>(200013, n32Result);
+            CGameEvent.Broadcast<int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureSaveGoldRet, n32Result);
             return 0;
         }
 
         private int OnMsg_AskTreasureTakeGoldRet(CMsg pcMsg)
         {
             uint un32Value = pcMsg.GetUInt32();
-            CGameEvent.Broadcast<uint>(200014, un32Value);
+            CGameEvent.Broadcast<uint>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureTakeGoldRet, un32Value);
             return 0;
         }
 
@@ -410,7 +410,7 @@ namespace Common.Logic
             CGameEventData_ChangeGold ui = new CGameEventData_ChangeGold();
             ui.AddGold = n64GoldChanged;
             ui.CurGold = n64CurGold;
-            Common_GameEvent.BroadCast(2005, ui);
+            Common_GameEvent.BroadCast((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, ui);
             return 0;
         }
 
@@ -424,7 +424,7 @@ namespace Common.Logic
             ui.AddGold = n64GoldChanged;
             ui.CurGold = n64CurGold;
 
-           Common_GameEvent.BroadCast(2003, ui);
+           Common_GameEvent.BroadCast((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, ui);
             return 0;
         }
 
@@ -436,14 +436,14 @@ namespace Common.Logic
                 MonthCardInfo monthCardInfo = new MonthCardInfo();
                 monthCardInfo.n32RemainDays = pcMsg.GetInt32();
                 monthCardInfo.bIfTodayAvailble = pcMsg.GetBoolean();
-                Common_GameEvent.BroadCast(200015, new CGameEventData<MonthCardInfo>(monthCardInfo));
+                Common_GameEvent.BroadCast(EGameEvent.eGameEvent_SC_MonthCardInfoRet, new CGameEventData<MonthCardInfo>(monthCardInfo));
             }
             else if (n32Type == (int)EWelfareCardType.eWelfareCardType_Week)
             {
                 WeekInfo weekCardInfo = new WeekInfo();
                 weekCardInfo.n32RemainDays = pcMsg.GetInt32();
                 weekCardInfo.bIfTodayAvailble = pcMsg.GetBoolean();
-                CGameEvent.Broadcast<WeekInfo>(200041, weekCardInfo);
+                CGameEvent.Broadcast<WeekInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskWeekCardInfoRet, weekCardInfo);
             }
             return 0;
         }
@@ -453,7 +453,7 @@ namespace Common.Logic
             MonthCardInfo monthCardInfo = new MonthCardInfo();
             monthCardInfo.n32RemainDays = pcMsg.GetInt32();
             monthCardInfo.bIfTodayAvailble = pcMsg.GetBoolean();
-            CGameEvent.Broadcast<MonthCardInfo>(200016, monthCardInfo);
+            CGameEvent.Broadcast<MonthCardInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameClientAskBuyMonthCardRet, monthCardInfo);
             return 0;
         }
 
@@ -461,7 +461,7 @@ namespace Common.Logic
         {
             ActivityInfo shareInfo = new ActivityInfo();
             shareInfo.bIfAwardAvailble = pcMsg.GetInt32();
-            CGameEvent.Broadcast<ActivityInfo>(200017, shareInfo);
+            CGameEvent.Broadcast<ActivityInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyActivityShareInfo, shareInfo);
             return 0;
         }
 
@@ -674,7 +674,7 @@ namespace Common.Logic
                 return b.tSendTime.CompareTo(a.tSendTime);
             });
 
-            Common_GameEvent.BroadCast(200019, null);
+            Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, null);
             return 0;
         }
 
@@ -683,7 +683,7 @@ namespace Common.Logic
             int n32Op = pcMsg.GetInt32();
             OnUIAsk_AskMailListV2();
             CGameEventData<EMailOp> ui = new CGameEventData<EMailOp>((EMailOp)n32Op);
-            Common_GameEvent.BroadCast(200137, ui);
+            Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyMailOP, ui);
             return 0;
          
         }

@@ -151,12 +151,12 @@ namespace Common.Present
 			{
 				CGameFramework_GameEvent.AddListener(15, new Action<string>(this.OnGameFrameworkEvent_BaiduPaySuccess));
 			}
-			CGameEvent.AddListener<EShopItemTypeID, int>(2007, new Action<EShopItemTypeID, int>(this.OnGamePlazaEvent_NotifyPurchaseSuccess));
+			CGameEvent.AddListener<EShopItemTypeID, int>((int)EGameEventDefine.eGamePlazaEvent_NotifyPurchaseSuccess, new Action<EShopItemTypeID, int>(this.OnGamePlazaEvent_NotifyPurchaseSuccess));
 			CGameFramework_GameEvent.AddListener(6, new Action<string>(this.OnGameFrameworkEvent_PaySuccess));
 			CGameFramework_GameEvent.AddListener(7, new Action<string>(this.OnGameFrameworkEvent_PayCancel));
-			Common_GameEvent.AddListener(2005, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
-			Common_GameEvent.AddListener(2004, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
-			Common_GameEvent.AddListener(2003, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
+			Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
+			Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
+			Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
 			this.m_bIfGameEventListenerAdded = true;
 		}
 		private void CheckRemoveGameEventListener()
@@ -182,12 +182,12 @@ namespace Common.Present
 			{
 				CGameFramework_GameEvent.RemoveListener(15, new Action<string>(this.OnGameFrameworkEvent_BaiduPaySuccess));
 			}
-			CGameEvent.RemoveListener<EShopItemTypeID, int>(2007, new Action<EShopItemTypeID, int>(this.OnGamePlazaEvent_NotifyPurchaseSuccess));
+			CGameEvent.RemoveListener<EShopItemTypeID, int>((int)EGameEventDefine.eGamePlazaEvent_NotifyPurchaseSuccess, new Action<EShopItemTypeID, int>(this.OnGamePlazaEvent_NotifyPurchaseSuccess));
 			CGameFramework_GameEvent.RemoveListener(6, new Action<string>(this.OnGameFrameworkEvent_PaySuccess));
 			CGameFramework_GameEvent.RemoveListener(7, new Action<string>(this.OnGameFrameworkEvent_PayCancel));
-			Common_GameEvent.RemoveListener(2005, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
-			Common_GameEvent.RemoveListener(2004, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
-			Common_GameEvent.RemoveListener(2003, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyScoreChange));
 			this.m_bIfGameEventListenerAdded = false;
 		}
 		private void OnGamePlazaEvent_NotifyScoreChange(CGameEventDataBase cData)

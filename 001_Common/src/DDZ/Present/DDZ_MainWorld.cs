@@ -381,7 +381,7 @@ namespace DDZ.Present
             if (m_bIfListenerAdd) { return; }
 
             //添加游戏事件
-            Common.Logic.Common_GameEvent.AddListener(200139, OnGameEvent_SetToggleChange);//设置界面的开关事件
+            Common.Logic.Common_GameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);//设置界面的开关事件
 
             Common.Logic.Common_GameEvent.AddListener(400003, OnGameEvent_GameRoomDetainInfo);//桌子被解散
             Common.Logic.Common_GameEvent.AddListener(400010, OnGameEvent_GameRoomDetainInfo);//重新加载游戏中
@@ -395,7 +395,7 @@ namespace DDZ.Present
             if (!m_bIfListenerAdd) { return; }
 
             //移除游戏事件
-            Common.Logic.Common_GameEvent.RemoveListener(200139, OnGameEvent_SetToggleChange);//设置界面的开关事件
+            Common.Logic.Common_GameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, OnGameEvent_SetToggleChange);//设置界面的开关事件
 
             Common.Logic.Common_GameEvent.RemoveListener(400003, OnGameEvent_GameRoomDetainInfo);//桌子被解散
             Common.Logic.Common_GameEvent.RemoveListener(400010, OnGameEvent_GameRoomDetainInfo);//重新加载游戏中

@@ -261,7 +261,7 @@ namespace GamePlaza.Present
 			}
 			
 			// Add and remove must use the same event IDs and handlers.
-			CGameEvent.AddListener<bool>(200071, this.OnGamePlazaEvent_OnCilckEscape);
+			CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, this.OnGamePlazaEvent_OnCilckEscape);
             //活动信息
             Common_GameEvent.AddListener(2089, OnGamePlazaEvent_ActivityList);
             this.m_bIfListenerAdd = true;			
@@ -277,7 +277,7 @@ namespace GamePlaza.Present
 				return;
 			}
 
-            CGameEvent.RemoveListener<bool>(200071, this.OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, this.OnGamePlazaEvent_OnCilckEscape);
             //活动信息
             Common_GameEvent.RemoveListener(2089, OnGamePlazaEvent_ActivityList);
             this.m_bIfListenerAdd = false;

@@ -27,11 +27,11 @@ namespace GamePlaza.Present
             this.transform.Find("close").GetComponent<Button>().onClick.AddListener(OnClick_BackBtn);
             // Must be paired with the RemoveListener in OnDestroy, or event 200146 would still
             // call into a destroyed window.
-            Common_GameEvent.AddListener(200146, OnGameEvent_NotifyAwardSucc);
+            Common_GameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyAwardSucc, OnGameEvent_NotifyAwardSucc);
         }
         void OnDestroy()
         {
-            Common_GameEvent.RemoveListener(200146, OnGameEvent_NotifyAwardSucc);
+            Common_GameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyAwardSucc, OnGameEvent_NotifyAwardSucc);
         }
 
         void OnGameEvent_NotifyAwardSucc(CGameEventDataBase data)
@@ -45,7 +45,7 @@ namespace GamePlaza.Present
         }
         void OnClick_PayBtn()
         {
-            CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Dia);
+            CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
         }
 
         void OnClick_GetBtn()

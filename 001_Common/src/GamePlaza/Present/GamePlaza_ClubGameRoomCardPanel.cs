@@ -125,9 +125,9 @@ namespace GamePlaza.Present
             if (!this.m_bIfListenerAdd)
             {
                 CGameEvent.AddListener<int, int, List<ClubRoomCardChangeRecord>>(200125, new Action<int, int, List<ClubRoomCardChangeRecord>>(this.OnGameEvent_NotifyClubRoomCardChangeRecord));
-                CGameEvent.AddListener<uint, int, int>(200118, new Action<uint, int, int>(this.OnGameEvent__NotifyClubGameRoomCardChange));
+                CGameEvent.AddListener<uint, int, int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyClubGameRoomCardChange, new Action<uint, int, int>(this.OnGameEvent__NotifyClubGameRoomCardChange));
                 Common_GameEvent.AddListener(0x7d4, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyGameRoomCardChange));
-                CGameEvent.AddListener<bool>(200071, new Action<bool>(this.OnGamePlazaEvent_OnCilckEscape));
+                CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, new Action<bool>(this.OnGamePlazaEvent_OnCilckEscape));
                 this.m_bIfListenerAdd = true;
             }
         }
@@ -140,9 +140,9 @@ namespace GamePlaza.Present
                 // target and method, so the same four event IDs and handler types must stay in
                 // step with the add side.
                 CGameEvent.RemoveListener<int, int, List<ClubRoomCardChangeRecord>>(200125, new Action<int, int, List<ClubRoomCardChangeRecord>>(this.OnGameEvent_NotifyClubRoomCardChangeRecord));
-                CGameEvent.RemoveListener<uint, int, int>(200118, new Action<uint, int, int>(this.OnGameEvent__NotifyClubGameRoomCardChange));
+                CGameEvent.RemoveListener<uint, int, int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyClubGameRoomCardChange, new Action<uint, int, int>(this.OnGameEvent__NotifyClubGameRoomCardChange));
                 Common_GameEvent.RemoveListener(0x7d4, new Action<CGameEventDataBase>(this.OnGamePlazaEvent_NotifyGameRoomCardChange));
-                CGameEvent.RemoveListener<bool>(200071, new Action<bool>(this.OnGamePlazaEvent_OnCilckEscape));
+                CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, new Action<bool>(this.OnGamePlazaEvent_OnCilckEscape));
                 this.m_bIfListenerAdd = false;
             }
         }

@@ -795,7 +795,7 @@ namespace GamePlaza.Present
 
             CGameEvent.AddListener<int, int, List<RankingListInfo>>(200111, OnGameEvent_NotifyClubRankingList);
 
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = true;
         }
@@ -822,7 +822,7 @@ namespace GamePlaza.Present
 
             CGameEvent.RemoveListener<int, int, List<RankingListInfo>>(200111, OnGameEvent_NotifyClubRankingList);
 
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             
             m_bIfListenerAdd = false;
         }

@@ -141,9 +141,9 @@ namespace GamePlaza.Present
             // event would run OnClick_BackBtn more than once.
             if (!m_bIfListenerAdded)
             {
-                CGameEvent.AddListener(200129, new Action( OnGamePlazaEvent_SuccessInOpeningFloors));
-                Common_GameEvent.AddListener(200115, new Action<CGameEventDataBase>(OnGameEvent_NotifyClubInfoChange));
-                CGameEvent.AddListener<bool>(200071, new Action<bool>(OnGamePlazaEvent_OnCilckEscape));
+                CGameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_SuccessInOpeningFloors, new Action( OnGamePlazaEvent_SuccessInOpeningFloors));
+                Common_GameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, new Action<CGameEventDataBase>(OnGameEvent_NotifyClubInfoChange));
+                CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, new Action<bool>(OnGamePlazaEvent_OnCilckEscape));
                 m_bIfListenerAdded = true;
             }
         }
@@ -155,9 +155,9 @@ namespace GamePlaza.Present
                 // Removal builds new delegates for the same instance methods. This only
                 // unregisters if the event system compares delegates by value, which is how .NET
                 // delegate equality works.
-                CGameEvent.RemoveListener(200129, new Action(OnGamePlazaEvent_SuccessInOpeningFloors));
-                Common_GameEvent.RemoveListener(200115, new Action<CGameEventDataBase>(OnGameEvent_NotifyClubInfoChange));
-                CGameEvent.RemoveListener<bool>(200071, new Action<bool>(OnGamePlazaEvent_OnCilckEscape));
+                CGameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_SuccessInOpeningFloors, new Action(OnGamePlazaEvent_SuccessInOpeningFloors));
+                Common_GameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, new Action<CGameEventDataBase>(OnGameEvent_NotifyClubInfoChange));
+                CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, new Action<bool>(OnGamePlazaEvent_OnCilckEscape));
                 m_bIfListenerAdded = false;
             }
         }

@@ -138,10 +138,10 @@ namespace GamePlaza.Present
 
             m_pcDiaAddBtn = transform.Find("GameHeadRight/DiaInfo/AddBtn").GetComponent<Button>();
             m_pcDiaAddBtn.onClick.RemoveAllListeners();
-            m_pcDiaAddBtn.onClick.AddListener(() => CGameEvent.Broadcast<EShopPanelType>(200021, EShopPanelType.eShopPanelType_Dia));
+            m_pcDiaAddBtn.onClick.AddListener(() => CGameEvent.Broadcast<EShopPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia));
             m_pcYuMiAddBtn = transform.Find("GameHeadRight/YumiInfo/AddBtn").GetComponent<Button>();
             m_pcYuMiAddBtn.onClick.RemoveAllListeners();
-            m_pcYuMiAddBtn.onClick.AddListener(()=> CGameEvent.Broadcast<EShopPanelType>(200021, EShopPanelType.eShopPanelType_YuMi));
+            m_pcYuMiAddBtn.onClick.AddListener(()=> CGameEvent.Broadcast<EShopPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_YuMi));
 
             // The keypad is wired only when the plaza instance exists at Awake time; otherwise its
             // keys have no listeners added here.
@@ -318,7 +318,7 @@ namespace GamePlaza.Present
         }
         private void OnClick_TuiGuangYuanBtn()
         {
-            CGameEvent.Broadcast(200079);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyTuiGuanYuanBtn);
         }
         private void OnClick_MailBtn()
         {
@@ -598,12 +598,12 @@ namespace GamePlaza.Present
             }
 
             CGameEvent.AddListener<List<RecordInfo>>(200018, OnFriendPlayEvent_GameClientAskRecordRet);
-            Common_GameEvent.AddListener(2003, OnGamePlazaEvent_NotifyDiamondChange);
-            Common_GameEvent.AddListener(2005, OnGamePlazaEvent_NotifyGoldChange);
-            Common_GameEvent.AddListener(2004, OnGamePlazaEvent_NotifyGameRoomCardChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
 
-            Common_GameEvent.AddListener(200019, OnGamePlazaEvent_NotifyMailList);
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = true;
         }
 
@@ -617,11 +617,11 @@ namespace GamePlaza.Present
             // Removal must mirror the additions one for one, with the same ids and handlers, or
             // stale handlers keep firing on a disabled window.
             CGameEvent.RemoveListener<List<RecordInfo>>(200018, OnFriendPlayEvent_GameClientAskRecordRet);
-            Common_GameEvent.RemoveListener(2003, OnGamePlazaEvent_NotifyDiamondChange);
-            Common_GameEvent.RemoveListener(2005, OnGamePlazaEvent_NotifyGoldChange);
-            Common_GameEvent.RemoveListener(2004, OnGamePlazaEvent_NotifyGameRoomCardChange);
-            Common_GameEvent.RemoveListener(200019, OnGamePlazaEvent_NotifyMailList);
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = false;
         }
 

@@ -103,7 +103,7 @@ namespace GamePlaza.Present
                 else
                 {
                     // Declining raises event 2009 rather than opening the quick-buy window.
-                    Common.Logic.CGameEvent.Broadcast(2009);
+                    Common.Logic.CGameEvent.Broadcast((int)EGameEventDefine.eGamePlazaEvent_CancelGoldPay);
                 }
                 bifOpenJJJ = false;
             }, "确 定");
@@ -251,15 +251,15 @@ namespace GamePlaza.Present
             if (pcOldClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner
                 && pcOldClubInfo.n32OpenFloors > m_pcClubInfo.n32OpenFloors)
             {
-                Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("楼层删除成功！"));
+                Common.Logic.Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new Common.Logic.StringData("楼层删除成功！"));
             }
             // Owner-only notice shown when the open floor count rises; event 200129 is raised as
             // well.
             if (pcOldClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner
                 && pcOldClubInfo.n32OpenFloors < m_pcClubInfo.n32OpenFloors)
             {
-                Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("新的楼层开通成功！"));
-                Common.Logic.CGameEvent.Broadcast(200129);
+                Common.Logic.Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new Common.Logic.StringData("新的楼层开通成功！"));
+                Common.Logic.CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_SuccessInOpeningFloors);
             }
             gp.GamrPlazaClubInfo.n32OpenFloors = m_pcClubInfo.n32OpenFloors;
             gp.GamrPlazaClubInfo.n32CurrentFloor = m_pcClubInfo.n32CurrentFloor;
@@ -285,7 +285,7 @@ namespace GamePlaza.Present
             if (pcOldClubInfo.eMyCurrentIdentity == Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner 
                 && m_pcClubInfo.eMyCurrentIdentity != Common.Logic.EClubMemberPosition.eClubMemberPosition_Owner)
             {
-                Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("转入亲友圈成功！"));
+                Common.Logic.Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new Common.Logic.StringData("转入亲友圈成功！"));
             }
             gp.GamrPlazaClubInfo.eMyCurrentIdentity = m_pcClubInfo.eMyCurrentIdentity;
             gp.GamrPlazaClubInfo.OpenFloorsTypeList = m_pcClubInfo.OpenFloorsTypeList;
@@ -295,7 +295,7 @@ namespace GamePlaza.Present
             {
                 if(isModify)
                 {
-                    Common.Logic.Common_GameEvent.BroadCast(1011, new Common.Logic.StringData("修改成功！"));
+                    Common.Logic.Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new Common.Logic.StringData("修改成功！"));
                 }
             }
             // The panel is initialised only when at least one room rule template exists. With an

@@ -230,20 +230,20 @@ namespace GamePlaza.Present
             {
                 // 2005 and 2003 both mean the balance may have changed, so the buy or top-up
                 // choice is checked again.
-                Common_GameEvent.AddListener(2005, OnGamePlazaEvent_NotifyScoreChange);//返回
-                Common_GameEvent.AddListener(2003, OnGamePlazaEvent_NotifyScoreChange);//去充值
-                Common_GameEvent.AddListener(200135, OnGameEvent_NewShopBuySuccess);//兑换结果
-                CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyScoreChange);//返回
+                Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyScoreChange);//去充值
+                Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccess);//兑换结果
+                CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             }
         }
 
         private void CheckRemoveGameEventListener()
         {
             {
-                Common_GameEvent.RemoveListener(200135, OnGameEvent_NewShopBuySuccess);
-                Common_GameEvent.RemoveListener(2005, OnGamePlazaEvent_NotifyScoreChange);
-                Common_GameEvent.RemoveListener(2003, OnGamePlazaEvent_NotifyScoreChange);
-                CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+                Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccess);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyScoreChange);
+                Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyScoreChange);
+                CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             }
         }
 

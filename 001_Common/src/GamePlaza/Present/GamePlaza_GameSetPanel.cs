@@ -95,12 +95,12 @@ namespace GamePlaza.Present
         {
             // Added in Start and removed in OnDestroy, so the escape listener lasts for the whole
             // lifetime of this window, not just while it is enabled.
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
 
         private void OnDestroy()
         {
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
 
         private void OnClick_ExitBtn()
@@ -165,7 +165,7 @@ namespace GamePlaza.Present
             var data = new CGameEventData<Dictionary<string, bool>>();
             data.value = new Dictionary<string, bool>();
             data.value.Add(name, isSelect);
-            Common_GameEvent.BroadCast(200139, data);
+            Common_GameEvent.BroadCast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_SetToggleChange, data);
         }
     }
 

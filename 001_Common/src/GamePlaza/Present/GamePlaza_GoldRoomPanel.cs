@@ -133,7 +133,7 @@ namespace GamePlaza.Present
                 GameObject.Destroy(transform.Find("Items/Viewport/Content").GetChild(i).gameObject);
             }
 
-            CGameEvent.Broadcast(200133);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_QuickStartCurRoomChange);
         }
 
         private void CheckAddGameEventListener()
@@ -143,12 +143,12 @@ namespace GamePlaza.Present
                 return;
             }
 
-            Common.Logic.Common_GameEvent.AddListener(2005, OnGamePlazaEvent_NotifyGoldChange);
+            Common.Logic.Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
             CGameEvent.AddListener<int, Dictionary<int, int>>(200034, OnGamePlazaEvent_NotifyGameKindBaseInfo);
-            Common.Logic.Common_GameEvent.AddListener(2003, OnGamePlazaEvent_NotifyDiamondChange);
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);//添加物理按键监听
-            CGameEvent.AddListener(2008, OnGamePlazaEvent_GoldIsNotEnough);//金币不足消息
-            Common.Logic.Common_GameEvent.AddListener(200019, OnGamePlazaEvent_NotifyMailList);
+            Common.Logic.Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);//添加物理按键监听
+            CGameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough, OnGamePlazaEvent_GoldIsNotEnough);//金币不足消息
+            Common.Logic.Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
             m_bIfListenerAdd = true;
         }
 
@@ -160,11 +160,11 @@ namespace GamePlaza.Present
             }
 
             CGameEvent.RemoveListener<int, Dictionary<int, int>>(200034, OnGamePlazaEvent_NotifyGameKindBaseInfo);
-            Common.Logic.Common_GameEvent.RemoveListener(2005, OnGamePlazaEvent_NotifyGoldChange);
-            Common.Logic.Common_GameEvent.RemoveListener(2003, OnGamePlazaEvent_NotifyDiamondChange);
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);//移除物理按键监听
-            CGameEvent.RemoveListener(2008, OnGamePlazaEvent_GoldIsNotEnough);//金币不足消息
-            Common.Logic.Common_GameEvent.RemoveListener(200019, OnGamePlazaEvent_NotifyMailList);
+            Common.Logic.Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+            Common.Logic.Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);//移除物理按键监听
+            CGameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough, OnGamePlazaEvent_GoldIsNotEnough);//金币不足消息
+            Common.Logic.Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
             m_bIfListenerAdd = false;
         }
 
@@ -259,12 +259,12 @@ namespace GamePlaza.Present
         }
         private void OnClick_ShopBtn_Coin()
         {
-            CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Gold);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Gold);
         }
 
         private void OnClick_ShopBtn_DiaInfo()
         {
-            CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Dia);
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
         }
 
         private void OnClick_ShopBtn(EShopPanelType eShopPanelType = EShopPanelType.eShopPanelType_Gold)

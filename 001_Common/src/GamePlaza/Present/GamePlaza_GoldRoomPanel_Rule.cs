@@ -44,12 +44,12 @@ namespace GamePlaza.Present
         {
             // Back key listening is active only while the panel is enabled, so a hidden rule panel
             // does not react to the key.
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);//添加物理按键监听
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);//添加物理按键监听
         }
 
         private void OnDisable()
         {
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);//移除物理按键监听
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);//移除物理按键监听
         }
 
         /// <summary>

@@ -426,7 +426,7 @@ namespace GamePlaza.Present
             }
 
             CGameEvent.AddListener<bool>(200076, OnGamePlazaEvent_NotifySendVerificationCode);   // 获取验证码
-            CGameEvent.AddListener<int, string>(100001, OnGameEvent_ShowToastPanel);
+            CGameEvent.AddListener<int, string>((int)ECommonEvent.eCommonEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             CGameEvent.AddListener<int>(200086, OnGamePlazaEvent_NotifyGCRegister);
 
             // 修改密码
@@ -435,7 +435,7 @@ namespace GamePlaza.Present
             // 查询当前手机号是否被注册
             CGameEvent.AddListener<bool>(200090, NotifyCheckGameUserExist);
 
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             // quicksdk sdk接口回调
             if (Framework_Entry.Instance.m_bIfOpenChannel)
@@ -481,7 +481,7 @@ namespace GamePlaza.Present
             }
 
             CGameEvent.RemoveListener<bool>(200076, OnGamePlazaEvent_NotifySendVerificationCode);
-            CGameEvent.RemoveListener<int, string>(100001, OnGameEvent_ShowToastPanel);
+            CGameEvent.RemoveListener<int, string>((int)ECommonEvent.eCommonEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             CGameEvent.RemoveListener<int>(200086, OnGamePlazaEvent_NotifyGCRegister);
 
             // 修改密码回调
@@ -490,7 +490,7 @@ namespace GamePlaza.Present
             // 查询当前手机号是否被注册
             CGameEvent.RemoveListener<bool>(200090, NotifyCheckGameUserExist);
 
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
 
             //UC账号初始化，本渠道不再接入QuickSDK，现改用线上SDK。

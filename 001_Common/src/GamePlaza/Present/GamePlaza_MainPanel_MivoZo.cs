@@ -467,7 +467,7 @@ namespace GamePlaza.Present
 					{
 						GameFramework_ECCMgr.TPNSRegister(Common_MainLogic.SelfUser.GameUserID);
 						Framework_CUtils.SavePlayerPrefs("GetPushInfo", defaultvalue: true);
-						CGameEvent.Broadcast(200140);
+						CGameEvent.Broadcast(EGameEvent.GameEvent_PushSuccNotifyInfo);
 					}
 					else
 					{
@@ -502,7 +502,7 @@ namespace GamePlaza.Present
 			else if (!hasPushPermission)
 			{
 				Framework_CUtils.SavePlayerPrefs("GetPushInfo", defaultvalue: false);
-				CGameEvent.Broadcast(200140);
+				CGameEvent.Broadcast(EGameEvent.GameEvent_PushSuccNotifyInfo);
 			}
 			else
 			{
@@ -611,7 +611,7 @@ namespace GamePlaza.Present
 					Common_TipsMgr.Instance.ShowFloatTips("您没有成功开启推送权限");
 					Framework_CUtils.SavePlayerPrefs("GetPushInfo", defaultvalue: false);
 				}
-				CGameEvent.Broadcast(200140);
+				CGameEvent.Broadcast(EGameEvent.GameEvent_PushSuccNotifyInfo);
 			}
 		}
 		private void OnEnable()
@@ -1034,37 +1034,37 @@ namespace GamePlaza.Present
 		{
 			if (!m_bIfListenerAdd)
 			{
-				Common_GameEvent.AddListener(200115, OnGameEvent_NotifyEnterRelativesAndFriend);
-				CGameEvent.AddListener(200133, initCurRoomQuickStart);
-				CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
-				Common_GameEvent.AddListener(2005, OnGamePlazaEvent_NotifyGoldChange);
-				Common_GameEvent.AddListener(2006, OnGamePlazaEvent_NotifyCouponChange);
-				Common_GameEvent.AddListener(2003, OnGamePlazaEvent_NotifyDiamondChange);
-				Common_GameEvent.AddListener(200008, OnGamePlazaEvent_GameClientAskSignRecordRet);
-				Common_GameEvent.AddListener(200010, OnGamePlazaEvent_GameClientAskWheelOfFortuneInfosRet);
-				Common_GameEvent.AddListener(200015, OnGamePlazaEvent_GameClientAskMonthCardInfosRet);
-				CGameEvent.AddListener<TreasureInfo>(200012, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
-				CGameEvent.AddListener<ActivityInfo>(200017, OnGamePlazaEvent_NotifyActivityShareInfo);
-				CGameEvent.AddListener<EShopPanelType>(200021, OnClick_ShopBtn);
-				Common_GameEvent.AddListener(200019, OnGamePlazaEvent_NotifyMailList);
-				CGameEvent.AddListener(200027, OnMJGameEvent_CSNotifyGoldRoomKindList);
+				Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyEnterRelativesAndFriend);
+				CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_QuickStartCurRoomChange, initCurRoomQuickStart);
+				CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+				Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+				Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyCouponChange, OnGamePlazaEvent_NotifyCouponChange);
+				Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+				Common_GameEvent.AddListener(EGameEvent.eGameEvent_GamePlaza_SignRecord, OnGamePlazaEvent_GameClientAskSignRecordRet);
+				Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskWheelOfFortuneInfoRet, OnGamePlazaEvent_GameClientAskWheelOfFortuneInfosRet);
+				Common_GameEvent.AddListener(EGameEvent.eGameEvent_SC_MonthCardInfoRet, OnGamePlazaEvent_GameClientAskMonthCardInfosRet);
+				CGameEvent.AddListener<TreasureInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureInfoRet, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
+				CGameEvent.AddListener<ActivityInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyActivityShareInfo, OnGamePlazaEvent_NotifyActivityShareInfo);
+				CGameEvent.AddListener<EShopPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, OnClick_ShopBtn);
+				Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+				CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_CSNotifyGoldRoomKindList, OnMJGameEvent_CSNotifyGoldRoomKindList);
 				CGameEvent.AddListener<Dictionary<uint, List<TaskInfo>>>(200030, OnGamePlazaEvent_NotifyGameUserTasklist);
-				CGameEvent.AddListener<EOpenPanelType>(200040, TaskGetGo);
+				CGameEvent.AddListener<EOpenPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, TaskGetGo);
 				CGameEvent.AddListener<List<ShopItemiInfo>>(200078, OnGamePlazaEvent_NotifyShopItemList);
-				Common_GameEvent.AddListener(2004, OnGamePlazaEvent_NotifyGameRoomCardChange);
+				Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
 				CGameEvent.AddListener<List<FriendListInfo>>(200048, OnGamePlazaEvent_AskFriendInfoRet);
-				CGameEvent.AddListener(200079, TuiGuangYuanBtn);
-				CGameEvent.AddListener<string, ulong>(200043, OnGamePlazaEvent_InviteForFriendsRoom);
-				CGameEvent.AddListener<JiuJiJInBaseInfo>(200038, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
+				CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyTuiGuanYuanBtn, TuiGuangYuanBtn);
+				CGameEvent.AddListener<string, ulong>((int)EGamePlazaEvent.eGamePlazaEvent_InviteForFriendsRoom, OnGamePlazaEvent_InviteForFriendsRoom);
+				CGameEvent.AddListener<JiuJiJInBaseInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
 				CGameEvent.AddListener<List<FriendApplicationRecord>>(200052, OnGamePlazaEvent_NofityFriendApplicationRecor);
-				CGameEvent.AddListener(200094, OnClick_RenwuBtn);
-				CGameEvent.AddListener<FriendApplicationRecord>(200096, OnGamePlazaEvent_NotifyFriendApplication);
-				CGameEvent.AddListener(200097, OnGamePlazaEvent_CloseLoading1Panel);
-				CGameEvent.AddListener<bool>(200102, OnGamePlazaEvent_RealNameAuthentication);
-				Common_GameEvent.AddListener(200136, OnGameEvent_PackItemChange);
-				CGameEvent.AddListener<bool, uint, string>(200046, OnGameEvent_NotifyChangeGameUserInfo);
-				Common_GameEvent.AddListener(200145, OnGameEvent_NotifyPayment);
-				Common_GameEvent.AddListener(200146, OnGameEvent_NotifyPayment);
+				CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_OpenTaskPanel, OnClick_RenwuBtn);
+				CGameEvent.AddListener<FriendApplicationRecord>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendApplication, OnGamePlazaEvent_NotifyFriendApplication);
+				CGameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_CloseLoading1Panel, OnGamePlazaEvent_CloseLoading1Panel);
+				CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_RealNameAuthentication, OnGamePlazaEvent_RealNameAuthentication);
+				Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+				CGameEvent.AddListener<bool, uint, string>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyChangGameUserInfo, OnGameEvent_NotifyChangeGameUserInfo);
+				Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyPayment, OnGameEvent_NotifyPayment);
+				Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyAwardSucc, OnGameEvent_NotifyPayment);
 				CGameFramework_GameEvent.AddListener(22, OnGameEvent_ChangeUser);
 				CGameFramework_GameEvent.AddListener(19, OnGameFramework_WakeupStringRet);
 				// These two subscriptions are conditional. The same m_IfAd value and application
@@ -1084,37 +1084,37 @@ namespace GamePlaza.Present
 		{
 			if (m_bIfListenerAdd)
 			{
-				Common_GameEvent.RemoveListener(200115, OnGameEvent_NotifyEnterRelativesAndFriend);
-				CGameEvent.RemoveListener(200133, initCurRoomQuickStart);
-				CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
-				CGameEvent.RemoveListener(200027, OnMJGameEvent_CSNotifyGoldRoomKindList);
-				Common_GameEvent.RemoveListener(2005, OnGamePlazaEvent_NotifyGoldChange);
-				Common_GameEvent.RemoveListener(2006, OnGamePlazaEvent_NotifyCouponChange);
-				Common_GameEvent.RemoveListener(2003, OnGamePlazaEvent_NotifyDiamondChange);
-				Common_GameEvent.RemoveListener(2004, OnGamePlazaEvent_NotifyGameRoomCardChange);
-				Common_GameEvent.RemoveListener(200008, OnGamePlazaEvent_GameClientAskSignRecordRet);
-				Common_GameEvent.RemoveListener(200010, OnGamePlazaEvent_GameClientAskWheelOfFortuneInfosRet);
-				Common_GameEvent.RemoveListener(200015, OnGamePlazaEvent_GameClientAskMonthCardInfosRet);
-				CGameEvent.RemoveListener<TreasureInfo>(200012, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
-				CGameEvent.RemoveListener<ActivityInfo>(200017, OnGamePlazaEvent_NotifyActivityShareInfo);
-				CGameEvent.RemoveListener<EShopPanelType>(200021, OnClick_ShopBtn);
-				Common_GameEvent.RemoveListener(200019, OnGamePlazaEvent_NotifyMailList);
+				Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyEnterRelativesAndFriend);
+				CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_QuickStartCurRoomChange, initCurRoomQuickStart);
+				CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
+				CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_CSNotifyGoldRoomKindList, OnMJGameEvent_CSNotifyGoldRoomKindList);
+				Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyGoldChange);
+				Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyCouponChange, OnGamePlazaEvent_NotifyCouponChange);
+				Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyDiamondChange);
+				Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyRoomCardChange, OnGamePlazaEvent_NotifyGameRoomCardChange);
+				Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_GamePlaza_SignRecord, OnGamePlazaEvent_GameClientAskSignRecordRet);
+				Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskWheelOfFortuneInfoRet, OnGamePlazaEvent_GameClientAskWheelOfFortuneInfosRet);
+				Common_GameEvent.RemoveListener(EGameEvent.eGameEvent_SC_MonthCardInfoRet, OnGamePlazaEvent_GameClientAskMonthCardInfosRet);
+				CGameEvent.RemoveListener<TreasureInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureInfoRet, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
+				CGameEvent.RemoveListener<ActivityInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyActivityShareInfo, OnGamePlazaEvent_NotifyActivityShareInfo);
+				CGameEvent.RemoveListener<EShopPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, OnClick_ShopBtn);
+				Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
 				CGameEvent.RemoveListener<Dictionary<uint, List<TaskInfo>>>(200030, OnGamePlazaEvent_NotifyGameUserTasklist);
-				CGameEvent.RemoveListener<EOpenPanelType>(200040, TaskGetGo);
+				CGameEvent.RemoveListener<EOpenPanelType>((int)EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, TaskGetGo);
 				CGameEvent.RemoveListener<List<ShopItemiInfo>>(200078, OnGamePlazaEvent_NotifyShopItemList);
 				CGameEvent.RemoveListener<List<FriendListInfo>>(200048, OnGamePlazaEvent_AskFriendInfoRet);
-				CGameEvent.RemoveListener(200079, TuiGuangYuanBtn);
-				CGameEvent.RemoveListener<string, ulong>(200043, OnGamePlazaEvent_InviteForFriendsRoom);
-				CGameEvent.RemoveListener<JiuJiJInBaseInfo>(200038, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
+				CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyTuiGuanYuanBtn, TuiGuangYuanBtn);
+				CGameEvent.RemoveListener<string, ulong>((int)EGamePlazaEvent.eGamePlazaEvent_InviteForFriendsRoom, OnGamePlazaEvent_InviteForFriendsRoom);
+				CGameEvent.RemoveListener<JiuJiJInBaseInfo>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserAlmsBaseInfo, OnGamePlazaEvent_NotifyGameUserAlmsBaseInfo);
 				CGameEvent.RemoveListener<List<FriendApplicationRecord>>(200052, OnGamePlazaEvent_NofityFriendApplicationRecor);
-				CGameEvent.RemoveListener(200094, OnClick_RenwuBtn);
-				CGameEvent.RemoveListener<FriendApplicationRecord>(200096, OnGamePlazaEvent_NotifyFriendApplication);
-				CGameEvent.RemoveListener(200097, OnGamePlazaEvent_CloseLoading1Panel);
-				CGameEvent.RemoveListener<bool>(200102, OnGamePlazaEvent_RealNameAuthentication);
-				Common_GameEvent.RemoveListener(200136, OnGameEvent_PackItemChange);
-				CGameEvent.RemoveListener<bool, uint, string>(200046, OnGameEvent_NotifyChangeGameUserInfo);
-				Common_GameEvent.RemoveListener(200145, OnGameEvent_NotifyPayment);
-				Common_GameEvent.RemoveListener(200146, OnGameEvent_NotifyPayment);
+				CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_OpenTaskPanel, OnClick_RenwuBtn);
+				CGameEvent.RemoveListener<FriendApplicationRecord>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyFriendApplication, OnGamePlazaEvent_NotifyFriendApplication);
+				CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_CloseLoading1Panel, OnGamePlazaEvent_CloseLoading1Panel);
+				CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_RealNameAuthentication, OnGamePlazaEvent_RealNameAuthentication);
+				Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+				CGameEvent.RemoveListener<bool, uint, string>((int)EGamePlazaEvent.eGamePlazaEvent_NotifyChangGameUserInfo, OnGameEvent_NotifyChangeGameUserInfo);
+				Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyPayment, OnGameEvent_NotifyPayment);
+				Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyAwardSucc, OnGameEvent_NotifyPayment);
 				CGameFramework_GameEvent.RemoveListener(22, OnGameEvent_ChangeUser);
 				CGameFramework_GameEvent.RemoveListener(19, OnGameFramework_WakeupStringRet);
 				if (m_IfAd)
@@ -1715,7 +1715,7 @@ namespace GamePlaza.Present
 		}
 		private void OnGamePlazaEvent_NotifyGameUserTasklist(Dictionary<uint, List<TaskInfo>> TaskInfoDic)
 		{
-			CGameEvent.Broadcast(200031, TaskInfoDic);
+			CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_NotifyToLoadTasklist, TaskInfoDic);
 			int hasAwardToGet = 0;
 			bool hasUnfinishedShare = false;
 			foreach (List<TaskInfo> value in TaskInfoDic.Values)

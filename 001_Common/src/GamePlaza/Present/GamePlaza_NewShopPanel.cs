@@ -105,7 +105,7 @@ namespace GamePlaza.Present
             {
                 // Event 200021 opens the recharge shop on the gold page; the diamond button sends
                 // the same event with the diamond page.
-                CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Gold);
+                CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Gold);
             });
 
             m_pcBeibaoBtn.onClick.RemoveAllListeners();
@@ -121,7 +121,7 @@ namespace GamePlaza.Present
             m_pcRoomDiaAddBtn.onClick.RemoveAllListeners();
             m_pcRoomDiaAddBtn.onClick.AddListener(() =>
             {
-                CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Dia);
+                CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
             });
             #endregion
 
@@ -501,23 +501,23 @@ namespace GamePlaza.Present
         }
         private void CheckAddGameEventListener()
         {
-            Common_GameEvent.AddListener(2005, OnGamePlazaEvent_NotifyScoreChange);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyScoreChange);
             // Events 2005 and 2003 both update the gold and diamond balances.
-            Common_GameEvent.AddListener(2003, OnGamePlazaEvent_NotifyScoreChange);
-            Common_GameEvent.AddListener(200135, OnGameEvent_NewShopBuySuccess);
-            Common_GameEvent.AddListener(200136, OnGameEvent_PackItemChange);
-            Common_GameEvent.AddListener(200019, OnGamePlazaEvent_NotifyMailList);
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyScoreChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccess);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+            Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
         }
         private void CheckRemoveGameEventListener()
         {
-            Common_GameEvent.RemoveListener(2005, OnGamePlazaEvent_NotifyScoreChange);
-            Common_GameEvent.RemoveListener(2003, OnGamePlazaEvent_NotifyScoreChange);
-            Common_GameEvent.RemoveListener(200135, OnGameEvent_NewShopBuySuccess);
-            Common_GameEvent.RemoveListener(200136, OnGameEvent_PackItemChange);
-            Common_GameEvent.RemoveListener(200019, OnGamePlazaEvent_NotifyMailList);
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyScoreChange);
+            Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyScoreChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NewShopBuySuccess, OnGameEvent_NewShopBuySuccess);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+            Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
         /// <summary>
         /// The back action is skipped when escape means quitting the app, or when the mail,

@@ -142,14 +142,14 @@ namespace GamePlaza.Present
 			m_pcRoomGoldAddBtn.onClick.RemoveAllListeners();
 			m_pcRoomGoldAddBtn.onClick.AddListener(delegate
 			{
-				CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Gold);
+				CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Gold);
 			});
 			m_pcShopBtn.onClick.RemoveAllListeners();
 			m_pcShopBtn.onClick.AddListener(OnClick_ShopBtn);
 			m_pcRoomDiaAddBtn.onClick.RemoveAllListeners();
 			m_pcRoomDiaAddBtn.onClick.AddListener(delegate
 			{
-				CGameEvent.Broadcast(200021, EShopPanelType.eShopPanelType_Dia);
+				CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
 			});
 			Button obj2 = base.transform.Find("ExitBtn").GetComponent<Button>();
 			obj2.onClick.RemoveAllListeners();
@@ -227,20 +227,20 @@ namespace GamePlaza.Present
 
 		private void CheckAddGameEventListener()
 		{
-			Common_GameEvent.AddListener(2005, OnGamePlazaEvent_NotifyScoreChange);
-			Common_GameEvent.AddListener(2003, OnGamePlazaEvent_NotifyScoreChange);
-			Common_GameEvent.AddListener(200136, OnGameEvent_PackItemChange);
-			Common_GameEvent.AddListener(200019, OnGamePlazaEvent_NotifyMailList);
-			CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+			Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyScoreChange);
+			Common_GameEvent.AddListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyScoreChange);
+			Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+			Common_GameEvent.AddListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+			CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 		}
 
 		private void CheckRemoveGameEventListener()
 		{
-			Common_GameEvent.RemoveListener(2005, OnGamePlazaEvent_NotifyScoreChange);
-			Common_GameEvent.RemoveListener(2003, OnGamePlazaEvent_NotifyScoreChange);
-			Common_GameEvent.RemoveListener(200136, OnGameEvent_PackItemChange);
-			Common_GameEvent.RemoveListener(200019, OnGamePlazaEvent_NotifyMailList);
-			CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyGoldChange, OnGamePlazaEvent_NotifyScoreChange);
+			Common_GameEvent.RemoveListener((int)EGameEventDefine.eGamePlazaEvent_NotifyDiamondChange, OnGamePlazaEvent_NotifyScoreChange);
+			Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_PackItemChange, OnGameEvent_PackItemChange);
+			Common_GameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_NotifyMailList, OnGamePlazaEvent_NotifyMailList);
+			CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 		}
 
 		private void OnGamePlazaEvent_OnCilckEscape(bool IfEscapeAPP)

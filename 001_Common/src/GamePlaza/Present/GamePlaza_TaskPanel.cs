@@ -135,7 +135,7 @@ namespace GamePlaza.Present
 
             CGameEvent.AddListener<Dictionary<uint, List<TaskInfo>>>(200031, OnGamePlazaEvent_NotifyToLoadTasklist);
             CGameEvent.AddListener<Dictionary<uint, List<TaskInfo>>>(200032, OnGamePlazaEvent_NotifyGameUserTaskData);
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = true;
         }
@@ -151,7 +151,7 @@ namespace GamePlaza.Present
 
             CGameEvent.RemoveListener<Dictionary<uint, List<TaskInfo>>>(200031, OnGamePlazaEvent_NotifyToLoadTasklist);
             CGameEvent.RemoveListener<Dictionary<uint, List<TaskInfo>>>(200032, OnGamePlazaEvent_NotifyGameUserTaskData);
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
 
             m_bIfListenerAdd = false;
         }
@@ -464,46 +464,46 @@ namespace GamePlaza.Present
             switch (UserTaskInfo.eTaskAccomplishKind)
             {
             case ETaskAccomplishKind.eTaskAccomplishKind_GoldRoomGameRoundTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_GoldRoomWinGameRoundTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_FriendRoomGameRoundTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_FriendPlayPanel);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_FriendPlayPanel);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_FriendRoomOpenGameRoomTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_FriendPlayPanel);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_FriendPlayPanel);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_GameBankTimer:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_GangPaiTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_MoBaoTimes:
-                CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                 break;
             case ETaskAccomplishKind.eTaskAccomplishKind_HuanTiWinTimes:
-                CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                 break;
             case ETaskAccomplishKind.eTaskAccomplishKind_TotalBomNum:
-                CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                 break;
             case ETaskAccomplishKind.eTaskAccomplishKind_TotalChargeDiamondNum:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_ShopPanel);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_ShopPanel);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_TotalPlayGameRoundTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_TotalWinGameRoundTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_GamePaenl);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_GamePaenl);
                     break;
                 case ETaskAccomplishKind.eTaskAccomplishKind_SignTimes:
-                    CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_SignPanel);
+                    CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_SignPanel);
                     break;
             case ETaskAccomplishKind.eTaskAccomplishKind_ShareGame:
-                CGameEvent.Broadcast(200040, EOpenPanelType.eOpenPanelType_SharePanel);
+                CGameEvent.Broadcast((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_TaskGetGO, EOpenPanelType.eOpenPanelType_SharePanel);
                 break;
             default:
                     break;

@@ -718,18 +718,18 @@ namespace GamePlaza.Present
 
             CGameEvent.AddListener<List<TableInfo>>(200116, OnGameEvent_NotifyClubGamRoomChange);
             CGameEvent.AddListener<int, int, List<CGameKindRule>>(200121, OnGameEvent_NotifyCurrentFloorGameRoomRuleTemplate);
-            CGameEvent.AddListener<ClubFloorInfo>(200119, OnGameEvent_NotifyClubFloorInfo);
-            CGameEvent.AddListener<uint, uint, GameSeatInfo>(200122, OnGameEvent_NotifyGameUserEnterClubTabl);//NotifyGameUserEnterClubTable（DWORD un32ClubID, DWORD un32ClubRoomNo, DWORD un32GameSeatID, DWORD un32GameUserID）O
-            CGameEvent.AddListener<uint, uint, uint, uint>(200123, OnGameEvent_NotifyGameUserLeaveClubTable);//NotifyGameUserLeaveClubTable（DWORD un32ClubID,DWORD un32ClubRoomNo,DWORD un32GameSeatID,DWORD un32GameUserID）O
+            CGameEvent.AddListener<ClubFloorInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyClubFloorInfo, OnGameEvent_NotifyClubFloorInfo);
+            CGameEvent.AddListener<uint, uint, GameSeatInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserEnterClubTabl, OnGameEvent_NotifyGameUserEnterClubTabl);//NotifyGameUserEnterClubTable（DWORD un32ClubID, DWORD un32ClubRoomNo, DWORD un32GameSeatID, DWORD un32GameUserID）O
+            CGameEvent.AddListener<uint, uint, uint, uint>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserLeaveClubTable, OnGameEvent_NotifyGameUserLeaveClubTable);//NotifyGameUserLeaveClubTable（DWORD un32ClubID,DWORD un32ClubRoomNo,DWORD un32GameSeatID,DWORD un32GameUserID）O
             CGameEvent.AddListener<uint, List<uint>, List<CGameKindRule>>(200124, OnGameEvent_NotifyClubTalbeGameRule);//NotifyClubTalbeGameRule(DWORD un32ClubID, List<DWORD>un32GameRoomNO, List<CGameKindRule>pcGameKindRuleList);
-            CGameEvent.AddListener<uint, int, int>(200118, OnGameEvent_NotifyClubGameRoomCardChange);//NotifyClubGameRoomCardChange（DWORD un32Clubid, INT n32ConsumeRoomCardNum, n32GameRoomCardNum);
-            CGameEvent.AddListener<uint, uint, bool>(200127, OnGameEvent_NotfyClubRoomStateChange);//NotfyClubRoomStateChange
-            CGameEvent.AddListener(200126, OnGameEvent_OutClue);//OutClue
-            CGameEvent.AddListener<uint, uint, bool>(200128, OnGameEvent_NotfyDissolutionClubSituation);//NotfyDissolutionClubSituation（DWORD un32ClubID，DWORD un32ClubPwd，bool bIfDissolution）
-            CGameEvent.AddListener<uint, uint>(200132, OnGameEvent_NotfyClubOpenFloor);//NotfyClubOpenFloor
-            Common_GameEvent.AddListener(200134, OnGameEvent_GameStatePlaza);//NotifyGameStateGamePlaza
-            Common_GameEvent.AddListener(200115, OnGameEvent_NotifyClubInfoChange);
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<uint, int, int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyClubGameRoomCardChange, OnGameEvent_NotifyClubGameRoomCardChange);//NotifyClubGameRoomCardChange（DWORD un32Clubid, INT n32ConsumeRoomCardNum, n32GameRoomCardNum);
+            CGameEvent.AddListener<uint, uint, bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotfyClubRoomStateChange, OnGameEvent_NotfyClubRoomStateChange);//NotfyClubRoomStateChange
+            CGameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OutClue, OnGameEvent_OutClue);//OutClue
+            CGameEvent.AddListener<uint, uint, bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotfyDissolutionClubSituation, OnGameEvent_NotfyDissolutionClubSituation);//NotfyDissolutionClubSituation（DWORD un32ClubID，DWORD un32ClubPwd，bool bIfDissolution）
+            CGameEvent.AddListener<uint, uint>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotfyClubOpenFloor, OnGameEvent_NotfyClubOpenFloor);//NotfyClubOpenFloor
+            Common_GameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameStatePlaza, OnGameEvent_GameStatePlaza);//NotifyGameStateGamePlaza
+            Common_GameEvent.AddListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyClubInfoChange);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = true;
         }
 
@@ -742,18 +742,18 @@ namespace GamePlaza.Present
 
             CGameEvent.RemoveListener<List<TableInfo>>(200116, OnGameEvent_NotifyClubGamRoomChange);
             CGameEvent.RemoveListener<int, int, List<CGameKindRule>>(200121, OnGameEvent_NotifyCurrentFloorGameRoomRuleTemplate);
-            CGameEvent.RemoveListener<ClubFloorInfo>(200119, OnGameEvent_NotifyClubFloorInfo);
-            CGameEvent.RemoveListener<uint, uint, GameSeatInfo>(200122, OnGameEvent_NotifyGameUserEnterClubTabl);//NotifyGameUserEnterClubTable（DWORD un32ClubID, DWORD un32ClubRoomNo, DWORD un32GameSeatID, DWORD un32GameUserID）O
-            CGameEvent.RemoveListener<uint, uint, uint, uint>(200123, OnGameEvent_NotifyGameUserLeaveClubTable);//NotifyGameUserLeaveClubTable（DWORD un32ClubID,DWORD un32ClubRoomNo,DWORD un32GameSeatID,DWORD un32GameUserID）O
+            CGameEvent.RemoveListener<ClubFloorInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyClubFloorInfo, OnGameEvent_NotifyClubFloorInfo);
+            CGameEvent.RemoveListener<uint, uint, GameSeatInfo>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserEnterClubTabl, OnGameEvent_NotifyGameUserEnterClubTabl);//NotifyGameUserEnterClubTable（DWORD un32ClubID, DWORD un32ClubRoomNo, DWORD un32GameSeatID, DWORD un32GameUserID）O
+            CGameEvent.RemoveListener<uint, uint, uint, uint>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyGameUserLeaveClubTable, OnGameEvent_NotifyGameUserLeaveClubTable);//NotifyGameUserLeaveClubTable（DWORD un32ClubID,DWORD un32ClubRoomNo,DWORD un32GameSeatID,DWORD un32GameUserID）O
             CGameEvent.RemoveListener<uint, List<uint>, List<CGameKindRule>>(200124, OnGameEvent_NotifyClubTalbeGameRule);//NotifyClubTalbeGameRule(DWORD un32ClubID, List<DWORD>un32GameRoomNO, List<CGameKindRule>pcGameKindRuleList);
-            CGameEvent.RemoveListener<uint, int, int>(200118, OnGameEvent_NotifyClubGameRoomCardChange);//NotifyClubGameRoomCardChange（DWORD un32Clubid, INT n32ConsumeRoomCardNum, n32GameRoomCardNum);
-            CGameEvent.RemoveListener<uint,uint,bool>(200127, OnGameEvent_NotfyClubRoomStateChange);//NotfyClubRoomStateChange
-            CGameEvent.RemoveListener(200126 , OnGameEvent_OutClue);//OutClue
-            CGameEvent.RemoveListener<uint,uint,bool>(200128, OnGameEvent_NotfyDissolutionClubSituation);//NotfyDissolutionClubSituation（DWORD un32ClubID，DWORD un32ClubPwd，bool bIfDissolution）
-            CGameEvent.RemoveListener<uint, uint>(200132, OnGameEvent_NotfyClubOpenFloor);//NotfyClubOpenFloor
-            Common_GameEvent.RemoveListener(200134, OnGameEvent_GameStatePlaza);//NotifyGameStateGamePlaza
-            Common_GameEvent.RemoveListener(200115, OnGameEvent_NotifyClubInfoChange);
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<uint, int, int>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyClubGameRoomCardChange, OnGameEvent_NotifyClubGameRoomCardChange);//NotifyClubGameRoomCardChange（DWORD un32Clubid, INT n32ConsumeRoomCardNum, n32GameRoomCardNum);
+            CGameEvent.RemoveListener<uint,uint,bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotfyClubRoomStateChange, OnGameEvent_NotfyClubRoomStateChange);//NotfyClubRoomStateChange
+            CGameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OutClue , OnGameEvent_OutClue);//OutClue
+            CGameEvent.RemoveListener<uint,uint,bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotfyDissolutionClubSituation, OnGameEvent_NotfyDissolutionClubSituation);//NotfyDissolutionClubSituation（DWORD un32ClubID，DWORD un32ClubPwd，bool bIfDissolution）
+            CGameEvent.RemoveListener<uint, uint>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotfyClubOpenFloor, OnGameEvent_NotfyClubOpenFloor);//NotfyClubOpenFloor
+            Common_GameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_GameStatePlaza, OnGameEvent_GameStatePlaza);//NotifyGameStateGamePlaza
+            Common_GameEvent.RemoveListener((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_NotifyEnterClub, OnGameEvent_NotifyClubInfoChange);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
             m_bIfListenerAdd = false;
         }
 

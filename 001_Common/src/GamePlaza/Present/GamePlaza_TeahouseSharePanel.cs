@@ -69,11 +69,11 @@ namespace GamePlaza.Present
             CGameFramework_Function.ToScaleView(transform);
             // The back/escape event is added on enable and removed on disable, so a hidden panel
             // does not close itself again.
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
         private void OnDisable()
         {
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
         void OnGamePlazaEvent_OnCilckEscape(bool IfEscapeAPP)
         {

@@ -107,15 +107,15 @@ namespace GamePlaza.Present
         {
             if (m_bIfListenerAdd) return;
             m_bIfListenerAdd = true;
-            CGameEvent.AddListener<TreasureInfo>(200012, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<TreasureInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureInfoRet, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
+            CGameEvent.AddListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
         private void CheckRemoveGameEventListener()
         {
             if (!m_bIfListenerAdd) return;
             m_bIfListenerAdd = false;
-            CGameEvent.RemoveListener<TreasureInfo>(200012, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<TreasureInfo>((int)EGamePlazaEvent.eGamePlazaEvent_GameClientAskTreasureInfoRet, OnGamePlazaEvent_GameClientAskTreasureInfosRet);
+            CGameEvent.RemoveListener<bool>((int)EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
         #endregion
         public void GameClientAskTreasureSaveGoldRet(int un32SaveGold)

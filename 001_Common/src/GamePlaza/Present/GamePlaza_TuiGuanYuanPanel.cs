@@ -35,11 +35,11 @@ namespace GamePlaza.Present
         void OnEnable()
         {
             CGameFramework_Function.ToScaleView(transform);//适配
-            CGameEvent.AddListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
        void OnDisable()
         {
-            CGameEvent.RemoveListener<bool>(200071, OnGamePlazaEvent_OnCilckEscape);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_OnCilckEscape, OnGamePlazaEvent_OnCilckEscape);
         }
         private void OnGamePlazaEvent_OnCilckEscape(bool IfEscapeAPP)
         {

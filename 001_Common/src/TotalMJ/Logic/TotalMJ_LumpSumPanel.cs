@@ -81,7 +81,7 @@ namespace TotalMJ.Logic
             }
 
             // Event 200099 carries a bool that shows or hides the whole Panel/Btn button row.
-            CGameEvent.AddListener<bool>(200099, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
+            CGameEvent.AddListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
 
 
             m_bIfListenerAdd = true;
@@ -94,7 +94,7 @@ namespace TotalMJ.Logic
                 return;
             }
 
-            CGameEvent.RemoveListener<bool>(200099, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
+            CGameEvent.RemoveListener<bool>((int)GamePlaza.Logic.EGamePlazaEvent.eGamePlazaEvent_ShowOrHiddenButton, GamePlazaEvent_GamePlazaEvent_ShowOrHiddenButton);
 
 
             m_bIfListenerAdd = false;

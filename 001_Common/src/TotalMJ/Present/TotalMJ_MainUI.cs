@@ -83,7 +83,7 @@ namespace TotalMJ.Present
             CGameEvent.AddListener<int, string>((int)EMJEvent_CQMJ.eMJEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             // Raw event id 100001 also shows a toast, so other code can send toasts without the MJ
             // event enum.
-            CGameEvent.AddListener<int, string>(100001, OnGameEvent_ShowToastPanel);
+            CGameEvent.AddListener<int, string>((int)ECommonEvent.eCommonEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             m_bIfListenerAdd = true;
         }
 
@@ -99,7 +99,7 @@ namespace TotalMJ.Present
             CGameEvent.RemoveListener<ulong>((int)EMJEvent_CQMJ.eMJEvent_GameRoomStateChange, OnMJGameEvent_GameRoomStateChange);
             CGameEvent.RemoveListener<int, string>((int)EMJEvent_CQMJ.eMJEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             CGameEvent.RemoveListener((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange, OnGameEvent_GameUserStateChange);
-            CGameEvent.RemoveListener<int, string>(100001, OnGameEvent_ShowToastPanel);
+            CGameEvent.RemoveListener<int, string>((int)ECommonEvent.eCommonEvent_ShowToastPanel, OnGameEvent_ShowToastPanel);
             CGameEvent.RemoveListener<int, int, string>((int)EMJEvent_CQMJ.eMJEvent_GCAskFail, OnMJGameEvent_GCAskFail);
             m_bIfListenerAdd = false;
         }

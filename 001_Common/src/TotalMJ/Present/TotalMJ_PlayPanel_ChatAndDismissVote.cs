@@ -98,7 +98,7 @@ namespace TotalMJ.Present
                 // The count is already decremented before each one-second wait, so adding 1 shows
                 // the seconds left: the message reads "2s" in the first second and "1s" in the
                 // next.
-                Common_GameEvent.BroadCast(1011, new StringData((n32CountDownNum + 1).ToString() + "s后可再次发送"));
+                Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData((n32CountDownNum + 1).ToString() + "s后可再次发送"));
             }
 
         }
@@ -118,7 +118,7 @@ namespace TotalMJ.Present
             }
             else
             {
-                Common_GameEvent.BroadCast(1011, new StringData((n32CountDownNum + 1).ToString() + "s后可再次发送"));
+                Common_GameEvent.BroadCast((int)EGameEventDefine.eGameEventDefine_ErrorFloatTipsInfo, new StringData((n32CountDownNum + 1).ToString() + "s后可再次发送"));
             }
             
         }
@@ -418,7 +418,7 @@ namespace TotalMJ.Present
             // Reason 1 only broadcasts event 2008 and shows no message box or countdown.
             if (1 == n32ReasonID)
             {
-                CGameEvent.Broadcast(2008);
+                CGameEvent.Broadcast((int)EGameEventDefine.eGamePlazaEvent_GoldIsNotEnough);
                 return;
             }
             if (2 == n32ReasonID)

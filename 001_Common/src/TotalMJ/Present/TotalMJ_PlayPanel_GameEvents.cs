@@ -404,7 +404,7 @@ namespace TotalMJ.Present
         [ModelEvent((int)CEventBaseCategory.GAME_EVENT, (int)EGameEventDefine.eGameEventDefine_UserStateChange)]
         private void OnGameEvent_UserStateChange(CGameEventDataBase cEvent)
         {
-            CGameEvent.Broadcast(200001);//刷新牌桌显示用户状态
+            CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_GameUserStateChange);//刷新牌桌显示用户状态
         }
         #region 游戏事件  设置网络状态
         /// <summary>
