@@ -12,14 +12,14 @@ namespace Framework
         {
             bool flag = false;
             int i = 0;
-            int num2 = point.Length - 1;
+            int n32PrevIdx = point.Length - 1;
             while (i < point.Length)
             {
-                if ((((point[i].y > p.y) != (point[num2].y > p.y)) && (p.x < ((((point[(int)i].x - point[(int)num2].x) * (p.y - point[(int)i].y)) / (point[(int)num2].y - point[(int)i].y)) + point[(int)i].x))))
+                if ((((point[i].y > p.y) != (point[n32PrevIdx].y > p.y)) && (p.x < ((((point[(int)i].x - point[(int)n32PrevIdx].x) * (p.y - point[(int)i].y)) / (point[(int)n32PrevIdx].y - point[(int)i].y)) + point[(int)i].x))))
                 {
                     flag = !flag;
                 }
-                num2 = i++;
+                n32PrevIdx = i++;
             }
             return flag;
         }

@@ -92,23 +92,23 @@ namespace Common.Present
 		}
 		private void Start()
 		{
-			this.m_pcCoinIsOnToggle?.onValueChanged.AddListener(delegate(bool arg0)
+			this.m_pcCoinIsOnToggle?.onValueChanged.AddListener(delegate(bool bIsOn)
 			{
-				if (arg0)
+				if (bIsOn)
 				{
 					this.ChangeView("coin");
 				}
 			});
-			this.m_pcDiaIsOnToggle?.onValueChanged.AddListener(delegate(bool arg0)
+			this.m_pcDiaIsOnToggle?.onValueChanged.AddListener(delegate(bool bIsOn)
 			{
-				if (arg0)
+				if (bIsOn)
 				{
 					this.ChangeView("dia");
 				}
 			});
-			this.m_pcYuMiToggle?.onValueChanged.AddListener(delegate(bool arg0)
+			this.m_pcYuMiToggle?.onValueChanged.AddListener(delegate(bool bIsOn)
 			{
-				if (arg0)
+				if (bIsOn)
 				{
 					this.ChangeView("yumi");
 				}
@@ -410,12 +410,12 @@ namespace Common.Present
 					{
 						num = m_pcShopItemiInfoList[i].n32ItemID;
 					}
-					int num2 = 0;
+					int n32LaterItemID = 0;
 					if (m_pcShopItemiInfoList[j] != null)
 					{
-						num2 = m_pcShopItemiInfoList[j].n32ItemID;
+						n32LaterItemID = m_pcShopItemiInfoList[j].n32ItemID;
 					}
-					if (num > num2)
+					if (num > n32LaterItemID)
 					{
 						ShopItemiInfo value = m_pcShopItemiInfoList[i];
 						m_pcShopItemiInfoList[i] = m_pcShopItemiInfoList[j];
@@ -440,10 +440,10 @@ namespace Common.Present
 					// 6000 before the unit suffix.
 					text.text = Framework_CUtils.BIgNumberToZHStr((long)(TempShopItemiInfo.n32DiamondRequire * 1000), false) + "金豆";
 				}
-				Text text2 = this.m_pcGoldLayoutTrans?.Find(i + "/BuyBtn/Text")?.GetComponent<Text>();
-				if (text2 != null)
+				Text pcGoldPriceText = this.m_pcGoldLayoutTrans?.Find(i + "/BuyBtn/Text")?.GetComponent<Text>();
+				if (pcGoldPriceText != null)
 				{
-					text2.text = TempShopItemiInfo.n32DiamondRequire.ToString();
+					pcGoldPriceText.text = TempShopItemiInfo.n32DiamondRequire.ToString();
 				}
 				Button button = this.m_pcGoldLayoutTrans?.Find(i.ToString())?.GetComponent<Button>();
 				button?.onClick.RemoveAllListeners();
@@ -462,16 +462,16 @@ namespace Common.Present
 				int num = (int)TempShopItemiInfo.n64ItemNum - TempShopItemiInfo.n32DiamondRequire * 1000;
 				if (num > 0)
 				{
-					Text text3 = this.m_pcGoldLayoutTrans?.Find(i + "/giveGold/GoldNum")?.GetComponent<Text>();
-					if (text3 != null)
+					Text pcGoldBonusText = this.m_pcGoldLayoutTrans?.Find(i + "/giveGold/GoldNum")?.GetComponent<Text>();
+					if (pcGoldBonusText != null)
 					{
 						if (num > 100000)
 						{
-							text3.text = num / 10000 + "万";
+							pcGoldBonusText.text = num / 10000 + "万";
 						}
 						else
 						{
-							text3.text = num.ToString();
+							pcGoldBonusText.text = num.ToString();
 						}
 					}
 					this.m_pcGoldLayoutTrans?.Find(i + "/giveGold")?.gameObject.SetActive(true);
@@ -481,19 +481,19 @@ namespace Common.Present
 			{
 				ShopItemiInfo TempShopItemiInfo = null;
 				TempShopItemiInfo = this.m_pcShopItem_DiaInfolist[j - 1];
-				Text text4 = this.m_pcDiaLayoutTrans?.Find(j + "/Text")?.GetComponent<Text>();
-				if (text4 != null)
+				Text pcDiaAmountText = this.m_pcDiaLayoutTrans?.Find(j + "/Text")?.GetComponent<Text>();
+				if (pcDiaAmountText != null)
 				{
-					text4.text = this.m_pcShopItem_DiaInfolist[j - 1].n64ItemNum + "钻石";
+					pcDiaAmountText.text = this.m_pcShopItem_DiaInfolist[j - 1].n64ItemNum + "钻石";
 				}
-				Text text5 = this.m_pcDiaLayoutTrans?.Find(j + "/BuyBtn/Text")?.GetComponent<Text>();
-				if (text5 != null)
+				Text pcDiaPriceText = this.m_pcDiaLayoutTrans?.Find(j + "/BuyBtn/Text")?.GetComponent<Text>();
+				if (pcDiaPriceText != null)
 				{
-					text5.text = this.m_pcShopItem_DiaInfolist[j - 1].n32MoneyRequire.ToString();
+					pcDiaPriceText.text = this.m_pcShopItem_DiaInfolist[j - 1].n32MoneyRequire.ToString();
 				}
-				Button button2 = this.m_pcDiaLayoutTrans?.Find(j.ToString())?.GetComponent<Button>();
-				button2?.onClick.RemoveAllListeners();
-				button2?.onClick.AddListener(delegate()
+				Button pcDiaItemBtn = this.m_pcDiaLayoutTrans?.Find(j.ToString())?.GetComponent<Button>();
+				pcDiaItemBtn?.onClick.RemoveAllListeners();
+				pcDiaItemBtn?.onClick.AddListener(delegate()
 				{
 					this.OnClick_BuyShopBtn(TempShopItemiInfo);
 				});
@@ -502,19 +502,19 @@ namespace Common.Present
 			{
 				ShopItemiInfo TempShopItemiInfo = null;
 				TempShopItemiInfo = this.m_pcShopItem_RoomCardInfolist[k - 1];
-				Text text6 = this.m_pcYumiLayoutTrans?.Find(k + "/Text")?.GetComponent<Text>();
-				if (text6 != null)
+				Text pcYumiAmountText = this.m_pcYumiLayoutTrans?.Find(k + "/Text")?.GetComponent<Text>();
+				if (pcYumiAmountText != null)
 				{
-					text6.text = this.m_pcShopItem_RoomCardInfolist[k - 1].n64ItemNum + "玉米";
+					pcYumiAmountText.text = this.m_pcShopItem_RoomCardInfolist[k - 1].n64ItemNum + "玉米";
 				}
-				Text text7 = this.m_pcYumiLayoutTrans?.Find(k + "/BuyBtn/Text")?.GetComponent<Text>();
-				if (text7 != null)
+				Text pcYumiPriceText = this.m_pcYumiLayoutTrans?.Find(k + "/BuyBtn/Text")?.GetComponent<Text>();
+				if (pcYumiPriceText != null)
 				{
-					text7.text = this.m_pcShopItem_RoomCardInfolist[k - 1].n32DiamondRequire.ToString();
+					pcYumiPriceText.text = this.m_pcShopItem_RoomCardInfolist[k - 1].n32DiamondRequire.ToString();
 				}
-				Button button3 = this.m_pcYumiLayoutTrans?.Find(k.ToString()).GetComponent<Button>();
-				button3?.onClick.RemoveAllListeners();
-				button3?.onClick.AddListener(delegate()
+				Button pcYumiItemBtn = this.m_pcYumiLayoutTrans?.Find(k.ToString()).GetComponent<Button>();
+				pcYumiItemBtn?.onClick.RemoveAllListeners();
+				pcYumiItemBtn?.onClick.AddListener(delegate()
 				{
 					this.OnClick_BuyShopBtn(TempShopItemiInfo);
 				});

@@ -231,17 +231,17 @@ namespace GamePlaza.Present
                     // Opening the history tab always loads all types for the picked range,
                     // whatever type the drop-down shows.
                     DateTime time = (DateTime) this.m_pcDateRange.FromDate;
-                    DateTime time2 = (DateTime) this.m_pcDateRange.ToDate;
+                    DateTime pcToDate = (DateTime) this.m_pcDateRange.ToDate;
                     uint num = UTC.ConvertDateTimeInt(time);
-                    uint num2 = UTC.ConvertDateTimeInt(time2);
-                    if (num == num2)
+                    uint un32ToTime = UTC.ConvertDateTimeInt(pcToDate);
+                    if (num == un32ToTime)
                     {
                         // 0x15180 is 86400 seconds, one day; when both pickers show the same date
                         // the range would be empty, so the end is pushed one day later, e.g. from
                         // 1000 to 1000 gives 1000 to 87400.
-                        num2 += 0x15180;
+                        un32ToTime += 0x15180;
                     }
-                    Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubRoomCardChangeRecord(num, num2, EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_All, 0);
+                    Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubRoomCardChangeRecord(num, un32ToTime, EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_All, 0);
                     this.m_pcOperationPanel.gameObject.SetActive(false);
                     this.m_pcRecordOfVisitsPanel.gameObject.SetActive(true);
                 }
@@ -275,11 +275,11 @@ namespace GamePlaza.Present
         private void OnClick_InquireBtn()
         {
             DateTime time = (DateTime) this.m_pcDateRange.FromDate;
-            DateTime time2 = (DateTime) this.m_pcDateRange.ToDate;
+            DateTime pcToDate = (DateTime) this.m_pcDateRange.ToDate;
             uint num = UTC.ConvertDateTimeInt(time);
             // Unlike the top tab, this always adds one day so the chosen end date is included in
             // full: picking the 1st through the 3rd asks up to midnight starting the 4th.
-            uint num2 = UTC.ConvertDateTimeInt(time2) + 0x15180;
+            uint un32ToTime = UTC.ConvertDateTimeInt(pcToDate) + 0x15180;
             EClueGameRoomCardChangeType eClueChangeType = EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_None;
             // The checks run in order and a later toggle wins, so if none is on the request goes
             // out with type None.
@@ -296,7 +296,7 @@ namespace GamePlaza.Present
                 eClueChangeType = EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_Out;
             }
             this.m_pcTypeDropDownMenu.gameObject.SetActive(false);
-            Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubRoomCardChangeRecord(num, num2, eClueChangeType, 0);
+            Common_MainLogic.GamePlazaInstance.OnUIAsk_AskClubRoomCardChangeRecord(num, un32ToTime, eClueChangeType, 0);
         }
 
         private void OnClick_OperationTogglesHaedToggle(bool IsOn, string ToggleName)
@@ -392,52 +392,52 @@ namespace GamePlaza.Present
                     // raw count.
                     if (m_pcClubRoomCardChangeRecordList[k].eClueGameRoomCardChangeType != EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_All)
                     {
-                        GameObject obj3 = UnityEngine.Object.Instantiate<GameObject>(this.m_pcRecordDetails);
-                        obj3.transform.SetParent(this.m_pcShowPanelScrollViewContent);
-                        obj3.transform.localPosition = Vector3.zero;
-                        obj3.transform.localScale = Vector3.one;
-                        obj3.SetActive(true);
+                        GameObject pcRecordRow = UnityEngine.Object.Instantiate<GameObject>(this.m_pcRecordDetails);
+                        pcRecordRow.transform.SetParent(this.m_pcShowPanelScrollViewContent);
+                        pcRecordRow.transform.localPosition = Vector3.zero;
+                        pcRecordRow.transform.localScale = Vector3.one;
+                        pcRecordRow.SetActive(true);
                         DateTime time = UTC.ConvertIntDatetime(m_pcClubRoomCardChangeRecordList[k].un32OperationTime);
-                        obj3.transform.Find("TimeText").GetComponent<Text>().text = time.ToString("yyyy-MM-dd");
+                        pcRecordRow.transform.Find("TimeText").GetComponent<Text>().text = time.ToString("yyyy-MM-dd");
                         // Opening a room and disbanding one share this type; the sign of the
                         // amount tells them apart. Zero or negative shows as a red spend with the
                         // raw value, and a positive amount is shown instead as a green refund with
                         // a plus sign.
                         if (m_pcClubRoomCardChangeRecordList[k].eClueGameRoomCardChangeType == EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_CreateGameRoom)
                         {
-                            obj3.transform.Find("OperationText").GetComponent<Text>().text = "消耗";
-                            obj3.transform.Find("ChannelText").GetComponent<Text>().text = "开房消耗";
-                            obj3.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#FF0000FF> " + m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum.ToString() + " </color> ";
+                            pcRecordRow.transform.Find("OperationText").GetComponent<Text>().text = "消耗";
+                            pcRecordRow.transform.Find("ChannelText").GetComponent<Text>().text = "开房消耗";
+                            pcRecordRow.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#FF0000FF> " + m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum.ToString() + " </color> ";
                             if (m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum > 0)
                             {
-                                obj3.transform.Find("OperationText").GetComponent<Text>().text = "返还";
-                                obj3.transform.Find("ChannelText").GetComponent<Text>().text = "解散返还";
-                                obj3.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#53FF00FF> +" + m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum.ToString() + " </color> ";
+                                pcRecordRow.transform.Find("OperationText").GetComponent<Text>().text = "返还";
+                                pcRecordRow.transform.Find("ChannelText").GetComponent<Text>().text = "解散返还";
+                                pcRecordRow.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#53FF00FF> +" + m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum.ToString() + " </color> ";
                             }
                         }
                         else if (m_pcClubRoomCardChangeRecordList[k].eClueGameRoomCardChangeType == EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_Enter)
                         {
-                            obj3.transform.Find("OperationText").GetComponent<Text>().text = "转入";
+                            pcRecordRow.transform.Find("OperationText").GetComponent<Text>().text = "转入";
                             // A transfer in with no name or with user ID 0 is shown as coming from
                             // the promoter platform, not from a member.
                             if (((m_pcClubRoomCardChangeRecordList[k].GameUserName != "") && (m_pcClubRoomCardChangeRecordList[k].GameUserName != null)) && (m_pcClubRoomCardChangeRecordList[k].un32GameUserID != 0))
                             {
-                                obj3.transform.Find("ChannelText").GetComponent<Text>().text = m_pcClubRoomCardChangeRecordList[k].GameUserName;
+                                pcRecordRow.transform.Find("ChannelText").GetComponent<Text>().text = m_pcClubRoomCardChangeRecordList[k].GameUserName;
                             }
                             else
                             {
-                                obj3.transform.Find("ChannelText").GetComponent<Text>().text = "推广员平台";
+                                pcRecordRow.transform.Find("ChannelText").GetComponent<Text>().text = "推广员平台";
                             }
                             // Math.Abs is used so the sign shown comes from the record type, not
                             // from the sign the server sent; +5 and -5 both show "+5" here and
                             // "-5" under Out.
-                            obj3.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#53FF00FF> +" + Math.Abs(m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum).ToString() + " </color> ";
+                            pcRecordRow.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#53FF00FF> +" + Math.Abs(m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum).ToString() + " </color> ";
                         }
                         else if (m_pcClubRoomCardChangeRecordList[k].eClueGameRoomCardChangeType == EClueGameRoomCardChangeType.eClueGameRoomCardChangeType_Out)
                         {
-                            obj3.transform.Find("OperationText").GetComponent<Text>().text = "转出";
-                            obj3.transform.Find("ChannelText").GetComponent<Text>().text = m_pcClubRoomCardChangeRecordList[k].GameUserName;
-                            obj3.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#FF0000FF> -" + Math.Abs(m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum).ToString() + " </color> ";
+                            pcRecordRow.transform.Find("OperationText").GetComponent<Text>().text = "转出";
+                            pcRecordRow.transform.Find("ChannelText").GetComponent<Text>().text = m_pcClubRoomCardChangeRecordList[k].GameUserName;
+                            pcRecordRow.transform.Find("GameRoomCardNum").GetComponent<Text>().text = "<color=#FF0000FF> -" + Math.Abs(m_pcClubRoomCardChangeRecordList[k].n32RoomCardNum).ToString() + " </color> ";
                         }
                     }
                 }

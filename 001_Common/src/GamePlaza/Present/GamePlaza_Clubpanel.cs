@@ -616,7 +616,7 @@ namespace GamePlaza.Present
             }
             // The six one-character fields are joined in order. The code is complete only when all
             // six are filled, which is the Length == 6 test below.
-            string str1 = this.m_pcInputField_1.text +
+            string pszClubPwd = this.m_pcInputField_1.text +
                 this.m_pcInputField_2.text +
                 this.m_pcInputField_3.text +
                 this.m_pcInputField_4.text +
@@ -626,23 +626,23 @@ namespace GamePlaza.Present
             // Reaching six characters fires the request at once, with no confirm button. The
             // fields are cleared and the panel closed afterwards, so a seventh press never sees a
             // full code.
-            if (str1 != null && str1.Length == 6)
+            if (pszClubPwd != null && pszClubPwd.Length == 6)
             {
                 // A code that matches a club already in the cached list gets a tip instead of a
                 // join request. The check depends on the last NotifyMyClubList reply; before any
                 // reply arrives the list is null and every code is sent.
-                if (this.QueryGameUserClubList(str1))
+                if (this.QueryGameUserClubList(pszClubPwd))
                 {
                     Common_TipsMgr.Instance.ShowFloatTips("你已是该亲友圈成员");
                 }
                 else
                 {
-                    Common_MainLogic.GamePlazaInstance.OnUIAsk_AskJoinClub(str1);
+                    Common_MainLogic.GamePlazaInstance.OnUIAsk_AskJoinClub(pszClubPwd);
                     // The application record list is re-requested right after the join request, so
                     // the new pending entry can show up without a manual refresh.
                     OnClick_ApplyPanelRefreshBtn();
                 }
-                // Clearing comes after the request is sent, because str1 already holds the code
+                // Clearing comes after the request is sent, because pszClubPwd already holds the code
                 // and the fields must be empty for the next time the panel opens.
                 onClicl_InputBtn_Del();
                 this.m_pcJoinClubPanel.gameObject.SetActive(false);

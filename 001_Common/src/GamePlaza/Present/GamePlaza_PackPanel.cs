@@ -151,9 +151,9 @@ namespace GamePlaza.Present
 			{
 				CGameEvent.Broadcast((int)EGamePlazaEvent.eGamePlazaEvent_ShowShopPanel, EShopPanelType.eShopPanelType_Dia);
 			});
-			Button obj2 = base.transform.Find("ExitBtn").GetComponent<Button>();
-			obj2.onClick.RemoveAllListeners();
-			obj2.onClick.AddListener(OnClick_BackBtn);
+			Button pcExitBtn = base.transform.Find("ExitBtn").GetComponent<Button>();
+			pcExitBtn.onClick.RemoveAllListeners();
+			pcExitBtn.onClick.AddListener(OnClick_BackBtn);
 			m_pcBuyBtn.onClick.RemoveAllListeners();
 			m_pcBuyBtn.onClick.AddListener(delegate
 			{
@@ -313,9 +313,9 @@ namespace GamePlaza.Present
 			// Cleared before the loop because Add throws on a duplicate key; the dictionary is
 			// keyed by item id and only holds the current category.
 			m_pcPackToggleList.Clear();
-			foreach (KeyValuePair<int, PackItem> item2 in Common_MainLogic.PackListItem[typeid])
+			foreach (KeyValuePair<int, PackItem> pcPackEntry in Common_MainLogic.PackListItem[typeid])
 			{
-				item = item2.Value;
+				item = pcPackEntry.Value;
 				// Items with a zero or negative count get no cell and no entry in
 				// m_pcPackToggleList.
 				if (item.num <= 0)
@@ -477,8 +477,8 @@ namespace GamePlaza.Present
 					GameRloe = ((m_pc3DInfo.Find("GameRloePos/GameRloe") == null) ? null : m_pc3DInfo.Find("GameRloePos/GameRloe").gameObject);
 					if (GameRloe == null)
 					{
-						GameObject val2 = (GameObject)Framework_GameModelMgr.Instance.LoadAsset("GamePlaza", str);
-						GameRloe = UnityEngine.Object.Instantiate(val2);
+						GameObject pcRolePrefab = (GameObject)Framework_GameModelMgr.Instance.LoadAsset("GamePlaza", str);
+						GameRloe = UnityEngine.Object.Instantiate(pcRolePrefab);
 						GamePlaza_Function.SetGameRoleStandVec(Common_MainLogic.SelfUser.RoleModel, m_pc3DInfo.Find("GameRloePos").transform);
 						GameRloe.transform.SetParent(m_pc3DInfo.Find("GameRloePos"));
 						GameRloe.name = "GameRloe";
@@ -491,9 +491,9 @@ namespace GamePlaza.Present
 						// so it spans from the feet up to 7 in local units.
 						if (GameRloe.GetComponent<BoxCollider>() == null)
 						{
-							BoxCollider val3 = GameRloe.AddComponent<BoxCollider>();
-							val3.center = new Vector3(0f, 3.5f, 0f);
-							val3.size = new Vector3(1.5f, 7f, 1f);
+							BoxCollider pcRoleCollider = GameRloe.AddComponent<BoxCollider>();
+							pcRoleCollider.center = new Vector3(0f, 3.5f, 0f);
+							pcRoleCollider.size = new Vector3(1.5f, 7f, 1f);
 						}
 					}
 				}

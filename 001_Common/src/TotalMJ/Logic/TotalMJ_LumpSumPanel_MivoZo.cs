@@ -362,32 +362,32 @@ namespace TotalMJ.Logic
             if (IfInit - 1 == 2)
             {
                 Vector3 v3 = Vector3.zero;
-                Transform item1 = m_pcTempTra.Find("Item" + 1);
-                v3 = item1.GetComponent<RectTransform>().localPosition;
+                Transform pcFirstRowTrans = m_pcTempTra.Find("Item" + 1);
+                v3 = pcFirstRowTrans.GetComponent<RectTransform>().localPosition;
                 v3.y = 0f;
-                item1.GetComponent<RectTransform>().localPosition = v3;
-                Transform item2 = m_pcTempTra.Find("Item" + 2);
-                v3 = item2.GetComponent<RectTransform>().localPosition;
+                pcFirstRowTrans.GetComponent<RectTransform>().localPosition = v3;
+                Transform pcSecondRowTrans = m_pcTempTra.Find("Item" + 2);
+                v3 = pcSecondRowTrans.GetComponent<RectTransform>().localPosition;
                 v3.y = 0f;
-                item2.GetComponent<RectTransform>().localPosition = v3;
+                pcSecondRowTrans.GetComponent<RectTransform>().localPosition = v3;
             }
             else if (IfInit - 1 == 3)
             {
                 Vector3 v3 = Vector3.zero;
-                Transform item1 = m_pcTempTra.Find("Item" + 1);
-                v3 = item1.GetComponent<RectTransform>().localPosition;
+                Transform pcFirstRowTrans = m_pcTempTra.Find("Item" + 1);
+                v3 = pcFirstRowTrans.GetComponent<RectTransform>().localPosition;
                 v3.x = 0f;
-                item1.GetComponent<RectTransform>().localPosition = v3;
-                Transform item2 = m_pcTempTra.Find("Item" + 2);
-                v3 = item2.GetComponent<RectTransform>().localPosition;
+                pcFirstRowTrans.GetComponent<RectTransform>().localPosition = v3;
+                Transform pcSecondRowTrans = m_pcTempTra.Find("Item" + 2);
+                v3 = pcSecondRowTrans.GetComponent<RectTransform>().localPosition;
                 v3.x = 415f;
                 v3.y = -194f;
-                item2.GetComponent<RectTransform>().localPosition = v3;
-                Transform item3 = m_pcTempTra.Find("Item" + 3);
-                v3 = item3.GetComponent<RectTransform>().localPosition;
+                pcSecondRowTrans.GetComponent<RectTransform>().localPosition = v3;
+                Transform pcThirdRowTrans = m_pcTempTra.Find("Item" + 3);
+                v3 = pcThirdRowTrans.GetComponent<RectTransform>().localPosition;
                 v3.x = -415;
                 v3.y = -194f;
-                item3.GetComponent<RectTransform>().localPosition = v3;
+                pcThirdRowTrans.GetComponent<RectTransform>().localPosition = v3;
             }
         }
 

@@ -321,10 +321,10 @@ namespace TotalMJ.Present
         {
             uint num = 1u;
             // Slot numbers advance only for occupied seats, so avatars fill consecutive items.
-            for (uint num2 = 0u; num2 < 4u; num2 += 1u)
+            for (uint un32SeatIdx = 0u; un32SeatIdx < 4u; un32SeatIdx += 1u)
             {
                 TotalMJ_GameSeat gameSeatByID = null;
-                gameSeatByID = this.CurGameRoom.GetGameSeatByID(num2 + 1u);
+                gameSeatByID = this.CurGameRoom.GetGameSeatByID(un32SeatIdx + 1u);
                 if (gameSeatByID.GameUser == null)
                 {
                     if (gameSeatByID.LastGameUser != null)
@@ -618,14 +618,14 @@ namespace TotalMJ.Present
                 }
 
                 string text = "txtChange" + gameSeatByID2.GameSeatID;
-                string text2;
+                string pszScoreChange;
                 if (m_eRoomKindID == ERoomKindID.eRoomKindID_Gold)
                 {
-                    text2 = sGameAccountRecord_TotalMJ.n64GoldChanged.ToString();
+                    pszScoreChange = sGameAccountRecord_TotalMJ.n64GoldChanged.ToString();
                 }
                 else
                 {
-                    text2 = sGameAccountRecord_TotalMJ.n32ScoreChanged.ToString();
+                    pszScoreChange = sGameAccountRecord_TotalMJ.n32ScoreChanged.ToString();
                 }
             }
 
@@ -683,8 +683,8 @@ namespace TotalMJ.Present
             base.transform.Find("XLXZ").gameObject.SetActive(this.CurGameRoom.GamePlayWayID == 1 || this.CurGameRoom.GamePlayWayID == 2);
             int num = 1;
             bool flag = false;
-            // num2 starts at 1 because slot 1 is kept for the first winner or for wrap-around.
-            int num2 = 1;
+            // n32NextSlot starts at 1 because slot 1 is kept for the first winner or for wrap-around.
+            int n32NextSlot = 1;
 
             // Falls back to the last user of the seat when the seat is now empty, so players who
             // left still show on the results.
@@ -693,9 +693,9 @@ namespace TotalMJ.Present
             {
                 common_User = SelfGameSeat.LastGameUser;
             }
-            for (uint num3 = 0u; num3 < 4u; num3 += 1u)
+            for (uint un32SeatIdx = 0u; un32SeatIdx < 4u; un32SeatIdx += 1u)
             {
-                TotalMJ_GameSeat gameSeatByID = this.CurGameRoom.GetGameSeatByID(num3 + 1u);
+                TotalMJ_GameSeat gameSeatByID = this.CurGameRoom.GetGameSeatByID(un32SeatIdx + 1u);
                 // The relative seat runs 1 to 4, counted from the local user's seat as 1. The
                 // labels below depend on it, for example 2 is the next seat and 4 is the previous
                 // seat.
@@ -729,19 +729,19 @@ namespace TotalMJ.Present
                         }
                         else
                         {
-                            num2++;
+                            n32NextSlot++;
                             // In the non-XLXZ layout, the first winning seat found takes slot 1
                             // and the others take slots 2, 3 and so on. If no winner has claimed
                             // slot 1, the counter wraps at player count + 1 back to slot 1. For
                             // example, with 4 players and a winner at seat 3, seats 1, 2 and 4
                             // take slots 2, 3 and 4.
-                            if (num2 == this.CurGameRoom.GameKindRule.un32PlayerNum + 1)
+                            if (n32NextSlot == this.CurGameRoom.GameKindRule.un32PlayerNum + 1)
                             {
                                 num = 1;
                             }
                             else
                             {
-                                num = num2;
+                                num = n32NextSlot;
                             }
                         }
                     }
@@ -836,7 +836,7 @@ namespace TotalMJ.Present
                                                     // multiplier. Integer division truncates toward
                                                     // zero, so 250 / 100 gives 2. The absolute value is
                                                     // shown, so losses read as positive multiples.
-                                                    int num4 = (int)(CurGameRoom.GameAccountRecordList[i].pasAccountGameSeatRecord[j].n64GoldChanged / n32Difen);
+                                                    int n32Beishu = (int)(CurGameRoom.GameAccountRecordList[i].pasAccountGameSeatRecord[j].n64GoldChanged / n32Difen);
                                                     if (CurGameRoom.GameAccountRecordList[i].eGameAccountCate == EGameAccountCate_TotalMJ.eGameAccountCate_ZhiMoHu
                                                         && CurGameRoom.GameAccountRecordList[i].pasAccountGameSeatRecord[j].n64GoldChanged > 0)
                                                     {
@@ -845,11 +845,11 @@ namespace TotalMJ.Present
                                                         // (players - 1) to show the per-player multiple. For
                                                         // example, base 10, gain 300, 4 players: 300 / 10 =
                                                         // 30, then 30 / 3 = 10.
-                                                        num4 = (int)(num4 / (this.CurGameRoom.GameKindRule.un32PlayerNum - 1));
+                                                        n32Beishu = (int)(n32Beishu / (this.CurGameRoom.GameKindRule.un32PlayerNum - 1));
                                                     }
-                                                    go.transform.Find("Beishu").GetComponent<Text>().text = System.Math.Abs(num4).ToString() + "倍";
+                                                    go.transform.Find("Beishu").GetComponent<Text>().text = System.Math.Abs(n32Beishu).ToString() + "倍";
                                                     // A multiplier that truncates to 0 is hidden.
-                                                    go.transform.Find("Beishu").gameObject.SetActive(System.Math.Abs(num4) > 0);
+                                                    go.transform.Find("Beishu").gameObject.SetActive(System.Math.Abs(n32Beishu) > 0);
                                                 }
                                                 else
                                                 {
@@ -866,17 +866,17 @@ namespace TotalMJ.Present
                                                     && CurGameRoom.GameAccountRecordList[i].eGameAccountCate != EGameAccountCate_TotalMJ.eGameAccountCate_GangMJPai
                                                     && CurGameRoom.GameAccountRecordList[i].eGameAccountCate != EGameAccountCate_TotalMJ.eGameAccountCate_FengdingTuifen)
                                                 {                                             
-                                                    int num4 = (int)(CurGameRoom.GameAccountRecordList[i].pasAccountGameSeatRecord[j].n32ScoreChanged / n32Difen);
+                                                    int n32Beishu = (int)(CurGameRoom.GameAccountRecordList[i].pasAccountGameSeatRecord[j].n32ScoreChanged / n32Difen);
                                                     if (CurGameRoom.GameAccountRecordList[i].eGameAccountCate == EGameAccountCate_TotalMJ.eGameAccountCate_ZhiMoHu 
                                                         && CurGameRoom.GameAccountRecordList[i].pasAccountGameSeatRecord[j].n32ScoreChanged > 0)                                                        
                                                     {
-                                                        num4 = (int)(num4 / (this.CurGameRoom.GameKindRule.un32PlayerNum - 1));
+                                                        n32Beishu = (int)(n32Beishu / (this.CurGameRoom.GameKindRule.un32PlayerNum - 1));
                                                     }
-                                                    go.transform.Find("Beishu").GetComponent<Text>().text = System.Math.Abs(num4).ToString() + "倍";
+                                                    go.transform.Find("Beishu").GetComponent<Text>().text = System.Math.Abs(n32Beishu).ToString() + "倍";
                                                     // In score mode, only a positive multiplier stays
                                                     // visible. A negative or zero result hides the
                                                     // label.
-                                                    if (num4 <= 0)
+                                                    if (n32Beishu <= 0)
                                                     {
                                                         go.transform.Find("Beishu").gameObject.SetActive(false);
                                                     }
@@ -985,16 +985,16 @@ namespace TotalMJ.Present
                                 || (this.CurGameRoom != null && CurGameRoom.RoomKindID == ERoomKindID.eRoomKindID_Gold && common_User2.Gold <= 0));
                         }
                         StringBuilder stringBuilder = new StringBuilder(1024);
-                        int num5 = 0;
-                        int num6 = 0;
-                        bool flag2 = false;
-                        bool flag3 = false;
-                        bool flag4 = false;
-                        bool flag5 = false;
-                        bool flag6 = false;
-                        bool flag7 = false;
-                        bool flag9 = false;
-                        bool flag10 = false;
+                        int n32HuPaiEntryCount = 0;
+                        int n32ExtraTipCount = 0;
+                        bool bDuanYaoJiuAdded = false;
+                        bool bFengYiSheAdded = false;
+                        bool bGangShangHuaAdded = false;
+                        bool bGangShangPaoAdded = false;
+                        bool bMenQingAdded = false;
+                        bool bQingYiShe = false;
+                        bool bDanDiaoAdded = false;
+                        bool bQiDui = false;
                         // The hand category stays at None in this method, so the first text
                         // appended per win is always the name for None.
                         EMJHuPaiCate_TotalMJ eMJHuPaiCate = EMJHuPaiCate_TotalMJ.eMJHuPaiCate_None;
@@ -1004,7 +1004,7 @@ namespace TotalMJ.Present
                             if (sMJHuPaiInfo_TotalMJ.un32HuPaiGameSeatID == gameSeatByID.GameSeatID)
                             {
                                 stringBuilder.Append(Function_TotalMJ.GetHuPaiCateName(eMJHuPaiCate));
-                                int num7 = 0;
+                                int n32HuPaiFeatureCount = 0;
 
                                 // Most hand features are appended once per win record, so a seat
                                 // with two wins can list a feature twice. The flagged ones below
@@ -1012,243 +1012,243 @@ namespace TotalMJ.Present
                                 if (sMJHuPaiInfo_TotalMJ.bIfBaoJiao)
                                 {
                                     stringBuilder.Append("报叫 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (CurGameRoom.GamePlayWayID != 1 && CurGameRoom.GamePlayWayID != 2)
                                 {
                                     if (sMJHuPaiInfo_TotalMJ.bIfBianHu)
                                     {
                                         stringBuilder.Append("边胡 ");
-                                        num7++;
+                                        n32HuPaiFeatureCount++;
                                     }
                                     if (sMJHuPaiInfo_TotalMJ.bIfDaDuiZhi)
                                     {
                                         stringBuilder.Append("飘胡 ");
-                                        num7++;
+                                        n32HuPaiFeatureCount++;
                                     }
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfDaHu)
                                 {
                                     stringBuilder.Append("大胡 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfDaiYaoJiu)
                                 {
                                     stringBuilder.Append("代幺九 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfDaShanYuan)
                                 {
                                     stringBuilder.Append("大三元 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfDiHu)
                                 {
                                     stringBuilder.Append("地胡 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 // The flag limits this feature, like the other flagged ones, to
                                 // one mention per seat across all win records.
-                                if (sMJHuPaiInfo_TotalMJ.bIfDuanYaoJiu && !flag2)
+                                if (sMJHuPaiInfo_TotalMJ.bIfDuanYaoJiu && !bDuanYaoJiuAdded)
                                 {
-                                    flag2 = true;
+                                    bDuanYaoJiuAdded = true;
                                     stringBuilder.Append("断幺九 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
-                                if (sMJHuPaiInfo_TotalMJ.bIfFengYiShe && !flag3)
+                                if (sMJHuPaiInfo_TotalMJ.bIfFengYiShe && !bFengYiSheAdded)
                                 {
-                                    flag3 = true;
+                                    bFengYiSheAdded = true;
                                     stringBuilder.Append("风一色 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
-                                if (sMJHuPaiInfo_TotalMJ.bIfGangShangHua && !flag4)
+                                if (sMJHuPaiInfo_TotalMJ.bIfGangShangHua && !bGangShangHuaAdded)
                                 {
-                                    flag4 = true;
+                                    bGangShangHuaAdded = true;
                                     stringBuilder.Append("杠上花 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
-                                if (sMJHuPaiInfo_TotalMJ.bIfGangShangPao && !flag5)
+                                if (sMJHuPaiInfo_TotalMJ.bIfGangShangPao && !bGangShangPaoAdded)
                                 {
-                                    flag5 = true;
+                                    bGangShangPaoAdded = true;
                                     stringBuilder.Append("杠上炮 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfGuangMinDing)
                                 {
                                     stringBuilder.Append("光明顶 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfGui)
                                 {
                                     stringBuilder.Append("归 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfHaiDiLaoYue)
                                 {
                                     stringBuilder.Append("海底捞月 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfHouShi)
                                 {
                                     stringBuilder.Append("后四 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 // The sandwich-win label is suppressed when the all-pairs flag is
                                 // set.
                                 if (sMJHuPaiInfo_TotalMJ.bIfJiaHu && !sMJHuPaiInfo_TotalMJ.bIfDaDuiZhi)
                                 {
                                     stringBuilder.Append("夹胡 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfJiangYiShe)
                                 {
                                     stringBuilder.Append("将一色 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfJingDing)
                                 {
                                     stringBuilder.Append("将对 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 // These two labels apply only to play way 9. Closed hand is
                                 // reported when the hand was not opened.
                                 if (sMJHuPaiInfo_TotalMJ.bIfJinGouGou && CurGameRoom.GamePlayWayID == 9)
                                 {
                                     stringBuilder.Append("手把一 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (!sMJHuPaiInfo_TotalMJ.bIfKaiMeng && CurGameRoom.GamePlayWayID == 9)
                                 {
                                     stringBuilder.Append("闭门 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfLaiZiHu)
                                 {
                                     stringBuilder.Append("癞子胡 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
-                                if (sMJHuPaiInfo_TotalMJ.bIfMenQing && !flag6)
+                                if (sMJHuPaiInfo_TotalMJ.bIfMenQing && !bMenQingAdded)
                                 {
-                                    flag6 = true;
+                                    bMenQingAdded = true;
                                     stringBuilder.Append("门清 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfMoBao)
                                 {
                                     stringBuilder.Append("摸宝 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfQiangGang)
                                 {
                                     stringBuilder.Append("抢杠 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfQianShi)
                                 {
                                     stringBuilder.Append("前四 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
-                                if (sMJHuPaiInfo_TotalMJ.bIfDanDiao && !flag9)
+                                if (sMJHuPaiInfo_TotalMJ.bIfDanDiao && !bDanDiaoAdded)
                                 {
-                                    flag9 = true;
+                                    bDanDiaoAdded = true;
                                     stringBuilder.Append("单贴 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 // Seven-pairs and one-suit are only recorded here and appended
                                 // once after the loop. This keeps them at the end and never
                                 // duplicated.
                                 if (sMJHuPaiInfo_TotalMJ.bIfQiaoQiDui || sMJHuPaiInfo_TotalMJ.bIfLongQiDui)
                                 {
-                                    flag10 = true;
+                                    bQiDui = true;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfQingShanDa)
                                 {
                                     stringBuilder.Append("清三大 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfQingYiShe)
                                 {
-                                    flag7 = true;
+                                    bQingYiShe = true;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfShouGui)
                                 {
                                     stringBuilder.Append("手归 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfTianHu)
                                 {
                                     stringBuilder.Append("天胡 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 if (sMJHuPaiInfo_TotalMJ.bIfTongBao)
                                 {
                                     stringBuilder.Append("通宝 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
                                 // Self-draw is named only outside play ways 1 and 2.
                                 if (sMJHuPaiInfo_TotalMJ.bIfZhiMo && CurGameRoom.GamePlayWayID > 2)
                                 {
                                     stringBuilder.Append("自摸 ");
-                                    num7++;
+                                    n32HuPaiFeatureCount++;
                                 }
-                                num5++;
+                                n32HuPaiEntryCount++;
                             }
                         }
-                        if (flag10)
+                        if (bQiDui)
                         {
                             stringBuilder.Append("七对 ");
-                            num6++;
+                            n32ExtraTipCount++;
                         }
-                        if (flag7)
+                        if (bQingYiShe)
                         {
                             stringBuilder.Append("清一色 ");
-                            num6++;
+                            n32ExtraTipCount++;
                         }
                         if (gameSeatByID.n32DainPaoNum > 0)
                         {
                             stringBuilder.Append("点炮 ");
-                            num6++;
+                            n32ExtraTipCount++;
                         }
                         if (gameSeatByID.n32BaoZhuangNum > 0)
                         {
                             stringBuilder.Append("包庄 ");
-                            num6++;
+                            n32ExtraTipCount++;
                         }
-                        string text2 = "";
+                        string pszBiMengText = "";
                         if (this.mPlayWayIDObj == "TotalMJ")
                         {
-                            text2 = this.RefreshMJList(gameSeatByID.GameSeatID, transform.Find("MJList"), gameSeatByID.EnableMJList, gameSeatByID.DisableMJList);
+                            pszBiMengText = this.RefreshMJList(gameSeatByID.GameSeatID, transform.Find("MJList"), gameSeatByID.EnableMJList, gameSeatByID.DisableMJList);
                         }
                         // The closed-hand text from RefreshMJList is added only when the seat has
                         // no win records and the play way is not 10. It is always empty in the
                         // XLXZ layout, because RefreshMJList runs only in the TotalMJ layout.
-                        if (this.CurGameRoom.GamePlayWayID != 10 && 0 >= num5 && text2.Equals("闭门"))
+                        if (this.CurGameRoom.GamePlayWayID != 10 && 0 >= n32HuPaiEntryCount && pszBiMengText.Equals("闭门"))
                         {
-                            stringBuilder.Append(text2);
-                            num5++;
+                            stringBuilder.Append(pszBiMengText);
+                            n32HuPaiEntryCount++;
                         }
                         // Extra charges appear only when non-zero. They are read from the per-seat
                         // totals built in InitXiangQingPanel.
                         if (this.PiaoFenList[gameSeatByID.GameSeatID - 1] != 0)
                         {
                             stringBuilder.Append(" 飘分:" + this.PiaoFenList[gameSeatByID.GameSeatID - 1]);
-                            num5++;
+                            n32HuPaiEntryCount++;
                         }
                         if (this.MaoYanList[gameSeatByID.GameSeatID - 1] != 0)
                         {
                             stringBuilder.Append(" 冒烟:" + this.MaoYanList[gameSeatByID.GameSeatID - 1]);
-                            num5++;
+                            n32HuPaiEntryCount++;
                         }
                         if (this.GangShangJieHuaList[gameSeatByID.GameSeatID - 1] != 0)
                         {
                             stringBuilder.Append(" 杠上接花:" + this.GangShangJieHuaList[gameSeatByID.GameSeatID - 1]);
-                            num5++;
+                            n32HuPaiEntryCount++;
                         }
-                        long num8 = 0;
-                        long num9 = 0;
-                        long num10 = 0;
-                        long num11 = 0;
-                        long num12 = 0;
+                        long n64ChaDaJiao = 0;
+                        long n64ChaHuaZhu = 0;
+                        long n64HuJiaoZhuanYi = 0;
+                        long n64MaiMa = 0;
+                        long n64TuiShui = 0;
                         // These totals are summed over every record in the room, with no filter on
                         // seat, so every seat shows the same values.
                         for (int m = 0; m < this.CurGameRoom.GameAccountRecordList.Count; m++)
@@ -1269,11 +1269,11 @@ namespace TotalMJ.Present
                             {
                                 if ((this.CurGameRoom.RoomKindID == ERoomKindID.eRoomKindID_Gold))
                                 {
-                                    num8 += sGameAccountRecord_TotalMJ2.n64GoldChanged;
+                                    n64ChaDaJiao += sGameAccountRecord_TotalMJ2.n64GoldChanged;
                                 }
                                 else
                                 {
-                                    num8 += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
+                                    n64ChaDaJiao += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
                                 }
                             }
                             else
@@ -1282,11 +1282,11 @@ namespace TotalMJ.Present
                                 {
                                     if ((this.CurGameRoom.RoomKindID == ERoomKindID.eRoomKindID_Gold))
                                     {
-                                        num9 += sGameAccountRecord_TotalMJ2.n64GoldChanged;
+                                        n64ChaHuaZhu += sGameAccountRecord_TotalMJ2.n64GoldChanged;
                                     }
                                     else
                                     {
-                                        num9 += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
+                                        n64ChaHuaZhu += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
                                     }
                                 }
                                 else
@@ -1295,11 +1295,11 @@ namespace TotalMJ.Present
                                     {
                                         if ((this.CurGameRoom.RoomKindID == ERoomKindID.eRoomKindID_Gold))
                                         {
-                                            num10 += sGameAccountRecord_TotalMJ2.n64GoldChanged;
+                                            n64HuJiaoZhuanYi += sGameAccountRecord_TotalMJ2.n64GoldChanged;
                                         }
                                         else
                                         {
-                                            num10 += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
+                                            n64HuJiaoZhuanYi += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
 
                                         }
                                     }
@@ -1309,11 +1309,11 @@ namespace TotalMJ.Present
                                         {
                                             if ((this.CurGameRoom.RoomKindID == ERoomKindID.eRoomKindID_Gold))
                                             {
-                                                num11 += sGameAccountRecord_TotalMJ2.n64GoldChanged;
+                                                n64MaiMa += sGameAccountRecord_TotalMJ2.n64GoldChanged;
                                             }
                                             else
                                             {
-                                                num11 += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
+                                                n64MaiMa += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
                                             }
                                         }
                                     }
@@ -1324,40 +1324,40 @@ namespace TotalMJ.Present
                                 {
                                     if ((this.CurGameRoom.RoomKindID == ERoomKindID.eRoomKindID_Gold))
                                     {
-                                        num12 += sGameAccountRecord_TotalMJ2.n64GoldChanged;
+                                        n64TuiShui += sGameAccountRecord_TotalMJ2.n64GoldChanged;
                                     }
                                     else
                                     {
-                                        num12 += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
+                                        n64TuiShui += sGameAccountRecord_TotalMJ2.n32ScoreChanged;
                                     }
                                 }
                             }
                         }
                         // Only positive totals are listed. Zero or negative totals add nothing.
-                        if (num8 > 0)
+                        if (n64ChaDaJiao > 0)
                         {
-                            stringBuilder.Append("查大叫:" + num8.ToString());
-                            num6++;
+                            stringBuilder.Append("查大叫:" + n64ChaDaJiao.ToString());
+                            n32ExtraTipCount++;
                         }
-                        if (num9 > 0)
+                        if (n64ChaHuaZhu > 0)
                         {
-                            stringBuilder.Append("查花猪:" + num9.ToString());
-                            num6++;
+                            stringBuilder.Append("查花猪:" + n64ChaHuaZhu.ToString());
+                            n32ExtraTipCount++;
                         }
-                        if (num12 > 0)
+                        if (n64TuiShui > 0)
                         {
-                            stringBuilder.Append("退税:" + num12.ToString());
-                            num6++;
+                            stringBuilder.Append("退税:" + n64TuiShui.ToString());
+                            n32ExtraTipCount++;
                         }
-                        if (num11 > 0)
+                        if (n64MaiMa > 0)
                         {
-                            stringBuilder.Append("买马:" + num11.ToString());
-                            num6++;
+                            stringBuilder.Append("买马:" + n64MaiMa.ToString());
+                            n32ExtraTipCount++;
                         }
-                        if (num10 > 0)
+                        if (n64HuJiaoZhuanYi > 0)
                         {
-                            stringBuilder.Append("呼叫转移:" + num10.ToString());
-                            num6++;
+                            stringBuilder.Append("呼叫转移:" + n64HuJiaoZhuanYi.ToString());
+                            n32ExtraTipCount++;
                         }
                         if (this.mPlayWayIDObj == "TotalMJ")
                         {
@@ -1367,8 +1367,8 @@ namespace TotalMJ.Present
                         {
                             this.PaiXing = stringBuilder.ToString();
                         }
-                        long num13 = 0;
-                        long num14 = 0;
+                        long n64ScoreTotal = 0;
+                        long n64GoldTotal = 0;
                         for (int n = 0; n < this.CurGameRoom.GameAccountRecordList.Count; n++)
                         {
                             SGameAccountRecord_TotalMJ gameAccountRecord = this.CurGameRoom.GameAccountRecordList[n];
@@ -1376,8 +1376,8 @@ namespace TotalMJ.Present
                             // bet kind decides whether score or gold is shown.
                             if (gameAccountRecord.un32GameSeatID == gameSeatByID.GameSeatID)
                             {
-                                num13 += gameAccountRecord.n32ScoreChanged;
-                                num14 += gameAccountRecord.n64GoldChanged;
+                                n64ScoreTotal += gameAccountRecord.n32ScoreChanged;
+                                n64GoldTotal += gameAccountRecord.n64GoldChanged;
                                 if (gameAccountRecord.un32GameSeatID == Common_MainLogic.SelfUser.GameUserID)
                                 {
                                     this.FanShu = gameAccountRecord.n32MultiTimes.ToString(); //翻数
@@ -1389,11 +1389,11 @@ namespace TotalMJ.Present
                         // correct font back.
                         if (this.CurGameRoom.GameRoomBetKind == EGameRoomBetKind.eGameRoomBetKind_Score)
                         {
-                            transform.Find("ScoreTxt").GetComponent<Text>().text = num13.ToString();
+                            transform.Find("ScoreTxt").GetComponent<Text>().text = n64ScoreTotal.ToString();
                             // This value is overwritten on every visited seat, so the stored value
                             // is the one from the last seat processed.
-                            PlayerPrefs.SetString("rankResultNum", num13.ToString());
-                            if (num13 < 0)
+                            PlayerPrefs.SetString("rankResultNum", n64ScoreTotal.ToString());
+                            if (n64ScoreTotal < 0)
                             {
                                 transform.Find("ScoreTxt").GetComponent<Text>().font = Framework_GameModelMgr.Instance.LoadAsset("TotalMJ", "TotalMJ_EndPanel_Jian.fontsettings") as Font;
                             }
@@ -1404,9 +1404,9 @@ namespace TotalMJ.Present
                         }
                         else
                         {
-                            transform.Find("ScoreTxt").GetComponent<Text>().text = num14.ToString();
-                            PlayerPrefs.SetString("rankResultNum", num14.ToString());
-                            if (num14 < 0)
+                            transform.Find("ScoreTxt").GetComponent<Text>().text = n64GoldTotal.ToString();
+                            PlayerPrefs.SetString("rankResultNum", n64GoldTotal.ToString());
+                            if (n64GoldTotal < 0)
                             {
                                 transform.Find("ScoreTxt").GetComponent<Text>().font = Framework_GameModelMgr.Instance.LoadAsset("TotalMJ", "TotalMJ_EndPanel_Jian.fontsettings") as Font;
                             }
@@ -1417,13 +1417,13 @@ namespace TotalMJ.Present
                         }
                         // Rank is 1 for a gain in either currency, 3 for a loss, and 2 for exactly
                         // zero. Like the stored number, it ends up as the last seat's result.
-                        if (num13 > 0 || num14 > 0)
+                        if (n64ScoreTotal > 0 || n64GoldTotal > 0)
                         {
                             PlayerPrefs.SetString("rankResult", "1");
                         }
                         else
                         {
-                            if (num13 < 0 || num14 < 0)
+                            if (n64ScoreTotal < 0 || n64GoldTotal < 0)
                             {
                                 PlayerPrefs.SetString("rankResult", "3");
                             }
@@ -1434,7 +1434,7 @@ namespace TotalMJ.Present
                         }
                         if (gameSeatByID.GameSeatID == Common_MainLogic.SelfUser.GameUserID)
                         {
-                            this.Gold = num14.ToString();
+                            this.Gold = n64GoldTotal.ToString();
                         }
                     }
                 }
@@ -1442,9 +1442,9 @@ namespace TotalMJ.Present
                 {
                     // An empty seat gives back the slot number it pre-claimed, so occupied seats
                     // stay packed without holes.
-                    if (num2 > 1)
+                    if (n32NextSlot > 1)
                     {
-                        num2--;
+                        n32NextSlot--;
                     }
                 }
             }
@@ -1612,9 +1612,9 @@ namespace TotalMJ.Present
                     n32EatCount++;
                 }
             }
-            // num4 counts kong tiles placed, including grouped special kongs. It does not affect
+            // n32GangTileCount counts kong tiles placed, including grouped special kongs. It does not affect
             // the returned text.
-            int num4 = 0;
+            int n32GangTileCount = 0;
             for (int i = 0; i < pcDisableMJList.Count; i++)
             {
                 MJInfo_TotalMJ sMJInfo_TotalMJ = pcDisableMJList[i];
@@ -1652,7 +1652,7 @@ namespace TotalMJ.Present
                             go.transform.Find("Image/Text").GetComponent<Text>().text = "明";
                             n32GangCount++;
                         }
-                        num4++;
+                        n32GangTileCount++;
                     }
                 }
             }
@@ -1686,11 +1686,11 @@ namespace TotalMJ.Present
                         }
                         else
                         {
-                            Dictionary<byte, List<MJInfo_TotalMJ>> dictionary2 = new Dictionary<byte, List<MJInfo_TotalMJ>>();
-                            List<MJInfo_TotalMJ> list2 = new List<MJInfo_TotalMJ>();
-                            list2.Add(sMJInfo_TotalMJ);
-                            dictionary2.Add(sMJInfo_TotalMJ.bRealCardID, list2);
-                            dictionary.Add(( int )sMJInfo_TotalMJ.bPaiXinNO, dictionary2);
+                            Dictionary<byte, List<MJInfo_TotalMJ>> pcCardGroupDic = new Dictionary<byte, List<MJInfo_TotalMJ>>();
+                            List<MJInfo_TotalMJ> pcSameCardList = new List<MJInfo_TotalMJ>();
+                            pcSameCardList.Add(sMJInfo_TotalMJ);
+                            pcCardGroupDic.Add(sMJInfo_TotalMJ.bRealCardID, pcSameCardList);
+                            dictionary.Add(( int )sMJInfo_TotalMJ.bPaiXinNO, pcCardGroupDic);
                         }
                     }
                 }
@@ -1699,11 +1699,11 @@ namespace TotalMJ.Present
 
             // Dictionary enumeration order decides the left-to-right order of these grouped kong
             // tiles.
-            foreach (int num5 in dictionary.Keys)
+            foreach (int n32PaiXinNO in dictionary.Keys)
             {
-                foreach (byte num6 in dictionary[num5].Keys)
+                foreach (byte bCardID in dictionary[n32PaiXinNO].Keys)
                 {
-                    MJInfo_TotalMJ sMJInfo_TotalMJ2 = dictionary[num5][num6][0];
+                    MJInfo_TotalMJ sMJInfo_TotalMJ2 = dictionary[n32PaiXinNO][bCardID][0];
                     if (bPaiXinNO_Cache != sMJInfo_TotalMJ2.bPaiXinNO)
                     {
                         vector3_EnabledLocalPos.x += (enableMJGap / 4f);
@@ -1713,20 +1713,20 @@ namespace TotalMJ.Present
 
                     // The count is passed so that Create2DMJ shows the badge when the count is
                     // above 1. Single tiles stay unlabelled.
-                    GameObject go = Create2DMJ(num6, 1u, ( uint )dictionary[num5][num6].Count, 2);
+                    GameObject go = Create2DMJ(bCardID, 1u, ( uint )dictionary[n32PaiXinNO][bCardID].Count, 2);
 
                     go.transform.parent = pcItemTrans;
                     go.transform.localPosition = vector3_EnabledLocalPos;
                     go.transform.localScale = Vector3.one * scaleBase;
                     go.transform.localRotation = Quaternion.Euler(Vector3.zero);
-                    num4++;
+                    n32GangTileCount++;
                 }
             }
       
             // A quarter-gap spacer separates the last meld from the standing hand. With the normal
             // gap of 70 this adds 17.5 units.
             vector3_EnabledLocalPos.x += (enableMJGap / 4f);
-            int num8 = 0;
+            int n32HandTileCount = 0;
             for (int i = 0; i < pcEnableMJList.Count; i++)
             {
                 // Only standing, drawn and laid-down tiles from the enabled list are drawn. Other
@@ -1750,14 +1750,14 @@ namespace TotalMJ.Present
                             go.transform.localPosition = vector3_EnabledLocalPos;
                             go.transform.localScale = Vector3.one * scaleBase;
                             go.transform.localRotation = Quaternion.Euler(Vector3.zero);
-                            num8++;
+                            n32HandTileCount++;
                         }
                     }
                 }
             }
             // The spacer before the winning tile is added only if at least one hand tile was
             // drawn, so an empty hand does not leave a double gap.
-            if (0 < num8)
+            if (0 < n32HandTileCount)
             {
                 vector3_EnabledLocalPos.x += enableMJGap / 4f;
             }
