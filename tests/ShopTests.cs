@@ -113,11 +113,12 @@ namespace Tests
 			Assert.Contains("AllPrice \"500\"", Shown());
 		}
 
-		// 24: in the bag a role owned is worn (it becomes the user's role), and the rename card is used from the bag.
+		// 24: in the bag a role owned is worn (it becomes the user's role; an expired table listed before it is
+		// passed over), and the rename card is used from the bag; the next account's bag holds none of the items.
 		[Fact]
 		public void BagWearsARoleAndUsesAnItem()
 		{
-			CUser pcUser = LogIn("dora", u => { u.m_dictCollections[5] = 0; u.m_dictItems[18] = 1; });
+			CUser pcUser = LogIn("dora", u => { u.m_dictCollections[6] = 1; u.m_dictCollections[5] = 0; u.m_dictItems[18] = 1; u.m_dictItems[16] = 1; });
 			Run("click " + MAIN + "CompositePanel/BeibaoBtn", "wait 1", "toggle GamePlaza_PackPanel/.../Content/5 on", "click GamePlaza_PackPanel/BuyBtn", "wait 1");
 			Assert.Equal(5, pcUser.m_dictWorn[1]);
 			Assert.Equal("5", Self("RoleModel"));
@@ -125,6 +126,13 @@ namespace Tests
 			Run("type GamePlaza_UserInfo/TransparentBg/UserNickName dora2", "click GamePlaza_UserInfo/TransparentBg/UserNickName/Edit", "click .../Common_MsgBox/.../ConfirmBtn", "wait 1");
 			Assert.Equal("dora2", pcUser.m_strNickName);
 			Assert.Equal(0, pcUser.m_dictItems[18]);
+			Seed("eve", "pw");
+			Run("click " + MAIN + "GameHeadRight/SetBtn", "wait 1", "click GamePlaza_SetPanel/TransparentBg/DiBG/ChangeAccountBtn", "wait 5",
+				"click " + LOGIN + "AccountLoginBtn", "type " + LOGIN + "AccountLoginPanel/UserNameInputField eve", "type " + LOGIN + "AccountLoginPanel/UserPwdInputField pw",
+				"click " + LOGIN + "AccountLoginPanel/ConfirmBtn", "wait 5", "click " + MAIN + "CompositePanel/BeibaoBtn", "wait 1",
+				"toggle GamePlaza_PackPanel/LeftButtons/Togge_1 on", "wait 1", "toggle GamePlaza_PackPanel/LeftButtons/Togge_4 on", "wait 1");
+			Assert.Equal("eve", Self("GameUserName"));
+			Assert.Null(m_pcRunner.Find("GamePlaza_PackPanel/.../Content/16"));
 		}
 
 		// In the bag a second role picked shows its model, and resume after a bought table goes back to the default table.

@@ -350,28 +350,22 @@ namespace StandIn.Servers
             pcSession.Send(pcRet);
         }
 
-        // Collections (134): int32 count, then each (bool expired, id, seconds left or 0 for good, end); the ones worn.
+        // Collections (134): int32 count, then each (bool expired, id, seconds left or 0 for good, end, 0 when
+        // expired); the ones worn.
         [OnMsg((int)msg_define.EMsgDefineID_cs.eMsgDefineID_AskCollectionInfo)]
         static void OnAskCollectionInfo(CSession pcSession, CMsg pcMsg)
         {
             CUser pcUser = pcSession.m_pcUser;
             long n64Now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            var listOwned = new List<KeyValuePair<int, long>>();
+            CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_NotfyCollectionInfo);
+            pcRet.Add(pcUser.m_dictCollections.Count);
             foreach (KeyValuePair<int, long> kv in pcUser.m_dictCollections)
             {
-                if (kv.Value == 0 || kv.Value > n64Now)
-                {
-                    listOwned.Add(kv);
-                }
-            }
-            CMsg pcRet = NewMsg(EMsgToGCFromCS.eMsgToGCFromCS_NotfyCollectionInfo);
-            pcRet.Add(listOwned.Count);
-            foreach (KeyValuePair<int, long> kv in listOwned)
-            {
-                pcRet.Add(false);
+                bool bExpired = kv.Value != 0 && kv.Value <= n64Now;
+                pcRet.Add(bExpired);
                 pcRet.Add(kv.Key);
-                pcRet.Add((int)(kv.Value == 0 ? 0 : kv.Value - n64Now));
-                pcRet.Add((int)kv.Value);
+                pcRet.Add((int)(kv.Value == 0 || bExpired ? 0 : kv.Value - n64Now));
+                pcRet.Add(bExpired ? 0 : (int)kv.Value);
             }
             AddWorn(pcRet, pcUser);
             pcSession.Send(pcRet);

@@ -804,9 +804,9 @@ namespace Common.Logic
         {
             int num = pcMsg.GetInt32();
             Debug.Log("OnMsg_NotfyKnapsackInfo num:" + num);
+            m_pcPackItem[(int)ShopItemTypeID.ShopItemTypeID_Commodity].Clear(); //每次推送全部覆盖
             if (num > 0)
             {
-                m_pcPackItem[(int)ShopItemTypeID.ShopItemTypeID_Commodity].Clear(); //每次推送全部覆盖
                 {
                     for (int i = 0; i < num; i++)
                     {
@@ -845,6 +845,9 @@ namespace Common.Logic
             {
                 if (pcMsg.GetBoolean())
                 {
+                    pcMsg.GetInt32();
+                    pcMsg.GetInt32();
+                    pcMsg.GetInt32();
                     continue; //是否过期,不处理
                 }
                 PackItem item = new PackItem();
