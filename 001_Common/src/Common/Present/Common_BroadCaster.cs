@@ -48,12 +48,14 @@ namespace Common.Present
             // Scroll speed in local units per second.
             m_cnoticeSpeed = new Vector3(60, 0, 0);
             posVec3 = Vector3.zero;
+            // Added here, not in Start: ResetNoticeDatas hides a ticker set to hide, and a hidden
+            // object never starts, yet its messages must still reactivate it.
+            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_NoticeHorse, OnGameEvent_NoticeHorse);
             ResetNoticeDatas();
         }
 
         void Start()
         {
-            Common_GameEvent.AddListener((int)EGameEventDefine.eGameEventDefine_NoticeHorse, OnGameEvent_NoticeHorse);
             this.gameObject.SetActive(!isHide);
         }
 
