@@ -228,7 +228,7 @@ namespace DDZ.Present {
 
         public void SetDJSTime(Common.Logic.Common_User cGameUser ,int num)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -243,7 +243,7 @@ namespace DDZ.Present {
 
         public void SetPaiNum(Common.Logic.Common_User cGameUser, int num)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -260,7 +260,7 @@ namespace DDZ.Present {
 
         public void SetUserOpration(bool IsShow, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -278,7 +278,7 @@ namespace DDZ.Present {
 
         public void SetPaiNum(int iPaiNum, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -295,7 +295,7 @@ namespace DDZ.Present {
 
         public void SetScore(ERoomKindID eGameRoomKind, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -318,7 +318,7 @@ namespace DDZ.Present {
 
         public void ShowTuoGuanTra(bool IsShow, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -336,7 +336,7 @@ namespace DDZ.Present {
 
         public void ShowDuanXianTra(bool IsShow, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -357,7 +357,7 @@ namespace DDZ.Present {
 
         public void ShowPlayerReady(bool IsShow, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -366,7 +366,7 @@ namespace DDZ.Present {
         }
         public void SetPlayerJiabei(bool IsShow, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -384,7 +384,7 @@ namespace DDZ.Present {
         }
         public void SetPlayerChaojiJiabei(bool IsShow, Common.Logic.Common_User cGameUser)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -471,7 +471,7 @@ namespace DDZ.Present {
 
         public void RefreshChatPanel(bool IsShow, Common.Logic.Common_User cGameUser,string ChatInfo)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
@@ -501,7 +501,7 @@ namespace DDZ.Present {
 
         public void RefreshExpression(bool IsShow, Common.Logic.Common_User cGameUser,int n32Idx)
         {
-            if (GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
+            if (GameSeat == null || GameSeat.GameUser.GameUserID != cGameUser.GameUserID)
             {
                 return;
             }
