@@ -35,6 +35,8 @@ namespace TotalMJ.Logic
 			   m_pcActivityBtn=transform.Find("CompositePanel").Find("ActivityBtn").GetComponent<Button>();
 			   m_setBtn=transform.Find("CompositePanel").Find("SetBtn").GetComponent<Button>();
 			   m_shareBtn=transform.Find("CompositePanel").Find("ShareBtn").GetComponent<Button>();
+			   m_pcHuanPaiTipsPanel=transform.Find("HuanPaiTipsPanel");
+			   m_pcDingQueTipsPanel=transform.Find("DingQueTipsPanel");
 		}
 
 
