@@ -1249,11 +1249,14 @@ namespace TotalMJ.Present
                         long n64HuJiaoZhuanYi = 0;
                         long n64MaiMa = 0;
                         long n64TuiShui = 0;
-                        // These totals are summed over every record in the room, with no filter on
-                        // seat, so every seat shows the same values.
+                        // These totals are summed over this seat's records, as the result below is.
                         for (int m = 0; m < this.CurGameRoom.GameAccountRecordList.Count; m++)
                         {
                             SGameAccountRecord_TotalMJ sGameAccountRecord_TotalMJ2 = this.CurGameRoom.GameAccountRecordList[m];
+                            if (sGameAccountRecord_TotalMJ2.un32GameSeatID != gameSeatByID.GameSeatID)
+                            {
+                                continue;
+                            }
                             TotalMJ_GameSeat gameSeatByID2 = this.CurGameRoom.GetGameSeatByID(sGameAccountRecord_TotalMJ2.un32GameSeatID);
                             if (gameSeatByID2 == null)
                             {
@@ -1632,7 +1635,12 @@ namespace TotalMJ.Present
                         }
                         vector3_EnabledLocalPos.x += enableMJGap;
                         GameObject go = Create2DMJ(sMJInfo_TotalMJ.bRealCardID, 1u, 1u, 2);
-
+                        // A face-down tile (card 0, another seat's concealed kong) gets no object,
+                        // as in the hand below; its place stays a gap.
+                        if (go == null)
+                        {
+                            continue;
+                        }
                         go.transform.parent = pcItemTrans;
                         go.transform.localPosition = vector3_EnabledLocalPos;
                         go.transform.localScale = Vector3.one * scaleBase;
