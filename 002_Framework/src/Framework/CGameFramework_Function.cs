@@ -91,7 +91,7 @@ namespace Framework
 
         public static string GetTimeByUTC(UInt32 un32Timer, string pszFormat)
         {
-            CDateTime pcDateTime = new CDateTime(1970, 1, 1, 8);
+            CDateTime pcDateTime = new CDateTime(1970, 1, 1);
 
             pcDateTime.AddSeconds((int)un32Timer);
 

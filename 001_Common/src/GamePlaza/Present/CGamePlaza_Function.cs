@@ -172,7 +172,7 @@ namespace GamePlaza.Present
         {
             // The start value built by CDateTime is moved on by the given seconds, then converted
             // to the device's local zone before formatting.
-            var tcTimer = new CDateTime(1970, 1, 1, 8);
+            var tcTimer = new CDateTime(1970, 1, 1);
             tcTimer.AddSeconds((int)un32Timer);
             tcTimer.ToLocalTimeZoneTime();
 
