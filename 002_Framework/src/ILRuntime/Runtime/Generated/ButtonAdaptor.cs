@@ -56,8 +56,9 @@ namespace ILRuntime.Runtime.Generated
         /// Engine-side Button subclass that forwards events, queries and properties to its
         /// ILTypeInstance. Each member looks up its script method by name and parameter count on
         /// first use and keeps the result in a per-instance field pair. While no instance is
-        /// attached, every member skips the script and returns a fixed default. Overrides do not
-        /// call the base Button behaviour in either case.
+        /// attached, every member skips the script and returns a fixed default; the pointer
+        /// handlers, IsInteractable and IsActive then run the base Button's, as they do when the
+        /// script does not define them.
         /// </summary>
         public class Adaptor : UnityEngine.UI.Button, CrossBindingAdaptorType
         {
@@ -181,8 +182,8 @@ namespace ILRuntime.Runtime.Generated
             IMethod m_Method_OnPointerClick = null;
 
             /// <summary>
-            /// Override of the pointer click handler. The base Button click handling runs only if
-            /// the script method itself triggers it, and with no instance the click is ignored.
+            /// Override of the pointer click handler. The base Button click handling runs when the
+            /// script does not define it or no instance is attached.
             /// </summary>
             public override void OnPointerClick( UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -193,14 +194,15 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_OnPointerClick = s_Type.GetMethod("OnPointerClick", 1);
                         this.m_bIfGotMethod_OnPointerClick = true;
                     }
-                    if (this.m_bIfGotMethod_OnPointerClick)
+                    if (this.m_Method_OnPointerClick != null)
                     {
                         // pointer event data is passed unchanged to the script method.
                         AppDomain.Invoke(this.m_Method_OnPointerClick, this.instance, arg0);
+                        return;
                     }
 
                 }
-                
+                base.OnPointerClick(arg0);
             }
 
             bool m_bIfGotMethod_OnSubmit = false;
@@ -602,8 +604,8 @@ namespace ILRuntime.Runtime.Generated
             IMethod m_Method_IsInteractable = null;
 
             /// <summary>
-            /// Overrides the base check the event system uses. With no instance this returns false,
-            /// so the button reports itself as not interactable.
+            /// Overrides the base check the event system uses. With no instance, or no script
+            /// method, the base check answers.
             /// </summary>
             public override bool IsInteractable()
             {
@@ -614,13 +616,13 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_IsInteractable = s_Type.GetMethod("IsInteractable", 0);
                         this.m_bIfGotMethod_IsInteractable = true;
                     }
-                    if (this.m_bIfGotMethod_IsInteractable)
+                    if (this.m_Method_IsInteractable != null)
                     {
                         return (bool)AppDomain.Invoke(this.m_Method_IsInteractable, this.instance);
                     }
 
                 }
-                return false;
+                return base.IsInteractable();
             }
 
             bool m_bIfGotMethod_FindSelectable = false;
@@ -774,8 +776,8 @@ namespace ILRuntime.Runtime.Generated
             IMethod m_Method_OnPointerDown = null;
 
             /// <summary>
-            /// Pointer down goes only to the script. The base pressed-state handling runs only
-            /// through the script.
+            /// Pointer down goes to the script, or, where it has no such method or no instance is
+            /// attached, to the base pressed-state handling.
             /// </summary>
             public override void OnPointerDown( UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -786,13 +788,14 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_OnPointerDown = s_Type.GetMethod("OnPointerDown", 1);
                         this.m_bIfGotMethod_OnPointerDown = true;
                     }
-                    if (this.m_bIfGotMethod_OnPointerDown)
+                    if (this.m_Method_OnPointerDown != null)
                     {
                         AppDomain.Invoke(this.m_Method_OnPointerDown, this.instance, arg0);
+                        return;
                     }
 
                 }
-                
+                base.OnPointerDown(arg0);
             }
 
             bool m_bIfGotMethod_OnPointerUp = false;
@@ -810,20 +813,21 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_OnPointerUp = s_Type.GetMethod("OnPointerUp", 1);
                         this.m_bIfGotMethod_OnPointerUp = true;
                     }
-                    if (this.m_bIfGotMethod_OnPointerUp)
+                    if (this.m_Method_OnPointerUp != null)
                     {
                         AppDomain.Invoke(this.m_Method_OnPointerUp, this.instance, arg0);
+                        return;
                     }
 
                 }
-                
+                base.OnPointerUp(arg0);
             }
 
             bool m_bIfGotMethod_OnPointerEnter = false;
             IMethod m_Method_OnPointerEnter = null;
 
             /// <summary>
-            /// Pointer enter. The base highlight state changes only if the script handles it.
+            /// Pointer enter. The base highlight handling runs when the script does not handle it.
             /// </summary>
             public override void OnPointerEnter( UnityEngine.EventSystems.PointerEventData arg0)
             {
@@ -834,13 +838,14 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_OnPointerEnter = s_Type.GetMethod("OnPointerEnter", 1);
                         this.m_bIfGotMethod_OnPointerEnter = true;
                     }
-                    if (this.m_bIfGotMethod_OnPointerEnter)
+                    if (this.m_Method_OnPointerEnter != null)
                     {
                         AppDomain.Invoke(this.m_Method_OnPointerEnter, this.instance, arg0);
+                        return;
                     }
 
                 }
-                
+                base.OnPointerEnter(arg0);
             }
 
             bool m_bIfGotMethod_OnPointerExit = false;
@@ -858,13 +863,14 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_OnPointerExit = s_Type.GetMethod("OnPointerExit", 1);
                         this.m_bIfGotMethod_OnPointerExit = true;
                     }
-                    if (this.m_bIfGotMethod_OnPointerExit)
+                    if (this.m_Method_OnPointerExit != null)
                     {
                         AppDomain.Invoke(this.m_Method_OnPointerExit, this.instance, arg0);
+                        return;
                     }
 
                 }
-                
+                base.OnPointerExit(arg0);
             }
 
             bool m_bIfGotMethod_OnSelect = false;
@@ -955,7 +961,7 @@ namespace ILRuntime.Runtime.Generated
                         this.m_Method_IsActive = s_Type.GetMethod("IsActive", 0);
                         this.m_bIfGotMethod_IsActive = true;
                     }
-                    if (this.m_bIfGotMethod_IsActive)
+                    if (this.m_Method_IsActive != null)
                     {
                         return (bool)AppDomain.Invoke(this.m_Method_IsActive, this.instance);
                     }

@@ -286,8 +286,8 @@ namespace ILRuntime.Runtime.Generated
             bool m_bIfGotMethod_OnPointerClick = false;
             IMethod m_Method_OnPointerClick;     
             /// <summary>
-            /// Pointer clicks from the event system arrive through the override, so toggling
-            /// depends entirely on the script handling this call.
+            /// Pointer clicks from the event system arrive through the override; the base Toggle
+            /// handles them when the script does not define it or no instance is attached.
             /// </summary>
             public override void OnPointerClick(UnityEngine.EventSystems.PointerEventData arg0)
             
@@ -299,11 +299,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_OnPointerClick = s_Type.GetMethod("OnPointerClick",1,false);
                         m_bIfGotMethod_OnPointerClick = true;
                     }
-                    if(m_bIfGotMethod_OnPointerClick)
+                    if(m_Method_OnPointerClick != null)
                     {
                         appdomain.Invoke(m_Method_OnPointerClick,instance,arg0);
+                        return;
                     }
                 }
+                base.OnPointerClick(arg0);
             }
 
 
@@ -760,7 +762,7 @@ namespace ILRuntime.Runtime.Generated
             IMethod m_Method_IsInteractable;     
             /// <summary>
             /// Override, so the base Selectable logic that consults IsInteractable sees the
-            /// script's answer, or false when there is no instance.
+            /// script's answer, or the base check's when there is no instance or script method.
             /// </summary>
             public override bool IsInteractable()
             
@@ -772,13 +774,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_IsInteractable = s_Type.GetMethod("IsInteractable",0,false);
                         m_bIfGotMethod_IsInteractable = true;
                     }
-                    if(m_bIfGotMethod_IsInteractable)
+                    if(m_Method_IsInteractable != null)
                     {
                         return (bool)appdomain.Invoke(m_Method_IsInteractable,instance);
                     }
                 }
                 // With no script object the toggle reports itself as not interactable.
-                return false;
+                return base.IsInteractable();
             }
 
 
@@ -931,8 +933,8 @@ namespace ILRuntime.Runtime.Generated
             IMethod m_Method_OnPointerDown;     
             /// <summary>
             /// Pointer down, up, enter and exit drive the pressed and highlighted states in the
-            /// base class. Since the overrides do not call base, those states change only if the
-            /// script handles them.
+            /// base class. The overrides call base when the script does not handle them or no
+            /// instance is attached.
             /// </summary>
             public override void OnPointerDown(UnityEngine.EventSystems.PointerEventData arg0)
             
@@ -944,11 +946,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_OnPointerDown = s_Type.GetMethod("OnPointerDown",1,false);
                         m_bIfGotMethod_OnPointerDown = true;
                     }
-                    if(m_bIfGotMethod_OnPointerDown)
+                    if(m_Method_OnPointerDown != null)
                     {
                         appdomain.Invoke(m_Method_OnPointerDown,instance,arg0);
+                        return;
                     }
                 }
+                base.OnPointerDown(arg0);
             }
 
 
@@ -965,11 +969,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_OnPointerUp = s_Type.GetMethod("OnPointerUp",1,false);
                         m_bIfGotMethod_OnPointerUp = true;
                     }
-                    if(m_bIfGotMethod_OnPointerUp)
+                    if(m_Method_OnPointerUp != null)
                     {
                         appdomain.Invoke(m_Method_OnPointerUp,instance,arg0);
+                        return;
                     }
                 }
+                base.OnPointerUp(arg0);
             }
 
 
@@ -986,11 +992,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_OnPointerEnter = s_Type.GetMethod("OnPointerEnter",1,false);
                         m_bIfGotMethod_OnPointerEnter = true;
                     }
-                    if(m_bIfGotMethod_OnPointerEnter)
+                    if(m_Method_OnPointerEnter != null)
                     {
                         appdomain.Invoke(m_Method_OnPointerEnter,instance,arg0);
+                        return;
                     }
                 }
+                base.OnPointerEnter(arg0);
             }
 
 
@@ -1007,11 +1015,13 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_OnPointerExit = s_Type.GetMethod("OnPointerExit",1,false);
                         m_bIfGotMethod_OnPointerExit = true;
                     }
-                    if(m_bIfGotMethod_OnPointerExit)
+                    if(m_Method_OnPointerExit != null)
                     {
                         appdomain.Invoke(m_Method_OnPointerExit,instance,arg0);
+                        return;
                     }
                 }
+                base.OnPointerExit(arg0);
             }
 
 
@@ -1103,7 +1113,7 @@ namespace ILRuntime.Runtime.Generated
                         m_Method_IsActive = s_Type.GetMethod("IsActive",0,false);
                         m_bIfGotMethod_IsActive = true;
                     }
-                    if(m_bIfGotMethod_IsActive)
+                    if(m_Method_IsActive != null)
                     {
                         return (bool)appdomain.Invoke(m_Method_IsActive,instance);
                     }
