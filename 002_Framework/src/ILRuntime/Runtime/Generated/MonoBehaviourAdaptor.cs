@@ -382,8 +382,9 @@ namespace ILRuntime.Runtime.Generated
             
             /// <summary>
             /// Each forwarding member below follows the same pattern. It looks the method up once
-            /// by name and parameter count, caches it, and invokes it on the interpreted instance.
-            /// The boxed result is cast back to the declared return type.
+            /// by name and parameter count, caches it, and invokes it on the interpreted instance
+            /// when one was found; else it returns the default below. The boxed result is cast back
+            /// to the declared return type.
             /// </summary>
             public bool IsInvoking()
             {
@@ -398,7 +399,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_IsInvoking = true;
                     }
                     
-                    if (m_bIfGotMethod_IsInvoking)
+                    if (m_Method_IsInvoking != null)
                     {
              // The cast unboxes the interpreter's object result, so the called method has to
              // produce a bool.
@@ -421,7 +422,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_CancelInvoke = true;
                     }
                     
-                    if (m_bIfGotMethod_CancelInvoke)
+                    if (m_Method_CancelInvoke != null)
                     {
              appdomain.Invoke(m_Method_CancelInvoke, instance);
                     }
@@ -445,7 +446,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_Invoke = true;
                     }
                     
-                    if (m_bIfGotMethod_Invoke)
+                    if (m_Method_Invoke != null)
                     {
              appdomain.Invoke(m_Method_Invoke, instance, arg0, arg1);
                     }
@@ -464,7 +465,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_InvokeRepeating = true;
                     }
                     
-                    if (m_bIfGotMethod_InvokeRepeating)
+                    if (m_Method_InvokeRepeating != null)
                     {
              appdomain.Invoke(m_Method_InvokeRepeating, instance, arg0, arg1, arg2);
                     }
@@ -484,7 +485,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_StartCoroutine = true;
                     }
                     
-                    if (m_bIfGotMethod_StartCoroutine)
+                    if (m_Method_StartCoroutine != null)
                     {
              return (UnityEngine.Coroutine)appdomain.Invoke(m_Method_StartCoroutine, instance, arg0);
                     }
@@ -507,7 +508,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_StartCoroutine_Auto = true;
                     }
                     
-                    if (m_bIfGotMethod_StartCoroutine_Auto)
+                    if (m_Method_StartCoroutine_Auto != null)
                     {
              return (UnityEngine.Coroutine)appdomain.Invoke(m_Method_StartCoroutine_Auto, instance, arg0);
                     }
@@ -526,7 +527,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_StopCoroutine = true;
                     }
                     
-                    if (m_bIfGotMethod_StopCoroutine)
+                    if (m_Method_StopCoroutine != null)
                     {
              appdomain.Invoke(m_Method_StopCoroutine, instance, arg0);
                     }
@@ -543,7 +544,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_StopAllCoroutines = true;
                     }
                     
-                    if (m_bIfGotMethod_StopAllCoroutines)
+                    if (m_Method_StopAllCoroutines != null)
                     {
              appdomain.Invoke(m_Method_StopAllCoroutines, instance);
                     }
@@ -568,7 +569,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_useGUILayout = true;
                         }
                         
-                        if (m_bIfGotMethod_get_useGUILayout)
+                        if (m_Method_get_useGUILayout != null)
                         {
                  return (bool)appdomain.Invoke(m_Method_get_useGUILayout, instance);
                         }
@@ -588,7 +589,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_set_useGUILayout = true;
                         }
                         
-                        if (m_bIfGotMethod_set_useGUILayout)
+                        if (m_Method_set_useGUILayout != null)
                         {
                              appdomain.Invoke(m_Method_set_useGUILayout, instance, value);
                         }
@@ -608,7 +609,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_runInEditMode = true;
                         }
                         
-                        if (m_bIfGotMethod_get_runInEditMode)
+                        if (m_Method_get_runInEditMode != null)
                         {
                  return (bool)appdomain.Invoke(m_Method_get_runInEditMode, instance);
                         }
@@ -626,7 +627,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_set_runInEditMode = true;
                         }
                         
-                        if (m_bIfGotMethod_set_runInEditMode)
+                        if (m_Method_set_runInEditMode != null)
                         {
                              appdomain.Invoke(m_Method_set_runInEditMode, instance, value);
                         }
@@ -647,7 +648,7 @@ namespace ILRuntime.Runtime.Generated
                     m_bIfGotMethod_print = true;
                 }
                 
-                if (m_bIfGotMethod_print)
+                if (m_Method_print != null)
                 {
              // The target is null because print is static. The interpreter calls the method
              // without a receiver.
@@ -671,7 +672,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_enabled = true;
                         }
                         
-                        if (m_bIfGotMethod_get_enabled)
+                        if (m_Method_get_enabled != null)
                         {
                  return (bool)appdomain.Invoke(m_Method_get_enabled, instance);
                         }
@@ -691,7 +692,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_set_enabled = true;
                         }
                         
-                        if (m_bIfGotMethod_set_enabled)
+                        if (m_Method_set_enabled != null)
                         {
                              appdomain.Invoke(m_Method_set_enabled, instance, value);
                         }
@@ -711,7 +712,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_isActiveAndEnabled = true;
                         }
                         
-                        if (m_bIfGotMethod_get_isActiveAndEnabled)
+                        if (m_Method_get_isActiveAndEnabled != null)
                         {
                  return (bool)appdomain.Invoke(m_Method_get_isActiveAndEnabled, instance);
                         }
@@ -737,7 +738,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_transform = true;
                         }
                         
-                        if (m_bIfGotMethod_get_transform)
+                        if (m_Method_get_transform != null)
                         {
                  return (UnityEngine.Transform)appdomain.Invoke(m_Method_get_transform, instance);
                         }
@@ -761,7 +762,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_gameObject = true;
                         }
                         
-                        if (m_bIfGotMethod_get_gameObject)
+                        if (m_Method_get_gameObject != null)
                         {
                  return (UnityEngine.GameObject)appdomain.Invoke(m_Method_get_gameObject, instance);
                         }
@@ -785,7 +786,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetComponent = true;
                     }
                     
-                    if (m_bIfGotMethod_GetComponent)
+                    if (m_Method_GetComponent != null)
                     {
              return (UnityEngine.Component)appdomain.Invoke(m_Method_GetComponent, instance, arg0);
                     }
@@ -807,7 +808,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetComponentInChildren = true;
                     }
                     
-                    if (m_bIfGotMethod_GetComponentInChildren)
+                    if (m_Method_GetComponentInChildren != null)
                     {
              return (UnityEngine.Component)appdomain.Invoke(m_Method_GetComponentInChildren, instance, arg0, arg1);
                     }
@@ -830,7 +831,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetComponentsInChildren = true;
                     }
                     
-                    if (m_bIfGotMethod_GetComponentsInChildren)
+                    if (m_Method_GetComponentsInChildren != null)
                     {
                  return (UnityEngine.Component[])appdomain.Invoke(m_Method_GetComponentsInChildren, instance, arg0, arg1);
                     }
@@ -849,7 +850,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetComponentInParent = true;
                     }
                     
-                    if (m_bIfGotMethod_GetComponentInParent)
+                    if (m_Method_GetComponentInParent != null)
                     {
              return (UnityEngine.Component)appdomain.Invoke(m_Method_GetComponentInParent, instance, arg0);
                     }
@@ -868,7 +869,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetComponentsInParent = true;
                     }
                     
-                    if (m_bIfGotMethod_GetComponentsInParent)
+                    if (m_Method_GetComponentsInParent != null)
                     {
                  return (UnityEngine.Component[])appdomain.Invoke(m_Method_GetComponentsInParent, instance, arg0, arg1);
                     }
@@ -887,7 +888,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetComponents = true;
                     }
                     
-                    if (m_bIfGotMethod_GetComponents)
+                    if (m_Method_GetComponents != null)
                     {
                  return (UnityEngine.Component[])appdomain.Invoke(m_Method_GetComponents, instance, arg0);
                     }
@@ -912,7 +913,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_tag = true;
                         }
                         
-                        if (m_bIfGotMethod_get_tag)
+                        if (m_Method_get_tag != null)
                         {
                  return (string)appdomain.Invoke(m_Method_get_tag, instance);
                         }
@@ -930,7 +931,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_set_tag = true;
                         }
                         
-                        if (m_bIfGotMethod_set_tag)
+                        if (m_Method_set_tag != null)
                         {
                              appdomain.Invoke(m_Method_set_tag, instance, value);
                         }
@@ -948,7 +949,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_CompareTag = true;
                     }
                     
-                    if (m_bIfGotMethod_CompareTag)
+                    if (m_Method_CompareTag != null)
                     {
                  return (bool)appdomain.Invoke(m_Method_CompareTag, instance, arg0);
                     }
@@ -971,7 +972,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_SendMessageUpwards = true;
                     }
                     
-                    if (m_bIfGotMethod_SendMessageUpwards)
+                    if (m_Method_SendMessageUpwards != null)
                     {
              appdomain.Invoke(m_Method_SendMessageUpwards, instance, arg0, arg1, arg2);
                     }
@@ -988,7 +989,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_SendMessage = true;
                     }
                     
-                    if (m_bIfGotMethod_SendMessage)
+                    if (m_Method_SendMessage != null)
                     {
              appdomain.Invoke(m_Method_SendMessage, instance, arg0, arg1);
                     }
@@ -1005,7 +1006,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_BroadcastMessage = true;
                     }
                     
-                    if (m_bIfGotMethod_BroadcastMessage)
+                    if (m_Method_BroadcastMessage != null)
                     {
              appdomain.Invoke(m_Method_BroadcastMessage, instance, arg0, arg1, arg2);
                     }
@@ -1028,7 +1029,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_rigidbody = true;
                         }
                         
-                        if (m_bIfGotMethod_get_rigidbody)
+                        if (m_Method_get_rigidbody != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_rigidbody, instance);
                         }
@@ -1050,7 +1051,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_rigidbody2D = true;
                         }
                         
-                        if (m_bIfGotMethod_get_rigidbody2D)
+                        if (m_Method_get_rigidbody2D != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_rigidbody2D, instance);
                         }
@@ -1072,7 +1073,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_camera = true;
                         }
                         
-                        if (m_bIfGotMethod_get_camera)
+                        if (m_Method_get_camera != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_camera, instance);
                         }
@@ -1094,7 +1095,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_light = true;
                         }
                         
-                        if (m_bIfGotMethod_get_light)
+                        if (m_Method_get_light != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_light, instance);
                         }
@@ -1116,7 +1117,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_animation = true;
                         }
                         
-                        if (m_bIfGotMethod_get_animation)
+                        if (m_Method_get_animation != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_animation, instance);
                         }
@@ -1138,7 +1139,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_constantForce = true;
                         }
                         
-                        if (m_bIfGotMethod_get_constantForce)
+                        if (m_Method_get_constantForce != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_constantForce, instance);
                         }
@@ -1160,7 +1161,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_renderer = true;
                         }
                         
-                        if (m_bIfGotMethod_get_renderer)
+                        if (m_Method_get_renderer != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_renderer, instance);
                         }
@@ -1182,7 +1183,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_audio = true;
                         }
                         
-                        if (m_bIfGotMethod_get_audio)
+                        if (m_Method_get_audio != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_audio, instance);
                         }
@@ -1204,7 +1205,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_guiText = true;
                         }
                         
-                        if (m_bIfGotMethod_get_guiText)
+                        if (m_Method_get_guiText != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_guiText, instance);
                         }
@@ -1226,7 +1227,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_networkView = true;
                         }
                         
-                        if (m_bIfGotMethod_get_networkView)
+                        if (m_Method_get_networkView != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_networkView, instance);
                         }
@@ -1248,7 +1249,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_guiElement = true;
                         }
                         
-                        if (m_bIfGotMethod_get_guiElement)
+                        if (m_Method_get_guiElement != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_guiElement, instance);
                         }
@@ -1270,7 +1271,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_guiTexture = true;
                         }
                         
-                        if (m_bIfGotMethod_get_guiTexture)
+                        if (m_Method_get_guiTexture != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_guiTexture, instance);
                         }
@@ -1292,7 +1293,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_collider = true;
                         }
                         
-                        if (m_bIfGotMethod_get_collider)
+                        if (m_Method_get_collider != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_collider, instance);
                         }
@@ -1314,7 +1315,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_collider2D = true;
                         }
                         
-                        if (m_bIfGotMethod_get_collider2D)
+                        if (m_Method_get_collider2D != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_collider2D, instance);
                         }
@@ -1336,7 +1337,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_hingeJoint = true;
                         }
                         
-                        if (m_bIfGotMethod_get_hingeJoint)
+                        if (m_Method_get_hingeJoint != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_hingeJoint, instance);
                         }
@@ -1358,7 +1359,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_particleSystem = true;
                         }
                         
-                        if (m_bIfGotMethod_get_particleSystem)
+                        if (m_Method_get_particleSystem != null)
                         {
                  return (UnityEngine.Component)appdomain.Invoke(m_Method_get_particleSystem, instance);
                         }
@@ -1382,7 +1383,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetInstanceID = true;
                     }
                     
-                    if (m_bIfGotMethod_GetInstanceID)
+                    if (m_Method_GetInstanceID != null)
                     {
              return (int)appdomain.Invoke(m_Method_GetInstanceID, instance);
                     }
@@ -1405,7 +1406,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetHashCode = true;
                     }
                     
-                    if (m_bIfGotMethod_GetHashCode)
+                    if (m_Method_GetHashCode != null)
                     {
              return (int)appdomain.Invoke(m_Method_GetHashCode, instance);
                     }
@@ -1428,7 +1429,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_Equals = true;
                     }
                     
-                    if (m_bIfGotMethod_Equals)
+                    if (m_Method_Equals != null)
                     {
              return (bool)appdomain.Invoke(m_Method_Equals, instance, arg0);
                     }
@@ -1454,7 +1455,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_name = true;
                         }
                         
-                        if (m_bIfGotMethod_get_name)
+                        if (m_Method_get_name != null)
                         {
                  return (string)appdomain.Invoke(m_Method_get_name, instance);
                         }
@@ -1472,7 +1473,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_set_name = true;
                         }
                         
-                        if (m_bIfGotMethod_set_name)
+                        if (m_Method_set_name != null)
                         {
                              appdomain.Invoke(m_Method_set_name, instance, value);
                         }
@@ -1492,7 +1493,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_get_hideFlags = true;
                         }
                         
-                        if (m_bIfGotMethod_get_hideFlags)
+                        if (m_Method_get_hideFlags != null)
                         {
                  return (UnityEngine.HideFlags)appdomain.Invoke(m_Method_get_hideFlags, instance);
                         }
@@ -1512,7 +1513,7 @@ namespace ILRuntime.Runtime.Generated
                             m_bIfGotMethod_set_hideFlags = true;
                         }
                         
-                        if (m_bIfGotMethod_set_hideFlags)
+                        if (m_Method_set_hideFlags != null)
                         {
                              appdomain.Invoke(m_Method_set_hideFlags, instance, value);
                         }
@@ -1534,7 +1535,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_ToString = true;
                     }
                     
-                    if (m_bIfGotMethod_ToString)
+                    if (m_Method_ToString != null)
                     {
              return (string)appdomain.Invoke(m_Method_ToString, instance);
                     }
@@ -1558,7 +1559,7 @@ namespace ILRuntime.Runtime.Generated
                         m_bIfGotMethod_GetType = true;
                     }
                     
-                    if (m_bIfGotMethod_GetType)
+                    if (m_Method_GetType != null)
                     {
              return (System.Type)appdomain.Invoke(m_Method_GetType, instance);
                     }
