@@ -479,6 +479,12 @@ namespace DDZ.Logic {
             for (int i = 0; i < nLandCount; i++)
             {
                 byte card = pcMsg.GetByte();
+                // Card values below 30 are shifted up by 130 here, as they are for dealt hands
+                // and seat hands, so the local lists share one value range.
+                if (card < 30)
+                {
+                    card += 130;
+                }
                 bool is_has = false;
                 //查看是否已经有这张牌（用于解决地主发2遍的问题）
                 for(int j=0; j < bLandPokerList.Count; j++)
@@ -491,12 +497,6 @@ namespace DDZ.Logic {
                 }
                 if (false == is_has)
                 {
-                    // Card values below 30 are shifted up by 130 here, as they are for dealt hands
-                    // and seat hands, so the local lists share one value range.
-                    if (card < 30)
-                    {
-                        card += 130;
-                    }
                     bLandPokerList.Add(card);
                 }
             }
